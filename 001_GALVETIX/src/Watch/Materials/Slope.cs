@@ -1,0 +1,11 @@
+namespace GALVETIX.Watch.Materials
+{
+    /// <summary>
+    /// Direction of a front; values are fixed numbers.
+    /// </summary>
+    public enum Slope
+    {
+        Rising = 0,
+        Falling = 1
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace GALVETIX.Tree.WPF.Utils
+{
+    public interface IChildrenSelector
+    {
+        IEnumerable SelectChildren(object item);
+    }
+}

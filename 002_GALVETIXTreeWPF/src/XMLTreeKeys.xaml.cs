@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace GALVETIX.Tree.WPF
+{
+    public enum CustomTreeKeys
+    {
+        ToolbarItemsPanelTemplate,
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using NS.Common.Interfaces;
+using NS.Common.WPF.ViewModel;
+using NS.LockManager;
+using NS.Shared;
+using NS.Shared.Common;
+using NS.Shared.Events;
+using NS.Shared.Helpers;
+using GALVETIX.Tree.Model.Collections;
+using GALVETIX.Tree.WPF.ViewModel;
+using GALVETIX.Watch.ClientAPI;
+using GALVETIX.Watch.ClientAPI.LockManager;
+using GALVETIX.Watch.ClientAPI.Rest;
+using GALVETIX.Watch.Materials.Model.Structures;
+using GALVETIX.Watch.Objects;
+using GALVETIX.Watch.Objects.Base;
+using GALVETIX.Watch.Objects.Cache;
+using GALVETIX.Watch.Objects.Rest.Data;
+using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV2;
+using GALVETIX.Watch.UI.WPF.Controls.Tabs;
+using GALVETIX.Watch.UI.WPF.Controls.Watch;
+using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel;
+using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel.StructureV2;
+using GALVETIX.Watch.UI.WPF.LockManager.ViewModel;
+using GALVETIX.Watch.UI.WPF.Objects;
+using NS.WPF;
+
+namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms
+{
+    /// <summary>
+    /// Base tree entry shown by name, with equality and search based on the name.
+    /// </summary>
+    public class NamedTreeViewItemViewModel : INotifyPropertyChanged, ITreeElement, ISerializeXml
+    {
+        public NamedTreeViewItemViewModel(string name)
+        {
+            Name = name;
+        }
+
+        public void Initialize()
+        {
+
+        }
+
+        #region Properties
+        public string Name { get; protected set; }
+        public ObservableList<ActionInfo> Actions { get; }
+        #endregion
+        /// <summary>
+        /// Equality looks only at Name, so entries of a derived type can equal a base entry with
+        /// the same name.
+        /// </summary>
+        public override bool Equals(object o)
+        {
+            var other = o as NamedTreeViewItemViewModel;
+            if (other == null)
+                return false;
+
+            return Name == other.Name;
+        }
+
+        #region Serialization
+        /// <summary>
+        /// XML serialization is not supported and always throws.
+        /// </summary>
+        public string SerializeXml(string title)
+        {
+            throw new NotSupportedException();
+        }
+        public void DeserializeXml(string xml)
+        {
+            throw new NotSupportedException();
+        }
+        #endregion
+
+        public virtual bool SearchTest(string searh)
+        {
+            // The match is a case-insensitive substring test on the lowered strings. An empty
+            // search matches every entry, and a null Name or search throws.
+            return Name.ToLower().Contains(searh.ToLower());
+        }
+
+        #region INotifyPropertyChanged
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,52 @@
+using NS.Common.WPF.ViewModel;
+using NS.LockManager;
+using NS.Shared;
+using NS.Shared.Common;
+using NS.Shared.Events;
+using NS.Shared.Helpers;
+using GALVETIX.Tree.Model.Collections;
+using GALVETIX.Watch.ClientAPI;
+using GALVETIX.Watch.ClientAPI.LockManager;
+using GALVETIX.Watch.ClientAPI.Rest;
+using GALVETIX.Watch.Materials.Model.Structures;
+using GALVETIX.Watch.Objects;
+using GALVETIX.Watch.Objects.Base;
+using GALVETIX.Watch.Objects.Cache;
+using GALVETIX.Watch.Objects.Rest.Data;
+using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV2;
+using GALVETIX.Watch.UI.WPF.Controls.Tabs;
+using GALVETIX.Watch.UI.WPF.Controls.Watch;
+using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel;
+using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel.StructureV2;
+using GALVETIX.Watch.UI.WPF.LockManager.ViewModel;
+using GALVETIX.Watch.UI.WPF.Objects;
+using NS.WPF;
+
+namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms
+{
+    /// <summary>
+    /// Tree entry for a data object, where identity comes from the display name alone.
+    /// </summary>
+    public class ObjectTreeViewItemViewModel : NamedTreeViewItemViewModel
+    {
+        public ObjectTreeViewItemViewModel(string name, IData obj)
+            :base(name)
+        {
+            Data = obj;
+        }
+
+        #region Properties
+        public IData Data { get; protected set; }
+        #endregion
+
+        public override bool Equals(object o)
+        {
+            var other = o as ObjectTreeViewItemViewModel;
+            if (other == null)
+                return false;
+
+            // Two entries are equal when their names match, whatever their Data holds.
+            return Name == other.Name;
+        }
+    }
+}

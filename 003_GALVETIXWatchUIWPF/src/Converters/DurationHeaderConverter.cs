@@ -1,0 +1,82 @@
+namespace GALVETIX.Watch.UI.WPF.Converters {
+    using System;
+    using System.Globalization;
+    using System.Windows;
+    using System.Windows.Data;
+    using System.Windows.Markup;
+    using GALVETIX.Watch.Objects.Config;
+    using NS.Common.WPF;
+    using GALVETIX.Watch.UI.WPF.Framework.Language;
+    using NS.Common.WPF.Controls.Converters;
+
+    /// <summary>
+    /// The header binding supplies a format string with a {0} slot, and the format enum fills that
+    /// slot with a localized name or a fallback pattern.
+    /// </summary>
+    public class DurationHeaderConverter : MarkupExtension, IMultiValueConverter {
+        public Object Convert(Object[] values, Type targetType, Object parameter, CultureInfo culture) {
+            if (values.Length >= 2) {
+                string header = values[0] as string;
+                if (header != null) {
+                    DurationFormat durationFormat;
+                    Object itemSourceValue = values[1];
+                    if (itemSourceValue is DurationFormat) {
+                        durationFormat = (DurationFormat)itemSourceValue;
+
+                        Object item;
+                        // Language resource keys are matched in lower case, so a member such as
+                        // "seconds1" becomes "enum_durationformat_seconds1".
+                        String headerName = ("Enum_DurationFormat_" + durationFormat.ToString()).ToLower();
+                        if (LanguageResourceLoader.Instance.TryGetValue(headerName, out item)) {
+                            // A header without a {0} placeholder is returned unchanged, and a
+                            // malformed format string throws FormatException.
+                            return String.Format(header, item);
+                        }
+                        else {
+                            return String.Format(header, Convert(durationFormat));
+                        }
+                        
+                    }
+                }
+            }
+
+            return Binding.DoNothing;
+        }
+
+        /// <summary>
+        /// This is the fallback pattern used when no language entry exists; none and unknown
+        /// members fall back to the three-decimal seconds pattern.
+        /// </summary>
+        private string Convert(DurationFormat durationFormat) {
+            switch (durationFormat) {
+                case DurationFormat.days:
+                    return "d.hh:mm:ss.sss";
+
+                case DurationFormat.hours:
+                    return "hh:mm:ss.sss";
+                case DurationFormat.minutes:
+                    return "mm:ss.sss";
+
+                case DurationFormat.seconds:
+                    return "ss.sss";
+                case DurationFormat.seconds1:
+                    return "ss.s";
+                case DurationFormat.seconds2:
+                    return "ss.ss";
+
+
+                case DurationFormat.none:
+                default:
+                    return "ss.sss";
+            }
+        }
+
+        public Object[] ConvertBack(Object value, Type[] targetTypes, Object parameter, CultureInfo culture) {
+            throw new NotImplementedException();
+        }
+
+        public override Object ProvideValue(IServiceProvider serviceProvider) {
+            return this;
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System.Collections.ObjectModel;
+using GALVETIX.Watch.Objects.Commands.MonitoringMap;
+using GALVETIX.Watch.Objects.Rest.Data.Parts;
+using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus;
+using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
+using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
+using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
+using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
+using NS.Shared.Status;
+
+namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
+{
+    /// <summary>
+    /// Site, peer, type, level and protocol are read from the wrapped XrcRepeater on every access,
+    /// so they follow changes made to it.
+    /// </summary>
+    public class DeviceXrcRepeater : MonitoringObject, IRegionsHolder
+    {
+        private readonly XrcRepeater m_data;
+
+        public GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common.ServerWatch ServerData { get; }
+
+        public SystemGeneric SystemData { get; }
+
+        public int SiteId
+        {
+            get { return m_data.SiteId; }
+        }
+
+        public int PeerId
+        {
+            get { return m_data.PeerId; }
+        }
+
+        public WatchSystemType SystemType
+        {
+            get { return SystemData.Info.Type; }
+        }
+
+        public PeerType Type
+        {
+            get { return m_data.Subtype;  }
+        }
+
+        public MonitoringLevel Level => m_data.Level;
+
+        public string Owner
+        {
+            get { return SystemData.State.Name; }
+        }
+
+        public int Protocol
+        {
+            get { return m_data.Protocol; }
+        }
+
+        /// <summary>
+        /// Both region collections start empty.
+        /// </summary>
+        public ObservableCollection<IRegion> InboundRegions { get; } = new ObservableCollection<IRegion>();
+
+        public ObservableCollection<IRegion> OutboundRegions { get; } = new ObservableCollection<IRegion>();
+
+        public DeviceXrcRepeater(XrcRepeater data, MonitoringNetwork network) : base(data, data.State, network)
+        {
+            m_data = data;
+        }
+
+        /// <summary>
+        /// The factory is called once per Accept, and its visitor receives this object through the
+        /// DeviceXrcRepeater overload.
+        /// </summary>
+        public override void Accept(System.Func<IMonObjectVisitor> factory)
+        {
+            factory().Visit(this);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.ObjectModel;
+using GALVETIX.Watch.Objects.Commands.MonitoringMap;
+
+namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
+{
+    /// <summary>
+    /// Both region collections are get-only and never assigned here, so they read as null.
+    /// </summary>
+    public class DeviceXrcVirtual : MonitoringObject, IRegionsHolder
+    {
+        public ObservableCollection<IRegion> InboundRegions { get; }
+        public ObservableCollection<IRegion> OutboundRegions { get; }
+    }
+}

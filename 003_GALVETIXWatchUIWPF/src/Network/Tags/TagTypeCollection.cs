@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace GALVETIX.Watch.UI.WPF.Network.Tags
+{
+    public class TagTypeCollection
+    {
+        static List<Type> m_items;
+
+        /// <summary>
+        /// Every TagType name must map to a type named "Tag" plus that name in this namespace of
+        /// TagBase's assembly. One missing type makes the constructor throw, so any access to
+        /// TagTypeCollection then fails.
+        /// </summary>
+        static TagTypeCollection()
+        {
+            m_items = new List<Type>();
+            var assemply = typeof(TagBase).Assembly;
+            var rootNamespace = "GALVETIX.Watch.WidgetFactory.Logic.Tags";
+            foreach (string name in Enum.GetNames(typeof(TagType)))
+            {
+                m_items.Add(assemply.GetType(rootNamespace + ".Tag" + name));
+            }
+
+            if (m_items.Any(x => x == null))
+            {
+                throw new Exception(
+                    string.Format("Not all types of {0} discoveried", typeof(TagBase)));
+            }
+        }
+
+        public static IEnumerable<Type> Items
+        {
+            get { return m_items; }
+        }
+        
+    }
+}

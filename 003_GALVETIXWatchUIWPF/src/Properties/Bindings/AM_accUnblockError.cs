@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class AM_accUnblockError : ResourcesBindingExtension {
+        
+        public AM_accUnblockError() {
+            ResourceKey = "AM_accUnblockError";
+        }
+    }
+}

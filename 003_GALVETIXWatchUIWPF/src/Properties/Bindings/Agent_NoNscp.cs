@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Agent_NoNscp : ResourcesBindingExtension {
+        
+        public Agent_NoNscp() {
+            ResourceKey = "Agent_NoNscp";
+        }
+    }
+}

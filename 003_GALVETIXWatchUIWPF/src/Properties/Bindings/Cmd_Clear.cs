@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Cmd_Clear : ResourcesBindingExtension {
+        
+        public Cmd_Clear() {
+            ResourceKey = "Cmd_Clear";
+        }
+    }
+}

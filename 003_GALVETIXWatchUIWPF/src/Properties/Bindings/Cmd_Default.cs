@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Cmd_Default : ResourcesBindingExtension {
+        
+        public Cmd_Default() {
+            ResourceKey = "Cmd_Default";
+        }
+    }
+}

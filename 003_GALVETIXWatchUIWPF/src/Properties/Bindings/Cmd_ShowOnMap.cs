@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Cmd_ShowOnMap : ResourcesBindingExtension {
+        
+        public Cmd_ShowOnMap() {
+            ResourceKey = "Cmd_ShowOnMap";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Email_Check : ResourcesBindingExtension {
+        
+        public Email_Check() {
+            ResourceKey = "Email_Check";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// This key is distinct from Email_Username_Password and has its own entry.
+    /// </summary>
+    public class Email_SMTP_Username_Password : ResourcesBindingExtension {
+        
+        public Email_SMTP_Username_Password() {
+            ResourceKey = "Email_SMTP_Username_Password";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace GALVETIX.Watch.UI.WPF.Properties.Bindings {
+    
+    
+    /// <summary>
+    /// The key doubles as the binding path, so it must match exactly.
+    /// </summary>
+    public class Email_SenderEmail : ResourcesBindingExtension {
+        
+        public Email_SenderEmail() {
+            ResourceKey = "Email_SenderEmail";
+        }
+    }
+}

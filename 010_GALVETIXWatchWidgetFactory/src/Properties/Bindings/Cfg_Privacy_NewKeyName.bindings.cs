@@ -1,0 +1,15 @@
+using GALVETIX.Localization;
+
+namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
+{
+    /// <summary>
+    /// Markup extension that resolves the localized text stored under the resource key set below.
+    /// </summary>
+    public class Cfg_Privacy_NewKeyName : ResourcesBindingExtension
+    {
+        public Cfg_Privacy_NewKeyName()
+        {
+            ResourceKey = "Cfg_Privacy_NewKeyName";
+        }
+    }
+}

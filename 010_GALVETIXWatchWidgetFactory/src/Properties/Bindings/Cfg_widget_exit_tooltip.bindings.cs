@@ -1,0 +1,15 @@
+using GALVETIX.Localization;
+
+namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
+{
+    /// <summary>
+    /// Markup extension that resolves the localized text stored under the resource key set below.
+    /// </summary>
+    public class Cfg_widget_exit_tooltip : ResourcesBindingExtension
+    {
+        public Cfg_widget_exit_tooltip()
+        {
+            ResourceKey = "Cfg_widget_exit_tooltip";
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using GALVETIX.Localization;
+
+namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
+{
+    /// <summary>
+    /// Markup extension that resolves the localized text stored under the resource key set below.
+    /// </summary>
+    public class Dashboard_cRetrs_tooltip : ResourcesBindingExtension
+    {
+        public Dashboard_cRetrs_tooltip()
+        {
+            ResourceKey = "Dashboard_cRetrs_tooltip";
+        }
+    }
+}

@@ -1,0 +1,253 @@
+namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
+{
+    using Common.WPF.Commands;
+    using Common.WPF.Dialogs;
+    using Common.WPF.Settings.Editor;
+    using DevExpress.Diagram.Core;
+    using DevExpress.Mvvm;
+    using DevExpress.Mvvm.UI;
+    using DevExpress.Xpf.Diagram;
+    using DevExpress.Xpf.Grid;
+    using DevExpress.Xpf.Printing;
+    using License;
+    using Localization;
+    using GALVETIX.Tree.Model.TreeCollection.Interfaces;
+    using GALVETIX.Watch.ClientApi.Launcher;
+    using Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax;
+    using Objects.Config;
+    using Objects.Config.Base;
+    using Objects.Config.Connection;
+    using Objects.Config.Editor;
+    using Objects.Config.Exceptions;
+    using Objects.Config.Health;
+    using Objects.Config.Mototrbo.CapMax;
+    using Objects.Config.Routing;
+    using Objects.Config.Tools;
+    using Objects.EngineMirroredObjects;
+    using Objects.EngineMirroredObjects.Collections;
+    using Objects.EngineMirroredObjects.Components;
+    using RecordingAudioCommands;
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Forms;
+    using System.Windows.Input;
+    using TreeCollection.TreeCreator;
+    using TreeCollection.TreeResult;
+    using UI.WPF.Controls;
+    using UI.WPF.Controls.BackupMessageLog;
+    using UI.WPF.Controls.CommandWrapper;
+    using UI.WPF.Controls.Configuration;
+    using UI.WPF.Controls.EventExceptionManagement;
+    using UI.WPF.Controls.IAMS;
+    using Widget;
+    using Widget.Commands;
+    using Widget.Components;
+    using Widget.Settings;
+    using Widget.Templates;
+    using ComboBox = System.Windows.Controls.ComboBox;
+    using Common = GALVETIX.Watch.Objects.Config.Common;
+    using Control = Objects.EngineMirroredObjects.Components.Control;
+    using DataGrid = System.Windows.Controls.DataGrid;
+    using Screen = System.Windows.Forms.Screen;
+    using Service = Objects.EngineMirroredObjects.Service;
+
+    public partial class ConfigurationWidget : WatchWidgetWithConnection, IEditorConfig<ConfigNode>
+    {
+        /// <summary>
+        /// Imports one trunked radio system from health data into the configuration and records
+        /// each item under result as Old (already present), New (added) or Error (added with a
+        /// defaulted port).
+        /// </summary>
+        private void ProcessCapMax(ConfigHealthSystem configHealthSystem, Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax.CapMax importing,
+            INode<(object, ConfigBase, ImportResult, ConfigBase)> result)
+        {
+            // Only the first trunk controller identifies an existing system; an import with no
+            // trunk controllers gives null here and matches a stored controller only where that
+            // controller has a null host name and port.
+            var first = importing.Tcs?.FirstOrDefault();
+            // Tcs maps a system Guid to its trunk controllers, so an empty Guid key below means no
+            // stored system matched.
+            var existingCapMax = Tcs.FirstOrDefault(x =>
+                x.Value.FirstOrDefault(y => y.HostName == first?.Hostname && y.Port == first?.Port && y.Used == (first?.Used ?? true)) != null);
+            if (existingCapMax.Key != default(Guid))
+            {
+                var cfg = CapMaxes.FirstOrDefault(x => x.Guid == existingCapMax.Key);
+                var resSys = result.AddChild((importing, cfg, ImportResult.Old, null));
+                var nodeCapMax = m_tree.Tree.Find(x => Equals(x.Config, cfg));
+                // A system that is not enabled forces every added child to Used = false, whatever
+                // the import says; with no stored config the children follow their own flag.
+                var usedParent = cfg?.IsEnabled ?? true;
+                if (importing.Tcs != null)
+                {
+                    foreach (var tc in importing.Tcs)
+                    {
+                        // A missing port compares as 0 and a missing Used as true, so an imported
+                        // controller without a port never matches a stored one that has a port,
+                        // and is added again.
+                        var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxTc z && z.HostName == tc.Hostname &&
+                                                                     z.Port == tc.Port.GetValueOrDefault() && z.Used == (tc.Used ?? true));
+                        if (node != null)
+                        {
+                            resSys.AddChild((tc, node.Data.Config, ImportResult.Old, null));
+                            // Matched children are recorded as Old and left unchanged; names and
+                            // other fields from the import are not applied.
+                            continue;
+                        }
+
+                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MototrboDraAnalogTrunkController).Add(c => { },
+                            c =>
+                            {
+                                c.Name = tc.Name ?? NextHelper.GenerateMAXElementName(c);
+                                c.HostName = tc.Hostname;
+                                // A controller imported without a port gets 50015 but is still
+                                // recorded as Error so the defaulted value stays visible.
+                                c.Port = tc.Port ?? 50015;
+                                c.Used = usedParent ? tc.Used ?? true : false;
+                            });
+
+                        // The element is recorded whether or not the port was given; Error marks
+                        // only the missing port, not a failed add.
+                        resSys.AddChild((tc, element, tc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                    }
+                }
+
+                if (importing.VoiceGws != null)
+                {
+                    foreach (var vrc in importing.VoiceGws)
+                    {
+                        var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxVrc z && z.HostName == vrc.Hostname &&
+                                                                     z.Port == vrc.Port.GetValueOrDefault() && z.Used == (vrc.Used ?? true));
+                        if (node != null)
+                        {
+                            resSys.AddChild((vrc, node.Data.Config, ImportResult.Old, null));
+                            continue;
+                        }
+
+                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MototrboDraAnalogVoiceRoutingController).Add(c => { },
+                            c =>
+                            {
+                                c.Name = vrc.Name ?? NextHelper.GenerateMAXElementName(c);
+                                c.HostName = vrc.Hostname;
+                                // A voice gateway imported without a port gets 56000 and is
+                                // recorded as Error, as for trunk controllers.
+                                c.Port = vrc.Port ?? 56000;
+                                c.Used = usedParent ? vrc.Used ?? true : false;
+                            });
+
+                        resSys.AddChild((vrc, element, vrc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                    }
+                }
+
+                if (importing.DataGws != null)
+                {
+                    foreach (var dgw in importing.DataGws)
+                    {
+                        // Data gateway ports and Used flags are compared directly, with no
+                        // defaulting, and the gateway is always recorded as New when added.
+                        var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxDgw z && z.HostName == dgw.HostName && z.Port == dgw.Port
+                                                                     && z.Used == dgw.Used);
+                        if (node != null)
+                        {
+                            resSys.AddChild((dgw, node.Data.Config, ImportResult.Old, null));
+                            continue;
+                        }
+
+                        var element = EditCapMaxElement(nodeCapMax.Data,
+                            ApplicationTypes.MototrboDraAnalogDataGateway).Add(c => { },
+                            c =>
+                            {
+                                c.Name = dgw.Name ?? NextHelper.GenerateMAXElementName(c);
+                                c.HostName = dgw.HostName;
+                                c.Port = dgw.Port;
+                                c.Used = usedParent ? dgw.Used : false;
+                            });
+
+                        resSys.AddChild((dgw, element, ImportResult.New, null));
+                    }
+                }
+
+                // The existing-system branch ends here so the system is not created a second time
+                // below.
+                return;
+            }
+
+            INode<ConfigNode> outNode = null;
+            // DoAdd fills outNode with the new tree node, which the child adds below use as their
+            // parent; the returned value is what gets recorded in the result.
+            var resNode = EditSystems().CapMax.DoAdd<ConfigNode>(ref outNode, cfg =>
+                {
+                },
+                cfg =>
+                {
+                    cfg.Name = importing.Name;
+                    cfg.Used = importing.Used;
+                    // PmId and PmSystemId tie the new configuration to the health system and to
+                    // the imported system, for later imports.
+                    cfg.PmId = configHealthSystem.Id.Guid;
+                    cfg.PmSystemId = importing.Guid;
+                    cfg.PmSystemName = importing.Name;
+                });
+            var res = result.AddChild((importing, resNode, ImportResult.New, null));
+            // For a new system the imported Used flag decides whether children may be used, in
+            // place of the stored IsEnabled used above.
+            var usedParent1 = importing.Used;
+            if (importing.Tcs != null)
+            {
+                // Nothing exists yet under a new system, so every child is added without matching,
+                // with the same port defaults and Error marking as above.
+                foreach (var tc in importing.Tcs)
+                {
+                    var element = EditCapMaxElement(outNode.Data, ApplicationTypes.MototrboDraAnalogTrunkController).Add(cfg => { },
+                        cfg =>
+                        {
+                            cfg.Name = tc.Name ?? NextHelper.GenerateMAXElementName(cfg);
+                            cfg.HostName = tc.Hostname;
+                            cfg.Port = tc.Port ?? 50015;
+                            cfg.Used = usedParent1 ? tc.Used ?? true : false;
+                        });
+
+                    res.AddChild((tc, element, tc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                }
+            }
+
+            if (importing.VoiceGws != null)
+            {
+                foreach (var vgw in importing.VoiceGws)
+                {
+                    var element = EditCapMaxElement(outNode.Data,
+                        ApplicationTypes.MototrboDraAnalogVoiceRoutingController).Add(cfg => { },
+                        cfg =>
+                        {
+                            cfg.Name = vgw.Name ?? NextHelper.GenerateMAXElementName(cfg);
+                            cfg.HostName = vgw.Hostname;
+                            cfg.Port = vgw.Port ?? 56000;
+                            cfg.Used = usedParent1 ? vgw.Used ?? true : false;
+                        });
+
+                    res.AddChild((vgw, element, vgw.Port == null ? ImportResult.Error : ImportResult.New, null));
+                }
+            }
+
+            if (importing.DataGws != null)
+            {
+                foreach (var dgw in importing.DataGws)
+                {
+                    var element = EditCapMaxElement(outNode.Data,
+                        ApplicationTypes.MototrboDraAnalogDataGateway).Add(cfg => { },
+                        cfg =>
+                        {
+                            cfg.Name = dgw.Name ?? NextHelper.GenerateMAXElementName(cfg);
+                            cfg.HostName = dgw.HostName;
+                            cfg.Port = dgw.Port;
+                            cfg.Used = usedParent1 ? dgw.Used : false;
+                        });
+
+                    res.AddChild((dgw, element, ImportResult.New, null));
+                }
+            }
+        }
+    }
+}

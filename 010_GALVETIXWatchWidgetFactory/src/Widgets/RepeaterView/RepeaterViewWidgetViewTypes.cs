@@ -1,0 +1,24 @@
+using GALVETIX.Watch.Objects.Radios.Links;
+using GALVETIX.Watch.WidgetFactory.Notifications;
+
+namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
+{
+    /// <summary>
+    /// The layouts a repeater view widget can take. The names cover slot, table, Rdac, remote and
+    /// topology views.
+    /// </summary>
+    public enum RepeaterViewWidgetViewTypes
+    {
+        Test,
+        TwoMicroSlots,
+        TwoMiniSlots,
+        TwoSlotsWithSelector,
+        TwoSlotsAndTable,
+        TwoSlotsAndRdac,
+        Rdac,
+        Table,
+        RemoteControl,
+        RemoteState,
+        TopologyDeviceView,
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using GALVETIX.AppFramework.UICore.Widgets;
+using GALVETIX.CompositeConsole.FrameworkPart;
+using MultiChannelViewWidget = GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView.MultiChannelViewWidget;
+using DeviceHierarchyViewWidget = GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer.HierarchyViewWidget;
+using TreeBlueprint = GALVETIX.Watch.UI.WPF.Network.Tags.TreeBlueprint;
+using LogicTree = GALVETIX.Watch.UI.WPF.Network.LogicTree.LogicTree;
+
+namespace GALVETIX.Watch.Console.Desktops
+{
+    /// <summary>
+    /// Desktop with the multi-channel view next to a read-only device tree.
+    /// </summary>
+    public class MultiChannelDesktop : CompositeDesktopBase
+    {
+        protected override GALVETIX.AppFramework.UICore.WidgetContainer ConfigureContent()
+        {
+            var multiChannelView = new MultiChannelViewWidget()
+            {
+                Header = Watch.Console.Properties.Resources.Header_RealTime,
+                IsDeserialized = true,
+            };
+
+            // Unlike the other desktops, this tree uses the MultiChannelView logic tree instead of
+            // Dashboard, so the set of nodes shown can differ.
+            var deviceHierarchyView = new DeviceHierarchyViewWidget
+            {
+                LoadedBlueprint = new TreeBlueprint(
+                    Properties.Resources.txtStandartView2, LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.MultiChannelView))
+                {
+                    IsReadOnly = true
+                },
+                IsDeserialized = true,
+            };
+
+			WidgetDockContainer.SetDockType(multiChannelView, DockType.Fill);
+            WidgetDockContainer.SetDockType(deviceHierarchyView, DockType.Left);
+            // The splitter lets the user resize the tree against the channel view.
+            WidgetDockContainer.SetCreateSplitter(deviceHierarchyView, true);
+
+            var watchDockContainer = new Watch.WidgetFactory.Widgets.WatchWidgetDockContainer();
+			WidgetDockContainer.SetDockType(watchDockContainer, DockType.Fill);
+			watchDockContainer.AddWidget(multiChannelView);
+            watchDockContainer.AddWidget(deviceHierarchyView);
+
+            return watchDockContainer;
+        }
+    }
+}

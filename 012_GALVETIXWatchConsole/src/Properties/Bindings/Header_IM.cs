@@ -1,0 +1,14 @@
+namespace GALVETIX.Watch.Console.Properties.Bindings {
+    /// <summary>
+    /// Класс для получения ссылок на локализованный строковый ресурс TextBlock.Text.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore","1.0.0.0")]
+    public class Header_IM : Properties.ResourcesBindingExtension {
+        /// <summary>
+        /// The key must equal the Resources property name, since it is used as the binding path.
+        /// </summary>
+        public Header_IM() {
+            ResourceKey = "Header_IM";
+        }
+    }
+}

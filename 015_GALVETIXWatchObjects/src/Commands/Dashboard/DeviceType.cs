@@ -1,0 +1,38 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Tree.Model.TreeCollection.Interfaces;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.Commands.Dashboard
+{
+    /// <summary>
+    /// Stored as a byte. Each member carries a resource key of the form
+    /// Enum_DeviceType_&lt;Name&gt;; a new member needs its key added to Resources to get a
+    /// localized description.
+    /// </summary>
+    public enum DeviceType : byte
+    {
+        [LocalizableDescription("Enum_DeviceType_Unknown", typeof(Resources))]
+        Unknown = 0,
+        
+        [LocalizableDescription("Enum_DeviceType_Radio", typeof(Resources))]
+        Radio = 1,
+        
+        [LocalizableDescription("Enum_DeviceType_DataGw", typeof(Resources))]
+        DataGw = 2,
+
+        [LocalizableDescription("Enum_DeviceType_WaveDevice", typeof(Resources))]
+        WaveDevice = 3,
+
+        [LocalizableDescription("Enum_DeviceType_Application", typeof(Resources))]
+        Application = 4,
+
+        [LocalizableDescription("Enum_DeviceType_CmbProxyRadio", typeof(Resources))]
+        CmbProxyRadio = 5,
+        
+        [LocalizableDescription("Enum_DeviceType_VirtualId", typeof(Resources))]
+        VirtualId = 6,
+    }
+}

@@ -1,0 +1,31 @@
+using NS.Shared.Common;
+using NS.Shared.Network;
+using System.IO;
+
+namespace GALVETIX.Watch.Objects.Commands.Notifications
+{
+    /// <summary>
+    /// Outcome of an inbox check. ErrorMessage arrives as an empty string, never null.
+    /// </summary>
+    public class CheckNewEmailsResponse : ResponseBase
+    {
+        public int MessagesCount { get; set; }
+        public bool ResultSuccess { get; set; }
+        public string ErrorMessage { get; set; }
+
+        protected override void OnDeserialize(BinaryReader reader)
+        {
+            MessagesCount = reader.ReadInt32();
+            ResultSuccess = reader.ReadBoolean();
+            ErrorMessage = reader.ReadString();
+        }
+
+        protected override void OnSerialize(BinaryWriter writer)
+        {
+            writer.Write(MessagesCount);
+            writer.Write(ResultSuccess);
+            // Null is written as empty, because BinaryWriter.Write(string) throws on null.
+            writer.Write(ErrorMessage ?? string.Empty);
+        }
+    }
+}

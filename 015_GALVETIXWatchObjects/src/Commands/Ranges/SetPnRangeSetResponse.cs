@@ -1,0 +1,22 @@
+using NS.Shared.Common;
+using NS.Shared.Network;
+using System.IO;
+
+namespace GALVETIX.Watch.Objects.Commands.Ranges
+{
+    /// <summary>
+    /// An empty body acknowledges the set request.
+    /// </summary>
+    public class SetPnRangeSetResponse: ResponseBase
+    {
+        protected override void OnSerialize(BinaryWriter writer)
+        {
+            
+        }
+
+        protected override void OnDeserialize(BinaryReader reader)
+        {
+            
+        }
+    }
+}

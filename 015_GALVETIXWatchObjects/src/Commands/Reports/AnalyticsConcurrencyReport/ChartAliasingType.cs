@@ -1,0 +1,35 @@
+#region Using Directives
+
+using NS.Common.Helpers;
+using NS.Common.Interfaces;
+using NS.License;
+using NS.Shared.Interfaces.Logger;
+using GALVETIX.Watch.Engine.Executions.Statistics;
+using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsConcurrencyReport.DataPoints;
+using GALVETIX.Watch.Objects.Config;
+using GALVETIX.Watch.Objects.EngineMirroredObjects;
+using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.Standard.Common;
+using GALVETIX.Watch.Objects.Extensions;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Quantity;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
+using GALVETIX.Watch.Objects.Properties;
+using NS.Shared.Helpers;
+using NS.Shared.Interfaces.XmlSerializable;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.OptionsCallSource;
+
+#endregion
+
+namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsConcurrencyReport
+{
+    /// <summary>
+    /// No explicit values: ByTimeframe is 0 and is the default; ByDesiredScreenFrames is 1.
+    /// Reordering the members swaps these numbers for any stored value.
+    /// </summary>
+    public enum ChartAliasingType
+    {
+        ByTimeframe,
+        ByDesiredScreenFrames
+    }
+}

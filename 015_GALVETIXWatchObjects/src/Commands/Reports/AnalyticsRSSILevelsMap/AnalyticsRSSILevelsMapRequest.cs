@@ -1,0 +1,31 @@
+using GALVETIX.Shared.Network;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Basic;
+
+namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsRSSILevelsMap
+{
+    public class AnalyticsRSSILevelsMapRequest : ReportParamsRequest
+    {
+        public override CommandEnum Command => (CommandEnum) 33562951;
+
+        /// <summary>
+        /// Written after the base parameters; false unless the client sets it.
+        /// </summary>
+        public bool OnlyRssiWithGps { get; set; } = false;
+
+        #region Overrides
+
+        public override void Serialize(System.IO.BinaryWriter writer)
+        {
+            base.Serialize(writer);
+            writer.Write(OnlyRssiWithGps);
+        }
+
+        public override void Deserialize(System.IO.BinaryReader reader)
+        {
+            base.Deserialize(reader);
+            OnlyRssiWithGps = reader.ReadBoolean();
+        }
+
+        #endregion
+    }
+}

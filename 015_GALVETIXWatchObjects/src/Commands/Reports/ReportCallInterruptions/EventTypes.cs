@@ -1,0 +1,22 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using NS.UI.WPF.Core.Attributes;
+using GALVETIX.Watch.Objects.Config;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.Commands.Reports.ReportCallInterruptions
+{
+    /// <summary>
+    /// Values start at 1, so a default 0 matches no member and shows with no localized description.
+    /// </summary>
+    public enum EventTypes
+    {
+        [LocalizableDescription("Enum_EventTypes_Interrupt", typeof(Resources))]
+        Interrupt = 1,
+        
+        [LocalizableDescription("Enum_EventTypes_DeKey", typeof(Resources))]
+        DeKey = 2,
+    }
+}

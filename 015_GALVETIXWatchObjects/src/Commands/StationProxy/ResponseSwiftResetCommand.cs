@@ -1,0 +1,21 @@
+using GALVETIX.Shared.Network;
+using System.IO;
+
+namespace GALVETIX.Watch.Objects.Commands.StationProxy
+{
+    /// <summary>
+    /// Carries no payload; only the base response fields are exchanged.
+    /// </summary>
+    public class ResponseSwiftResetCommand : ResponseBase
+    {
+        protected override void OnSerialize(BinaryWriter writer)
+        {
+            
+        }
+
+        protected override void OnDeserialize(BinaryReader reader)
+        {
+           
+        }
+    }
+}

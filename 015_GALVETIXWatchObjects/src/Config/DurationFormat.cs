@@ -1,0 +1,23 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.Config
+{
+    /// <summary>
+    /// Members after None are numbered 1 through 6 in declared order; reordering changes stored
+    /// values.
+    /// </summary>
+    public enum DurationFormat
+    {
+        None = 0,
+        Days,
+        Hours,
+        Minutes,
+        Seconds,
+        Milliseconds1,
+        Milliseconds2
+    }
+}

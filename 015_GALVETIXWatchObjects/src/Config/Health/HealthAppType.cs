@@ -1,0 +1,24 @@
+using NS.Common.Interfaces;
+using NS.Shared.Common;
+using NS.Common.Serialization;
+using NS.Common.Web;
+using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
+using GALVETIX.Watch.Objects.Config.Base;
+using GALVETIX.Watch.Objects.Config.Base.Validations;
+using GALVETIX.Watch.Objects.Config.Common;
+using GALVETIX.Watch.Objects.Extensions;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.Config.Health
+{
+    /// <summary>
+    /// Unset is 0, so a default value names no health application.
+    /// </summary>
+    public enum HealthAppType
+    {
+        Unset = 0,
+        EnterprisePlus,
+        WatchPerformanceMonitor
+    }
+}

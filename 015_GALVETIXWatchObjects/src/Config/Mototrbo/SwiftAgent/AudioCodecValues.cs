@@ -1,0 +1,17 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent
+{
+    /// <summary>
+    /// Stored as ushort; PCM_8k_16 is 0 and is the default.
+    /// </summary>
+    public enum AudioCodecValues : ushort
+    {
+        PCM_8k_16 = 0,
+        PCM_8k_8 = 1,
+    }
+}

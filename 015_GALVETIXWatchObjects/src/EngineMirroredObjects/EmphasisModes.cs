@@ -1,0 +1,20 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// BothEmphasis is 3, equal to DeEmphasis | PreEmphasis (1 | 2), though the enum has no Flags
+    /// attribute.
+    /// </summary>
+    public enum EmphasisModes : byte
+    {
+        None = 0,
+        DeEmphasis = 1,
+        PreEmphasis = 2,
+        BothEmphasis = 3
+    }
+}

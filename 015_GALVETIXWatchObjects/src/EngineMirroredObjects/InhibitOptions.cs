@@ -1,0 +1,20 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// OnColorCode is 3, the same as OnWrongPL | OnBusyCarrier, but these are single options, not
+    /// flags.
+    /// </summary>
+    public enum InhibitOptions : byte
+    {
+        Disabled = 0x00,
+        OnWrongPL = 0x01,
+        OnBusyCarrier = 0x02,
+        OnColorCode = 0x03
+    }
+}

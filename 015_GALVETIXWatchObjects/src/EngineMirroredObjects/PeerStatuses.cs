@@ -1,0 +1,19 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Disabled is 0, so a default status reads as disabled.
+    /// </summary>
+    public enum PeerStatuses : byte
+    {
+        Disabled = 0,
+        Enabled = 1,
+        KnockedDown = 2,
+        Locked = 3
+    }
+}

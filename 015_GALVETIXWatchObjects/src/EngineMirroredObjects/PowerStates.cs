@@ -1,0 +1,17 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Stored as a byte; Low is 0, so a default reads as low power.
+    /// </summary>
+    public enum PowerStates : byte
+    {
+        Low = 0x00,
+        High = 0x01
+    }
+}

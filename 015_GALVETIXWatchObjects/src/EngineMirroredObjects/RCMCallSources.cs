@@ -1,0 +1,28 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
+using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax.Common;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Unknown is 0xFF while Radio is 0, so a default-initialized field reads as Radio, not
+    /// Unknown.
+    /// </summary>
+    public enum RCMCallSources : byte
+    {
+        [LocalizableDescription(nameof(Resources.Enum_RCMCallSources_Unknown), typeof(Resources))]
+        Unknown = 0xFF,
+        [LocalizableDescription(nameof(Resources.Enum_RCMCallSources_Radio), typeof(Resources))]
+        Radio = 0x00,
+        [LocalizableDescription(nameof(Resources.Enum_RCMCallSources_RemoteSite), typeof(Resources))]
+        RemoteSite = 0x01,
+        [LocalizableDescription(nameof(Resources.Enum_RCMCallSources_PhonePatch), typeof(Resources))]
+        PhonePatch = 0x02,
+        [LocalizableDescription(nameof(Resources.Enum_RCMCallSources_NaiApplication), typeof(Resources))]
+        NAIApplication = 0x03
+    }
+}

@@ -1,0 +1,17 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Released is 0, so a default state reads as released.
+    /// </summary>
+    public enum RepeaterAlarmStates : byte
+    {
+        Released = 0x00,
+        Detected = 0x01
+    }
+}

@@ -1,0 +1,18 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Minor is 0, so a default alarm type reads as minor.
+    /// </summary>
+    public enum RepeaterAlarmTypes : byte
+    {
+        Minor = 0x00,
+        Major = 0x01,
+        Information = 0x02
+    }
+}

@@ -1,0 +1,20 @@
+using NS.Monitoring.Objects.MVVM.Attribute;
+using NS.Monitoring.Objects.MVVM.Enum;
+using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+
+namespace GALVETIX.Watch.Objects.EngineMirroredObjects
+{
+    /// <summary>
+    /// Values are 0 and 3, not consecutive; Unset is 0xFFFF, so a default reads as PWR_LVL_LOW.
+    /// </summary>
+    public enum TransmitPowerLevelValues : ushort
+    {
+        [LocalizableDescription(nameof(Resources.Enum_TransmitPowerLevelValues_PWR_LVL_LOW), typeof(Resources))]
+        PWR_LVL_LOW = 0x00,
+        [LocalizableDescription(nameof(Resources.Enum_TransmitPowerLevelValues_PWR_LVL_HIGH), typeof(Resources))]
+        PWR_LVL_HIGH = 0x03,
+        Unset = 0xFFFF,
+    }
+}

@@ -1,0 +1,20 @@
+using GALVETIX.Watch.Objects.Properties;
+using System;
+using NS.Shared.Interfaces.XmlSerializable;
+using GALVETIX.Watch.Objects.Extensions;
+using GALVETIX.Watch.Objects.Extensions.Xml;
+
+namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel
+{
+    /// <summary>
+    /// No explicit values: All is 0 and the default, meaning no level filtering.
+    /// </summary>
+    public enum FilterLevelScale
+    {
+        All = 0,
+        OnlyBad,
+        Range,
+        OnlyGood,
+        BadAndGood
+    }
+}

@@ -1,0 +1,16 @@
+using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.Standard.Common;
+using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Utils;
+using GALVETIX.Watch.Objects.Config;
+
+namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel
+{
+    /// <summary>
+    /// RssiLevel is 0 and the default; AcVoltage is 1.
+    /// </summary>
+    public enum FilterLevelType
+    {
+        RssiLevel = 0,
+        AcVoltage
+    }
+}

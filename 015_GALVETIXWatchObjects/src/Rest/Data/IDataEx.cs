@@ -1,0 +1,17 @@
+using NS.Shared.Common;
+using GALVETIX.Watch.Common.Objects.IDs;
+using GALVETIX.Watch.Objects.Rest.Data.Parts;
+
+namespace GALVETIX.Watch.Objects.Rest.Data
+{
+	public partial interface IData
+	{
+		DataType Type { get; }
+		string Dump();
+		/// <summary>
+		/// Returns the part this object contributes to a composite key.
+		/// </summary>
+		IData GetKeyPart();
+		bool Equals(IData obj);
+	}
+}

@@ -1,0 +1,15 @@
+namespace GALVETIX.Watch.Objects.Rest.Data.Parts
+{
+    /// <summary>
+    /// Values are distinct bits, but the enum has no Flags attribute, and 16 is unused.
+    /// </summary>
+    public enum ConnectionStatus
+    {
+        Unset = 0,
+        Disconnected = 1,
+        Disconnecting = 2,
+        Connecting = 4,
+        Connected = 8,
+        NotOnServer = 32,
+    }
+}
