@@ -1,4 +1,4 @@
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework.Theming;
 using System.Windows;
 using System.Windows.Media;
 

@@ -153,7 +153,7 @@ namespace GALVETIX.Watch.Console
 			UiResourceLoader.InitAssembly(new GALVETIX.Controls.DevExpress.UiResources(), Application.Current);
 			UiResourceLoader.InitAssembly(new GALVETIX.Tree.WPF.UiResources(), Application.Current);
 			UiResourceLoader.InitAssembly(new GALVETIX.Grid.WPF.UiResources(), Application.Current);
-			UiResourceLoader.InitAssembly(new GALVETIX.Map.WPF.UiResources(), Application.Current);
+			UiResourceLoader.InitAssembly(new GALVETIX.Map.Wpf.UiResources(), Application.Current);
 			UiResourceLoader.InitAssembly(new Watch.UI.WPF.UiResources(), Application.Current);
 			UiResourceLoader.InitAssembly(new UiResources(), Application.Current);
 			UiResourceLoader.InitAssembly(new Watch.WidgetFactory.UiResources(), Application.Current);

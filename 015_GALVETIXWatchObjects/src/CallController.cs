@@ -1,8 +1,8 @@
 namespace GALVETIX.Watch.Objects
 {
-    using NS.Logger;
-    using NS.Shared.AsyncQueue;
-    using NS.Time;
+    using GALVETIX.Logger;
+    using GALVETIX.Shared.AsyncQueue;
+    using GALVETIX.Time;
     using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
     using GALVETIX.Watch.Objects.TrboSystem;
     using System;

@@ -1,17 +1,17 @@
 using System;
 using System.Collections.Generic;
-using NS.Common.Converters;
-using NS.Common.Logger.Watch.Attributes;
-using NS.Common.Logger.Watch.Classes;
-using NS.Common.Logger.Watch.Interfaces;
-using NS.Common.Logger.Watch.WatchLogger;
+using GALVETIX.Common.Converters;
+using GALVETIX.Common.Logger.Watch.Attributes;
+using GALVETIX.Common.Logger.Watch.Classes;
+using GALVETIX.Common.Logger.Watch.Interfaces;
+using GALVETIX.Common.Logger.Watch.WatchLogger;
 using System.ComponentModel.DataAnnotations;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using System.ComponentModel;
 using GALVETIX.Tree;
-using NS.Time;
+using GALVETIX.Time;
 using System.Collections;
-using NS.Common.Logger;
+using GALVETIX.Common.Logger;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects

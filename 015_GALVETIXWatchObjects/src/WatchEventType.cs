@@ -1,7 +1,7 @@
 namespace GALVETIX.Watch.Objects
 {
     using System;
-    using global::NS.Data.Localization;
+    using global::GALVETIX.Data.Localization;
 
     /// <summary>
     /// Types of events reported by the watched repeaters and systems.

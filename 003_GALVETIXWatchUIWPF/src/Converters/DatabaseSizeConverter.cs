@@ -6,7 +6,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Windows;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF.Controls.Converters;
 
     public class DatabaseSizeConverter : MarkupExtension, IMultiValueConverter {
         public override Object ProvideValue(IServiceProvider serviceProvider) => this;

@@ -5,9 +5,9 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Windows.Data;
     using System.Windows.Markup;
     using GALVETIX.Watch.Objects.Config;
-    using NS.Common.WPF;
+    using GALVETIX.Common.WPF;
     using GALVETIX.Watch.UI.WPF.Framework.Language;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF.Controls.Converters;
 
     /// <summary>
     /// The header binding supplies a format string with a {0} slot, and the format enum fills that

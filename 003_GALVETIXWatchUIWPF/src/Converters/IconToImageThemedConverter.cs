@@ -1,8 +1,8 @@
-using NS.Common.WPF;
-using NS.Common.WPF.Controls;
-using NS.Common.WPF.Controls.Converters;
-using NS.Common.WPF.Framework.Theming;
-using NS.Common.WPF.Helpers;
+using GALVETIX.Common.WPF;
+using GALVETIX.Common.WPF.Controls;
+using GALVETIX.Common.WPF.Controls.Converters;
+using GALVETIX.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Helpers;
 using System;
 using System.Globalization;
 using System.Windows;

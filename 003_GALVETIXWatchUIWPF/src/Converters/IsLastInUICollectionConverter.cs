@@ -5,7 +5,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Windows.Controls;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF.Controls.Converters;
 
     internal class IsLastInUICollectionConverter : MarkupExtension, IMultiValueConverter {
         public override Object ProvideValue(IServiceProvider serviceProvider) => this;

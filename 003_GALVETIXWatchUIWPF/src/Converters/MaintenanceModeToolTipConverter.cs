@@ -4,9 +4,9 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Globalization;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF;
-    using NS.Common.WPF.Controls.Converters;
-    using NS.Time;
+    using GALVETIX.Common.WPF;
+    using GALVETIX.Common.WPF.Controls.Converters;
+    using GALVETIX.Time;
     using GALVETIX.Watch.UI.WPF.Properties;
 
     public class MaintenanceModeToolTipConverter : MarkupExtension, IValueConverter {

@@ -4,7 +4,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Linq;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF.Controls.Converters;
 
     public class MultiValueEqualityConverter : MarkupExtension, IMultiValueConverter {
         public override Object ProvideValue(IServiceProvider serviceProvider) { return this; }

@@ -4,8 +4,8 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Windows;
     using System.Windows.Data;
 
-    using NS.Common.WPF;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF;
+    using GALVETIX.Common.WPF.Controls.Converters;
 
     public class NullToVisibilityInvConverter : System.Windows.Markup.MarkupExtension, IValueConverter {
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Data;
 using System.Windows.Markup;
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework.Theming;
 using GALVETIX.Watch.Objects.NotifyMessages;
 
 namespace GALVETIX.Watch.UI.WPF.Converters

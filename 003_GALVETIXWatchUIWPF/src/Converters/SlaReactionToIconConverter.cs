@@ -4,7 +4,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Globalization;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF.Controls.Converters;
     using GALVETIX.Watch.Objects.IM;
 
     public class SlaReactionToIconConverter : MarkupExtension, IMultiValueConverter {

@@ -5,8 +5,8 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
     using System.Windows;
     using System.Windows.Data;
     using System.Windows.Markup;
-    using NS.Common.WPF;
-    using NS.Common.WPF.Controls.Converters;
+    using GALVETIX.Common.WPF;
+    using GALVETIX.Common.WPF.Controls.Converters;
     using GALVETIX.Watch.Objects.Config.Base.Validations;
     using GALVETIX.Watch.UI.WPF.Properties;
 

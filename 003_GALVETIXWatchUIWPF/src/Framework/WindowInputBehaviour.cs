@@ -3,7 +3,7 @@
 using System;
 using System.Windows;
 using System.Windows.Input;
-using NS.Common.WPF.Helpers;
+using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ConnectionControl;
 using GALVETIX.Watch.UI.WPF.Properties;
 

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Linq;
 using System.Windows;
 
-using NS.Lock;
+using GALVETIX.Lock;
 
 namespace GALVETIX.Watch.UI.WPF.Theming {
     public class StyleManager {

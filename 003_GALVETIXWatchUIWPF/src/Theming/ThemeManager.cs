@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 
-using NS.Lock;
+using GALVETIX.Lock;
 namespace GALVETIX.Watch.UI.WPF.Theming {
     /// <summary>
     /// Process-wide singleton that records every applied style so it can be reapplied on a theme

@@ -11,7 +11,7 @@ namespace GALVETIX.Map.Wpf.Engine
 {
     public class MapOdometer: MapOdometerBase
     {
-        const string C_CANCEL_IMAGE_PATH = "pack://application:,,,/GALVETIX.Map.WPF;component/Images/cancel.gif";
+        const string C_CANCEL_IMAGE_PATH = "pack://application:,,,/GALVETIX.Map.Wpf;component/Images/cancel.gif";
         static MapOdometer()
         {
             LinePen = new Pen (Brushes.Red ,2);

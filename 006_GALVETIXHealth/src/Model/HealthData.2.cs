@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.ComponentModel;
 using GALVETIX.Health.Transport.Network.Messages.Subscriptions.HealthData;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Health.Model
 {

@@ -15,8 +15,8 @@ using GALVETIX.Health.Transport.Network.Messages.Subscriptions.Redundancy;
 using GALVETIX.Health.Transport.Network.Server;
 using GALVETIX.Health.Utility;
 using GALVETIX.Health.Utility.Scheduler;
-using NS.Lock;
-using NS.Time;
+using GALVETIX.Lock;
+using GALVETIX.Time;
 using Newtonsoft.Json;
 using DbProperties = GALVETIX.Health.DB.DbProperties;
 

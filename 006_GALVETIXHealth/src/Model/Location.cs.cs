@@ -1,6 +1,6 @@
 using System;
 using GALVETIX.Health.Transport.Network.Messages.Subscriptions.Location;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Health.Model
 {

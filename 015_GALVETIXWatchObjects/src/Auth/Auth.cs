@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Text;
 using System.Xml;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Config.Base;
 
 namespace GALVETIX.Watch.Objects.Auth

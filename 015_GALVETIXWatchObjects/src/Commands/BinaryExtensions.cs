@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Windows.Media;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Commands
 {

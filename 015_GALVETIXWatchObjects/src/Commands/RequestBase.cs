@@ -1,6 +1,6 @@
 using System.IO;
-using NS.Shared.Common;
-using NS.Shared.Network;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands
 {

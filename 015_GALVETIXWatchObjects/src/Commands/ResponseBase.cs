@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Commands
 {

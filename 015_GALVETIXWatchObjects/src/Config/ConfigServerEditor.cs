@@ -1,5 +1,5 @@
-using NS.Shared.Status;
-using NS.Time;
+using GALVETIX.Shared.Status;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Aliasing;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Config.GpsNotification;

@@ -2,8 +2,8 @@
 
 using System;
 using System.IO;
-using NS.Shared.Serialize;
-using NS.Time;
+using GALVETIX.Shared.Serialize;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config.Base;
 
 #endregion

@@ -1,5 +1,5 @@
 using System;
-using NS.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects.Config

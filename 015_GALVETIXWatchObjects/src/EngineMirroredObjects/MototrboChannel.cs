@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.IO;
 
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using Newtonsoft.Json;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects

@@ -1,9 +1,9 @@
 using System;
-using NS.Common.Interfaces;
-using NS.Monitoring.Objects.MVVM.Attribute;
-using NS.Monitoring.Objects.MVVM.Enum;
-using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
-using NS.Shared.Serialization;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Monitoring.Objects.MVVM.Attribute;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Shared.Serialization;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.Utils;
 

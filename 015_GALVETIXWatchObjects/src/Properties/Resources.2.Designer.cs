@@ -493,11 +493,11 @@ namespace GALVETIX.Watch.Objects.Properties {
         }
         
         internal static global::System.Collections.Generic.List<global::System.Globalization.CultureInfo> GetInstalledCultures() {
-            return NS.Localization.LocalizationStorage.GetInstalledCultures(localizationFileTemplate);
+            return GALVETIX.Localization.LocalizationStorage.GetInstalledCultures(localizationFileTemplate);
         }
         
         internal static global::System.Collections.Generic.List<global::System.Globalization.CultureInfo> GetInstalledCultures(string folderPath) {
-            return NS.Localization.LocalizationStorage.GetInstalledCultures(System.IO.Path.Combine(folderPath, localizationFileTemplate));
+            return GALVETIX.Localization.LocalizationStorage.GetInstalledCultures(System.IO.Path.Combine(folderPath, localizationFileTemplate));
         }
         
         private static void UpdateProperties() {

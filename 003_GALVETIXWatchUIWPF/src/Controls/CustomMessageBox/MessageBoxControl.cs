@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.UI.WPF.Framework.Language;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 

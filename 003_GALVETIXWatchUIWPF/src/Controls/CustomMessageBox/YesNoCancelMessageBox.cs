@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Controls;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using System.Threading;

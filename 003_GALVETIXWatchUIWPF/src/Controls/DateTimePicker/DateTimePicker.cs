@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.DateTimePicker;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Rest.Data;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Input;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;

@@ -1,5 +1,5 @@
-using NS.Common.WPF.Collections;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Collections;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.UI.WPF.Properties;
 using System;

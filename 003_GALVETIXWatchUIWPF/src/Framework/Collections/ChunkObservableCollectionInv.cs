@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DevExpress.Xpf.ChunkList;
-using NS.Time;
+using GALVETIX.Time;
 namespace GALVETIX.Watch.UI.WPF.Framework.Collections
 {
   

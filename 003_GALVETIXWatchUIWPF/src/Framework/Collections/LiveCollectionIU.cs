@@ -4,7 +4,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Threading;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.UI.WPF.Framework.Collections
 {

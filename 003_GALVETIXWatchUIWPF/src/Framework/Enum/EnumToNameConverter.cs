@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Data;
-using NS.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using System.Windows.Markup;
 using System.ComponentModel;
 

@@ -5,10 +5,10 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
-using NS.Common;
-using NS.Common.Interfaces;
-using NS.Logger;
-using NS.Shared.Monitoring;
+using GALVETIX.Common;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Logger;
+using GALVETIX.Shared.Monitoring;
 
 namespace GALVETIX.Watch.UI.WPF.Framework.Language
 {

@@ -7,8 +7,8 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using NS.Lock;
-using NS.Shared;
+using GALVETIX.Lock;
+using GALVETIX.Shared;
 
 namespace GALVETIX.Watch.UI.WPF.Framework.Validation
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.WPF.ViewModel;
 using GALVETIX.Watch.Objects.Rest.Data;

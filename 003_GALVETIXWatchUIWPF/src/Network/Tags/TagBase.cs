@@ -1,6 +1,6 @@
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Common.WPF.ViewModel;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Common.WPF.ViewModel;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ActionSelector;
 using GALVETIX.Watch.UI.WPF.Network.LogicTree;

@@ -1,5 +1,5 @@
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection;
 using System;
 using System.Collections.Generic;

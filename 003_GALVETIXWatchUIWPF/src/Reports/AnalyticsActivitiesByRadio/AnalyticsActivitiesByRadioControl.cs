@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using NS.License.Default;
+using GALVETIX.License.Default;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Reports.Common;

@@ -1,6 +1,6 @@
 using System.Windows;
 using DevExpress.Xpf.Charts;
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework.Theming;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;

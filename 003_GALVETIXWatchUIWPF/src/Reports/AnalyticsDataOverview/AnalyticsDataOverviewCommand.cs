@@ -9,7 +9,7 @@ using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
 {

@@ -6,11 +6,11 @@ using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
 
-using NS.Logger;
-using NS.Common.Statistic;
-using NS.Resources.FilterTexts.Hints;
-using NS.Resources.GridTexts;
-using NS.Resources.ReportTexts;
+using GALVETIX.Logger;
+using GALVETIX.Common.Statistic;
+using GALVETIX.Resources.FilterTexts.Hints;
+using GALVETIX.Resources.GridTexts;
+using GALVETIX.Resources.ReportTexts;
 
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;

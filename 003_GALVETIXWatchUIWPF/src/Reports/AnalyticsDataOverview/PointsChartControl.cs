@@ -1,6 +1,6 @@
 using DevExpress.Xpf.Charts;
-using NS.Common.WPF.Framework.Commands;
-using NS.Common.WPF.Helpers;
+using GALVETIX.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.Watch.Objects.Commands.Reports;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;

@@ -1,5 +1,5 @@
-using NS.Common.WPF.Framework;
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework;
+using GALVETIX.Common.WPF.Framework.Theming;
 using System;
 using System.Collections.Generic;
 using System.Windows.Data;

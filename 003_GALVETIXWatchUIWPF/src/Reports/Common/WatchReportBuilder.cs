@@ -1,7 +1,7 @@
 using DevExpress.Xpf.Grid;
 using DevExpress.XtraReports.UI;
-using NS.Common.WPF.Framework;
-using NS.Grid.WPF;
+using GALVETIX.Common.WPF.Framework;
+using GALVETIX.Grid.WPF;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Filter;
@@ -50,7 +50,7 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
         /// </summary>
         /// <param name="g">Грид</param>
         /// <param name="ignoreHiddenColumns">игнорировать скрытые колонки</param>
-        public void AddGrid(NS.Grid.WPF.XGridControl g, int? rowsLimit = null, string customTitle = null, bool showPages = true, string pageFormat = null, bool pageBreakBefore = false, bool ignoreHiddenColumns = false)
+        public void AddGrid(GALVETIX.Grid.WPF.XGridControl g, int? rowsLimit = null, string customTitle = null, bool showPages = true, string pageFormat = null, bool pageBreakBefore = false, bool ignoreHiddenColumns = false)
         {                      
             List<GridReportColumnBand> columns = new List<GridReportColumnBand>();
 

@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.TrboSystem.Usage;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;

@@ -8,8 +8,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;
-using NS.Grid.WPF;
-using NS.Time;
+using GALVETIX.Grid.WPF;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands;
@@ -24,7 +24,7 @@ using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Models;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 {

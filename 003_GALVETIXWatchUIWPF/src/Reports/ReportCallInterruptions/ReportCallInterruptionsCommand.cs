@@ -1,4 +1,4 @@
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportCallInterruptions;

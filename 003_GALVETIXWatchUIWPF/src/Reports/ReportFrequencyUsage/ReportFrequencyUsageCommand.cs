@@ -1,5 +1,5 @@
-using NS.Logger;
-using NS.Time;
+using GALVETIX.Logger;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportFrequencyUsage;

@@ -1,6 +1,6 @@
 using DevExpress.Xpf.Grid;
-using NS.Logger;
-using NS.Time;
+using GALVETIX.Logger;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportFrequencyUsage;

@@ -1,5 +1,5 @@
-using NS.Lock;
-using NS.Time;
+using GALVETIX.Lock;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportGPSData;

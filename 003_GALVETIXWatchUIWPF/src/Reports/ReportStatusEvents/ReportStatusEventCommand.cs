@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.StatusEvents;

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.ReportStatusEvents

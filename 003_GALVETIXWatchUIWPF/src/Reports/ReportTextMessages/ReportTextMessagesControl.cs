@@ -4,11 +4,11 @@ using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Printing;
 using DevExpress.XtraPrinting.Export;
 
-using NS.Common.Statistic;
-using NS.Resources.ControlsTexts;
-using NS.Resources.GridTexts;
-using NS.Resources.ReportTexts;
-using NS.Resources.FilterTexts;
+using GALVETIX.Common.Statistic;
+using GALVETIX.Resources.ControlsTexts;
+using GALVETIX.Resources.GridTexts;
+using GALVETIX.Resources.ReportTexts;
+using GALVETIX.Resources.FilterTexts;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportTextMessages;

@@ -2,7 +2,7 @@ using System.Windows.Input;
 
 using DevExpress.Mvvm;
 
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 
 namespace GALVETIX.Watch.UI.WPF.Services.Notification {
     /// <summary>

@@ -10,7 +10,7 @@ using DevExpress.Mvvm.UI;
 using DevExpress.Mvvm.UI.Interactivity;
 using DevExpress.Mvvm.UI.Native;
 
-using NS.Description;
+using GALVETIX.Description;
 using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.UI.WPF.Network.Notification;
 

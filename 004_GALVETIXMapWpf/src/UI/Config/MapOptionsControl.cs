@@ -7,7 +7,7 @@ using GALVETIX.Map.Common.Localization;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Common.Tiles.Loading;
-using GALVETIX.Map.WPF.GpsMonitoring;
+using GALVETIX.Map.Wpf.GpsMonitoring;
 using GALVETIX.Map.Wpf.Properties;
 using GALVETIX.Map.Wpf.UI.Controls;
 using GALVETIX.Map.Wpf.ExtensionMethods;

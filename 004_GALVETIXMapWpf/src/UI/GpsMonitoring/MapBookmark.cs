@@ -1,6 +1,6 @@
 using System.Xml;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Map.WPF.GpsMonitoring;
+using GALVETIX.Map.Wpf.GpsMonitoring;
 
 namespace GALVETIX.Map.Wpf.UI.GpsMonitoring
 {

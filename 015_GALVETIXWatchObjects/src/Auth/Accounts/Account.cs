@@ -3,15 +3,15 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Xml;
-using NS.Common.Helpers;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.Objects.Auth.Users;
 using GALVETIX.Watch.Objects.Config.Base;
 using Newtonsoft.Json;
-using NS.Common;
-using NS.Description;
+using GALVETIX.Common;
+using GALVETIX.Description;
 
 namespace GALVETIX.Watch.Objects.Auth.Accounts
 {
@@ -397,19 +397,19 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
         /// <summary>
         /// Нулевой пользователь, созданный для передачи по Rest при наличии ошибки.
         /// </summary>
-        public static Account Null { get; } = new Account(Guid.Empty, "", "", NS.Time.DateTimeEx.MinValue, UserRole.Standard, 0);
+        public static Account Null { get; } = new Account(Guid.Empty, "", "", GALVETIX.Time.DateTimeEx.MinValue, UserRole.Standard, 0);
 
         /// <summary>
         /// Системный пользователь
         /// </summary>
         public static Account System { get; } = new Account(new Guid("00000000-0000-0000-0004-400000000000"),
-           "System", "F82C0DF42FD0164D2D650F79BC9207AE8FE6FA2BC47BD98BACA2C3DC59F0154AE73536A070B335386D63F39F0DAD6C393ABFBDC519C8AA4172354A0AEC63E46C", NS.Time.DateTimeEx.Now, UserRole.System, 0);
+           "System", "F82C0DF42FD0164D2D650F79BC9207AE8FE6FA2BC47BD98BACA2C3DC59F0154AE73536A070B335386D63F39F0DAD6C393ABFBDC519C8AA4172354A0AEC63E46C", GALVETIX.Time.DateTimeEx.Now, UserRole.System, 0);
 
         /// <summary>
         /// Дефолтный администратор, от имени которого работает конфигуратор при первом запуске.
         /// </summary>
         public static Account Admin { get; } = new Account(new Guid("00000000-0000-0000-0004-200000000000"),
-            "admin", "C7AD44CBAD762A5DA0A452F9E854FDC1E0E7A52A38015F23F3EAB1D80B931DD472634DFAC71CD34EBC35D16AB7FB8A90C81F975113D6C7538DC69DD8DE9077EC", NS.Time.DateTimeEx.Now, UserRole.Administrator, 10)
+            "admin", "C7AD44CBAD762A5DA0A452F9E854FDC1E0E7A52A38015F23F3EAB1D80B931DD472634DFAC71CD34EBC35D16AB7FB8A90C81F975113D6C7538DC69DD8DE9077EC", GALVETIX.Time.DateTimeEx.Now, UserRole.Administrator, 10)
         {
             EncryptedMobilePassword = "403162D1B60A0D7E"
         };

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml;
-using NS.Common.Helpers;
-using NS.Shared.Common;
-using NS.Shared.Network;
-using NS.Shared.Utils.Extensions;
-using NS.Time;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
+using GALVETIX.Shared.Utils.Extensions;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config.Base;
 
 namespace GALVETIX.Watch.Objects.Auth.Accounts

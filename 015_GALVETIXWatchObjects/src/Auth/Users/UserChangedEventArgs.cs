@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Rest.Data;
 
 namespace GALVETIX.Watch.Objects.Auth.Users

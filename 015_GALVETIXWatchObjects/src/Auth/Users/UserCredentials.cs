@@ -1,4 +1,4 @@
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Auth.Users
 {

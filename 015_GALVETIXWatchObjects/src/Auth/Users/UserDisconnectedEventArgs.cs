@@ -1,6 +1,6 @@
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Rest.Data;
-using NS.Shared.Network.Server;
+using GALVETIX.Shared.Network.Server;
 
 namespace GALVETIX.Watch.Objects.Auth.Users
 {
@@ -12,7 +12,7 @@ namespace GALVETIX.Watch.Objects.Auth.Users
         public int ClientId;
         public DisconnectReason Reason;
         public string Message;
-        public NS.Shared.Network.Server.INetworkServer NetServer;
+        public GALVETIX.Shared.Network.Server.INetworkServer NetServer;
 
         public UserDisconnectedEventArgs(INetworkServer netServer, int clientId, DisconnectReason reason, string message)
         {

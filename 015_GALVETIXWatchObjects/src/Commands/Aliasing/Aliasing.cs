@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using NS.Shared.Common;
-using NS.Shared.Network;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.Aliasing
 {

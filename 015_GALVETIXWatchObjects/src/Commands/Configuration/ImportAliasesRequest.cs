@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.Configuration
 {

@@ -1,7 +1,7 @@
 using System.IO;
 using GALVETIX.Watch.Objects.Config.Health;
 using GALVETIX.Watch.Objects.Config.Base;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.Configuration
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Commands.Dashboard {
 	/// <summary>

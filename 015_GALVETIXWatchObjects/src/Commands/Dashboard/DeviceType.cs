@@ -1,6 +1,6 @@
-using NS.Monitoring.Objects.MVVM.Attribute;
-using NS.Monitoring.Objects.MVVM.Enum;
-using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.Monitoring.Objects.MVVM.Attribute;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.Utils;

@@ -1,4 +1,4 @@
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.Rest.Data;
 using System.Collections.Generic;
 using System.IO;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.IM
 {

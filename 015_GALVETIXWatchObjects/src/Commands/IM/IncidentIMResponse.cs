@@ -1,7 +1,7 @@
 using System.IO;
 
 using GALVETIX.Watch.Objects.IM;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Commands.IM
 {

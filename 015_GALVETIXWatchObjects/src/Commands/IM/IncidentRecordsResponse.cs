@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
 using GALVETIX.Watch.Objects.IM;
-using NS.Shared.Network;
-using NS.Shared.Common;
+using GALVETIX.Shared.Network;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Commands.IM
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.IM;
 
 namespace GALVETIX.Watch.Objects.Commands.IM
@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.Objects.Commands.IM
         /// </summary>
         public override void Serialize(BinaryWriter writer)
         {
-            writer.ExWrite(SlaRecords?.ToList().Cast<NS.Shared.Common.ISerializableObject>().ToList());
+            writer.ExWrite(SlaRecords?.ToList().Cast<GALVETIX.Shared.Common.ISerializableObject>().ToList());
         }
     }
 }

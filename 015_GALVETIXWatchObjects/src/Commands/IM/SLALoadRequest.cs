@@ -1,4 +1,4 @@
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.IM;
 
 namespace GALVETIX.Watch.Objects.Commands.IM

@@ -17,7 +17,7 @@ namespace GALVETIX.Watch.Objects.Commands.IM
         protected override void OnSerialize(BinaryWriter writer)
         {
             // A null Source is passed through as null to ExWrite.
-            writer.ExWrite(Source?.ToList().Cast<NS.Shared.Common.ISerializableObject>().ToList());
+            writer.ExWrite(Source?.ToList().Cast<GALVETIX.Shared.Common.ISerializableObject>().ToList());
         }
 
         protected override void OnDeserialize(BinaryReader reader)

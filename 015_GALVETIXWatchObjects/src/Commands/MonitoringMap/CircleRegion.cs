@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 
 using GALVETIX.Watch.Objects.Properties;
 

@@ -1,6 +1,6 @@
 using System.Xml;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Config;
 
 namespace GALVETIX.Watch.Objects.Commands.MonitoringMap

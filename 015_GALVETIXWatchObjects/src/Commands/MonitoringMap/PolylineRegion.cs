@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 
-using NS.Common.Helpers;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
 
 using GALVETIX.Watch.Objects.Properties;
 

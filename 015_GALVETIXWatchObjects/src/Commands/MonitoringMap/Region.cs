@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
 
 using GALVETIX.Watch.Objects.Config;
 

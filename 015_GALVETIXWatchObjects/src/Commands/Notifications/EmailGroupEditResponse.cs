@@ -1,6 +1,6 @@
 using System.IO;
-using NS.Shared.Common;
-using NS.Shared.Network;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.NotificationNew;
 
 namespace GALVETIX.Watch.Objects.Commands.Notifications

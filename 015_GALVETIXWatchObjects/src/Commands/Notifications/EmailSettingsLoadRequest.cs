@@ -1,4 +1,4 @@
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.Notifications
 {

@@ -1,5 +1,5 @@
-using NS.Shared.Common;
-using NS.Shared.Network;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.NotificationNew;
 using System.IO;

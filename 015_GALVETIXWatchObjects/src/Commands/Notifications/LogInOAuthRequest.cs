@@ -1,8 +1,8 @@
 using System.IO;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.Config;
-using NS.Shared.Notifications.Pop3;
-using NS.Shared.Notifications.OAuth;
+using GALVETIX.Shared.Notifications.Pop3;
+using GALVETIX.Shared.Notifications.OAuth;
 
 namespace GALVETIX.Watch.Objects.Commands.Notifications
 {

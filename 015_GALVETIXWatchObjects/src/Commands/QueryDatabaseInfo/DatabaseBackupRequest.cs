@@ -1,7 +1,7 @@
 using System.IO;
-using NS.Shared.Common;
-using NS.Shared.Network;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Network;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Commands.QueryDatabaseInfo
 {

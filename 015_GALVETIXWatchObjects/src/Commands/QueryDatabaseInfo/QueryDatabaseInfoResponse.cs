@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Shared.Database;
+using GALVETIX.Shared.Database;
 
 namespace GALVETIX.Watch.Objects.Commands.QueryDatabaseInfo
 {

@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;
 
 namespace GALVETIX.Watch.Objects.Commands.RDAC

@@ -1,4 +1,4 @@
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using System.IO;
 
 namespace GALVETIX.Watch.Objects.Commands.Ranges

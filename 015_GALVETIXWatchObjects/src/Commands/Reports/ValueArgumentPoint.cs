@@ -1,6 +1,6 @@
 using System.IO;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports
 {

@@ -1,5 +1,5 @@
 using System;
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 using System.IO;
 using System.Xml;
 

@@ -1,8 +1,8 @@
 using System;
 using System.IO;
 using System.Xml;
-using NS.Common.Helpers;
-using NS.Time;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Commands;
 
 namespace GALVETIX.Watch.Objects.Config.Base

@@ -1,5 +1,5 @@
 using System;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;

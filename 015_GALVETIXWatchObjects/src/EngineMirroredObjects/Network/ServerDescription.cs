@@ -1,10 +1,10 @@
 using System;
 using System.IO;
 
-using NS.Shared.Logic.Utils;
+using GALVETIX.Shared.Logic.Utils;
 using GALVETIX.Watch.Objects.Config;
-using NS.Shared.Network;
-using NS.Time;
+using GALVETIX.Shared.Network;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects.Network
 {

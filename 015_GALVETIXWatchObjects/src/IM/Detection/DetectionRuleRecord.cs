@@ -9,9 +9,9 @@ using System.Windows;
 
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.NotificationNew;
-using NS.Common;
-using NS.Common.Helpers;
-using NS.Shared.Common;
+using GALVETIX.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
 using System.Xml;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.IM.Detection;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using NS.Lock;
+using GALVETIX.Lock;
 using GALVETIX.Watch.Objects.IM.Detection;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.IM.Detectors.Base;

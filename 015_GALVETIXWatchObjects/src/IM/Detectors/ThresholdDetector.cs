@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NS.Lock;
+using GALVETIX.Lock;
 using GALVETIX.Watch.Objects.IM.Detection;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.IM.Detectors.Base;

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using NS.Logger.Settings;
+using GALVETIX.Logger.Settings;
 using GALVETIX.Watch.Objects.Rest.Data;
 using System;
 

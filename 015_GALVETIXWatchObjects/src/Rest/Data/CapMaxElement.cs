@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using Newtonsoft.Json;
-using NS.Shared;
-using NS.Time;
+using GALVETIX.Shared;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;

@@ -1,4 +1,4 @@
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Common.Objects.IDs;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 

@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using GALVETIX.Health.Model.Config;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Commands.Health;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;

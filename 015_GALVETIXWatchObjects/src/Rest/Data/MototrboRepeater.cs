@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json;
-using NS.Shared.Status;
-using NS.Time;
+using GALVETIX.Shared.Status;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;

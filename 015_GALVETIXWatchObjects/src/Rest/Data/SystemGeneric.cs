@@ -1,6 +1,6 @@
 using System;
 using Newtonsoft.Json;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 

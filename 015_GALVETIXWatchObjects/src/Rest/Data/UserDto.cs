@@ -4,7 +4,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Auth.Users;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;

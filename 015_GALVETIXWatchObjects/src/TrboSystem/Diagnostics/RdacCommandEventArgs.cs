@@ -2,7 +2,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics
 {
     using System;
     using System.IO;
-    using NS.Shared.Common;
+    using GALVETIX.Shared.Common;
     using GALVETIX.Watch.Objects.EngineMirroredObjects;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 
 namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics

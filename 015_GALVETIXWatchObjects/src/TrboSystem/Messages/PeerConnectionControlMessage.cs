@@ -3,8 +3,8 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Messages
     using System;
     using System.IO;
     using System.Text;
-    using NS.Shared.Common;
-    using NS.Time;
+    using GALVETIX.Shared.Common;
+    using GALVETIX.Time;
     using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
     // This message contains all information to indicate the state of connection with a peer for particular call.
 

@@ -1,4 +1,4 @@
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Rest.Data;
 
 namespace GALVETIX.Watch.Objects.TrboSystem.Messages

@@ -2,7 +2,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Usage
 {
     using System;
     using System.IO;
-    using NS.Shared.Common;
+    using GALVETIX.Shared.Common;
 
     /// <summary>
     /// Usage counters for one radio, carried as event data and exchanged in binary form between

@@ -3,8 +3,8 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Usage
     using System;
     using System.IO;
     using System.Text;
-    using NS.Shared.Common;
-    using NS.Time;
+    using GALVETIX.Shared.Common;
+    using GALVETIX.Time;
 
     /// <summary>
     /// One usage record for a single slot, with the site, peer, source, target and start of a

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Interfaces;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions
 {

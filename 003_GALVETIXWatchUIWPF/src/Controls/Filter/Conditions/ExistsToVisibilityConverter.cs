@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Markup;
-using NS.Common.Collections;
+using GALVETIX.Common.Collections;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions
 {

@@ -6,7 +6,7 @@ using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
-using NS.Shared.Status;
+using GALVETIX.Shared.Status;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
 {

@@ -11,7 +11,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using GALVETIX.Watch.UI.WPF.Services;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using System;
 using System.Collections.Generic;
 using System.Linq;

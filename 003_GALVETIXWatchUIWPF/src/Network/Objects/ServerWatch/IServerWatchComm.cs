@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.Objects.Auth;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NS.Lock;
+using GALVETIX.Lock;
 using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using NS.Shared.AsyncQueue;
-using NS.Shared.Network;
+using GALVETIX.Shared.AsyncQueue;
+using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
 using GALVETIX.Watch.Materials.Infrastructure.Tasks;

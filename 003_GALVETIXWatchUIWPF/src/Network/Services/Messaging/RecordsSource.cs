@@ -6,8 +6,8 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Threading;
 
-using NS.Logger;
-using NS.Time;
+using GALVETIX.Logger;
+using GALVETIX.Time;
 using GALVETIX.Watch.Materials;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Objects;
@@ -20,7 +20,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using SIC = System.Collections.Generic.IEqualityComparer<GALVETIX.Watch.Objects.ChannelKey>;
 using SF = System.Func<GALVETIX.Watch.Objects.LogRecord, GALVETIX.Watch.Objects.ChannelKey>;
 using SP = System.Predicate<GALVETIX.Watch.Objects.LogRecord>;
-using STOps = System.Func<GALVETIX.Watch.Objects.LogRecord, NS.Time.DateTimeEx>;
+using STOps = System.Func<GALVETIX.Watch.Objects.LogRecord, GALVETIX.Time.DateTimeEx>;
 
 
 namespace GALVETIX.Watch.UI.WPF.Network.Services.Messaging

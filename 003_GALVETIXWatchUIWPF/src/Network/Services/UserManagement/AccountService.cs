@@ -1,5 +1,5 @@
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth.Accounts;

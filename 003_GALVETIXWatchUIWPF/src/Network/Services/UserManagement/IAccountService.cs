@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using NS.Time;
+using GALVETIX.Time;
 using System.Threading.Tasks;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 

@@ -1,7 +1,7 @@
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
-using NS.Grid.WPF;
-using NS.Time;
+using GALVETIX.Grid.WPF;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview.EngineeringView;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
@@ -17,7 +17,7 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using DevExpress.Xpf.Core;
 using DevExpress.XtraPrinting;
 using System.Windows.Input;

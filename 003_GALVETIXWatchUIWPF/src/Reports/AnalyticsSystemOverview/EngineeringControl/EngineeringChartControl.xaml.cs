@@ -305,7 +305,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
         {
             m_selectionIsMove = false;
             System.Windows.Point point = e.GetPosition(MainChart);
-            NS.Time.DateTimeEx dt = (NS.Time.DateTimeEx)MainDiagram.PointToDiagram(point).DateTimeArgument;
+            GALVETIX.Time.DateTimeEx dt = (GALVETIX.Time.DateTimeEx)MainDiagram.PointToDiagram(point).DateTimeArgument;
             ControlCoordinates min = MainDiagram.DiagramToPoint((DateTime)dt, (double)MainDiagram.AxisY.ActualVisualRange.ActualMinValue, MainDiagram.AxisX, MainDiagram.AxisY);
             ControlCoordinates max = MainDiagram.DiagramToPoint((DateTime)dt, (double)MainDiagram.AxisY.ActualVisualRange.ActualMaxValue, MainDiagram.AxisX, MainDiagram.AxisY);
             // StartCoordX holds the pixel where the press happened, and dragging measures width
@@ -348,7 +348,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
             {
                 // Positions outside the plotted argument or Y range give no hover and leave the
                 // previous hover in place.
-                if ((NS.Time.DateTimeEx)diag.DateTimeArgument == NS.Time.DateTimeEx.MinValue ||
+                if ((GALVETIX.Time.DateTimeEx)diag.DateTimeArgument == GALVETIX.Time.DateTimeEx.MinValue ||
                     diag.NumericalValue < (double)MainDiagram.AxisY.ActualVisualRange.ActualMinValue ||
                     diag.NumericalValue > (double)MainDiagram.AxisY.ActualVisualRange.ActualMaxValue)
                 {
@@ -360,7 +360,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                 // at index 1. It is clamped to Vm.Start/Vm.Stop, which also applies when there is
                 // no change point on a side. Example: with changes at 09:00 and 11:00 and the
                 // cursor at 10:00, the hover covers 09:00-11:00.
-                RegionAnnotation curAnnotation = Vm.SelectedArea.FirstOrDefault(el => el.Start <= (NS.Time.DateTimeEx)diag.DateTimeArgument && el.Stop >= (NS.Time.DateTimeEx)diag.DateTimeArgument);
+                RegionAnnotation curAnnotation = Vm.SelectedArea.FirstOrDefault(el => el.Start <= (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument && el.Stop >= (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument);
                 if (curAnnotation != null)
                 {
                     // The same annotation is already drawn, so the hover canvas is left as it is
@@ -372,8 +372,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                 }
                 else
                 {
-                    var startChange = Vm.DisconnectedPercentSeries[1].Points.LastOrDefault(x => x != null && x.ChangeTime <= (NS.Time.DateTimeEx)diag.DateTimeArgument);
-                    var endChange = Vm.DisconnectedPercentSeries[1].Points.FirstOrDefault(x => x != null && x.ChangeTime > (NS.Time.DateTimeEx)diag.DateTimeArgument);
+                    var startChange = Vm.DisconnectedPercentSeries[1].Points.LastOrDefault(x => x != null && x.ChangeTime <= (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument);
+                    var endChange = Vm.DisconnectedPercentSeries[1].Points.FirstOrDefault(x => x != null && x.ChangeTime > (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument);
                     DateTime start = startChange == null || startChange.ChangeTime < Vm.Start ? Vm.Start : (DateTime)startChange.ChangeTime;
                     DateTime stop = endChange == null || endChange.ChangeTime > Vm.Stop ? Vm.Stop : (DateTime)endChange.ChangeTime;
                     // A generated range equal to the current hover is skipped for the same reason.
@@ -383,7 +383,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                         return;
                     }
 
-                    curAnnotation = new RegionAnnotation(new NS.Time.DateTimeEx(start), new NS.Time.DateTimeEx(stop));
+                    curAnnotation = new RegionAnnotation(new GALVETIX.Time.DateTimeEx(start), new GALVETIX.Time.DateTimeEx(stop));
                 }
 
                 HoverCanvas.Children.Clear();
@@ -413,7 +413,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
 
                 // Dragging beyond the diagram's argument range ends the selection at its last
                 // valid extent.
-                if (diag.DateTimeArgument == NS.Time.DateTimeEx.MinValue)
+                if (diag.DateTimeArgument == GALVETIX.Time.DateTimeEx.MinValue)
                 {
                     FinishDrawSelection();
                     return;
@@ -425,12 +425,12 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                 // distance moved.
                 if (diag.DateTimeArgument > m_newAnnotation.Start.LocalDateTime)
                 {
-                    m_newAnnotation.Stop = (NS.Time.DateTimeEx)diag.DateTimeArgument;
+                    m_newAnnotation.Stop = (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument;
                     m_newAnnotation.Width = point.X - m_newAnnotation.StartCoordX;
                 }
                 else
                 {
-                    m_newAnnotation.Start = (NS.Time.DateTimeEx)diag.DateTimeArgument;
+                    m_newAnnotation.Start = (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument;
                     m_newAnnotation.Width += m_newAnnotation.StartCoordX - point.X;
                     m_newAnnotation.StartCoordX = point.X;
                 }
@@ -559,7 +559,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
             mainPanel.AppendChild(header);
 
             var spanText = new FrameworkElementFactory(typeof(DevExpress.Xpf.Editors.TextEdit));
-            spanText.SetValue(DevExpress.Xpf.Editors.BaseEdit.EditValueProperty, GetSpanString(new NS.Time.DateTimeEx(Vm.Start), new NS.Time.DateTimeEx(Vm.Stop)));
+            spanText.SetValue(DevExpress.Xpf.Editors.BaseEdit.EditValueProperty, GetSpanString(new GALVETIX.Time.DateTimeEx(Vm.Start), new GALVETIX.Time.DateTimeEx(Vm.Stop)));
 
             mainPanel.AppendChild(spanText);
             headersTemplate.VisualTree = mainPanel;
@@ -571,7 +571,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
         /// Whole-day spans print as dates only, either a single date or the localized range format.
         /// Any other span prints both full values joined by a dash.
         /// </summary>
-        private string GetSpanString(NS.Time.DateTimeEx start, NS.Time.DateTimeEx stop, string localizeFormat = null)
+        private string GetSpanString(GALVETIX.Time.DateTimeEx start, GALVETIX.Time.DateTimeEx stop, string localizeFormat = null)
         {
             var frmt = localizeFormat ?? GALVETIX.Watch.UI.WPF.Properties.Resources.FormatBetween;
             if (start.IsBeginOfDay() && stop.IsEndOfDay())

@@ -8,7 +8,7 @@ using DevExpress.Xpf.Charts;
 using DevExpress.Xpf.Printing;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.UI.WPF.Converters;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar;

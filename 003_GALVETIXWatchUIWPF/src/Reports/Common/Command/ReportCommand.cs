@@ -1,5 +1,5 @@
 using System;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Filter;

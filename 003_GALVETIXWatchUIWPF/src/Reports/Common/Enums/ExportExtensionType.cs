@@ -1,4 +1,4 @@
-using NS.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Watch.UI.WPF.Properties;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.Common.Enums

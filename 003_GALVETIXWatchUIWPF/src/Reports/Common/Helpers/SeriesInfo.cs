@@ -5,7 +5,7 @@ using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Media;
 using DevExpress.Xpf.Charts;
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework.Theming;
 using GALVETIX.Watch.Objects.Commands.Reports;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsAllChannelsBusy;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Media;
-using NS.Common.WPF.Framework.Theming;
+using GALVETIX.Common.WPF.Framework.Theming;
 using GALVETIX.Watch.Objects.NotifyMessages;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers

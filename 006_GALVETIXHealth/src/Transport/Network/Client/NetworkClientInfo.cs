@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using GALVETIX.Health.Utility;
-using NS.Lock;
+using GALVETIX.Lock;
 
 namespace GALVETIX.Health.Transport.Network.Client
 {

@@ -9,9 +9,9 @@ using GALVETIX.Health.Transport.Network;
 using GALVETIX.Health.Transport.Network.Client;
 using GALVETIX.Health.Transport.Network.Messages;
 using GALVETIX.Health.Utility;
-using NS.Lock;
-using NS.Shared.Common;
-using NS.Shared.Logger;
+using GALVETIX.Lock;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Logger;
 using TimeSpan = System.TimeSpan;
 namespace GALVETIX.Health.Transport.Network.Server
 {
@@ -505,7 +505,7 @@ namespace GALVETIX.Health.Transport.Network.Server
             catch
             { }
 
-            if(!NS.Shared.Network.IpHelper.IsAny(m_serverEndPoint.Address))
+            if(!GALVETIX.Shared.Network.IpHelper.IsAny(m_serverEndPoint.Address))
             {
                 try
                 {

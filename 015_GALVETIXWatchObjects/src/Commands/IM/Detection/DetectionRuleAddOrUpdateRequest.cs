@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using GALVETIX.Watch.Objects.IM.Detection;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.IM.Detection
 {

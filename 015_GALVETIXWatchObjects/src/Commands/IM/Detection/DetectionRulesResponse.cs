@@ -1,4 +1,4 @@
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.IM.Detection;
 using System.Collections.Generic;
 using System.IO;

@@ -1,9 +1,9 @@
 #region Using Directives
 
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.License;
-using NS.Shared.Interfaces.Logger;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.License;
+using GALVETIX.Shared.Interfaces.Logger;
 using GALVETIX.Watch.Engine.Executions.Statistics;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsConcurrencyReport.DataPoints;
 using GALVETIX.Watch.Objects.Config;
@@ -14,8 +14,8 @@ using GALVETIX.Watch.Objects.Filter.Conditions.Models.Quantity;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.Objects.Properties;
-using NS.Shared.Helpers;
-using NS.Shared.Interfaces.XmlSerializable;
+using GALVETIX.Shared.Helpers;
+using GALVETIX.Shared.Interfaces.XmlSerializable;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.OptionsCallSource;
 

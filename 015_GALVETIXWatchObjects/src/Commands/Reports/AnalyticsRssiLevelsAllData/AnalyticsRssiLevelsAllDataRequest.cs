@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Shared.Network;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsRssiLevelsAllData
 {

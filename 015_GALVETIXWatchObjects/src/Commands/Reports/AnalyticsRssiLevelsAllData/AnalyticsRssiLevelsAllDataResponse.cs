@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Config.Ranges;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsRssiLevelsAllData

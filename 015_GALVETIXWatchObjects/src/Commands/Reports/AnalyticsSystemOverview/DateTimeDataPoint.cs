@@ -1,5 +1,5 @@
 using System.IO;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview
 {

@@ -1,7 +1,7 @@
-using NS.Monitoring.Objects.MVVM.Attribute;
-using NS.Monitoring.Objects.MVVM.Enum;
-using NS.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
-using NS.UI.WPF.Core.Attributes;
+using GALVETIX.Monitoring.Objects.MVVM.Attribute;
+using GALVETIX.Monitoring.Objects.MVVM.Enum;
+using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
+using GALVETIX.UI.WPF.Core.Attributes;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.Utils;

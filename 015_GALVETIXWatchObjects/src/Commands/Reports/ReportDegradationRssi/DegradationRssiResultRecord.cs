@@ -1,4 +1,4 @@
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using System.IO;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportDegradationRssi

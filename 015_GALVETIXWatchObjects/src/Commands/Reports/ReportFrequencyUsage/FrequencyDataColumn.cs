@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportFrequencyUsage
 {

@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportFrequencyUsage

@@ -1,11 +1,11 @@
 using System.IO;
-using NS.Shared.Network;
-using NS.Time;
+using GALVETIX.Shared.Network;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Report;
 using System;
 using System.Collections.ObjectModel;
-using NS.License;
+using GALVETIX.License;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportNotification
 {

@@ -1,5 +1,5 @@
-using NS.Shared.Interfaces.Logger;
-using NS.Shared.Services.Logger;
+using GALVETIX.Shared.Interfaces.Logger;
+using GALVETIX.Shared.Services.Logger;
 using GALVETIX.Watch.Engine.Model.Interfaces;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
@@ -11,8 +11,8 @@ using GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Properties;
-using NS.Description.Descriptions;
-using NS.License;
+using GALVETIX.Description.Descriptions;
+using GALVETIX.License;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Config.Editor;
 using GALVETIX.Watch.Objects.Config.Health;

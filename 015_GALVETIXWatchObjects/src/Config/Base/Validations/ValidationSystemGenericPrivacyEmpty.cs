@@ -1,5 +1,5 @@
 using System.Linq;
-using NS.Shared.Status;
+using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric;
 
 namespace GALVETIX.Watch.Objects.Config.Base.Validations

@@ -1,8 +1,8 @@
-  using NS.Common.Extensions;
-  using NS.Common.Helpers;
-  using NS.Shared.Common;
-  using NS.Shared.Status;
-  using NS.Time;
+  using GALVETIX.Common.Extensions;
+  using GALVETIX.Common.Helpers;
+  using GALVETIX.Shared.Common;
+  using GALVETIX.Shared.Status;
+  using GALVETIX.Time;
   using GALVETIX.Watch.Objects.Commands;
   using GALVETIX.Watch.Objects.Config.Base;
   using GALVETIX.Watch.Objects.Config.Legacy;
@@ -475,7 +475,7 @@
         base.OnDeserialize(reader);
         Name                     = reader.ExReadString();
         Used                     = reader.ReadBoolean();
-        MonitoringLevel          = (NS.Shared.Status.MonitoringLevel)reader.ReadInt32();
+        MonitoringLevel          = (GALVETIX.Shared.Status.MonitoringLevel)reader.ReadInt32();
         Port                     = reader.ReadInt32();
         LogData                  = reader.ReadBoolean();
         LogSizeInMb              = reader.ReadInt32();

@@ -1,4 +1,4 @@
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.Rest.Helper;
 

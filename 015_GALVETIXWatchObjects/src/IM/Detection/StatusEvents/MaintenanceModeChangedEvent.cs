@@ -1,5 +1,5 @@
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using System.IO;

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using NS.Time;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM.Detection;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base.Device;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;

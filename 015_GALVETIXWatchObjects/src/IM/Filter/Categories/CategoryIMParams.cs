@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 using GALVETIX.Watch.Objects.IM.Filter.Categories.Types;
 

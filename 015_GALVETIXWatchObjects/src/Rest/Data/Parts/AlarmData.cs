@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using static GALVETIX.Watch.Objects.Rest.Data.Parts.Extensions;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts

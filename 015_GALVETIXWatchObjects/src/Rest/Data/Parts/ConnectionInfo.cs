@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Newtonsoft.Json;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Network;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Network;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts
 {

@@ -1,5 +1,5 @@
 using System;
-using NS.Shared.Status;
+using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using ClientStatus = GALVETIX.Health.Transport.Network.Client.ClientStatus;
 
@@ -11,19 +11,19 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
     /// </summary>
     public static class Convert
     {
-        public static ConnectionStatus To(this NS.Shared.Network.ClientStatus status)
+        public static ConnectionStatus To(this GALVETIX.Shared.Network.ClientStatus status)
         {
             switch (status)
             {
                 // Authenticated is the connected state for this client; mere transport connection
                 // is not listed.
-                case NS.Shared.Network.ClientStatus.Authenticated:
+                case GALVETIX.Shared.Network.ClientStatus.Authenticated:
                     return ConnectionStatus.Connected;
-                case NS.Shared.Network.ClientStatus.Connecting:
+                case GALVETIX.Shared.Network.ClientStatus.Connecting:
                     return ConnectionStatus.Connecting;
-                case NS.Shared.Network.ClientStatus.Disconnected:
+                case GALVETIX.Shared.Network.ClientStatus.Disconnected:
                     return ConnectionStatus.Disconnected;
-                case NS.Shared.Network.ClientStatus.Disconnecting:
+                case GALVETIX.Shared.Network.ClientStatus.Disconnecting:
                     return ConnectionStatus.Disconnecting;
                 default:
                     throw new InvalidCastException();

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using NS.Logger;
-using NS.Time;
+using GALVETIX.Logger;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using NS.Lock;
+using GALVETIX.Lock;
 
 namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 {
@@ -517,20 +517,20 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
     /// </summary>
     public class FilteredIndexedQueue<T> : IList<T>, IEnumerable
     {
-        public NS.Time.DateTimeEx LastUpdate { get; private set; }
+        public GALVETIX.Time.DateTimeEx LastUpdate { get; private set; }
 
         private readonly IndexedQueue<T> m_innerList;
 
         private readonly int m_maxSize;
 
-        private readonly Func<T, NS.Time.DateTimeEx> m_getTime;
+        private readonly Func<T, GALVETIX.Time.DateTimeEx> m_getTime;
 
         private readonly Predicate<T> m_passFilter;
 
         private TimeSpan m_expiration;
 
         public FilteredIndexedQueue(bool inverted, int initialBufferSize, int maxSize,
-            Func<T, NS.Time.DateTimeEx> getTime, TimeSpan expiration, Predicate<T> passFilter)
+            Func<T, GALVETIX.Time.DateTimeEx> getTime, TimeSpan expiration, Predicate<T> passFilter)
         {
             m_maxSize = maxSize;
 
@@ -579,7 +579,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 
             if (increased)
             {
-                LastUpdate = NS.Time.DateTimeEx.Now;
+                LastUpdate = GALVETIX.Time.DateTimeEx.Now;
             }
         }
 

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Xml;
 
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Map.Common.Localization;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Watch.UI.WPF.Framework;
@@ -19,7 +19,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
     /// One map setup. Every property raises PropertyChanged through SetField, and the XML form
     /// written by OnSerialize is also what Update and Equals compare and copy through.
     /// </summary>
-    public class MapConfig : NS.Watch.Objects.Config.Base.ConfigBase, 
+    public class MapConfig : GALVETIX.Watch.Objects.Config.Base.ConfigBase, 
         INotifyPropertyChanged
     {
         #region Private Variables
@@ -55,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
         /// number needs a matching case there.
         /// </summary>
         public override Version GetVersion() => new Version(1, 0);
-        public override NS.Watch.Objects.Config.Base.ConfigType Type => NS
+        public override GALVETIX.Watch.Objects.Config.Base.ConfigType Type => NS
             .Watch.Objects.Config.Base.ConfigType.MapLocalization;
 
         #endregion //Override ConfigBase

@@ -4,8 +4,8 @@ using System.ComponentModel;
 using System.Collections.Specialized;
 using System.Xml;
 using GALVETIX.Watch.Objects.Config.Base;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
 using System.IO;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
@@ -14,7 +14,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
     /// Ordered list of map setups plus a separate Current copy of the selected one. The constructor
     /// and loader keep at least one entry, and m_currentIndex points into the list.
     /// </summary>
-    public class MapConfigCollection : NS.Watch.Objects.Config.Base.ConfigBase, ICollection<MapConfig>,
+    public class MapConfigCollection : GALVETIX.Watch.Objects.Config.Base.ConfigBase, ICollection<MapConfig>,
         INotifyCollectionChanged, INotifyPropertyChanged
     {
         #region Private Variables

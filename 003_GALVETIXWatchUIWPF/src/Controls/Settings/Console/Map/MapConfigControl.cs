@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 using Path = System.IO.Path;
 using DialogResult = System.Windows.Forms.DialogResult;
 
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Map.Common.Localization;
 using GALVETIX.Map.Wpf.UI.Controls;

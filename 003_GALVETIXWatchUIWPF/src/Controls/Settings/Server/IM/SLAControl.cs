@@ -3,8 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NS.Common.Threads;
-using NS.UI.DevExpress.CoreControls;
+using GALVETIX.Common.Threads;
+using GALVETIX.UI.DevExpress.CoreControls;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.HistoricalData;
 using GALVETIX.Watch.Objects.Commands.IM;
@@ -33,9 +33,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         {
             m_server = server;
 
-            this.ResetCmd = NS.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(ResetCmdExec, CanResetCmd);
-            this.SaveCmd = NS.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(SaveCmdExec, CanSaveCmd);
-            this.CancelCmd = NS.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(CancelCmdExec, CanCancelCmd);
+            this.ResetCmd = GALVETIX.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(ResetCmdExec, CanResetCmd);
+            this.SaveCmd = GALVETIX.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(SaveCmdExec, CanSaveCmd);
+            this.CancelCmd = GALVETIX.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(CancelCmdExec, CanCancelCmd);
 
             // While the dialog is shown its owner window is disabled, and Unloaded enables it
             // again; both handlers must stay paired or the owner stays locked.

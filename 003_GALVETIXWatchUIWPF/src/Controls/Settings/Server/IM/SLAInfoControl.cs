@@ -1,10 +1,10 @@
 using System.Windows;
 using System.Windows.Controls;
-using NS.Common.WPF.Controls;
-using NS.Common.WPF.Framework.Commands;
-using NS.Common.WPF.Framework.ViewModel;
-using NS.Logger.Settings;
-using NS.Time;
+using GALVETIX.Common.WPF.Controls;
+using GALVETIX.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.ViewModel;
+using GALVETIX.Logger.Settings;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM;
 using GALVETIX.Watch.UI.WPF.Framework;

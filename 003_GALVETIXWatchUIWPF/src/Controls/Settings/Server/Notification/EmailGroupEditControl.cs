@@ -9,7 +9,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using GALVETIX.Watch.UI.WPF.Properties;
 
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.NotificationNew;
 using System.Text.RegularExpressions;
 using System.Windows.Interactivity;

@@ -1,4 +1,4 @@
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.UI.WPF.Properties;
 using System;
 using System.Windows.Input;

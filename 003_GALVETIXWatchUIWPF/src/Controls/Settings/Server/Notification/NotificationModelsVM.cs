@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;

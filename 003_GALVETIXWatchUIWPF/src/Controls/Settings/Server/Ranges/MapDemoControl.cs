@@ -5,7 +5,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using NS.Logger.Settings;
+using GALVETIX.Logger.Settings;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Vms;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges
@@ -79,7 +79,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges
             try
             {
                 m_image = new BitmapImage(
-                    new Uri("pack://application:,,,/NS.Watch.UI.WPF;component/Resources/Images/MapDemoBackground.png"));
+                    new Uri("pack://application:,,,/GALVETIX.Watch.UI.WPF;component/Resources/Images/MapDemoBackground.png"));
             }
             catch (Exception e)
             {

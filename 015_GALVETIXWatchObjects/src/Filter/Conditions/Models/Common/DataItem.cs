@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using GALVETIX.Watch.Objects.Properties;
-using NS.Common.Helpers;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
 using System.Xml;
-using NS.Common.Interfaces;
+using GALVETIX.Common.Interfaces;
 using System.ComponentModel;
 using System.IO;
 using System.Runtime.CompilerServices;

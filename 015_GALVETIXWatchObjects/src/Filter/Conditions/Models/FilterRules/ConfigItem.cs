@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules
 {

@@ -1,4 +1,4 @@
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;

@@ -4,9 +4,9 @@ using System.Linq;
 using System.IO;
 using System.Xml;
 
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages.Types;
 using GALVETIX.Watch.Objects.NotifyMessages;
 

@@ -1,6 +1,6 @@
 using GALVETIX.Watch.Objects.Properties;
 using System;
-using NS.Shared.Interfaces.XmlSerializable;
+using GALVETIX.Shared.Interfaces.XmlSerializable;
 using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Extensions.Xml;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 using GALVETIX.Watch.UI.WPF.Controls.ExpandableCurvedComboBox;
 

@@ -7,7 +7,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
     using System.Windows.Controls;
     using System.Windows.Input;
     using Common;
-    using NS.Common.WPF.Framework.Commands;
+    using GALVETIX.Common.WPF.Framework.Commands;
     using Controls.Filter.General.ViewModels;
     using Objects.Filter.Conditions.Models.Messages;
     using Objects.NotifyMessages;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NS.Shared.Helpers;
+using GALVETIX.Shared.Helpers;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV2

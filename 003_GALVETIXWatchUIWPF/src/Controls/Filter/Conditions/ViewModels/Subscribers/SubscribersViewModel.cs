@@ -1,5 +1,5 @@
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscribers {
-    using NS.Common.WPF.Framework.Commands;
+    using GALVETIX.Common.WPF.Framework.Commands;
     using GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers;
     using GALVETIX.Watch.Objects.Commands.Aliasing;
     using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common;

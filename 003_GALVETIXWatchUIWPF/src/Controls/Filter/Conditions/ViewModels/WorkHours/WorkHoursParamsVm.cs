@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using NS.Common.Collections;
+using GALVETIX.Common.Collections;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.WorkHours;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common;
 using GALVETIX.Watch.UI.WPF.Properties;

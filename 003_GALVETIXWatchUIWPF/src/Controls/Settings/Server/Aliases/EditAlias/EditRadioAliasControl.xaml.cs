@@ -1,6 +1,6 @@
-using NS.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Controls;
-using NS.Grid.WPF;
+using GALVETIX.Grid.WPF;
 using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases.Rows;
 using GALVETIX.Watch.UI.WPF.Properties;

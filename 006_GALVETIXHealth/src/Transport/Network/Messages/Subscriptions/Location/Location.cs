@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Health.Transport.Network.Messages.Subscriptions.Location
 {

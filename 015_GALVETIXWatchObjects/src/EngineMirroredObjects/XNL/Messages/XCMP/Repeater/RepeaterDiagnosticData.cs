@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.IO;
 using System.Collections.Generic;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using Newtonsoft.Json;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeater

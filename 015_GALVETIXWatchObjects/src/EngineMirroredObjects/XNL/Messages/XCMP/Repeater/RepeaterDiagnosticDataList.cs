@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Collections.ObjectModel;
-using NS.Shared.Common;
+using GALVETIX.Shared.Common;
 using Newtonsoft.Json;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeater

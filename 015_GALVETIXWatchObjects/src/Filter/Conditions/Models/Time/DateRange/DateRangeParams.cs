@@ -4,10 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 
@@ -296,14 +296,14 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.DateRange {
 
         public void Deserialize(XmlNode node) {
             this.Type = Xml_Helper.GetValueEnum(node, "Type", this.Type);
-            this.Since = NS.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Since"), this.Since);
-            this.Before = NS.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Before"), this.Before);
-            this.Day = NS.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Day"), this.Day);
+            this.Since = GALVETIX.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Since"), this.Since);
+            this.Before = GALVETIX.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Before"), this.Before);
+            this.Day = GALVETIX.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "Day"), this.Day);
             // TryGetXmlObject writes directly into the fields, so a missing Period or Timeframe
             // element leaves them to whatever that helper assigns.
             Xml_Helper.TryGetXmlObject(node, "Period", out m_range);
             Xml_Helper.TryGetXmlObject(node, "Timeframe", out m_timeframe);
-            this.PointInTime = NS.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "PointInTime"), this.PointInTime);
+            this.PointInTime = GALVETIX.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "PointInTime"), this.PointInTime);
         }
 
         public void CopyFrom(DateRangeParams source) {

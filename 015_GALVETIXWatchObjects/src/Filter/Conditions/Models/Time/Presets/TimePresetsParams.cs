@@ -4,12 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 
-using NS.Common.Interfaces;
-using NS.Shared.Common;
-using NS.Time;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Shared.Common;
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
-using NS.Common.Helpers;
+using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
@@ -173,7 +173,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
             this.RelativePreset = Xml_Helper.GetValueEnum(node, "RelativePreset", this.RelativePreset);
             this.Timeframe = Xml_Helper.GetXmlObject<TimeFrame>(node, "Timeframe");
             // A missing or unreadable PointInTime also keeps the current value.
-            this.PointInTime = NS.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "PointInTime"), this.PointInTime);
+            this.PointInTime = GALVETIX.Time.DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "PointInTime"), this.PointInTime);
         }
 
         public void CopyFrom(TimePresetsParams source) {

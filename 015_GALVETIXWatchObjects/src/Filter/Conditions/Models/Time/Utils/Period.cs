@@ -4,11 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using NS.Common.Helpers;
-using NS.Common.Interfaces;
-using NS.Logger;
-using NS.Shared.Interfaces;
-using NS.Time;
+using GALVETIX.Common.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Logger;
+using GALVETIX.Shared.Interfaces;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
   /// <summary>

@@ -1,4 +1,4 @@
-using NS.Time;
+using GALVETIX.Time;
 using System;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NS.Time;
+using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
   /// <summary>

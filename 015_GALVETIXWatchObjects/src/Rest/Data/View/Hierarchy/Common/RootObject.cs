@@ -2,7 +2,7 @@ using System;
 
 using Newtonsoft.Json;
 
-using NS.Shared.ViewSupport;
+using GALVETIX.Shared.ViewSupport;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common

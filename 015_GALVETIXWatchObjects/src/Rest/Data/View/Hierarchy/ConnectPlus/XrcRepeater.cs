@@ -2,7 +2,7 @@ using System;
 
 using Newtonsoft.Json;
 
-using NS.Shared.Status;
+using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects.Rest.Data.View.DiagMototrboPeers;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;

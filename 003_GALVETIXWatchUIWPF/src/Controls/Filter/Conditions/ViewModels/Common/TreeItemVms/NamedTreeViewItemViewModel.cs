@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using NS.Common.Interfaces;
-using NS.Common.WPF.ViewModel;
-using NS.LockManager;
-using NS.Shared;
-using NS.Shared.Common;
-using NS.Shared.Events;
-using NS.Shared.Helpers;
+using GALVETIX.Common.Interfaces;
+using GALVETIX.Common.WPF.ViewModel;
+using GALVETIX.LockManager;
+using GALVETIX.Shared;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Events;
+using GALVETIX.Shared.Helpers;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Tree.WPF.ViewModel;
 using GALVETIX.Watch.ClientAPI;
@@ -26,7 +26,7 @@ using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel;
 using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel.StructureV2;
 using GALVETIX.Watch.UI.WPF.LockManager.ViewModel;
 using GALVETIX.Watch.UI.WPF.Objects;
-using NS.WPF;
+using GALVETIX.WPF;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms
 {

@@ -1,9 +1,9 @@
-using NS.Common.WPF.ViewModel;
-using NS.LockManager;
-using NS.Shared;
-using NS.Shared.Common;
-using NS.Shared.Events;
-using NS.Shared.Helpers;
+using GALVETIX.Common.WPF.ViewModel;
+using GALVETIX.LockManager;
+using GALVETIX.Shared;
+using GALVETIX.Shared.Common;
+using GALVETIX.Shared.Events;
+using GALVETIX.Shared.Helpers;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.ClientAPI.LockManager;
@@ -20,7 +20,7 @@ using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel;
 using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel.StructureV2;
 using GALVETIX.Watch.UI.WPF.LockManager.ViewModel;
 using GALVETIX.Watch.UI.WPF.Objects;
-using NS.WPF;
+using GALVETIX.WPF;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms
 {

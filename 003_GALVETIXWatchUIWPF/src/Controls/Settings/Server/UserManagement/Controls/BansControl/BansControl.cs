@@ -1,4 +1,4 @@
-using NS.Grid.WPF;
+using GALVETIX.Grid.WPF;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using System.Collections.ObjectModel;
 using System.Windows;
