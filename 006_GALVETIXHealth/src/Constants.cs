@@ -275,12 +275,12 @@ public static class Constants
     public static int C_DEFAULT_COMMAND_PORT = C_DEFAULT_AGENT_PORT;
     public static readonly TimeSpan C_LOCK_WAIT_TIMEOUT = new TimeSpan(0, 0, 5);
     /// <summary>
-    /// This is how long AQueue2.StopQueue waits for its worker to drain before dropping the lists
+    /// This is how long AQueue.StopQueue waits for its worker to drain before dropping the lists
     /// anyway.
     /// </summary>
     public static readonly TimeSpan C_WAIT_STOP_QUEUE = new TimeSpan(0, 0, 15);
     /// <summary>
-    /// This is the wait used by AQueue2.StopForce, which discards pending items first, so a short
+    /// This is the wait used by AQueue.StopForce, which discards pending items first, so a short
     /// bound is enough.
     /// </summary>
     public static readonly TimeSpan C_WAIT_STOP_QUEUE_FORCE = new TimeSpan(0, 0, 1);

@@ -427,7 +427,7 @@ namespace GALVETIX.Map.Wpf.Engine
                 return;
             }
 
-            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.InProgress)
+            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
             {
                 GALVETIX.Common.Base.MessageBox.ShowMessage(Resources.txtDownloadProcessAlreadyRunning, Downloader_Loca.Title, EnumMsgIcons.msg_error, EnumMessageDialogMode.OkOnly, EnumMsgBtns.OK, this);
                 return;

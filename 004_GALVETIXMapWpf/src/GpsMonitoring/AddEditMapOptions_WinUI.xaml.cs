@@ -83,14 +83,14 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
         private ObservableCollection<IncludedBaseGpsMapObject> m_BaseGpsMapObjectList = new ObservableCollection<IncludedBaseGpsMapObject>();
         private ObservableCollection<BaseGpsMapObject> m_SelectedBaseGpsMapObjectList = new ObservableCollection<BaseGpsMapObject>();
         private int m_MapOptionsExpireTilesDays = 30;
-        private TileOperabilityEnum m_TileOperabilityEnum = TileOperabilityEnum.DownloadMissingBackground;
+        private TileOperabilityEnum m_TileOperabilityEnum = TileOperabilityEnum.ExpirePeriod;
         private string m_Description;
         /// <summary>
         /// This is set only at the end of a successful OnOkCommand.
         /// </summary>
         public bool IsSuccess;
         private Guid m_Uid = Guid.Empty;
-        private TileSourceview m_mapOptionsSelectedWebTileSource = new TileSourceview(TileSourceEnum.OpenStreetMap);
+        private TileSourceview m_mapOptionsSelectedWebTileSource = new TileSourceview(TileSourceEnum.OPEN_STREET_MAP);
         private string m_mapOptionsSelectedOfflineMapName;
         private WmsCapabilities m_WmsCapabilities = new WmsCapabilities();
         private WmtsLayer m_selectedWMTS = new WmtsLayer();
@@ -392,17 +392,17 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 m_TileOperabilityIndex = value;
 
                 if (m_TileOperabilityIndex == 0) {
-                    TileOperabilityEnum = TileOperabilityEnum.DownloadAllTiles;
+                    TileOperabilityEnum = TileOperabilityEnum.ExpireImmediately;
                     NeedDays = false;
                 }
 
                 if (m_TileOperabilityIndex == 1) {
-                    TileOperabilityEnum = TileOperabilityEnum.Custom;
+                    TileOperabilityEnum = TileOperabilityEnum.ExpireNever;
                     NeedDays = false;
                 }
 
                 if (m_TileOperabilityIndex == 2) {
-                    TileOperabilityEnum = TileOperabilityEnum.DownloadMissingBackground;
+                    TileOperabilityEnum = TileOperabilityEnum.ExpirePeriod;
                     NeedDays = true;
                 }
 
@@ -965,7 +965,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
 
                 dop.SaveWMTSInfo();
             }
-            else if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.Custom) {
+            else if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.CUSTOM) {
                 try {
                     // The Uri is built only to validate the text. An empty or relative URL throws
                     // UriFormatException and shows the incorrect-URL message.
@@ -983,7 +983,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 dop.ResultObject.MapOptions.BoundingBox = null;
             }
 
-            if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.OfflineMaps) {
+            if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.Offline) {
                 dop.ResultObject.MapOptions.OfflineMapName = dop.MapOptionsSelectedOfflineMapName;
             }
             else {
@@ -1579,7 +1579,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 TileSourceview selectedWebTileSource = MapOptionsWebTileSources.FirstOrDefault(
                     ts => ts.TileSource == MapOptionsSelectedWebTileSource.TileSource);
                 if (selectedWebTileSource == null)
-                    MapOptionsSelectedWebTileSource = MapOptionsWebTileSources.First(ts => ts.TileSource == TileSourceEnum.OpenStreetMap);
+                    MapOptionsSelectedWebTileSource = MapOptionsWebTileSources.First(ts => ts.TileSource == TileSourceEnum.OPEN_STREET_MAP);
                 else
                     MapOptionsSelectedWebTileSource = selectedWebTileSource;
             }

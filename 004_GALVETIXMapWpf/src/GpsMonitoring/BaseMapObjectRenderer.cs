@@ -33,6 +33,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             MapObjects.Add(obj);
         }
 
+        public bool Remove(MapObject obj)
+        {
+            return MapObjects.Remove(obj);
+        }
+
         public BaseMapObjectRenderer()
         {
             // A virtual call from the constructor runs an override before the derived constructor

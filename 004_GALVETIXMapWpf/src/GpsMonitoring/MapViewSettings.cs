@@ -434,7 +434,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                 MapOptions =
                 {
                     RootCacheDirectory = Environment.GetFolderPath(Environment.SpecialFolder.InternetCache),
-                    TileSource = TileSourceEnum.GoogleHybridMap
+                    TileSource = TileSourceEnum.GOOGLE_HYBRID
                 }
             };
         }

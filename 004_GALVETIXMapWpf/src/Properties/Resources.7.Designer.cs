@@ -7,31 +7,8 @@ namespace GALVETIX.Map.Wpf.Properties {
     // Чтобы добавить или удалить член, измените файл .ResX и снова запустите ResGen
     // с параметром /str или перестройте свой VS-проект.
     // Класс для локализации: LocalizationTool2.LocalizationCore
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
-    public class Resources {
+    public partial class Resources {
 
-        private static System.Resources.ResourceManager resourceMan;
-
-        private static System.Globalization.CultureInfo resourceCulture;
-        
-        [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal Resources() {
-        }
-        
-        /// <summary>
-        ///   Возврат кэшированного экземпляра ResourceManager, использованного этим классом.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Resources.ResourceManager ResourceManager {
-            get {
-                if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new RM(null);
-                    resourceMan = temp;
-                }
-                return resourceMan;
-            }
-        }
-        
         /// <summary>
         ///   Локализованный ресурс типа System.Drawing.Icon.
         /// </summary>

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Interop;
 
-using GALVETIX.Forms.ToolWindow;
 
 namespace GALVETIX.Map.Wpf.UI
 {

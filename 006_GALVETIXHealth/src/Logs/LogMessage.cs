@@ -1,5 +1,4 @@
 using GALVETIX.Logger;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Time;
 using System;
 using System.ComponentModel;

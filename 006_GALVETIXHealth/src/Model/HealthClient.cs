@@ -16,7 +16,7 @@ namespace GALVETIX.Health.Model
     public class HealthClient : IAQueueItemProcessor<HealthMessage>
     {
         private readonly UdpNetworkClient m_client;
-        private readonly AQueue2<HealthMessage> m_queue;
+        private readonly AQueue<HealthMessage> m_queue;
         private INetworkClientEventHandler e_clientStatusChanged;
 
         private EventHandler<CriticalErrorEventArgs> e_clientCriticalError;
@@ -121,7 +121,7 @@ namespace GALVETIX.Health.Model
             m_client.EncryptData = config.EncryptData;
 
             // The queue calls Process for each item, in arrival order.
-            m_queue = new AQueue2<HealthMessage>("Health client rx", true, this);
+            m_queue = new AQueue<HealthMessage>("Health client rx", true, this);
         }
 
 

@@ -35,7 +35,7 @@ namespace GALVETIX.Health.Model
 
         private readonly INetworkServer m_server;
 
-        private AQueue2<Tuple<int, ushort, HealthMessage>> m_queue;
+        private AQueue<Tuple<int, ushort, HealthMessage>> m_queue;
 
         private Scheduler m_subscriptionsScheduler;
 
@@ -88,7 +88,7 @@ namespace GALVETIX.Health.Model
             m_server = new UdpNetworkServer(serverConfig.MaxClients, new NetworkCrypter());
             m_server.EncryptData = serverConfig.EncryptData;
             // The queue passes each item back to Process on this instance.
-            m_queue = new AQueue2<Tuple<int, ushort, HealthMessage>>("Health server rx", true, this);
+            m_queue = new AQueue<Tuple<int, ushort, HealthMessage>>("Health server rx", true, this);
             m_clients = new Dictionary<int, Version>();
             m_healthDataSubscriptions = new Dictionary<int, SchedulerTask>();
             m_subscriptionsScheduler = new Scheduler();

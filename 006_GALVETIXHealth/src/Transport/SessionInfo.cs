@@ -8,6 +8,7 @@ using System.Threading;
 using System.Timers;
 using GALVETIX.Health.Transport.Network;
 using GALVETIX.Health.Utility;
+using GALVETIX.Shared.Common;
 
 #endregion
 

@@ -10,7 +10,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Shared.Config;
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Watch.Objects.Status;
 
 namespace GALVETIX.Watch.Objects.Config
 {

@@ -3,7 +3,6 @@ using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects
 {

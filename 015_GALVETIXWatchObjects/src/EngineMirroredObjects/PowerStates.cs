@@ -2,7 +2,6 @@ using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects
 {

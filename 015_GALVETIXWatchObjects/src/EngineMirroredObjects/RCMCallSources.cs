@@ -2,9 +2,7 @@ using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
-using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax.Common;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects
 {

@@ -5,7 +5,6 @@ using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Shared.Serialization;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects
 {

@@ -10,8 +10,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Config.Base;
-using GALVETIX.Watch.Objects.Config.Base.Binary;
-using GALVETIX.Watch.Objects.DescriptionObjects;
 
 namespace GALVETIX.Watch.Objects.NotificationNew
 {

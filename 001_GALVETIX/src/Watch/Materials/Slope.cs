@@ -6,6 +6,9 @@ namespace GALVETIX.Watch.Materials
     public enum Slope
     {
         Rising = 0,
-        Falling = 1
+        Falling = 1,
+        // the opening and closing edge of a pulse
+        Leading = Rising,
+        Trailing = Falling
     }
 }

@@ -254,7 +254,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
         {
             var item = m_boxWebTileSource.SelectedItem as TileSourceItem;
             if (item == null)
-                return TileSourceEnum.OpenStreet;
+                return TileSourceEnum.OPEN_STREET_MAP;
             return item.WebTileSource;
         }
 
@@ -363,7 +363,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
                 m_rowTestGetTileLink.MaxHeight = 0.0;
                 m_rowOfflineMap.MaxHeight = 200.0;
             }
-            else if (TileSourceEnum.CustomURL == MapOptions.TileSource)
+            else if (TileSourceEnum.CUSTOM == MapOptions.TileSource)
             {
                 m_rowKey.MaxHeight = 0.0;
                 m_rowGetKeyLink.MaxHeight = 0.0;
@@ -375,14 +375,14 @@ namespace GALVETIX.Map.Wpf.UI.Config
                 // uses its own tile numbers.
                 btnGetTestTileLink.Content = MapEnvironment.GetSourceUri(url, 1, 1, 1, this.MapOptions);
             }
-            else if (TileSourceEnum.OpenStreet == MapOptions.TileSource)
+            else if (TileSourceEnum.OPEN_STREET_MAP == MapOptions.TileSource)
             {
                 m_rowCustomUrl.MaxHeight = 0.0;
                 m_rowKey.MaxHeight = 0.0;
                 m_rowGetKeyLink.MaxHeight = 0.0;
                 tbLabelKeyInformation.Content = string.Empty;
 
-                string url = MapOptions.GetUrl(TileSourceEnum.OpenStreet);
+                string url = MapOptions.GetUrl(TileSourceEnum.OPEN_STREET_MAP);
                 btnGetTestTileLink.Content = MapEnvironment.GetSourceUri(
                     url, 1, 1, 1, this.MapOptions);
             }

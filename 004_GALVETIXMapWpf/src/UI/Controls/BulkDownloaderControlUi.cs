@@ -482,7 +482,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
         /// </summary>
         private void UpdateResultText()
         {
-            setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.InProcess));
+            setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress));
 
             ResultText = string.Format(Properties.Resources.txtBulkLoad_ReportText, Environment.NewLine,
                 BulkDownloadsManager.GetStatusText(), BulkDownloadsManager.Zoom.ToString("N0"),
@@ -510,7 +510,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
             // The bar value is an int while its maximum is a long.
             ProgressBar = enquiredTilesCount;
 
-            DownloadStatus = !(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.InProcess);
+            DownloadStatus = !(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress);
         }
         
         /// <summary>
@@ -542,7 +542,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
         {
             try
             {
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.InProcess)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     showStopMessageWin();
                     e.Cancel = true;
@@ -635,7 +635,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
             {
                 var window = sender as BulkDownloaderControlUi;
 
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.InProcess)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     // The buttons are switched to idle before Stop. Bulk mode is then cleared on
                     // both the clone and the live options.

@@ -346,7 +346,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
             {
                 // Start and Stop share one button; the manager's global status, not this window,
                 // decides which one happens.
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Processing)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     setControlsEnabled(true);
 
@@ -443,7 +443,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
         /// </summary>
         private void updateUI()
         {
-            setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Processing));
+            setControlsEnabled(!(BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress));
             m_boxText.Text = string.Format(Properties.Resources.txtBulkLoad_ReportText, Environment.NewLine, BulkDownloadsManager.GetStatusText(), BulkDownloadsManager.Zoom.ToString("N0"), BulkDownloadsManager.LoadedWeb.ToString("N0"),
                 BulkDownloadsManager.LoadedUpdated.ToString("N0"),
                 BulkDownloadsManager.LoadedLocal.ToString("N0"), BulkDownloadsManager.Failed.ToString("N0"));
@@ -458,7 +458,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
             m_progressBar.Value = ready;
 
 
-            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Processing)
+            if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
             {
                 m_progressBar.Visibility = Visibility.Visible;
             }
@@ -525,7 +525,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
             // has stopped.
             try
             {
-                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Processing)
+                if (BulkDownloadsManager.Status == BulkDownloadsManagerStatusEnum.Progress)
                 {
                     MessageBox.Show(Map.Wpf.Properties.Resources.txtBulkLoad_StopDownloading, Title, MessageBoxButton.OK, MessageBoxImage.Warning);
                     e.Cancel = true;

@@ -2,15 +2,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 
-using GALVETIX.Forms.ToolWindow;
 using GALVETIX.Localization;
 
 using GALVETIX.Map.Common.Layers;
-using GALVETIX.Map.Common.Layers.Impls;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Common.Tiles.Loading;
 using GALVETIX.Map.Wpf.Engine;
-using GALVETIX.Map.Wpf.Engine.Impls;
 using GALVETIX.Map.Wpf.Properties;
 
 using GALVETIX.Shared.Logger;

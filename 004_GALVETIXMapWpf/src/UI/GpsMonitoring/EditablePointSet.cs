@@ -102,6 +102,8 @@ namespace GALVETIX.Map.Wpf.UI.GpsMonitoring
 
 		public abstract GeoPoint GetCenter();
 
+		public abstract void CreateEditingObject(Func<bool> beforeSave, Action beforeCancel, IPointSet pointSet = null);
+
 		public void LeftButtonMouseClick(GeoPoint pt)
 		{
 		}

@@ -3,33 +3,6 @@ using GALVETIX.Map.Common.Geometric;
 
 namespace GALVETIX.Map.Wpf.UI.GpsMonitoring
 {
-	/// <summary>
-	/// Описывает методы конвертации координат из геодезических в экранные
-	/// </summary>
-	public interface IGeoToScreenConverter
-	{
-		/// <summary>
-		/// Конвертация местоположения мыши на экране в геодезические координаты с учетом Scale и Offset
-		/// </summary>
-		/// <param name="pt"></param>
-		/// <returns></returns>
-		GeoPoint Convert(Point pt);
-
-		/// <summary>
-		/// Конвертация местоположения мыши на экране в геодезические координаты с учетом Scale и Offset
-		/// </summary>
-		/// <param name="pt"></param>
-		/// <returns></returns>
-		GeoPoint Convert(System.Windows.Point pt);
-
-		/// <summary>
-		/// Конвертация местоположения мыши на экране из геодезических координат в экранные с учетом Scale и Offset
-		/// </summary>
-		/// <param name="pt"></param>
-		/// <returns></returns>
-		Point Convert(GeoPoint pt);
-	}
-
     public class GeoToScreenConverter : IGeoToScreenConverter
     {
         readonly MapControl m_mapControl;

@@ -21,7 +21,7 @@ namespace GALVETIX.Health.Transport.Network
         /// <summary>
         /// Queue
         /// </summary>
-        private AQueue2<KeyValueClass<int, byte[][]>> m_queue;
+        private AQueue<KeyValueClass<int, byte[][]>> m_queue;
 
         private IPEndPoint m_endPoint;
         private UdpClient m_client;
@@ -79,7 +79,7 @@ namespace GALVETIX.Health.Transport.Network
         {
             this.m_client = client;
             this.m_endPoint = endPoint;
-            this.m_queue = new AQueue2<KeyValueClass<int, byte[][]>>("UdpClient Network Stream", true, this);
+            this.m_queue = new AQueue<KeyValueClass<int, byte[][]>>("UdpClient Network Stream", true, this);
             this.m_queue.StartQueue();
         }
 

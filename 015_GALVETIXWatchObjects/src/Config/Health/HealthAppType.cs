@@ -5,10 +5,7 @@ using GALVETIX.Common.Web;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Config.Base.Validations;
-using GALVETIX.Watch.Objects.Config.Common;
-using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.Config.Health
 {

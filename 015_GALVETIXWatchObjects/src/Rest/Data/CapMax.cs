@@ -7,7 +7,6 @@ using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Rest.Converters;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
-using GALVETIX.Watch.Objects.Rest.Dto;
 using GALVETIX.Watch.Objects.Rest.Helper;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
@@ -66,6 +65,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         /// <summary>   Accept. </summary>
         ///
         /// <param name="f">    A Func&lt;IDataVisitor&gt; to process. </param>
+        public override IData GetKeyPart() => new KeySystem(Info.Id);
+
         public override void Accept(Func<IDataVisitor> f) =>
             f().Visit(this);
 

@@ -4,40 +4,12 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using GALVETIX.Shared.Common;
-using GALVETIX.Watch.Objects.Rest.Dto;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
 {
-    public interface IData
-    {
-        /// <summary>   Gets the data type. </summary>
-        ///
-        /// <value> The type. </value>
-        DataType Type { get; }
-
-        WatchKey Wid { get; set; }
-
-        /// <summary>   Accept. </summary>
-        ///
-        /// <param name="f">    A Func&lt;IDataVisitor&gt; to process. </param>
-        void Accept(Func<IDataVisitor> f);
-
-        IconType IconType { get; }
-
-        /// <summary>   Dumps this object. </summary>
-        ///
-        /// <returns>   A string representation of this IData. </returns>
-        string Dump();
-
-        /// <summary>   Updates the given data. </summary>
-        ///
-        /// <param name="data"> Information describing the data. </param>
-        void Update(IData data);
-    }
-
     /// <summary>
     /// Base data object: it provides change notification, the visitor hook and typed merging of
     /// fresh copies.
@@ -53,6 +25,16 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         public WatchKey Wid { get; set; }
 
         public abstract string Dump();
+
+        /// <summary>
+        /// The part this object contributes to a composite key.
+        /// </summary>
+        public abstract IData GetKeyPart();
+
+        /// <summary>
+        /// Two data objects are equal when their key parts are.
+        /// </summary>
+        public bool Equals(IData obj) => obj != null && GetKeyPart().Equals(obj.GetKeyPart());
         #region INotifyPropertyChanged, PropertyChanged, OnPropertyChanged, SetField
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -1,7 +1,6 @@
 using System;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
-using GALVETIX.Watch.Objects.Rest.Dto;
 using GALVETIX.Watch.Objects.Rest.Helper;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
@@ -16,6 +15,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         }
 
         public override DataType Type => DataType.Unset;
+        public override IData GetKeyPart() => new KeyEmpty();
+
         public override void Accept(Func<IDataVisitor> f) => f().Visit(this);
 
         public override string Dump() => "DataEmpty";

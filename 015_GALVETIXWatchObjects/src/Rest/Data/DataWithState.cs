@@ -1,24 +1,11 @@
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using GALVETIX.Health.Model.Config;
-using GALVETIX.Watch.Objects.Config.Watch;
 using GALVETIX.Watch.Objects.Rest.Converters;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
 {
-    /// <summary>
-    /// Data that carries connection state and an ordered list of view-state markers.
-    /// </summary>
-    public interface IDataWithState : IData
-    {
-        StateInfo State { get; set; }
-
-        List<ViewState> ViewStates { get; }
-
-        void UpdateComputedProperties();
-    }
-
     public abstract class DataWithState<T>:Data<T>, IDataWithState where T:IData
     {
         private List<ViewState> m_viewStates = new List<ViewState>();

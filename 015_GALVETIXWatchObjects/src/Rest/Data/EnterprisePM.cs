@@ -205,6 +205,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         /// <summary>   Accept. </summary>
         ///
         /// <param name="f">    A Func&lt;IDataVisitor&gt; to process. </param>
+        public override IData GetKeyPart() => new KeyGuid(Id);
+
         public override void Accept(Func<IDataVisitor> f) =>
             f().Visit(this);
 

@@ -10,7 +10,7 @@ using GALVETIX.Tree.Model.TreeCollection;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
 {
-    public static class Extension
+    public static partial class Extension
     {
         /// <summary>
         /// Yields this node first, then descendants depth-first, each with its full key from the
@@ -151,30 +151,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data
             }
         }
 
-        /// <summary>
-        /// Returns the first item of type T from the branch, which runs root first, so the
-        /// outermost match wins.
-        /// </summary>
-        public static T GetAncestor<T>(this INode<T> node) where T : IData
-        {
-            var branch = node.GetBranch();
-            return branch.OfType<T>().FirstOrDefault();
-        }
-
-        public static T GetAncestor<T, TObj>(this INode<TObj> node) where T : IData where TObj : IData
-        {
-            var branch = node.GetBranch();
-            return branch.OfType<T>().FirstOrDefault();
-        }
-
-        /// <summary>
-        /// Matches the exact type only; subclasses of T are not returned.
-        /// </summary>
-        public static T Get<T>(this IEnumerable<IData> parents) where T : IData
-        {
-            return (T) parents.FirstOrDefault(x => x.GetType() == typeof(T));
-        }
-
         public static T GetKeyFull<T>(this INode<T> node) where T : IData
             => GetKeyFull(node, x => x);
 
@@ -212,57 +188,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data
             var ret = new KeyMapEn<T, TObj>(node, conv);
             ret.Build();
             return ret;
-        }
-
-        public static void Accept<T>(this INode<T> node, Func<IDataVisitor> f) where T : IData =>
-            node.Data.Accept(f);
-
-        /// <summary>
-        /// State is computed by a visitor, not read from a field.
-        /// </summary>
-        public static StateInfo GetState<T>(this INode<T> node) where T : IData => node.Data.GetState();
-
-        public static StateInfo GetState<T>(this T dataObj) where T : IData
-        {
-            var visitor = new StateVisitor();
-            return visitor.Run(dataObj);
-        }
-
-        /// <summary>
-        /// Data without state is ignored silently; a null message keeps the old one.
-        /// </summary>
-        public static void TrySetStatus(this IData obj, ConnectionStatus status, string message = null)
-        {
-            if (!(obj is IDataWithState data))
-                return;
-            data.State.ClientStatus = status;
-            if (message != null)
-                data.State.Message = message;
-        }
-
-        public static PartialMototrboKey GetKey(this INode<IData> node)
-        {
-            var visitor = new ChannelKeyVisitor(v =>
-            {
-                // Visits from this node upward, so nearer parts are seen before their ancestors.
-                foreach (var n in node.EnumNodeAndParents())
-                {
-                    n.Data.Accept(() => v);
-                }
-            });
-            return visitor.Result;
-        }
-
-        public static PartialMototrboKey GetKey(this DtoNode<IData> node)
-        {
-            var visitor = new ChannelKeyVisitor(v =>
-            {
-                foreach (var n in node.EnumNodeAndParents())
-                {
-                    n.Data.Accept(() => v);
-                }
-            });
-            return visitor.Result;
         }
     }
 }

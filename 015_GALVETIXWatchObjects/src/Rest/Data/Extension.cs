@@ -8,7 +8,7 @@ using GALVETIX.Watch.Objects.Rest.Helper;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 namespace GALVETIX.Watch.Objects.Rest.Data
 {
-    public static class Extension
+    public static partial class Extension
     {
         public static T GetAncestor<T>(this INode<T> node) where T : IData
         {

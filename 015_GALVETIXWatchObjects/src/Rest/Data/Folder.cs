@@ -32,6 +32,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.Folder;
 
+        public override IData GetKeyPart() => new KeyFolder(Name);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

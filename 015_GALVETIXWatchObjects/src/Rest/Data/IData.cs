@@ -57,7 +57,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         CapMaxRf = 4,
     }
 
-    public interface IData
+    public partial interface IData
     {
         DataType Type { get; }
         /// <summary>
@@ -78,7 +78,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
     /// </summary>
     public interface IDataWithState : IData
     {
-        StateInfo State { get; }
+        StateInfo State { get; set; }
         List<ViewState> ViewStates { get; set; }
 
         void UpdateComputedProperties();

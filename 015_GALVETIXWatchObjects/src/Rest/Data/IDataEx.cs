@@ -6,8 +6,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 {
 	public partial interface IData
 	{
-		DataType Type { get; }
-		string Dump();
 		/// <summary>
 		/// Returns the part this object contributes to a composite key.
 		/// </summary>

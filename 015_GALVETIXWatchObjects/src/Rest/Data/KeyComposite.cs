@@ -27,6 +27,12 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public List<IData> Parts { get; set; } = new List<IData>();
 
+        [JsonIgnore]
+        public WatchKey Wid { get; set; }
+
+        [JsonIgnore]
+        public Parts.IconType IconType { get; set; }
+
         public KeyComposite()
         {
 		}

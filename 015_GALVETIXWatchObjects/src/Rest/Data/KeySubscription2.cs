@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
-using GALVETIX.Watch.Objects.Rest.Dto;
 using GALVETIX.Watch.Objects.Rest.Helper;
 
 namespace GALVETIX.Watch.Objects.Rest.Data

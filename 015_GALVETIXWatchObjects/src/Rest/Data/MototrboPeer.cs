@@ -218,6 +218,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
             }
         }
 
+        public override IData GetKeyPart() => new KeyPeer(PeerId);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

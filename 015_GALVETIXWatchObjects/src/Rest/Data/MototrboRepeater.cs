@@ -193,6 +193,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         public override DataType Type => DataType.Repeater;
 
 
+        public override IData GetKeyPart() => new KeyPeer(PeerId);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

@@ -74,6 +74,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.RepeaterSlot;
 
+        public override IData GetKeyPart() => new KeySlot(Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

@@ -3,11 +3,9 @@ using System.Timers;
 using Newtonsoft.Json;
 using GALVETIX.Shared.Common;
 using GALVETIX.Time;
-using GALVETIX.Watch.Objects.Config.Watch;
 using GALVETIX.Watch.Objects.Rest.Converters;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
-using GALVETIX.Watch.Objects.Rest.Dto;
 using GALVETIX.Watch.Objects.Rest.Helper;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
@@ -98,6 +96,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 		/// <summary>   Accept. </summary>
 	    ///
 	    /// <param name="f">    A Func&lt;IDataVisitor&gt; to process. </param>
+	    public override IData GetKeyPart() => new KeyPeer(PeerId);
+
 	    public override void Accept(Func<IDataVisitor> f) =>
 		    f().Visit(this);
 

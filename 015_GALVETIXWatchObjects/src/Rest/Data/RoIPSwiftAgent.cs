@@ -49,6 +49,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.RoipGatewaySwift;
 
+        public override IData GetKeyPart() => new KeyRoipGatewaySwift(Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

@@ -29,6 +29,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.Root;
 
+        public override IData GetKeyPart() => new KeyRoot(Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

@@ -104,6 +104,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.ServerWatch;
 
+        public override IData GetKeyPart() => new KeyServer(Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

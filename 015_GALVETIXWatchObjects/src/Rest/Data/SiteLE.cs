@@ -35,6 +35,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.SiteLE;
 
+        public override IData GetKeyPart() => new KeySite(Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

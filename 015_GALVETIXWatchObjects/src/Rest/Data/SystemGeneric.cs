@@ -40,6 +40,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 
         public override DataType Type => DataType.SystemGeneric;
 
+        public override IData GetKeyPart() => new KeySystem(Info.Id);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

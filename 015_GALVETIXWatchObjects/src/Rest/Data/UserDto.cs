@@ -182,6 +182,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         #endregion Methods
         public override DataType Type => DataType.User;
 
+        public override IData GetKeyPart() => new KeyUser(Guid);
+
         public override void Accept(Func<IDataVisitor> f)
         {
             f().Visit(this);

@@ -4,10 +4,8 @@ using System.IO;
 using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL;
-using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.AddressObjects;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeater;
-using GALVETIX.Watch.Objects.TrboSystem.Network;
 
 namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics
 {

@@ -10,6 +10,7 @@ using GALVETIX.Health.Utility;
 using GALVETIX.Health.Utility.Scheduler;
 using GALVETIX.Lock;
 using GALVETIX.Shared.Network;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Health.Transport.Network.Client
 {
@@ -30,7 +31,7 @@ namespace GALVETIX.Health.Transport.Network.Client
         private NetworkConnectionParam m_connectionParams;
         private ClientStatus m_status = ClientStatus.Disconnected;
         private ushort m_requestId;
-        private AQueue2<NetworkCommand> m_dataQueue;
+        private AQueue<NetworkCommand> m_dataQueue;
         private SchedulerTask m_activityTask;
         private int m_lastMessageId;
 
@@ -79,7 +80,7 @@ namespace GALVETIX.Health.Transport.Network.Client
         public UdpNetworkClient(ICrypter crypter)
         {
             m_crypter = crypter;
-            m_dataQueue = new AQueue2<NetworkCommand>("Udp Network Data", true, this);
+            m_dataQueue = new AQueue<NetworkCommand>("Udp Network Data", true, this);
 
             m_activityTask = new SchedulerTask(TimeSpan.FromSeconds(1), true, checkUdpChannel, false);
 #if !SCHEDULER_SINGLE

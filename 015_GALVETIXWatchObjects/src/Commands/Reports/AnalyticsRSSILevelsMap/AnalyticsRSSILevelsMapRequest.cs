@@ -1,5 +1,4 @@
 using GALVETIX.Shared.Network;
-using GALVETIX.Watch.Objects.Filter.Conditions.Models.Basic;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsRSSILevelsMap
 {

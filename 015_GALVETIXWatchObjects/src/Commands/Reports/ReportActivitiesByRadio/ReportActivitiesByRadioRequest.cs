@@ -1,6 +1,5 @@
 using GALVETIX.Shared.Common;
 using GALVETIX.Shared.Network;
-using GALVETIX.Watch.Objects.Count;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio
 {

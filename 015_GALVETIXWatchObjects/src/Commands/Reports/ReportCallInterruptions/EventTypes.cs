@@ -4,7 +4,6 @@ using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.UI.WPF.Core.Attributes;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.Commands.Reports.ReportCallInterruptions
 {

@@ -2,7 +2,6 @@ using System.IO;
 using GALVETIX.Shared.Network;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.NotificationNew;
-using GALVETIX.Watch.Objects.Report;
 using System;
 using System.Collections.ObjectModel;
 using GALVETIX.License;

@@ -9,7 +9,6 @@ using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax;
 using GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent;
 using GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
-using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Description.Descriptions;
 using GALVETIX.License;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM.Detection;
-using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base.Device;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.Properties;
 

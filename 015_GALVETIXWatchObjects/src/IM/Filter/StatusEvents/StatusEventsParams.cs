@@ -9,7 +9,6 @@ using GALVETIX.Localization;
 using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
-using GALVETIX.Watch.Objects.Logbook.Event;
 
 namespace GALVETIX.Watch.Objects.IM.Filter.StatusEvents
 {

@@ -30,28 +30,10 @@ using GALVETIX.Watch.Materials.Infrastructure.Security;
 using GALVETIX.Watch.Materials.Infrastructure.Threads;
 using GALVETIX.Watch.Materials.Infrastructure.Utils;
 using GALVETIX.Watch.Materials.Infrastructure.Web;
-using GALVETIX.Watch.Objects.Alarms;
-using GALVETIX.Watch.Objects.CIInfo;
-using GALVETIX.Watch.Objects.Clients;
-using GALVETIX.Watch.Objects.CustodianSystem;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
-using GALVETIX.Watch.Objects.HealthNotifycation;
-using GALVETIX.Watch.Objects.Interfaces;
 using GALVETIX.Watch.Objects.License;
-using GALVETIX.Watch.Objects.LogicalStructures;
-using GALVETIX.Watch.Objects.Network;
-using GALVETIX.Watch.Objects.Presets;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.RuleSystem;
-using GALVETIX.Watch.Objects.RuleSystem.Actions;
-using GALVETIX.Watch.Objects.Server.Optimization;
-using GALVETIX.Watch.Objects.Server.Optimization.DataMining;
-using GALVETIX.Watch.Objects.Server.Optimization.Exporters;
-using GALVETIX.Watch.Objects.Server.Service.Exceptions;
-using GALVETIX.Watch.Objects.SystemObjects;
-using GALVETIX.Watch.Objects.SystemObjects.ListItems;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;
-using GALVETIX.Watch.Objects.Users;
 
 #endregion
 

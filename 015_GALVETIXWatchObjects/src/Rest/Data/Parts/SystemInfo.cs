@@ -16,30 +16,9 @@ using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Materials.Infrastructure.Security;
 using GALVETIX.Watch.Materials.Infrastructure.Service;
-using GALVETIX.Watch.Objects.Alarms;
-using GALVETIX.Watch.Objects.Capture;
-using GALVETIX.Watch.Objects.CIInfo;
-using GALVETIX.Watch.Objects.Clients;
-using GALVETIX.Watch.Objects.CustodianSystem;
-using GALVETIX.Watch.Objects.Data;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
-using GALVETIX.Watch.Objects.HealthNotifycation;
-using GALVETIX.Watch.Objects.Interfaces;
 using GALVETIX.Watch.Objects.License;
-using GALVETIX.Watch.Objects.LogicalStructures;
-using GALVETIX.Watch.Objects.Network;
-using GALVETIX.Watch.Objects.Presets;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.RuleSystem;
-using GALVETIX.Watch.Objects.RuleSystem.Actions;
-using GALVETIX.Watch.Objects.Server.Service.Exceptions;
-using GALVETIX.Watch.Objects.SystemObjects;
-using GALVETIX.Watch.Objects.SystemObjects.ListItems;
-using GALVETIX.Watch.Objects.Users;
-using GALVETIX.Watch.Objects.VirtualMultiNets;
-using GALVETIX.Watch.Objects.VirtualMultiNets.Protection;
-using GALVETIX.Watch.Objects.WatchService;
-using GALVETIX.Watch.Objects.CustomUI;
 
 #endregion
 

@@ -139,6 +139,71 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Visitors
             this.RepeaterVirtual = obj;
         }
 
+        public virtual void Visit(KeyEmpty obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeySystem obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyUser obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyFolder obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyPeer obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyRoot obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyServer obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyServerOld obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeySite obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyCapMaxElement obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeySlot obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyRoipGatewaySwift obj)
+        {
+            this.VisitData(obj);
+        }
+
+        public virtual void Visit(KeyGuid obj)
+        {
+            this.VisitData(obj);
+        }
+
         #endregion
     }
 }

@@ -23,5 +23,18 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Visitors
         void Visit(RepeaterVirtual obj);
         void Visit(WatchPM obj);
         void Visit(EnterprisePM obj);
+        void Visit(KeyEmpty obj);
+        void Visit(KeySystem obj);
+        void Visit(KeyUser obj);
+        void Visit(KeyFolder obj);
+        void Visit(KeyPeer obj);
+        void Visit(KeyRoot obj);
+        void Visit(KeyServer obj);
+        void Visit(KeyServerOld obj);
+        void Visit(KeySite obj);
+        void Visit(KeyCapMaxElement obj);
+        void Visit(KeySlot obj);
+        void Visit(KeyRoipGatewaySwift obj);
+        void Visit(KeyGuid obj);
     }
 }

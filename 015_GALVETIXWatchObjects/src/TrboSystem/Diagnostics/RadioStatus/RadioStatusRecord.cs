@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.IO;
 using GALVETIX.Shared.Common;
 using GALVETIX.Time;
-using GALVETIX.Watch.Objects.TrboSystem.Network;
 
 namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus
 {

@@ -45,7 +45,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
         private MouseLaLoLocation m_showMouseLaLoLocation;
         private bool m_showGlobalGrid = false;
         private bool m_hideOverlappingLabels = false;
-        private MeasurementSystemsEnum m_measurementSystem  = MeasurementSystemsEnum.Kilometer;
+        private MeasurementSystemsEnum m_measurementSystem  = MeasurementSystemsEnum.Metric;
         #endregion //Private Variables
 
         #region Override ConfigBase
@@ -161,9 +161,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
             {
                 return new List<MeasurementSystemsEnum>()
                 {
-                MeasurementSystemsEnum.Kilometer,
-                MeasurementSystemsEnum.Mile,
-                MeasurementSystemsEnum.NauticalMile
+                MeasurementSystemsEnum.Metric,
+                MeasurementSystemsEnum.Imperial,
+                MeasurementSystemsEnum.Nautical
                 };
             }
         }

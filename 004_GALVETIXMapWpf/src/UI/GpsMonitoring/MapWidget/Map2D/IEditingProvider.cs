@@ -1,4 +1,3 @@
-using GALVETIX.Map.Data;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapObjects;
 using System.Xml.Serialization;
 

@@ -136,7 +136,7 @@ namespace  GALVETIX.Health.Transport.Network.Messages.Config
             ParseV1_3(br);
         }
 
-        protected override void OnDump(System.Text.StringBuilder sb, int indent = 0)
+        protected override void OnDump(global::System.Text.StringBuilder sb, int indent = 0)
         {
             base.OnDump(sb, indent);
 

@@ -1,8 +1,6 @@
 using GALVETIX.Watch.Objects.Properties;
 using System;
 using GALVETIX.Shared.Interfaces.XmlSerializable;
-using GALVETIX.Watch.Objects.Extensions;
-using GALVETIX.Watch.Objects.Extensions.Xml;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel
 {

@@ -1,6 +1,4 @@
-using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.Standard.Common;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 using GALVETIX.Watch.Objects.Config;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel

@@ -1,6 +1,5 @@
 using GALVETIX.Watch.Objects.Properties;
 using System;
-using GALVETIX.Watch.Objects.Extensions;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers
 {

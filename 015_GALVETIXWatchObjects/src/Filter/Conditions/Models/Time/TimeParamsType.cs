@@ -1,4 +1,3 @@
-using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time

@@ -1,6 +1,4 @@
-using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Watch.Objects.Utils;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils
 {

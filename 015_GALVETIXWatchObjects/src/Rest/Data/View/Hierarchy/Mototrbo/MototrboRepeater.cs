@@ -9,7 +9,6 @@ using GALVETIX.Watch.Objects.Rest.Data.View.DiagMototrboPeers;
 using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeater;
-using GALVETIX.Watch.Objects.Extension;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo
 {

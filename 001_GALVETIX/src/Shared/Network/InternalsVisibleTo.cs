@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+// The packet header helpers of NetworkCommand are internal to the transports (006) and the tests.
+[assembly: InternalsVisibleTo("GALVETIX.Health")]
+[assembly: InternalsVisibleTo("GALVETIX.Tests")]

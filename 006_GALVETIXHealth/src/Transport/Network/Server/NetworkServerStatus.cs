@@ -1,0 +1,13 @@
+namespace GALVETIX.Health.Transport.Network.Server
+{
+	/// <summary>
+	/// State of a health transport server.
+	/// </summary>
+	public enum NetworkServerStatus
+	{
+		Stopped,
+		Starting,
+		Started,
+		Stopping
+	}
+}

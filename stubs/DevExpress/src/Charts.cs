@@ -1,0 +1,706 @@
+// Stand-in for DevExpress WPF charts (not served by a registry): the members this project calls.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace DevExpress.Xpf.Charts
+{
+    public enum ScaleType { Auto, Qualitative, Numerical, DateTime, TimeSpan }
+    public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
+    public enum DateTimeGridAlignment { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
+    public enum AggregateFunction { None, Average, Sum, Minimum, Maximum, Count, Histogram, Financial, Custom }
+    public enum ChartAnimationMode { None, Disabled, OnLoad, OnDataChanged, OnLoadAndDataChanged }
+    public enum ElementSelectionMode { None, Single, Multiple, Extended }
+    public enum AnnotationHorizontalAlignment { Left, Center, Right }
+    public enum AnnotationVerticalAlignment { Top, Center, Middle, Bottom }
+
+    /// <summary>An element of a chart (series, axis, pane, title ...).</summary>
+    public class ChartElement : FrameworkContentElement
+    {
+    }
+
+    public class TitleBase : ChartElement
+    {
+        public static readonly DependencyProperty ContentProperty =
+            DependencyProperty.Register("Content", typeof(object), typeof(TitleBase), new PropertyMetadata(null));
+
+        public object Content
+        {
+            get { return GetValue(ContentProperty); }
+            set { SetValue(ContentProperty, value); }
+        }
+    }
+
+    public class Title : TitleBase
+    {
+        public HorizontalAlignment HorizontalAlignment { get; set; } = HorizontalAlignment.Center;
+        public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Top;
+        public FontWeight FontWeight { get; set; } = FontWeights.Normal;
+    }
+
+    public class PaneTitle : TitleBase
+    {
+    }
+
+    /// <summary>A point of a series: an argument and a value.</summary>
+    public class SeriesPoint : ChartElement
+    {
+        public SeriesPoint()
+        {
+        }
+
+        public SeriesPoint(string argument, double value)
+        {
+            Argument = argument;
+            Value = value;
+        }
+
+        public SeriesPoint(DateTime argument, double value)
+        {
+            Argument = argument.ToString("o");
+            DateTimeArgument = argument;
+            Value = value;
+        }
+
+        public SeriesPoint(double argument, double value)
+        {
+            Argument = argument.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            NumericalArgument = argument;
+            Value = value;
+        }
+
+        public Series Series { get; internal set; }
+        public string Argument { get; set; }
+        public DateTime DateTimeArgument { get; set; }
+        public double NumericalArgument { get; set; }
+        public double Value { get; set; }
+        public Brush Brush { get; set; }
+    }
+
+    public class SeriesPointCollection : ObservableCollection<SeriesPoint>
+    {
+        private readonly Series m_series;
+
+        internal SeriesPointCollection(Series series)
+        {
+            m_series = series;
+        }
+
+        protected override void InsertItem(int index, SeriesPoint item)
+        {
+            base.InsertItem(index, item);
+            item.Series = m_series;
+        }
+
+        public void AddRange(IEnumerable<SeriesPoint> points)
+        {
+            foreach (var point in points)
+                Add(point);
+        }
+    }
+
+    /// <summary>A series of points drawn by a chart.</summary>
+    public class Series : ChartElement
+    {
+        public static readonly DependencyProperty DisplayNameProperty =
+            DependencyProperty.Register("DisplayName", typeof(string), typeof(Series), new PropertyMetadata(string.Empty));
+
+        public string DisplayName
+        {
+            get { return (string)GetValue(DisplayNameProperty); }
+            set { SetValue(DisplayNameProperty, value); }
+        }
+
+        public Series()
+        {
+            Points = new SeriesPointCollection(this);
+        }
+
+        public SeriesPointCollection Points { get; }
+
+        public bool Visible { get; set; } = true;
+        public bool ShowInLegend { get; set; } = true;
+        public bool? ToolTipEnabled { get; set; }
+        public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
+        public ScaleType ValueScaleType { get; set; } = ScaleType.Numerical;
+        public bool DataSourceSorted { get; set; }
+        public string LegendTextPattern { get; set; }
+        public string ToolTipPointPattern { get; set; }
+        public DataTemplate ToolTipPointTemplate { get; set; }
+        public bool LabelsVisibility { get; set; }
+        public PointOptions PointOptions { get; set; }
+    }
+
+    public class XYSeries : Series
+    {
+        public static readonly DependencyProperty CrosshairLabelPatternProperty =
+            DependencyProperty.Register("CrosshairLabelPattern", typeof(string), typeof(XYSeries), new PropertyMetadata(null));
+
+        public string CrosshairLabelPattern
+        {
+            get { return (string)GetValue(CrosshairLabelPatternProperty); }
+            set { SetValue(CrosshairLabelPatternProperty, value); }
+        }
+    }
+
+    public class XYSeries2D : XYSeries
+    {
+        /// <summary>The pane the series is drawn in (the diagram's default pane when null).</summary>
+        public Pane Pane { get; set; }
+    }
+
+    public class SegmentColorizerBase : ChartElement
+    {
+    }
+
+    public class SegmentSeries2DBase : XYSeries2D
+    {
+        public SegmentColorizerBase SegmentColorizer { get; set; }
+    }
+
+    public class LineSeries2D : SegmentSeries2DBase
+    {
+    }
+
+    public class LineStepSeries2D : LineSeries2D
+    {
+    }
+
+    public class AreaSeries2D : XYSeries2D
+    {
+    }
+
+    public class AreaStackedSeries2D : AreaSeries2D
+    {
+    }
+
+    public class AreaStepStackedSeries2D : AreaStackedSeries2D
+    {
+    }
+
+    public class PieSeries : Series
+    {
+    }
+
+    public class PieSeries2D : PieSeries
+    {
+        public CustomPie2DModel Model { get; set; }
+    }
+
+    public class CustomPie2DModel : ChartElement
+    {
+        public ControlTemplate PointTemplate { get; set; }
+    }
+
+    /// <summary>Colours segments by the range (between RangeStops) their value falls in, one palette colour a range.</summary>
+    public class RangeSegmentColorizer : SegmentColorizerBase
+    {
+        public DoubleCollection RangeStops { get; set; } = new DoubleCollection();
+        public Palette Palette { get; set; }
+    }
+
+    public class Palette : ChartElement
+    {
+        public List<Color> Colors { get; } = new List<Color>();
+    }
+
+    /// <summary>A palette of the colours given in Colors.</summary>
+    public class CustomPalette : Palette
+    {
+        public CustomPalette()
+        {
+        }
+
+        public CustomPalette(IEnumerable<Color> colors)
+        {
+            Colors.AddRange(colors);
+        }
+    }
+
+    /// <summary>A range of an axis: set limits (MinValue, MaxValue), or the data's own when not set.</summary>
+    public class Range : ChartElement
+    {
+        private readonly Axis m_axis;
+
+        internal Range(Axis axis)
+        {
+            m_axis = axis;
+        }
+
+        public object MinValue { get; set; }
+        public object MaxValue { get; set; }
+        public bool AutoSideMargins { get; set; } = true;
+
+        public object ActualMinValue => MinValue ?? m_axis.DataLimit(true);
+        public object ActualMaxValue => MaxValue ?? m_axis.DataLimit(false);
+
+        public double ActualMinValueInternal => Axis.ToDouble(ActualMinValue);
+        public double ActualMaxValueInternal => Axis.ToDouble(ActualMaxValue);
+
+        public void SetMinMaxValues(object minValue, object maxValue)
+        {
+            MinValue = minValue;
+            MaxValue = maxValue;
+        }
+
+        public void SetAuto()
+        {
+            MinValue = null;
+            MaxValue = null;
+        }
+    }
+
+    public class Axis : ChartElement
+    {
+        public Axis()
+        {
+            WholeRange = new Range(this);
+            VisualRange = new Range(this);
+        }
+
+        internal Diagram Diagram { get; set; }
+
+        public Range WholeRange { get; set; }
+        public Range VisualRange { get; set; }
+        public Range ActualWholeRange => WholeRange;
+        public Range ActualVisualRange => VisualRange.MinValue != null || VisualRange.MaxValue != null ? VisualRange : WholeRange;
+
+        public AxisLabel Label { get; set; } = new AxisLabel();
+        public ManualDateTimeScaleOptions DateTimeScaleOptions { get; set; } = new ManualDateTimeScaleOptions();
+        public ContinuousNumericScaleOptions NumericScaleOptions { get; set; } = new ContinuousNumericScaleOptions();
+        public System.Collections.IEnumerable CustomLabelItemsSource { get; set; }
+        public DataTemplate CustomLabelItemTemplate { get; set; }
+
+        /// <summary>Whether this is an argument (X) axis.</summary>
+        internal virtual bool IsArgumentAxis => false;
+
+        /// <summary>The smallest (or largest) value the series put on this axis.</summary>
+        internal object DataLimit(bool min)
+        {
+            var points = Diagram?.Series.SelectMany(s => s.Points).ToList() ?? new List<SeriesPoint>();
+            if (points.Count == 0)
+                return null;
+            if (!IsArgumentAxis)
+                return min ? points.Min(p => p.Value) : points.Max(p => p.Value);
+            if (points.Any(p => p.DateTimeArgument != default(DateTime)))
+                return min ? points.Min(p => p.DateTimeArgument) : points.Max(p => p.DateTimeArgument);
+            return min ? points.Min(p => p.NumericalArgument) : points.Max(p => p.NumericalArgument);
+        }
+
+        internal static double ToDouble(object value)
+        {
+            switch (value)
+            {
+                case null: return double.NaN;
+                case DateTime d: return d.Ticks;
+                case TimeSpan t: return t.Ticks;
+                default: return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+    }
+
+    public class Axis2D : Axis
+    {
+    }
+
+    public class AxisX2D : Axis2D
+    {
+        internal override bool IsArgumentAxis => true;
+    }
+
+    public class AxisY2D : Axis2D
+    {
+    }
+
+    public class AxisLabel : ChartElement
+    {
+    }
+
+    public class ConstantLine : ChartElement
+    {
+        public object Value { get; set; }
+        public ConstantLineTitle Title { get; set; }
+        public LineStyle LineStyle { get; set; }
+    }
+
+    public class ConstantLineTitle : TitleBase
+    {
+    }
+
+    public class ContinuousNumericScaleOptions : ChartElement
+    {
+        public bool AutoGrid { get; set; } = true;
+        public double GridSpacing { get; set; } = 1;
+        public double MinGridSpacingLength { get; set; } = 30;
+    }
+
+    public class ManualDateTimeScaleOptions : ChartElement
+    {
+        public bool AutoGrid { get; set; } = true;
+        public double GridSpacing { get; set; } = 1;
+        public double MinGridSpacingLength { get; set; } = 30;
+        public DateTimeMeasureUnit MeasureUnit { get; set; } = DateTimeMeasureUnit.Day;
+        public DateTimeGridAlignment GridAlignment { get; set; } = DateTimeGridAlignment.Day;
+        public AggregateFunction AggregateFunction { get; set; } = AggregateFunction.Average;
+    }
+
+    public class ScrollBarOptions : ChartElement
+    {
+        public bool Visible { get; set; } = true;
+    }
+
+    public class LineStyle : ChartElement
+    {
+        public LineStyle()
+        {
+        }
+
+        public LineStyle(int thickness)
+        {
+            Thickness = thickness;
+        }
+
+        public int Thickness { get; set; } = 1;
+        public DashStyle DashStyle { get; set; }
+    }
+
+    public enum NumericFormat { General, FixedPoint, Number, Currency, Scientific, Percent }
+
+    public class NumericOptions : ChartElement
+    {
+        public NumericFormat Format { get; set; }
+        public int Precision { get; set; } = 2;
+    }
+
+    public class PointOptions : ChartElement
+    {
+        public NumericOptions ArgumentNumericOptions { get; set; } = new NumericOptions();
+    }
+
+    public class FreePosition : ChartElement
+    {
+        public FrameworkElement DockTarget { get; set; }
+        public AnnotationHorizontalAlignment HorizontalAlignment { get; set; }
+        public AnnotationVerticalAlignment VerticalAlignment { get; set; }
+    }
+
+    public class Annotation : ChartElement
+    {
+        public object Content { get; set; }
+        public FreePosition ShapePosition { get; set; }
+        public Brush Background { get; set; }
+        public Brush BorderBrush { get; set; }
+        public Thickness BorderThickness { get; set; }
+    }
+
+    /// <summary>An area of a diagram that shows series; its bounds are set by layout.</summary>
+    public class Pane : ChartElement
+    {
+        public PaneTitle Title { get; set; }
+        public Brush DomainBrush { get; set; }
+        public ScrollBarOptions AxisXScrollBarOptions { get; set; } = new ScrollBarOptions();
+        public bool? EnableAxisXNavigation { get; set; }
+
+        internal Rect Bounds { get; set; } = Rect.Empty;
+
+        /// <summary>The pane's area in the chart (empty until laid out).</summary>
+        public Rect GetBounds()
+        {
+            return Bounds;
+        }
+    }
+
+    public class Diagram : ChartElement
+    {
+        public ObservableCollection<Series> Series { get; } = new ObservableCollection<Series>();
+
+        internal ChartControl Chart { get; set; }
+    }
+
+    public class SimpleDiagram2D : Diagram
+    {
+    }
+
+    /// <summary>A diagram with an argument axis X and a value axis Y over one or more panes.</summary>
+    public class XYDiagram2D : Diagram
+    {
+        private AxisX2D m_axisX;
+        private AxisY2D m_axisY;
+
+        public XYDiagram2D()
+        {
+            AxisX = new AxisX2D();
+            AxisY = new AxisY2D();
+        }
+
+        public AxisX2D AxisX
+        {
+            get { return m_axisX; }
+            set
+            {
+                m_axisX = value;
+                if (value != null)
+                    value.Diagram = this;
+            }
+        }
+
+        public AxisY2D AxisY
+        {
+            get { return m_axisY; }
+            set
+            {
+                m_axisY = value;
+                if (value != null)
+                    value.Diagram = this;
+            }
+        }
+
+        public AxisX2D ActualAxisX => AxisX;
+        public AxisY2D ActualAxisY => AxisY;
+
+        public Pane DefaultPane { get; set; } = new Pane();
+
+        public ObservableCollection<Pane> Panes { get; } = new ObservableCollection<Pane>();
+
+        public event XYDiagram2DZoomEventHandler Zoom;
+
+        public event XYDiagram2DScrollEventHandler Scroll;
+
+        /// <summary>Sets the visual range of X and tells of it as a zoom.</summary>
+        internal void RaiseZoom(object minValue, object maxValue)
+        {
+            AxisX.VisualRange.SetMinMaxValues(minValue, maxValue);
+            Zoom?.Invoke(this, new XYDiagram2DZoomEventArgs(new Range(AxisX) { MinValue = minValue, MaxValue = maxValue }));
+        }
+
+        internal void RaiseScroll(object minValue, object maxValue)
+        {
+            AxisX.VisualRange.SetMinMaxValues(minValue, maxValue);
+            Scroll?.Invoke(this, new XYDiagram2DScrollEventArgs(new Range(AxisX) { MinValue = minValue, MaxValue = maxValue }));
+        }
+
+        private Rect PaneArea => !DefaultPane.Bounds.IsEmpty ? DefaultPane.Bounds
+            : new Rect(0, 0, Chart?.ActualWidth ?? 0, Chart?.ActualHeight ?? 0);
+
+        /// <summary>Where (argument, value) is drawn: linear over the axes' visual ranges in the pane.</summary>
+        public ControlCoordinates DiagramToPoint(object argument, double value, AxisX2D axisX, AxisY2D axisY)
+        {
+            var area = PaneArea;
+            double xMin = axisX.ActualVisualRange.ActualMinValueInternal, xMax = axisX.ActualVisualRange.ActualMaxValueInternal;
+            double yMin = axisY.ActualVisualRange.ActualMinValueInternal, yMax = axisY.ActualVisualRange.ActualMaxValueInternal;
+            double x = ArgumentToDouble(argument);
+            double px = xMax > xMin ? area.Left + (x - xMin) / (xMax - xMin) * area.Width : area.Left;
+            double py = yMax > yMin ? area.Bottom - (value - yMin) / (yMax - yMin) * area.Height : area.Bottom;
+            return new ControlCoordinates(new Point(px, py), area.Contains(new Point(px, py)));
+        }
+
+        public ControlCoordinates DiagramToPoint(DateTime argument, double value, AxisX2D axisX, AxisY2D axisY)
+        {
+            return DiagramToPoint((object)argument, value, axisX, axisY);
+        }
+
+        /// <summary>The (argument, value) drawn at point: the inverse of DiagramToPoint.</summary>
+        public DiagramCoordinates PointToDiagram(Point point)
+        {
+            var area = PaneArea;
+            double xMin = AxisX.ActualVisualRange.ActualMinValueInternal, xMax = AxisX.ActualVisualRange.ActualMaxValueInternal;
+            double yMin = AxisY.ActualVisualRange.ActualMinValueInternal, yMax = AxisY.ActualVisualRange.ActualMaxValueInternal;
+            double x = area.Width > 0 ? xMin + (point.X - area.Left) / area.Width * (xMax - xMin) : xMin;
+            double y = area.Height > 0 ? yMin + (area.Bottom - point.Y) / area.Height * (yMax - yMin) : yMin;
+            bool isDate = AxisX.ActualVisualRange.ActualMinValue is DateTime;
+            return new DiagramCoordinates(isDate && !double.IsNaN(x) ? new DateTime((long)x) : default(DateTime), x, y, area.Contains(point));
+        }
+
+        private double ArgumentToDouble(object argument)
+        {
+            if (argument is string text)
+            {
+                var point = Series.SelectMany(s => s.Points).FirstOrDefault(p => p.Argument == text);
+                if (point != null)
+                    return point.DateTimeArgument != default(DateTime) ? point.DateTimeArgument.Ticks : point.NumericalArgument;
+            }
+            return Axis.ToDouble(argument);
+        }
+    }
+
+    public class XYDiagram2DPanesPanel : Panel
+    {
+    }
+
+    public class ControlCoordinates
+    {
+        internal ControlCoordinates(Point point, bool inPane)
+        {
+            Point = point;
+            InPane = inPane;
+        }
+
+        public Point Point { get; }
+        public bool InPane { get; }
+    }
+
+    public class DiagramCoordinates
+    {
+        internal DiagramCoordinates(DateTime dateTimeArgument, double numericalArgument, double numericalValue, bool isEmpty)
+        {
+            DateTimeArgument = dateTimeArgument;
+            NumericalArgument = numericalArgument;
+            NumericalValue = numericalValue;
+            IsEmpty = !isEmpty;
+        }
+
+        public DateTime DateTimeArgument { get; }
+        public double NumericalArgument { get; }
+        public double NumericalValue { get; }
+        public bool IsEmpty { get; }
+    }
+
+    public class CrosshairElement
+    {
+        public CrosshairElement(SeriesPoint seriesPoint)
+        {
+            SeriesPoint = seriesPoint;
+        }
+
+        public SeriesPoint SeriesPoint { get; }
+        public bool Visible { get; set; } = true;
+    }
+
+    public class CrosshairGroupHeaderElement
+    {
+        public string Text { get; set; }
+        public FontWeight FontWeight { get; set; }
+        public List<SeriesPoint> SeriesPoints { get; } = new List<SeriesPoint>();
+    }
+
+    public class CrosshairElementGroup
+    {
+        public CrosshairGroupHeaderElement HeaderElement { get; } = new CrosshairGroupHeaderElement();
+        public List<CrosshairElement> CrosshairElements { get; } = new List<CrosshairElement>();
+    }
+
+    public class CustomDrawCrosshairEventArgs : EventArgs
+    {
+        public List<CrosshairElementGroup> CrosshairElementGroups { get; } = new List<CrosshairElementGroup>();
+        public IEnumerable<CrosshairElement> CrosshairElements => CrosshairElementGroups.SelectMany(g => g.CrosshairElements);
+    }
+
+    public delegate void CustomDrawCrosshairEventHandler(object sender, CustomDrawCrosshairEventArgs e);
+
+    public class XYDiagram2DScrollEventArgs : EventArgs
+    {
+        public XYDiagram2DScrollEventArgs(Range newXRange)
+        {
+            NewXRange = newXRange;
+        }
+
+        public Range NewXRange { get; }
+    }
+
+    public delegate void XYDiagram2DScrollEventHandler(object sender, XYDiagram2DScrollEventArgs e);
+
+    public class XYDiagram2DZoomEventArgs : EventArgs
+    {
+        public XYDiagram2DZoomEventArgs(Range newXRange)
+        {
+            NewXRange = newXRange;
+        }
+
+        public Range NewXRange { get; }
+    }
+
+    public delegate void XYDiagram2DZoomEventHandler(object sender, XYDiagram2DZoomEventArgs e);
+
+    /// <summary>What lies under a point of a chart.</summary>
+    public class ChartHitInfo
+    {
+        internal ChartHitInfo(Diagram diagram, Pane pane, Series series, SeriesPoint seriesPoint)
+        {
+            Diagram = diagram;
+            Pane = pane;
+            Series = series;
+            SeriesPoint = seriesPoint;
+        }
+
+        public Diagram Diagram { get; }
+        public Pane Pane { get; }
+        public bool InPane => Pane != null;
+        public Series Series { get; }
+        public SeriesPoint SeriesPoint { get; }
+    }
+
+    public class Legend : ChartElement
+    {
+        public bool Visible { get; set; } = true;
+    }
+
+    public class AxisScaleChangedEventArgs : EventArgs
+    {
+    }
+
+    /// <summary>A chart: a diagram of series, titles, legends and annotations.</summary>
+    public class ChartControl : Control
+    {
+        public static readonly DependencyProperty DiagramProperty =
+            DependencyProperty.Register("Diagram", typeof(Diagram), typeof(ChartControl), new PropertyMetadata(null,
+                (d, e) =>
+                {
+                    if (e.NewValue is Diagram diagram)
+                        diagram.Chart = (ChartControl)d;
+                }));
+
+        public Diagram Diagram
+        {
+            get { return (Diagram)GetValue(DiagramProperty); }
+            set { SetValue(DiagramProperty, value); }
+        }
+
+        public Palette Palette { get; set; }
+        public Legend Legend { get; set; }
+        public ObservableCollection<Legend> Legends { get; } = new ObservableCollection<Legend>();
+        public ObservableCollection<Title> Titles { get; } = new ObservableCollection<Title>();
+        public ObservableCollection<Annotation> Annotations { get; } = new ObservableCollection<Annotation>();
+        public ElementSelectionMode SelectionMode { get; set; }
+        public ChartAnimationMode AnimationMode { get; set; }
+        public bool AutoLayout { get; set; } = true;
+
+        public event CustomDrawCrosshairEventHandler CustomDrawCrosshair;
+
+        public event EventHandler<AxisScaleChangedEventArgs> AxisScaleChanged;
+
+        /// <summary>The pane and the nearest series point (by argument) under point.</summary>
+        public ChartHitInfo CalcHitInfo(Point point)
+        {
+            if (!(Diagram is XYDiagram2D xy))
+                return new ChartHitInfo(Diagram, null, null, null);
+            var pane = xy.Panes.FirstOrDefault(p => p.Bounds.Contains(point))
+                       ?? (xy.DefaultPane.Bounds.Contains(point) || xy.DefaultPane.Bounds.IsEmpty ? xy.DefaultPane : null);
+            SeriesPoint nearest = null;
+            double distance = double.MaxValue;
+            foreach (var series in xy.Series.Where(s => s.Visible))
+            {
+                foreach (var p in series.Points)
+                {
+                    var at = xy.DiagramToPoint(p.Argument, p.Value, xy.AxisX, xy.AxisY).Point;
+                    var d = (at - point).Length;
+                    if (d < distance)
+                    {
+                        distance = d;
+                        nearest = p;
+                    }
+                }
+            }
+            return new ChartHitInfo(Diagram, pane, nearest?.Series, nearest);
+        }
+
+        /// <summary>Lets handlers change the crosshair's groups before it is drawn.</summary>
+        protected void RaiseCustomDrawCrosshair(CustomDrawCrosshairEventArgs e)
+        {
+            CustomDrawCrosshair?.Invoke(this, e);
+        }
+    }
+}
