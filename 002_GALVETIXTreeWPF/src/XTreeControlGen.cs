@@ -29,9 +29,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 using GALVETIX.Common.WPF.Framework.UiResourceLoader;
-using Localization;
-using GALVETIX.Common.Sys.Localization;
-using GALVETIX.Common.WPF.Framework.Commands.AsyncCommand.Dispatching;
 using Control = System.Windows.Controls.Control;
 
 namespace GALVETIX.Tree.WPF
@@ -1385,6 +1382,15 @@ namespace GALVETIX.Tree.WPF
 			return result;
 		}
 
+		/// <summary>
+		/// FilterTree off the UI thread, into a new empty tree that has the control's comparer and
+		/// root data.
+		/// </summary>
+		private static Task<ITree<T>> FilterTreeAsync(XTreeControlGen<T> c, ITree<T> sourceTree, CancellationToken ct, Predicate<INode<T>> predicate)
+		{
+			return Task.Run(() => FilterTree(c.NewTree(), sourceTree, predicate), ct);
+		}
+
 		private void CancelConsume()
 		{
 			m_cts?.Cancel();
@@ -1439,7 +1445,7 @@ namespace GALVETIX.Tree.WPF
 			// then starts the consumer, so live operations queued during the build wait until the
 			// grid is complete.
 			Helper.CreateTreeReader(tree, m_cts.Token)
-				.BufferWithTimeOrCount(C_Buffer_Delay, C_Buffer_Size)
+				.Buffer(C_Buffer_Delay, C_Buffer_Size)
 				.Where(x => x.Any())
 				.Subscribe(x => OnProcess(x, m_cts.Token), () => OnComplete(doShowHideProgressBar, filter, m_cts.Token));
 		}

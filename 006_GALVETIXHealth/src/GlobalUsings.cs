@@ -3,7 +3,7 @@
 // ClientStatus, ConnectionEventArgs and DataRecievedEventArgs keep their names.
 global using CommandEnum = GALVETIX.Shared.Network.CommandEnum;
 global using NetworkCommand = GALVETIX.Shared.Network.NetworkCommand;
-global using ICrypter = GALVETIX.Shared.Network.ICrypter;
+global using ICrypter = GALVETIX.Shared.Common.ICrypter;
 global using NetworkCrypter = GALVETIX.Shared.Network.NetworkCrypter;
 global using ConverterBinaryLE = GALVETIX.Shared.Network.ConverterBinaryLE;
 global using CriticalErrorEventArgs = GALVETIX.Shared.Network.CriticalErrorEventArgs;

@@ -15,7 +15,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Наибольший масштаб источников тайлов.
         /// </summary>
-        public const int C_INTERNAL_MAX_ZOOM = 19;
+        private const int C_INTERNAL_MAX_ZOOM = 19;
 
         private readonly MapOptions m_mapOptions;
 
@@ -55,9 +55,7 @@ namespace GALVETIX.Map.Common.Tiles
 
         public MapOptions CloneMapOptions()
         {
-            var result = new MapOptions();
-            result.CopyFrom(m_mapOptions);
-            return result;
+            return new MapOptions(m_mapOptions);
         }
 
         public void UpdateMapOptions(MapOptions mapOptions)
@@ -68,7 +66,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Устарел ли файл тайла, записанный в lastWriteTime.
         /// </summary>
-        public bool IsExpired(DateTime lastWriteTime)
+        internal bool IsExpired(DateTime lastWriteTime)
         {
             switch (m_mapOptions.TileOperability)
             {
@@ -84,7 +82,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Адрес тайла у текущего источника.
         /// </summary>
-        public string GetTileUri(int zoom, int tileX, int tileY)
+        internal string GetTileUri(int zoom, int tileX, int tileY)
         {
             if (m_mapOptions.IsGoogle)
                 return GetGoogleUri(zoom, tileX, tileY, m_mapOptions);
@@ -137,7 +135,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Quadkey of the tile: one digit (0-3) per level, from the top.
         /// </summary>
-        public static string TileXYToQuadKey(int tileX, int tileY, int zoom)
+        internal static string TileXYToQuadKey(int tileX, int tileY, int zoom)
         {
             var quadKey = new StringBuilder();
             for (int i = zoom; i > 0; i--)

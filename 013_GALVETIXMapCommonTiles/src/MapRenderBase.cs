@@ -219,6 +219,11 @@ namespace GALVETIX.Map.Common.Tiles
             return new TilePointInt((int)Math.Round(Centre.LongitudeToX(longitude)), (int)Math.Round(Centre.LatitudeToY(latitude)));
         }
 
+        public TilePointInt GeoToPoint(GeoPoint geoPoint)
+        {
+            return GeoToPoint(geoPoint.Latitude, geoPoint.Longitude);
+        }
+
         #endregion conversion
 
         #region painting

@@ -17,9 +17,9 @@ namespace GALVETIX.Map.Common.Tiles
 
         protected readonly MapRenderBase m_mapRender;
 
-        protected int m_x1;
-        protected int m_x2;
-        protected int m_y;
+        public int m_x1;
+        public int m_x2;
+        public int m_y;
 
         private double m_distance;
         private string m_unit;
@@ -32,7 +32,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Places the ruler for the current view; false when the centre of the view is off the map.
         /// </summary>
-        protected bool calc()
+        public bool calc()
         {
             MapCentre centre = m_mapRender.Centre;
             GeoPoint left = m_mapRender.PointToGeo(centre.ControlCentreX - C_MAX_WIDTH / 2, centre.ControlCentreY);
@@ -68,7 +68,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Текст линейки, e.g. "500 m" or "2 km".
         /// </summary>
-        protected string getText()
+        public string getText()
         {
             return m_distance.ToString("0.###", CultureInfo.CurrentCulture) + " " + m_unit;
         }

@@ -31,9 +31,9 @@ namespace GALVETIX.Map.Common.Tiles
 
         public bool IsLoading { get; set; }
 
-        public TileImageDownloadStatusEnum DownloadStatus { get; set; }
+        internal TileImageDownloadStatusEnum DownloadStatus { get; set; }
 
-        public TileImageSourceEnum Source { get; set; }
+        internal TileImageSourceEnum Source { get; set; }
 
         public Exception LastException { get; private set; }
 

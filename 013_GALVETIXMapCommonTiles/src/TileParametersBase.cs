@@ -32,7 +32,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Файл тайла в кэше: {cache}/{zoom}/{x}/{y}.png.
         /// </summary>
-        public string FileName
+        internal string FileName
         {
             get
             {
@@ -46,7 +46,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Адрес тайла у источника; empty when the source has no address (offline).
         /// </summary>
-        public string Uri
+        internal string Uri
         {
             get { return Environment.GetTileUri(Zoom, TileX, TileY); }
         }

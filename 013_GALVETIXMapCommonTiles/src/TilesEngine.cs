@@ -32,7 +32,7 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Тайлы, которые сейчас читаются или загружаются.
         /// </summary>
-        public static int LoadingCount
+        internal static int LoadingCount
         {
             get { return Volatile.Read(ref s_loadingCount); }
         }

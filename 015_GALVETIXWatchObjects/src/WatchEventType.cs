@@ -1,7 +1,6 @@
 namespace GALVETIX.Watch.Objects
 {
     using System;
-    using global::GALVETIX.Data.Localization;
 
     /// <summary>
     /// Types of events reported by the watched repeaters and systems.

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Xml;
@@ -10,6 +11,7 @@ namespace GALVETIX.Time
   /// LocalDateTime and UtcDateTime; the binary and Xml forms carry the UTC value.
   /// </summary>
   [Serializable]
+  [TypeConverter(typeof(DateTimeExConverter))]
   public struct DateTimeEx : IComparable, IComparable<DateTimeEx>, IEquatable<DateTimeEx>
   {
     private readonly DateTime m_utc;
@@ -81,6 +83,8 @@ namespace GALVETIX.Time
     }
 
     public DateTimeEx Add(TimeSpan value) => new DateTimeEx(m_utc.Add(value));
+    public TimeSpan Subtract(DateTimeEx value) => m_utc - value.m_utc;
+    public DateTimeEx Subtract(TimeSpan value) => new DateTimeEx(m_utc - value);
     public DateTimeEx AddTicks(long value) => new DateTimeEx(m_utc.AddTicks(value));
     public DateTimeEx AddMilliseconds(double value) => new DateTimeEx(m_utc.AddMilliseconds(value));
     public DateTimeEx AddSeconds(double value) => new DateTimeEx(m_utc.AddSeconds(value));
@@ -118,11 +122,6 @@ namespace GALVETIX.Time
         return ticks < DateTime.MinValue.Ticks ? MinValue : MaxValue;
       }
       return new DateTimeEx(ticks, DateTimeExKind.Utc);
-    }
-
-    public static void Serialize(BinaryWriter writer, DateTimeEx value)
-    {
-      value.Serialize(writer);
     }
 
     /// <summary>
@@ -167,6 +166,19 @@ namespace GALVETIX.Time
         if (!DateTime.TryParse(value, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
           return false;
       }
+      result = new DateTimeEx(dt);
+      return true;
+    }
+
+    /// <summary>
+    /// Reads a date in the given culture; a text without a zone is read as local time.
+    /// </summary>
+    public static bool TryParse(string value, IFormatProvider provider, DateTimeStyles styles, out DateTimeEx result)
+    {
+      result = MinValue;
+      DateTime dt;
+      if (!DateTime.TryParse(value, provider, styles, out dt))
+        return false;
       result = new DateTimeEx(dt);
       return true;
     }
@@ -219,5 +231,8 @@ namespace GALVETIX.Time
 
     public override string ToString() => LocalDateTime.ToString();
     public string ToString(string format) => LocalDateTime.ToString(format);
+    public string ToString(IFormatProvider provider) => LocalDateTime.ToString(provider);
+    public string ToShortDateString() => LocalDateTime.ToShortDateString();
+    public string ToLongTimeString() => LocalDateTime.ToLongTimeString();
   }
 }

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using GALVETIX.Common.WPF.AttachedBehaviours;
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-using GALVETIX.Tree.WPF.Controls.TreeControlGen;
 using GALVETIX.Tree.WPF.ViewModel;
 
 namespace GALVETIX.Tree.WPF.Utils

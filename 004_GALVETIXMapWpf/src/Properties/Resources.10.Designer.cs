@@ -2,7 +2,6 @@ namespace GALVETIX.Map.Wpf.Properties {
     using System.ComponentModel;    
     using System.Runtime.CompilerServices;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public partial class Resources {
         private partial class Resources_DO :  IResources_DO, INotifyPropertyChanged {
             public string txtMap_Address

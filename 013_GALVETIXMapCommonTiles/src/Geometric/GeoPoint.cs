@@ -1,3 +1,5 @@
+using System;
+
 namespace GALVETIX.Map.Common.Geometric
 {
     /// <summary>
@@ -11,15 +13,22 @@ namespace GALVETIX.Map.Common.Geometric
         /// </summary>
         public GeoPoint()
         {
+            Id = Guid.NewGuid();
             IsDefined = false;
         }
 
         public GeoPoint(double latitude, double longitude)
         {
+            Id = Guid.NewGuid();
             Latitude = latitude;
             Longitude = longitude;
             IsDefined = true;
         }
+
+        /// <summary>
+        /// Своя у каждой точки, so that points with the same coordinates can be told apart.
+        /// </summary>
+        public Guid Id { get; private set; }
 
         public double Latitude { get; set; }
 

@@ -20,11 +20,10 @@ namespace GALVETIX.Map.Common.Tiles.Loading
 
         public event EventHandler Done;
 
-        public string Directory { get; private set; }
+        private string m_directory;
+        private long m_totalBytes;
 
         public int TilesCount { get; private set; }
-
-        public long TotalBytes { get; private set; }
 
         /// <summary>
         /// Масштабы, для которых в кэше есть тайлы, ascending.
@@ -64,15 +63,15 @@ namespace GALVETIX.Map.Common.Tiles.Loading
             var zooms = new List<int>();
             try
             {
-                if (System.IO.Directory.Exists(directoryName))
+                if (Directory.Exists(directoryName))
                 {
-                    foreach (string zoomDirectory in System.IO.Directory.GetDirectories(directoryName))
+                    foreach (string zoomDirectory in Directory.GetDirectories(directoryName))
                     {
                         int zoom;
                         if (!int.TryParse(Path.GetFileName(zoomDirectory), NumberStyles.Integer, CultureInfo.InvariantCulture, out zoom))
                             continue;
                         int zoomCount = 0;
-                        foreach (string file in System.IO.Directory.EnumerateFiles(zoomDirectory, "*.*", SearchOption.AllDirectories))
+                        foreach (string file in Directory.EnumerateFiles(zoomDirectory, "*.*", SearchOption.AllDirectories))
                         {
                             if (m_cancel)
                                 return;
@@ -93,9 +92,9 @@ namespace GALVETIX.Map.Common.Tiles.Loading
 
             lock (m_syncRoot)
             {
-                Directory = directoryName;
+                m_directory = directoryName;
                 TilesCount = count;
-                TotalBytes = bytes;
+                m_totalBytes = bytes;
                 Zooms = zooms;
             }
             Done?.Invoke(this, EventArgs.Empty);
@@ -107,9 +106,9 @@ namespace GALVETIX.Map.Common.Tiles.Loading
         public static List<string> GetMapNames(string cacheDirectory)
         {
             var result = new List<string>();
-            if (string.IsNullOrWhiteSpace(cacheDirectory) || !System.IO.Directory.Exists(cacheDirectory))
+            if (string.IsNullOrWhiteSpace(cacheDirectory) || !Directory.Exists(cacheDirectory))
                 return result;
-            foreach (string directory in System.IO.Directory.GetDirectories(cacheDirectory))
+            foreach (string directory in Directory.GetDirectories(cacheDirectory))
                 result.Add(Path.GetFileName(directory));
             result.Sort(StringComparer.CurrentCultureIgnoreCase);
             return result;
@@ -124,10 +123,10 @@ namespace GALVETIX.Map.Common.Tiles.Loading
         {
             lock (m_syncRoot)
             {
-                if (Directory == null || !System.IO.Directory.Exists(Directory))
+                if (m_directory == null || !Directory.Exists(m_directory))
                     return Downloader_Loca.AnalyzerNoDirectory;
                 return string.Format(CultureInfo.CurrentCulture, Downloader_Loca.AnalyzerReport, System.Environment.NewLine,
-                                     Directory, TilesCount.ToString("N0"), (TotalBytes / 1024).ToString("N0"), string.Join(", ", Zooms));
+                                     m_directory, TilesCount.ToString("N0"), (m_totalBytes / 1024).ToString("N0"), string.Join(", ", Zooms));
             }
         }
 

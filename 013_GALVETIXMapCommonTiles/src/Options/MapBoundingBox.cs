@@ -13,7 +13,7 @@ namespace GALVETIX.Map.Common.Options
 
         public double UpperCornerLon { get; set; }
 
-        public MapBoundingBox Clone()
+        internal MapBoundingBox Clone()
         {
             return (MapBoundingBox)MemberwiseClone();
         }

@@ -1,19 +1,18 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Xml;
 
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Map.Common.WMS;
-using GALVETIX.Map.Common.WMTS;
 
 namespace GALVETIX.Map.Common.Options
 {
     /// <summary>
     /// Настройки источника тайлов и кэша карты. Tile URL templates hold the placeholders {z}, {x},
-    /// {y}, {q} (quadkey), {s} (server number) and {key}; MapEnvironment.GetSourceUri fills them in.
+    /// {y}, {q} (quadkey), {s} (server number), {key} and {bbox} (WMS); MapEnvironment.GetSourceUri
+    /// fills them in.
     /// </summary>
     public class MapOptions : ISerializeXml
     {
@@ -34,6 +33,15 @@ namespace GALVETIX.Map.Common.Options
             InShortList = true;
             WorldBackgroundMaxLevel = 2;
             UserDefinedActualMaxZoomLimit = ZoomEnum.InternalMaxMinus1;
+        }
+
+        /// <summary>
+        /// Копия настроек source.
+        /// </summary>
+        public MapOptions(MapOptions source)
+            : this()
+        {
+            CopyFrom(source);
         }
 
         #endregion constructor
@@ -113,7 +121,7 @@ namespace GALVETIX.Map.Common.Options
         /// <summary>
         /// Имя подпапки кэша источника.
         /// </summary>
-        public string SourceFolderName
+        private string SourceFolderName
         {
             get
             {
@@ -264,11 +272,10 @@ namespace GALVETIX.Map.Common.Options
                 case TileSourceEnum.BAIDU_MAP:
                     return "http://online{s}.map.bdimg.com/onlinelabel/?qt=tile&x={x}&y={y}&z={z}&ak={key}";
                 case TileSourceEnum.CUSTOM:
-                    return CustomMapURL ?? string.Empty;
-                case TileSourceEnum.WMTS:
-                    return WmtsParameters == null ? string.Empty : WmtsParameters.GetTileUrlTemplate();
                 case TileSourceEnum.WMS:
-                    return WmsParameters == null ? string.Empty : WmsParameters.GetMapUrlTemplate();
+                case TileSourceEnum.WMTS:
+                    // the WMS and WMTS dialogs build the request template into the custom URL
+                    return CustomMapURL ?? string.Empty;
                 default:
                     return string.Empty;
             }
@@ -302,13 +309,6 @@ namespace GALVETIX.Map.Common.Options
             TileMatrixLimitsSet = source.TileMatrixLimitsSet == null ? null : new List<MapTileMatrixLimits>(source.TileMatrixLimitsSet);
         }
 
-        public MapOptions Clone()
-        {
-            var result = new MapOptions();
-            result.CopyFrom(this);
-            return result;
-        }
-
         #endregion methods
 
         #region ISerializeXml
@@ -334,10 +334,10 @@ namespace GALVETIX.Map.Common.Options
             Xml_Helper.AddUpdateValue(node, nameof(UserDefinedActualMaxZoomLimit), (int)UserDefinedActualMaxZoomLimit);
             if (BoundingBox != null)
             {
-                Xml_Helper.AddUpdateValue(node, "LowerCornerLat", BoundingBox.LowerCornerLat.ToString(CultureInfo.InvariantCulture));
-                Xml_Helper.AddUpdateValue(node, "LowerCornerLon", BoundingBox.LowerCornerLon.ToString(CultureInfo.InvariantCulture));
-                Xml_Helper.AddUpdateValue(node, "UpperCornerLat", BoundingBox.UpperCornerLat.ToString(CultureInfo.InvariantCulture));
-                Xml_Helper.AddUpdateValue(node, "UpperCornerLon", BoundingBox.UpperCornerLon.ToString(CultureInfo.InvariantCulture));
+                Xml_Helper.AddUpdateValue(node, "LowerCornerLat", BoundingBox.LowerCornerLat);
+                Xml_Helper.AddUpdateValue(node, "LowerCornerLon", BoundingBox.LowerCornerLon);
+                Xml_Helper.AddUpdateValue(node, "UpperCornerLat", BoundingBox.UpperCornerLat);
+                Xml_Helper.AddUpdateValue(node, "UpperCornerLon", BoundingBox.UpperCornerLon);
             }
 
             return Xml_Helper.SerializeXml(doc);

@@ -1,21 +1,52 @@
+using System.Collections.Generic;
+
 namespace GALVETIX.Map.Common.WMS
 {
     /// <summary>
-    /// Параметры сервиса WMS: address and the layers to request.
+    /// Описание сервиса WMS из ответа GetCapabilities: its name, version, the image format and the
+    /// name of the coordinate system parameter (CRS from 1.3.0, SRS before), and its named layers.
     /// </summary>
     public class WmsCapabilities
     {
-        public string ServiceUrl { get; set; }
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Abstract { get; set; }
+        public string Version { get; set; }
+        public string ImageFormat { get; set; }
+        public string CrsFormat { get; set; }
+
+        public List<WmsLayer> Layers { get; } = new List<WmsLayer>();
+    }
+
+    /// <summary>
+    /// Слой WMS.
+    /// </summary>
+    public class WmsLayer
+    {
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Abstract { get; set; }
+        public bool Opaque { get; set; }
 
         /// <summary>
-        /// GetMap request template in EPSG:3857 with {bbox} for the tile bounds.
+        /// Границы слоя в градусах.
         /// </summary>
-        internal string GetMapUrlTemplate()
+        public GALVETIX.Map.Common.Options.MapBoundingBox Bounds { get; set; }
+
+        public List<string> CRS { get; set; }
+        public List<WmsLayerStyle> Styles { get; set; }
+        public string SelectedStyleName { get; set; }
+
+        public override string ToString()
         {
-            if (string.IsNullOrWhiteSpace(ServiceUrl))
-                return string.Empty;
-            string separator = ServiceUrl.Contains("?") ? "&" : "?";
-            return ServiceUrl + separator + "SERVICE=WMS&REQUEST=GetMap&VERSION=1.1.1&SRS=EPSG:3857&BBOX={bbox}&WIDTH=256&HEIGHT=256&FORMAT=image/png&TRANSPARENT=TRUE";
+            return string.IsNullOrEmpty(Title) ? Name : Title;
         }
+    }
+
+    public class WmsLayerStyle
+    {
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Abstract { get; set; }
     }
 }

@@ -62,6 +62,19 @@ namespace GALVETIX.Watch.Objects.Auth
 			AccountId = new Guid(reader.ReadBytes(16));
 			Device = new Device(reader);
 		}
+
+		/// <summary>
+		/// Written through ConfigBase, the object carries its own binary form after the header.
+		/// </summary>
+		protected override void OnSerialize(BinaryWriter writer)
+		{
+			Serialize(writer);
+		}
+
+		protected override void OnDeserialize(BinaryReader reader)
+		{
+			Deserialize(reader);
+		}
 	}
 
 	/// <summary>
@@ -255,6 +268,19 @@ namespace GALVETIX.Watch.Objects.Auth
 			DeviceType = (DeviceType)reader.ReadInt32();
 			Name = reader.ReadString();
 			ProtocolVersion = reader.ReadUInt32();
+		}
+
+		/// <summary>
+		/// Written through ConfigBase, the object carries its own binary form after the header.
+		/// </summary>
+		protected override void OnSerialize(BinaryWriter writer)
+		{
+			Serialize(writer);
+		}
+
+		protected override void OnDeserialize(BinaryReader reader)
+		{
+			Deserialize(reader);
 		}
 
 		public void Update(Device other)

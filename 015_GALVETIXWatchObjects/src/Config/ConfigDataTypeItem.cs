@@ -1,5 +1,4 @@
 using GALVETIX.Common.Helpers;
-using GALVETIX.Shared.Status.StationParserTwoWay.Base;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Properties;
 using System;

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Xml;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Aliasing;
+using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Config.Base;
 
 namespace GALVETIX.Watch.Objects.Config
@@ -43,6 +45,8 @@ namespace GALVETIX.Watch.Objects.Config
         /// The major number selects the reader in OnDeserialize; changing the written fields needs
         /// a new major version there.
         /// </summary>
+        public override ConfigType Type => ConfigType.GroupAlias;
+
         public override Version GetVersion()
         {
             return new Version(1, 0);
@@ -78,6 +82,27 @@ namespace GALVETIX.Watch.Objects.Config
             Details = Xml_Helper.GetValueStr(node, "Details");
 
             Key = new AliasKey(applicationId, groupId);
+        }
+
+        /// <summary>
+        /// Same fields as the Xml form, in the same order.
+        /// </summary>
+        protected override void OnSerialize(BinaryWriter writer)
+        {
+            writer.Write(OwnerId.ToByteArray());
+            writer.Write(GroupId);
+            writer.ExWrite(Name);
+            writer.ExWrite(Details);
+        }
+
+        protected override void OnDeserialize(BinaryReader reader)
+        {
+            var ownerId = new Guid(reader.ReadBytes(16));
+            var id = reader.ReadUInt32();
+            Name = reader.ExReadString();
+            Details = reader.ExReadString();
+
+            Key = new AliasKey(ownerId, id);
         }
     }
 }

@@ -25,6 +25,7 @@ namespace GALVETIX.Watch.Objects.EngineMirroredObjects
         MAX_DataGW = 102,
         MAX_SystemTrunkController = 103,
         MAX_RFSiteRouter = 104,
+        MAX_MNIS = 105,
         MAX_system = 112
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection;
+using GALVETIX.Watch.Objects.Rest.Data;
 
 namespace GALVETIX.Watch.Objects.Rest
 {

@@ -26,6 +26,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using StateInfo = GALVETIX.Watch.Objects.Rest.Data.Parts.StateInfo;
 
 namespace GALVETIX.Watch.Objects.Spec
 {

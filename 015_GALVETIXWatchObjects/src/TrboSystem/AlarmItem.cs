@@ -1,7 +1,7 @@
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeater;
 
-using Extensions = GALVETIX.Watch.Objects.TrboSystem.Repeater.Extensions;
+using Extensions = GALVETIX.Watch.Objects.Extensions;
 
 namespace GALVETIX.Watch.Objects.TrboSystem
 {

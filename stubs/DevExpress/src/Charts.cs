@@ -19,7 +19,7 @@ namespace DevExpress.Xpf.Charts
     public enum AnnotationVerticalAlignment { Top, Center, Middle, Bottom }
 
     /// <summary>An element of a chart (series, axis, pane, title ...).</summary>
-    public class ChartElement : FrameworkContentElement
+    public class ChartElement : FrameworkElement
     {
     }
 
@@ -37,8 +37,6 @@ namespace DevExpress.Xpf.Charts
 
     public class Title : TitleBase
     {
-        public HorizontalAlignment HorizontalAlignment { get; set; } = HorizontalAlignment.Center;
-        public VerticalAlignment VerticalAlignment { get; set; } = VerticalAlignment.Top;
         public FontWeight FontWeight { get; set; } = FontWeights.Normal;
     }
 
@@ -123,6 +121,11 @@ namespace DevExpress.Xpf.Charts
         public SeriesPointCollection Points { get; }
 
         public bool Visible { get; set; } = true;
+
+        public Brush Brush { get; set; }
+
+        /// <summary>The pane the series is drawn in (XY series; null for the diagram's default pane).</summary>
+        public Pane Pane { get; set; }
         public bool ShowInLegend { get; set; } = true;
         public bool? ToolTipEnabled { get; set; }
         public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
@@ -149,8 +152,6 @@ namespace DevExpress.Xpf.Charts
 
     public class XYSeries2D : XYSeries
     {
-        /// <summary>The pane the series is drawn in (the diagram's default pane when null).</summary>
-        public Pane Pane { get; set; }
     }
 
     public class SegmentColorizerBase : ChartElement
@@ -206,6 +207,9 @@ namespace DevExpress.Xpf.Charts
     public class Palette : ChartElement
     {
         public List<Color> Colors { get; } = new List<Color>();
+
+        /// <summary>The colour for the index-th series or point (the colours repeat).</summary>
+        public Color this[int index] => Colors.Count == 0 ? System.Windows.Media.Colors.Transparent : Colors[index % Colors.Count];
     }
 
     /// <summary>A palette of the colours given in Colors.</summary>
@@ -224,19 +228,24 @@ namespace DevExpress.Xpf.Charts
     /// <summary>A range of an axis: set limits (MinValue, MaxValue), or the data's own when not set.</summary>
     public class Range : ChartElement
     {
-        private readonly Axis m_axis;
+        public Range()
+        {
+        }
 
         internal Range(Axis axis)
         {
-            m_axis = axis;
+            Axis = axis;
         }
 
+        internal Axis Axis { get; set; }
+
         public object MinValue { get; set; }
+        public double SideMarginsValue { get; set; } = double.NaN;
         public object MaxValue { get; set; }
         public bool AutoSideMargins { get; set; } = true;
 
-        public object ActualMinValue => MinValue ?? m_axis.DataLimit(true);
-        public object ActualMaxValue => MaxValue ?? m_axis.DataLimit(false);
+        public object ActualMinValue => MinValue ?? Axis?.DataLimit(true);
+        public object ActualMaxValue => MaxValue ?? Axis?.DataLimit(false);
 
         public double ActualMinValueInternal => Axis.ToDouble(ActualMinValue);
         public double ActualMaxValueInternal => Axis.ToDouble(ActualMaxValue);
@@ -264,8 +273,33 @@ namespace DevExpress.Xpf.Charts
 
         internal Diagram Diagram { get; set; }
 
-        public Range WholeRange { get; set; }
-        public Range VisualRange { get; set; }
+        private Range m_wholeRange;
+        private Range m_visualRange;
+
+        public Range WholeRange
+        {
+            get { return m_wholeRange; }
+            set
+            {
+                m_wholeRange = value;
+                if (value != null)
+                    value.Axis = this;
+            }
+        }
+
+        public Range VisualRange
+        {
+            get { return m_visualRange; }
+            set
+            {
+                m_visualRange = value;
+                if (value != null)
+                    value.Axis = this;
+            }
+        }
+
+        public ObservableCollection<ConstantLine> ConstantLinesBehind { get; } = new ObservableCollection<ConstantLine>();
+
         public Range ActualWholeRange => WholeRange;
         public Range ActualVisualRange => VisualRange.MinValue != null || VisualRange.MaxValue != null ? VisualRange : WholeRange;
 
@@ -470,19 +504,6 @@ namespace DevExpress.Xpf.Charts
 
         public event XYDiagram2DScrollEventHandler Scroll;
 
-        /// <summary>Sets the visual range of X and tells of it as a zoom.</summary>
-        internal void RaiseZoom(object minValue, object maxValue)
-        {
-            AxisX.VisualRange.SetMinMaxValues(minValue, maxValue);
-            Zoom?.Invoke(this, new XYDiagram2DZoomEventArgs(new Range(AxisX) { MinValue = minValue, MaxValue = maxValue }));
-        }
-
-        internal void RaiseScroll(object minValue, object maxValue)
-        {
-            AxisX.VisualRange.SetMinMaxValues(minValue, maxValue);
-            Scroll?.Invoke(this, new XYDiagram2DScrollEventArgs(new Range(AxisX) { MinValue = minValue, MaxValue = maxValue }));
-        }
-
         private Rect PaneArea => !DefaultPane.Bounds.IsEmpty ? DefaultPane.Bounds
             : new Rect(0, 0, Chart?.ActualWidth ?? 0, Chart?.ActualHeight ?? 0);
 
@@ -531,6 +552,11 @@ namespace DevExpress.Xpf.Charts
     {
     }
 
+    /// <summary>The panel that shows a pane's data area.</summary>
+    public class DomainPanel : Panel
+    {
+    }
+
     public class ControlCoordinates
     {
         internal ControlCoordinates(Point point, bool inPane)
@@ -567,7 +593,14 @@ namespace DevExpress.Xpf.Charts
         }
 
         public SeriesPoint SeriesPoint { get; }
+        public Series Series => SeriesPoint?.Series;
         public bool Visible { get; set; } = true;
+        public CrosshairLabelElement LabelElement { get; } = new CrosshairLabelElement();
+    }
+
+    public class CrosshairLabelElement
+    {
+        public string Text { get; set; }
     }
 
     public class CrosshairGroupHeaderElement
@@ -629,6 +662,7 @@ namespace DevExpress.Xpf.Charts
         public Diagram Diagram { get; }
         public Pane Pane { get; }
         public bool InPane => Pane != null;
+        public bool InDiagram => Diagram != null && Pane != null;
         public Series Series { get; }
         public SeriesPoint SeriesPoint { get; }
     }
@@ -643,8 +677,19 @@ namespace DevExpress.Xpf.Charts
     }
 
     /// <summary>A chart: a diagram of series, titles, legends and annotations.</summary>
-    public class ChartControl : Control
+    public class ChartControl : Control, DevExpress.Xpf.Printing.IPrintableControl
     {
+        IList<string> DevExpress.Xpf.Printing.IPrintableControl.GetPrintHeaders()
+        {
+            return new List<string> { "Series", "Argument", "Value" };
+        }
+
+        IEnumerable<IList<string>> DevExpress.Xpf.Printing.IPrintableControl.GetPrintRows()
+        {
+            return (Diagram?.Series ?? Enumerable.Empty<Series>()).SelectMany(s => s.Points.Select(p =>
+                (IList<string>)new List<string> { s.DisplayName, p.Argument, p.Value.ToString(System.Globalization.CultureInfo.CurrentCulture) }));
+        }
+
         public static readonly DependencyProperty DiagramProperty =
             DependencyProperty.Register("Diagram", typeof(Diagram), typeof(ChartControl), new PropertyMetadata(null,
                 (d, e) =>
@@ -697,10 +742,5 @@ namespace DevExpress.Xpf.Charts
             return new ChartHitInfo(Diagram, pane, nearest?.Series, nearest);
         }
 
-        /// <summary>Lets handlers change the crosshair's groups before it is drawn.</summary>
-        protected void RaiseCustomDrawCrosshair(CustomDrawCrosshairEventArgs e)
-        {
-            CustomDrawCrosshair?.Invoke(this, e);
-        }
     }
 }

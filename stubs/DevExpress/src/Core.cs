@@ -159,7 +159,7 @@ namespace DevExpress.Xpf.Utils.Themes
     {
         public T ResourceKey { get; set; }
 
-        public string ThemeName { get; set; }
+        public bool IsThemeIndependent { get; set; }
 
         public override System.Reflection.Assembly Assembly => typeof(T).Assembly;
 
@@ -171,7 +171,7 @@ namespace DevExpress.Xpf.Utils.Themes
         public override bool Equals(object obj)
         {
             return obj is ThemeKeyExtensionBase<T> other && other.GetType() == GetType()
-                   && Equals(other.ResourceKey, ResourceKey) && other.ThemeName == ThemeName;
+                   && Equals(other.ResourceKey, ResourceKey);
         }
 
         public override int GetHashCode()

@@ -46,9 +46,6 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty IsReadOnlyProperty =
             DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(BaseEdit), new PropertyMetadata(false));
 
-        public static readonly DependencyProperty ShowBorderProperty =
-            DependencyProperty.Register("ShowBorder", typeof(bool), typeof(BaseEdit), new PropertyMetadata(true));
-
         public object EditValue
         {
             get { return GetValue(EditValueProperty); }
@@ -59,12 +56,6 @@ namespace DevExpress.Xpf.Editors
         {
             get { return (bool)GetValue(IsReadOnlyProperty); }
             set { SetValue(IsReadOnlyProperty, value); }
-        }
-
-        public bool ShowBorder
-        {
-            get { return (bool)GetValue(ShowBorderProperty); }
-            set { SetValue(ShowBorderProperty, value); }
         }
 
         /// <summary>The inner element that does the editing (from the template).</summary>
@@ -120,8 +111,32 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
+    /// <summary>A password editor: Password is its EditValue as text.</summary>
     public class PasswordBoxEdit : TextEditBase
     {
+        public static readonly DependencyProperty PasswordProperty =
+            DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit),
+                new FrameworkPropertyMetadata(string.Empty, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    (d, e) =>
+                    {
+                        var edit = (PasswordBoxEdit)d;
+                        if (!Equals(edit.EditValue as string, e.NewValue as string))
+                            edit.EditValue = e.NewValue;
+                    }));
+
+        public string Password
+        {
+            get { return (string)GetValue(PasswordProperty); }
+            set { SetValue(PasswordProperty, value); }
+        }
+
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var text = newValue?.ToString() ?? string.Empty;
+            if (Password != text)
+                Password = text;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class ListBoxEdit : BaseEdit

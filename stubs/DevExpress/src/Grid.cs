@@ -89,6 +89,14 @@ namespace DevExpress.Xpf.Grid
         public int GroupIndex { get; set; } = -1;
 
         public bool FixedWidth { get; set; }
+
+        public DefaultBoolean AllowEditing { get; set; } = DefaultBoolean.Default;
+
+        public DefaultBoolean AllowColumnFiltering { get; set; } = DefaultBoolean.Default;
+
+        public bool AllowAutoFilter { get; set; } = true;
+
+        public bool ShowInColumnChooser { get; set; } = true;
     }
 
     public class GridColumn : ColumnBase
@@ -106,6 +114,12 @@ namespace DevExpress.Xpf.Grid
     public class ColumnCollectionBase<TColumn> : ObservableCollection<TColumn> where TColumn : ColumnBase
     {
         public TColumn this[string fieldName] => this.FirstOrDefault(c => c.FieldName == fieldName);
+
+        /// <summary>The column whose Name is name.</summary>
+        public TColumn GetColumnByName(string name)
+        {
+            return this.FirstOrDefault(c => c.Name == name);
+        }
     }
 
     public class GridColumnCollection : ColumnCollectionBase<GridColumn>
@@ -292,11 +306,47 @@ namespace DevExpress.Xpf.Grid
     {
     }
 
+    public class ItemsSourceChangedEventArgs : RoutedEventArgs
+    {
+        public ItemsSourceChangedEventArgs(object oldItemsSource, object newItemsSource)
+        {
+            OldItemsSource = oldItemsSource;
+            NewItemsSource = newItemsSource;
+        }
+
+        public object OldItemsSource { get; }
+        public object NewItemsSource { get; }
+    }
+
+    public delegate void ItemsSourceChangedEventHandler(object sender, ItemsSourceChangedEventArgs e);
+
     /// <summary>A control that shows rows of data through a view.</summary>
     public abstract class DataControlBase : Control
     {
         public static readonly DependencyProperty ItemsSourceProperty =
-            DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null));
+            DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null,
+                (d, e) => ((DataControlBase)d).ItemsSourceChanged?.Invoke(d, new ItemsSourceChangedEventArgs(e.OldValue, e.NewValue))));
+
+        public static readonly DependencyProperty CurrentItemProperty =
+            DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        public event ItemsSourceChangedEventHandler ItemsSourceChanged;
+
+        /// <summary>The focused row.</summary>
+        public object CurrentItem
+        {
+            get { return GetValue(CurrentItemProperty); }
+            set { SetValue(CurrentItemProperty, value); }
+        }
+
+        /// <summary>The rows shown, in order.</summary>
+        public IList VisibleItems => SourceItems.ToList();
+
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < RowCount;
+        }
 
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase),
@@ -316,7 +366,14 @@ namespace DevExpress.Xpf.Grid
             set { SetValue(SelectedItemProperty, value); }
         }
 
-        public bool IsUpdateLocked => m_updateLocks > 0;
+        /// <summary>Number of rows shown.</summary>
+        internal virtual int RowCount => SourceItems.Count;
+
+        /// <summary>The text a cell shows.</summary>
+        internal virtual string GetCellDisplayText(int rowHandle, ColumnBase column)
+        {
+            return string.Empty;
+        }
 
         public void BeginDataUpdate()
         {
@@ -334,26 +391,14 @@ namespace DevExpress.Xpf.Grid
         }
 
         /// <summary>The items of ItemsSource, in order.</summary>
-        protected IList<object> SourceItems => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+        protected virtual IList<object> SourceItems => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
     }
 
     /// <summary>A view of a data control (how its rows are shown).</summary>
-    public abstract class DataViewBase : Control
+    public abstract class DataViewBase : Control, DevExpress.Xpf.Printing.IPrintableControl
     {
-        public static readonly DependencyProperty ShowFilterPanelModeProperty =
-            DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
-
-        public static readonly DependencyProperty FocusedRowHandleProperty =
-            DependencyProperty.Register("FocusedRowHandle", typeof(int), typeof(DataViewBase), new PropertyMetadata(GridViewHitInfoBase.InvalidRowHandle));
-
         public static readonly DependencyProperty TopRowIndexProperty =
             DependencyProperty.Register("TopRowIndex", typeof(int), typeof(DataViewBase), new PropertyMetadata(0));
-
-        public int FocusedRowHandle
-        {
-            get { return (int)GetValue(FocusedRowHandleProperty); }
-            set { SetValue(FocusedRowHandleProperty, value); }
-        }
 
         public int TopRowIndex
         {
@@ -375,6 +420,21 @@ namespace DevExpress.Xpf.Grid
         /// <summary>The shown columns, in order.</summary>
         public IList<ColumnBase> VisibleColumns => ViewColumns.Where(c => c.Visible).ToList();
 
+        IList<string> DevExpress.Xpf.Printing.IPrintableControl.GetPrintHeaders()
+        {
+            return VisibleColumns.Where(c => c.AllowPrinting).Select(c => Convert.ToString(c.Header ?? c.FieldName)).ToList();
+        }
+
+        IEnumerable<IList<string>> DevExpress.Xpf.Printing.IPrintableControl.GetPrintRows()
+        {
+            var columns = VisibleColumns.Where(c => c.AllowPrinting).ToList();
+            var control = DataControl;
+            if (control == null)
+                yield break;
+            for (int handle = 0; handle < control.RowCount; handle++)
+                yield return columns.Select(c => control.GetCellDisplayText(handle, c)).ToList();
+        }
+
         /// <summary>Columns go back to automatic width (sized to their content by layout).</summary>
         public void BestFitColumns()
         {
@@ -392,14 +452,17 @@ namespace DevExpress.Xpf.Grid
 
         public event FilterPopupEventHandler ShowFilterPopup;
 
-        protected void RaiseRowDoubleClick(RowDoubleClickEventArgs e)
+        /// <summary>A double click on a row raises RowDoubleClick.</summary>
+        protected override void OnMouseDoubleClick(MouseButtonEventArgs e)
         {
-            RowDoubleClick?.Invoke(this, e);
-        }
-
-        protected void RaiseShowFilterPopup(FilterPopupEventArgs e)
-        {
-            ShowFilterPopup?.Invoke(this, e);
+            base.OnMouseDoubleClick(e);
+            var handle = RowHandleOf(e.OriginalSource as DependencyObject, out var column, out var inHeader);
+            if (handle == GridViewHitInfoBase.InvalidRowHandle)
+                return;
+            GridViewHitInfoBase hitInfo = this is TreeListView
+                ? new TreeListViewHitInfo(handle, column, column == null)
+                : (GridViewHitInfoBase)new TableViewHitInfo(handle, column, inHeader);
+            RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo, e.ChangedButton));
         }
 
         /// <summary>Scrolls so the row is in view: it becomes the top row when above it.</summary>
@@ -407,6 +470,13 @@ namespace DevExpress.Xpf.Grid
         {
             if (rowHandle >= 0 && rowHandle < TopRowIndex)
                 TopRowIndex = rowHandle;
+        }
+
+        public void ScrollIntoView(object row)
+        {
+            var index = DataControl?.VisibleItems.IndexOf(row) ?? -1;
+            if (index >= 0)
+                ScrollIntoView(index);
         }
 
         /// <summary>The element showing the row, found among the view's visual children.</summary>
@@ -498,6 +568,18 @@ namespace DevExpress.Xpf.Grid
 
         public int VisibleRowCount => SourceItems.Count;
 
+        /// <summary>Rows that don't meet it are not shown.</summary>
+        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
+
+        /// <summary>The shown rows: the items of ItemsSource that meet FilterCriteria.</summary>
+        protected override IList<object> SourceItems =>
+            base.SourceItems.Where(r => ReferenceEquals(FilterCriteria, null) || FilterCriteria.Fit(r)).ToList();
+
+        internal override string GetCellDisplayText(int rowHandle, ColumnBase column)
+        {
+            return GetDisplayText(rowHandle, (GridColumn)column);
+        }
+
         public string FilterString
         {
             get { return (string)GetValue(FilterStringProperty); }
@@ -526,8 +608,34 @@ namespace DevExpress.Xpf.Grid
 
         public event EventHandler<CustomColumnDisplayTextEventArgs> CustomColumnDisplayText;
 
+        public event GridSelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>Adds the row to the selection (and makes it current).</summary>
+        public void SelectItem(int rowHandle)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null)
+                return;
+            if (!SelectedItems.Contains(row))
+                SelectedItems.Add(row);
+            SelectedItem = row;
+            CurrentItem = row;
+            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(this, rowHandle));
+        }
+
+        /// <summary>Opens every group row (the stand-in shows no collapsed groups, so there is nothing to open).</summary>
+        public void ExpandAllGroups()
+        {
+        }
+
+        /// <summary>The handle of the row shown at visibleIndex (rows are not grouped, so the same number).</summary>
+        public int GetRowHandleByVisibleIndex(int visibleIndex)
+        {
+            return IsValidRowHandle(visibleIndex) ? visibleIndex : GridViewHitInfoBase.InvalidRowHandle;
+        }
+
         /// <summary>The text shown in a cell: the value's text, as CustomColumnDisplayText changes it.</summary>
-        public string GetDisplayText(int rowHandle, GridColumn column)
+        internal string GetDisplayText(int rowHandle, GridColumn column)
         {
             var value = GetCellValue(rowHandle, column.FieldName);
             var e = new CustomColumnDisplayTextEventArgs(column, rowHandle, value, Convert.ToString(value));
@@ -543,8 +651,14 @@ namespace DevExpress.Xpf.Grid
 
         public object GetCellValue(int rowHandle, string fieldName)
         {
-            var row = GetRow(rowHandle);
-            return row?.GetType().GetProperty(fieldName)?.GetValue(row, null);
+            object value = GetRow(rowHandle);
+            foreach (var part in (fieldName ?? string.Empty).Split('.'))
+            {
+                if (value == null || part.Length == 0)
+                    break;
+                value = value.GetType().GetProperty(part)?.GetValue(value, null);
+            }
+            return value;
         }
 
         public void SortBy(GridColumn column, ColumnSortOrder sortOrder)
@@ -572,11 +686,18 @@ namespace DevExpress.Xpf.Grid
         EntireBranch
     }
 
-    /// <summary>A node of a tree list in unbound mode: its content, child nodes and expand state.</summary>
-    public class TreeListNode
+    /// <summary>What every tree list node shows to callers: whether it is visible.</summary>
+    public abstract class TreeListNodeBase
     {
-        private bool m_isVisible = true;
+        internal bool m_isVisible = true;
 
+        /// <summary>False when a filter hides the node.</summary>
+        public bool IsVisible => m_isVisible;
+    }
+
+    /// <summary>A node of a tree list in unbound mode: its content, child nodes and expand state.</summary>
+    public class TreeListNode : TreeListNodeBase
+    {
         public TreeListNode()
         {
             Nodes = new TreeListNodeCollection(this);
@@ -599,11 +720,11 @@ namespace DevExpress.Xpf.Grid
 
         public DefaultBoolean IsExpandButtonVisible { get; set; } = DefaultBoolean.Default;
 
-        /// <summary>False when a filter hides the node (set by the view).</summary>
-        public bool IsVisible
+        /// <summary>The writable (non-public) side of IsVisible, set by the view's filter.</summary>
+        internal new bool IsVisible
         {
             get { return m_isVisible; }
-            internal set { m_isVisible = value; }
+            set { m_isVisible = value; }
         }
 
         public bool HasChildren => Nodes.Count > 0;
@@ -716,13 +837,6 @@ namespace DevExpress.Xpf.Grid
         public TreeListNodeIterator(TreeListNodeCollection nodes, bool visibleOnly)
         {
             m_startNodes = nodes;
-            m_visibleOnly = visibleOnly;
-            Reset();
-        }
-
-        public TreeListNodeIterator(TreeListNode startNode, bool visibleOnly)
-        {
-            m_startNodes = new[] { startNode };
             m_visibleOnly = visibleOnly;
             Reset();
         }
@@ -882,14 +996,6 @@ namespace DevExpress.Xpf.Grid
             m_savedExpanded = new HashSet<object>(AllNodes().Where(n => n.IsExpanded).Select(n => n.Content));
         }
 
-        public void RestoreNodesState()
-        {
-            if (m_savedExpanded == null)
-                return;
-            foreach (var node in AllNodes())
-                node.IsExpanded = m_savedExpanded.Contains(node.Content);
-        }
-
         /// <summary>Drops the child nodes of node so they are made again from its content.</summary>
         public void ReloadChildNodes(TreeListNode node)
         {
@@ -977,6 +1083,18 @@ namespace DevExpress.Xpf.Grid
         public override void RefreshData()
         {
             View?.UpdateRows();
+        }
+
+        internal override int RowCount
+        {
+            get
+            {
+                int count = 0;
+                var iterator = new TreeListNodeIterator(View.Nodes, true);
+                while (iterator.MoveNext())
+                    count++;
+                return count;
+            }
         }
 
         public object GetRow(int rowHandle)

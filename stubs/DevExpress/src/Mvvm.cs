@@ -49,10 +49,32 @@ namespace DevExpress.Mvvm
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
-        protected void RaisePropertiesChanged(params string[] propertyNames)
+    }
+
+    /// <summary>
+    /// The CanExecuteChanged handlers of a command: raised by RaiseCanExecuteChanged and, as WPF
+    /// re-queries commands, by CommandManager.RequerySuggested (which keeps handlers weakly, so they are held here).
+    /// </summary>
+    internal sealed class CanExecuteChangedHandlers
+    {
+        private readonly List<EventHandler> m_handlers = new List<EventHandler>();
+
+        public void Add(EventHandler handler)
         {
-            foreach (var name in propertyNames)
-                RaisePropertyChanged(name);
+            m_handlers.Add(handler);
+            CommandManager.RequerySuggested += handler;
+        }
+
+        public void Remove(EventHandler handler)
+        {
+            m_handlers.Remove(handler);
+            CommandManager.RequerySuggested -= handler;
+        }
+
+        public void Raise(object sender)
+        {
+            foreach (var handler in m_handlers.ToArray())
+                handler(sender, EventArgs.Empty);
         }
     }
 
@@ -72,7 +94,13 @@ namespace DevExpress.Mvvm
             m_canExecute = canExecuteMethod;
         }
 
-        public event EventHandler CanExecuteChanged;
+        private readonly CanExecuteChangedHandlers m_canExecuteChanged = new CanExecuteChangedHandlers();
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { m_canExecuteChanged.Add(value); }
+            remove { m_canExecuteChanged.Remove(value); }
+        }
 
         public bool CanExecute(T parameter)
         {
@@ -97,7 +125,7 @@ namespace DevExpress.Mvvm
 
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            m_canExecuteChanged.Raise(this);
         }
 
         /// <summary>The parameter as T: as is, converted (strings, numbers), or default for null.</summary>
@@ -129,7 +157,13 @@ namespace DevExpress.Mvvm
             m_canExecute = canExecuteMethod;
         }
 
-        public event EventHandler CanExecuteChanged;
+        private readonly CanExecuteChangedHandlers m_canExecuteChanged = new CanExecuteChangedHandlers();
+
+        public event EventHandler CanExecuteChanged
+        {
+            add { m_canExecuteChanged.Add(value); }
+            remove { m_canExecuteChanged.Remove(value); }
+        }
 
         public bool CanExecute()
         {
@@ -154,7 +188,7 @@ namespace DevExpress.Mvvm
 
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            m_canExecuteChanged.Raise(this);
         }
     }
 
@@ -193,8 +227,6 @@ namespace DevExpress.Mvvm.UI.Interactivity
         }
 
         protected DependencyObject AssociatedObjectBase { get; private set; }
-
-        public bool IsAttached => AssociatedObjectBase != null;
 
         public void Attach(DependencyObject obj)
         {
@@ -299,15 +331,10 @@ namespace DevExpress.Mvvm.UI
         object Convert(object sender, object args);
     }
 
-    /// <summary>Runs Command when the event (routed Event, or the CLR event EventName) is raised on the associated object.</summary>
+    /// <summary>Runs Command when the routed Event is raised on the associated object.</summary>
     public class EventToCommand : Behavior<DependencyObject>
     {
-        private Delegate m_clrHandler;
-        private EventInfo m_clrEvent;
-
         public RoutedEvent Event { get; set; }
-
-        public string EventName { get; set; }
 
         public ICommand Command { get; set; }
 
@@ -317,46 +344,21 @@ namespace DevExpress.Mvvm.UI
 
         public IEventArgsConverter EventArgsConverter { get; set; }
 
-        public bool MarkRoutedEventsAsHandled { get; set; }
-
         protected override void OnAttached()
         {
             base.OnAttached();
             if (Event != null && AssociatedObject is UIElement element)
-            {
                 element.AddHandler(Event, new RoutedEventHandler(OnRoutedEvent), true);
-            }
-            else if (!string.IsNullOrEmpty(EventName))
-            {
-                m_clrEvent = AssociatedObject.GetType().GetEvent(EventName);
-                if (m_clrEvent != null)
-                {
-                    var method = typeof(EventToCommand).GetMethod(nameof(OnClrEvent), BindingFlags.NonPublic | BindingFlags.Instance);
-                    m_clrHandler = Delegate.CreateDelegate(m_clrEvent.EventHandlerType, this, method);
-                    m_clrEvent.AddEventHandler(AssociatedObject, m_clrHandler);
-                }
-            }
         }
 
         protected override void OnDetaching()
         {
             if (Event != null && AssociatedObject is UIElement element)
                 element.RemoveHandler(Event, new RoutedEventHandler(OnRoutedEvent));
-            if (m_clrEvent != null && m_clrHandler != null)
-                m_clrEvent.RemoveEventHandler(AssociatedObject, m_clrHandler);
-            m_clrEvent = null;
-            m_clrHandler = null;
             base.OnDetaching();
         }
 
         private void OnRoutedEvent(object sender, RoutedEventArgs e)
-        {
-            Invoke(sender, e);
-            if (MarkRoutedEventsAsHandled)
-                e.Handled = true;
-        }
-
-        private void OnClrEvent(object sender, EventArgs e)
         {
             Invoke(sender, e);
         }
@@ -522,7 +524,13 @@ namespace DevExpress.Mvvm.UI.Native
 
 namespace DevExpress.Mvvm.Native
 {
-    internal static class NamespaceMarker
+    public static class LinqExtensions
     {
+        /// <summary>Runs action on each item.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+                action(item);
+        }
     }
 }

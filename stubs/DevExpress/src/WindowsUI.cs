@@ -73,6 +73,13 @@ namespace DevExpress.Xpf.WindowsUI
                 NavigateToItemCore(target);
         }
 
+        /// <summary>A click on an item selects it.</summary>
+        protected virtual void ItemClickCore(ISelectable item)
+        {
+            item.IsSelected = true;
+            SelectedItem = item;
+        }
+
         /// <summary>Shows the item's target in the content frame.</summary>
         protected virtual void NavigateToItemCore(ISupportNavigationTarget item)
         {
@@ -88,5 +95,10 @@ namespace DevExpress.Xpf.WindowsUI.Internal
     public interface ISupportNavigationTarget
     {
         object NavigationTarget { get; }
+    }
+
+    public interface ISelectable
+    {
+        bool IsSelected { get; set; }
     }
 }

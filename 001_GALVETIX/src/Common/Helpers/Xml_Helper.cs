@@ -22,7 +22,7 @@ namespace GALVETIX.Common.Helpers
     private const string ItemName = "Item";
 
     #region Document
-    public static XmlDocument LoadXmlDocum(string xml)
+    public static XmlDocument LoadXmlDocum(this string xml)
     {
       var doc = new XmlDocument();
       doc.LoadXml(xml);
@@ -129,6 +129,14 @@ namespace GALVETIX.Common.Helpers
     }
 
     /// <summary>
+    /// Adds the Xml that serializer makes of the value for the element name it is given.
+    /// </summary>
+    public static void AddValue<T>(this XmlNode node, string name, T value, Func<T, string, string> serializer)
+    {
+      AddXmlObject(node, serializer(value, name));
+    }
+
+    /// <summary>
     /// Replaces the child of that name, or adds it.
     /// </summary>
     public static void AddUpdateValue(XmlNode node, string name, object value)
@@ -220,6 +228,7 @@ namespace GALVETIX.Common.Helpers
         case float f: return f.ToString("R", CultureInfo.InvariantCulture);
         case TimeSpan ts: return ts.ToString("c", CultureInfo.InvariantCulture);
         case DateTime dt: return XmlConvert.ToString(dt, XmlDateTimeSerializationMode.RoundtripKind);
+        case DateTimeOffset dto: return XmlConvert.ToString(dto);
         case DateTimeEx dte: return dte.SerializeXml();
         case Guid g: return g.ToString("D");
         case CultureInfo ci: return ci.Name;
@@ -323,6 +332,21 @@ namespace GALVETIX.Common.Helpers
     public static TimeSpan GetSimpleValueTimeSpan(this XmlNode node, string name, TimeSpan defaultValue)
     {
       return GetParsed(node, name, defaultValue, s => TimeSpan.TryParse(s, CultureInfo.InvariantCulture, out TimeSpan v) ? v : (TimeSpan?)null).Value;
+    }
+
+    public static DateTimeOffset? GetValueDateTimeOffset(this XmlNode node, string name, DateTimeOffset? defaultValue = null)
+    {
+      return GetParsed(node, name, defaultValue, s =>
+      {
+        try
+        {
+          return XmlConvert.ToDateTimeOffset(s);
+        }
+        catch (FormatException)
+        {
+          return (DateTimeOffset?)null;
+        }
+      });
     }
 
     public static DateTimeEx? GetValueDateTime(this XmlNode node, string name, DateTimeEx? defaultValue = null)
@@ -438,7 +462,7 @@ namespace GALVETIX.Common.Helpers
     /// The child element of that name given to load; when there is none, the result of
     /// defaultValue, or default(T) without it.
     /// </summary>
-    public static T GetObject<T>(XmlNode node, string name, Func<XmlElement, T> load, Func<T> defaultValue = null)
+    public static T GetObject<T>(this XmlNode node, string name, Func<XmlElement, T> load, Func<T> defaultValue = null)
     {
       XmlElement element = GetChild(node, name);
       if (element == null)

@@ -4,6 +4,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
+using GALVETIX.Shared.Common;
 
 #endregion
 namespace GALVETIX.Shared.Network
@@ -102,7 +103,7 @@ namespace GALVETIX.Shared.Network
 
 		#region Public Methods
 
-		internal static byte[] GetPacketHeaderTcp(int dataLength, UInt16 requestId, CommandEnum cmd, bool encrypted, bool compressed)
+		internal static byte[] GetPacketHeaderTcp(int dataLength, UInt16 requestId, CommandEnum cmd, bool encrypted = false, bool compressed = false)
 		{
 			var header = new byte[C_HEADER_SIZE];
 			ConverterBinaryLE.WriteUInt32(header, 0, (uint)(dataLength & 0x7FFFFFFF));
@@ -117,7 +118,7 @@ namespace GALVETIX.Shared.Network
 			return header;
 		}
 
-		internal static byte[] GetPacketHeaderUdp(int messageId, UInt16 requestId, CommandEnum cmd, bool encrypted, bool compressed)
+		internal static byte[] GetPacketHeaderUdp(int messageId, UInt16 requestId, CommandEnum cmd, bool encrypted = false, bool compressed = false)
 		{
 			var header = new byte[C_HEADER_SIZE];
 			ConverterBinaryLE.WriteUInt32(header, 0, (uint)(messageId & 0x7FFFFFFF | 0x80000000));

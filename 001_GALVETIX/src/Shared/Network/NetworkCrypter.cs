@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Shared.Network
 {

@@ -1,4 +1,4 @@
-using GALVETIX.Common.WPF.Collections;
+using GALVETIX.Watch.UI.WPF.Framework.Collections;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.UI.WPF.Properties;

@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using GALVETIX.Common.Collections;
-using GALVETIX.Common.WPF.Collections;
+using GALVETIX.Watch.UI.WPF.Framework.Collections;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.UI.WPF.Framework.Language;

@@ -2,7 +2,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags;
 
 using System.Collections.Generic;
 using System.Linq;
-using GALVETIX.Watch.Materials.Repositories.Base;
+using GALVETIX.Watch.Materials.Infrastructure.RepositoryBase;
 using GALVETIX.Common.Helpers;
 using System.Collections.ObjectModel;
 

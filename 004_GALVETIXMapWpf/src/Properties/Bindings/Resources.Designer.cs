@@ -1,6 +1,6 @@
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DefineDisplayOptions2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DefineDisplayOptions2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DefineDisplayOptions2()
         {
@@ -10,7 +10,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_TimeIntervalDefine2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_TimeIntervalDefine2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_TimeIntervalDefine2()
         {
@@ -21,7 +21,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Decrease : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Decrease : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Decrease()
         {
@@ -32,7 +32,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Hours2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Hours2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Hours2()
         {
@@ -43,7 +43,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Increase : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Increase : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Increase()
         {
@@ -54,7 +54,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Minutes2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Minutes2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Minutes2()
         {
@@ -65,7 +65,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_SpeedDown : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_SpeedDown : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_SpeedDown()
         {
@@ -76,7 +76,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_SpeedUp : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_SpeedUp : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_SpeedUp()
         {
@@ -87,7 +87,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtEx_NoneTit : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtEx_NoneTit : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtEx_NoneTit()
         {
@@ -97,7 +97,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtAdminPasswordRequest : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtAdminPasswordRequest : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtAdminPasswordRequest()
         {
@@ -108,7 +108,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtAccessDeniedTitle : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtAccessDeniedTitle : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtAccessDeniedTitle()
         {
@@ -119,7 +119,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtError_AuthenticationFailed : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtError_AuthenticationFailed : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtError_AuthenticationFailed()
         {
@@ -130,7 +130,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtError_AuthenticationFailedMessage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtError_AuthenticationFailedMessage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtError_AuthenticationFailedMessage()
         {
@@ -141,7 +141,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtIndoor_HideMapTiles : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtIndoor_HideMapTiles : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtIndoor_HideMapTiles()
         {
@@ -152,7 +152,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtIndoor_ShowMapTiles : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtIndoor_ShowMapTiles : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtIndoor_ShowMapTiles()
         {
@@ -163,7 +163,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Add2DMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Add2DMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Add2DMap()
         {
@@ -174,7 +174,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Add3DMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Add3DMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Add3DMap()
         {
@@ -185,7 +185,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_AddNewLayer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_AddNewLayer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_AddNewLayer()
         {
@@ -196,7 +196,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_CancelConverting : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_CancelConverting : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_CancelConverting()
         {
@@ -207,7 +207,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_CreateIndoorContainer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_CreateIndoorContainer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_CreateIndoorContainer()
         {
@@ -218,7 +218,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Delete3DMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Delete3DMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Delete3DMap()
         {
@@ -229,7 +229,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeleteLayer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeleteLayer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeleteLayer()
         {
@@ -240,7 +240,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_IndoorLayers : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_IndoorLayers : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_IndoorLayers()
         {
@@ -251,7 +251,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Select2D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Select2D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Select2D()
         {
@@ -262,7 +262,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Select2DMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Select2DMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Select2DMap()
         {
@@ -273,7 +273,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Select3D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Select3D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Select3D()
         {
@@ -284,7 +284,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Select3DMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Select3DMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Select3DMap()
         {
@@ -295,7 +295,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_SelectTextureFolder : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_SelectTextureFolder : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_SelectTextureFolder()
         {
@@ -306,7 +306,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_ShowHideIndex : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_ShowHideIndex : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_ShowHideIndex()
         {
@@ -317,7 +317,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ImportExport : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ImportExport : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ImportExport()
         {
@@ -328,7 +328,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_EditIndoorContainer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_EditIndoorContainer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_EditIndoorContainer()
         {
@@ -339,7 +339,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Background : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Background : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Background()
         {
@@ -350,7 +350,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ColorIcon : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ColorIcon : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ColorIcon()
         {
@@ -361,7 +361,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_IconColor : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_IconColor : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_IconColor()
         {
@@ -372,7 +372,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_HideAllLayers : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_HideAllLayers : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_HideAllLayers()
         {
@@ -383,7 +383,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Show2Dmap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Show2Dmap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Show2Dmap()
         {
@@ -394,7 +394,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Show3Dmodel : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Show3Dmodel : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Show3Dmodel()
         {
@@ -405,7 +405,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_ShowAllLayers : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_ShowAllLayers : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_ShowAllLayers()
         {
@@ -416,7 +416,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_Model : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_Model : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_Model()
         {
@@ -427,7 +427,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_Sort : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_Sort : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_Sort()
         {
@@ -438,7 +438,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_CreateIndoor : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_CreateIndoor : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_CreateIndoor()
         {
@@ -449,7 +449,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeleteContainer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeleteContainer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeleteContainer()
         {
@@ -460,7 +460,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeleteIndoorLayer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeleteIndoorLayer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeleteIndoorLayer()
         {
@@ -471,7 +471,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Download2D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Download2D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Download2D()
         {
@@ -482,7 +482,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Download3D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Download3D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Download3D()
         {
@@ -493,7 +493,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DownloadMapsForContainer : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DownloadMapsForContainer : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DownloadMapsForContainer()
         {
@@ -504,7 +504,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Indoor : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Indoor : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Indoor()
         {
@@ -515,7 +515,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_PointsCount : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_PointsCount : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_PointsCount()
         {
@@ -526,7 +526,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_PredefinedMapObjects : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_PredefinedMapObjects : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_PredefinedMapObjects()
         {
@@ -537,7 +537,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_SelectMapProfile : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_SelectMapProfile : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_SelectMapProfile()
         {
@@ -548,7 +548,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_SpecialObjects : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_SpecialObjects : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_SpecialObjects()
         {
@@ -559,7 +559,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_ErrorDeletingDescription : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_ErrorDeletingDescription : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_ErrorDeletingDescription()
         {
@@ -570,7 +570,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_MapSelectError : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_MapSelectError : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_MapSelectError()
         {
@@ -581,7 +581,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_MapSelectErrorDescription : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_MapSelectErrorDescription : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_MapSelectErrorDescription()
         {
@@ -592,7 +592,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_MessageAddIndoorRegion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_MessageAddIndoorRegion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_MessageAddIndoorRegion()
         {
@@ -603,7 +603,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Complete : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Complete : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Complete()
         {
@@ -614,7 +614,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Discard : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Discard : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Discard()
         {
@@ -625,7 +625,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTM_EnterMessage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTM_EnterMessage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTM_EnterMessage()
         {
@@ -636,7 +636,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_ErrorDownloadingWMS : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_ErrorDownloadingWMS : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_ErrorDownloadingWMS()
         {
@@ -647,7 +647,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_IncorrectURL : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_IncorrectURL : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_IncorrectURL()
         {
@@ -658,7 +658,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_MapWMSSelectNotification : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_MapWMSSelectNotification : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_MapWMSSelectNotification()
         {
@@ -669,7 +669,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_3DMapIsNotFounded : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_3DMapIsNotFounded : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_3DMapIsNotFounded()
         {
@@ -680,7 +680,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_EditingIndoorWarning : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_EditingIndoorWarning : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_EditingIndoorWarning()
         {
@@ -691,7 +691,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_MapError : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_MapError : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_MapError()
         {
@@ -702,7 +702,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand_Indoor_Download2D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand_Indoor_Download2D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand_Indoor_Download2D()
         {
@@ -713,7 +713,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand_Indoor_Download3D : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand_Indoor_Download3D : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand_Indoor_Download3D()
         {
@@ -724,7 +724,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand_Indoor_DownloadAll : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand_Indoor_DownloadAll : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand_Indoor_DownloadAll()
         {
@@ -735,7 +735,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand_Indoor_FindContOnMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand_Indoor_FindContOnMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand_Indoor_FindContOnMap()
         {
@@ -746,7 +746,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand_Indoor_FindLayerOnMap : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand_Indoor_FindLayerOnMap : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand_Indoor_FindLayerOnMap()
         {
@@ -757,7 +757,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Speed : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Speed : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Speed()
         {
@@ -768,7 +768,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Altitude : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Altitude : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Altitude()
         {
@@ -779,7 +779,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Latitude : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Latitude : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Latitude()
         {
@@ -790,7 +790,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Longitude : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Longitude : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Longitude()
         {
@@ -801,7 +801,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Radio : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Radio : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Radio()
         {
@@ -812,7 +812,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_SpeedType : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_SpeedType : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_SpeedType()
         {
@@ -823,7 +823,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioState1 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioState1 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioState1()
         {
@@ -834,7 +834,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioState2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioState2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioState2()
         {
@@ -845,7 +845,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioState4 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioState4 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioState4()
         {
@@ -856,7 +856,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioState8 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioState8 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioState8()
         {
@@ -867,7 +867,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMW_You : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMW_You : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMW_You()
         {
@@ -878,7 +878,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMW_FoundMessages : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMW_FoundMessages : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMW_FoundMessages()
         {
@@ -889,7 +889,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMW_NoMessagesFound : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMW_NoMessagesFound : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMW_NoMessagesFound()
         {
@@ -900,7 +900,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMW_SearchFor : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMW_SearchFor : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMW_SearchFor()
         {
@@ -911,7 +911,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMW_SearchIn : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMW_SearchIn : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMW_SearchIn()
         {
@@ -922,7 +922,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_GNSS : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_GNSS : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_GNSS()
         {
@@ -933,7 +933,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Battery : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Battery : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Battery()
         {
@@ -944,7 +944,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_ActiveGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_ActiveGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_ActiveGroup()
         {
@@ -955,7 +955,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioID : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioID : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioID()
         {
@@ -966,7 +966,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTelephonyGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTelephonyGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTelephonyGroup()
         {
@@ -977,7 +977,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_SystemType : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_SystemType : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_SystemType()
         {
@@ -988,7 +988,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Unknown : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Unknown : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Unknown()
         {
@@ -999,7 +999,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Description : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Description : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Description()
         {
@@ -1010,7 +1010,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_Other : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_Other : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_Other()
         {
@@ -1021,7 +1021,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSetQuickCommands : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSetQuickCommands : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSetQuickCommands()
         {
@@ -1032,7 +1032,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtAddNewCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtAddNewCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtAddNewCommand()
         {
@@ -1043,7 +1043,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommand()
         {
@@ -1054,7 +1054,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteCommand()
         {
@@ -1065,7 +1065,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtEditCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtEditCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtEditCommand()
         {
@@ -1076,7 +1076,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtName : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtName : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtName()
         {
@@ -1087,7 +1087,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommandName : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommandName : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommandName()
         {
@@ -1098,7 +1098,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommandType : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommandType : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommandType()
         {
@@ -1109,7 +1109,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSetCommandName : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSetCommandName : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSetCommandName()
         {
@@ -1120,7 +1120,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteCommandQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteCommandQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteCommandQuestion()
         {
@@ -1131,7 +1131,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteSelectedCommandsQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteSelectedCommandsQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteSelectedCommandsQuestion()
         {
@@ -1142,7 +1142,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMessage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMessage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMessage()
         {
@@ -1153,7 +1153,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_DetectedDevices : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_DetectedDevices : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_DetectedDevices()
         {
@@ -1164,7 +1164,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_LastDetection : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_LastDetection : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_LastDetection()
         {
@@ -1175,7 +1175,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_None : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_None : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_None()
         {
@@ -1186,7 +1186,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_QtyOfDetectedDevices : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_QtyOfDetectedDevices : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_QtyOfDetectedDevices()
         {
@@ -1197,7 +1197,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtRecipient : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtRecipient : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtRecipient()
         {
@@ -1208,7 +1208,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtErrorCommandTextMessage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtErrorCommandTextMessage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtErrorCommandTextMessage()
         {
@@ -1219,7 +1219,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSendCallAlert : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSendCallAlert : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSendCallAlert()
         {
@@ -1230,7 +1230,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSendCustomEvent : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSendCustomEvent : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSendCustomEvent()
         {
@@ -1241,7 +1241,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSendMasterIOCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSendMasterIOCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSendMasterIOCommand()
         {
@@ -1252,7 +1252,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSetCommandType : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSetCommandType : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSetCommandType()
         {
@@ -1263,7 +1263,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Objects : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Objects : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Objects()
         {
@@ -1274,7 +1274,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtGroup()
         {
@@ -1285,7 +1285,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtAddNewRadioGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtAddNewRadioGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtAddNewRadioGroup()
         {
@@ -1296,7 +1296,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteRadioGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteRadioGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteRadioGroup()
         {
@@ -1307,7 +1307,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteRadioGroupQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteRadioGroupQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteRadioGroupQuestion()
         {
@@ -1318,7 +1318,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDeleteRadioGroupsQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDeleteRadioGroupsQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDeleteRadioGroupsQuestion()
         {
@@ -1329,7 +1329,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtQuickCommandsPanel : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtQuickCommandsPanel : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtQuickCommandsPanel()
         {
@@ -1340,7 +1340,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtShowAll : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtShowAll : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtShowAll()
         {
@@ -1351,7 +1351,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtShowSelected : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtShowSelected : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtShowSelected()
         {
@@ -1362,7 +1362,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtRadioGroupNull : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtRadioGroupNull : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtRadioGroupNull()
         {
@@ -1373,7 +1373,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtRadioGroupEmpty : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtRadioGroupEmpty : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtRadioGroupEmpty()
         {
@@ -1384,7 +1384,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtNotSet : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtNotSet : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtNotSet()
         {
@@ -1395,7 +1395,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtNotSetSystem : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtNotSetSystem : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtNotSetSystem()
         {
@@ -1406,7 +1406,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtNotSetGroup : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtNotSetGroup : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtNotSetGroup()
         {
@@ -1417,7 +1417,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtNotIsCheckDevices : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtNotIsCheckDevices : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtNotIsCheckDevices()
         {
@@ -1428,7 +1428,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtDefault : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtDefault : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtDefault()
         {
@@ -1439,7 +1439,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTimeFormat : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTimeFormat : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTimeFormat()
         {
@@ -1450,7 +1450,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtWgtClock : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtWgtClock : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtWgtClock()
         {
@@ -1461,7 +1461,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtButtonsWidth : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtButtonsWidth : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtButtonsWidth()
         {
@@ -1472,7 +1472,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtButtonsHeight : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtButtonsHeight : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtButtonsHeight()
         {
@@ -1483,7 +1483,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtExecuteCommand : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtExecuteCommand : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtExecuteCommand()
         {
@@ -1494,7 +1494,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_Events : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_Events : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_Events()
         {
@@ -1505,7 +1505,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_RadioName : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_RadioName : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_RadioName()
         {
@@ -1516,7 +1516,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_ToolTip_StopTime : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_ToolTip_StopTime : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_ToolTip_StopTime()
         {
@@ -1527,7 +1527,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtPhonePatternLegendRow1 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtPhonePatternLegendRow1 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtPhonePatternLegendRow1()
         {
@@ -1538,7 +1538,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtPhonePatternLegendRow2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtPhonePatternLegendRow2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtPhonePatternLegendRow2()
         {
@@ -1549,7 +1549,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtPhonePatternLegendRow3 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtPhonePatternLegendRow3 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtPhonePatternLegendRow3()
         {
@@ -1560,7 +1560,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtPhonePatternLegendRow4 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtPhonePatternLegendRow4 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtPhonePatternLegendRow4()
         {
@@ -1571,7 +1571,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtFile_RestrictionFileSize : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtFile_RestrictionFileSize : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtFile_RestrictionFileSize()
         {
@@ -1582,7 +1582,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_LayoutStyle : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_LayoutStyle : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_LayoutStyle()
         {
@@ -1593,7 +1593,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_NextPage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_NextPage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_NextPage()
         {
@@ -1604,7 +1604,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_OpenDocument : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_OpenDocument : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_OpenDocument()
         {
@@ -1615,7 +1615,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_PreviousPage : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_PreviousPage : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_PreviousPage()
         {
@@ -1626,7 +1626,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_SelectZoom : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_SelectZoom : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_SelectZoom()
         {
@@ -1637,7 +1637,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtFilter_ShowPhoneContacts : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtFilter_ShowPhoneContacts : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtFilter_ShowPhoneContacts()
         {
@@ -1648,7 +1648,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtFilter_ShowPhones : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtFilter_ShowPhones : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtFilter_ShowPhones()
         {
@@ -1659,7 +1659,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_PhoneContacts : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_PhoneContacts : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_PhoneContacts()
         {
@@ -1670,7 +1670,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_PhoneUsers : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_PhoneUsers : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_PhoneUsers()
         {
@@ -1681,7 +1681,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_ModelPhoneContacts : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_ModelPhoneContacts : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_ModelPhoneContacts()
         {
@@ -1692,7 +1692,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_Attention_NodesLimit : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_Attention_NodesLimit : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_Attention_NodesLimit()
         {
@@ -1703,7 +1703,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_AddBeacon : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_AddBeacon : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_AddBeacon()
         {
@@ -1714,7 +1714,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtBulkDownload_DownloadStatus : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtBulkDownload_DownloadStatus : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtBulkDownload_DownloadStatus()
         {
@@ -1725,7 +1725,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtBtn_Exit : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtBtn_Exit : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtBtn_Exit()
         {
@@ -1735,7 +1735,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Notifications : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Notifications : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Notifications()
         {
@@ -1745,7 +1745,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_TrackPoints : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_TrackPoints : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_TrackPoints()
         {
@@ -1755,7 +1755,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtTree_All : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtTree_All : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtTree_All()
         {
@@ -1766,7 +1766,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtAbout_NeverInIhisSession : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtAbout_NeverInIhisSession : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtAbout_NeverInIhisSession()
         {
@@ -1776,7 +1776,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 }
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtWgt_MultipleSetter : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtWgt_MultipleSetter : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtWgt_MultipleSetter()
         {
@@ -1787,7 +1787,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtSETT_GENERAL_ShowWaveIndicator : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtSETT_GENERAL_ShowWaveIndicator : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtSETT_GENERAL_ShowWaveIndicator()
         {
@@ -1798,7 +1798,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Redirect : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Redirect : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Redirect()
         {
@@ -1809,7 +1809,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Reject : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Reject : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Reject()
         {
@@ -1820,7 +1820,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeletingBuildingError : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeletingBuildingError : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeletingBuildingError()
         {
@@ -1831,7 +1831,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeletingLastLayerError : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeletingLastLayerError : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeletingLastLayerError()
         {
@@ -1842,7 +1842,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_DeletingLayerQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_DeletingLayerQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_DeletingLayerQuestion()
         {
@@ -1853,7 +1853,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommandCompleted : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommandCompleted : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommandCompleted()
         {
@@ -1864,7 +1864,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommandFailed : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommandFailed : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommandFailed()
         {
@@ -1875,7 +1875,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtCommandName2 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtCommandName2 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtCommandName2()
         {
@@ -1886,7 +1886,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtQC_ExecuteCommandQuestion : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtQC_ExecuteCommandQuestion : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtQC_ExecuteCommandQuestion()
         {
@@ -1897,7 +1897,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class String1 : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class String1 : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public String1()
         {
@@ -1908,7 +1908,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_NewProfile : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_NewProfile : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_NewProfile()
         {
@@ -1919,7 +1919,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_ManageProfiles : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_ManageProfiles : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_ManageProfiles()
         {
@@ -1930,7 +1930,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txtMap_Regions : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txtMap_Regions : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txtMap_Regions()
         {
@@ -1941,7 +1941,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_DefaultBookmark : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_DefaultBookmark : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_DefaultBookmark()
         {
@@ -1952,7 +1952,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Polygonal : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Polygonal : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Polygonal()
         {
@@ -1963,7 +1963,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_Circular : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_Circular : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_Circular()
         {
@@ -1974,7 +1974,7 @@ namespace GALVETIX.Map.Wpf.Properties.Bindings
 
 namespace GALVETIX.Map.Wpf.Properties.Bindings
 {
-    public class txt_DefaultView : GALVETIX.Common.Wpf.BindingExtensions.ResourcesBindingExtension
+    public class txt_DefaultView : GALVETIX.Map.Wpf.Properties.ResourcesBindingExtension
     {
         public txt_DefaultView()
         {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
-using GALVETIX.Common.Framework.Components;
 using GALVETIX.Common.WPF.Helpers;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.WindowsUI;

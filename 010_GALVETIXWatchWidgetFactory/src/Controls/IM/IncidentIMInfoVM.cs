@@ -7,7 +7,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Timers;
-using GALVETIX.Common.WPF.Collections;
+using GALVETIX.Watch.UI.WPF.Framework.Collections;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;

@@ -6,6 +6,7 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
     public enum AccountOp : byte
     {
         Unban = 0,
-        Ban = 1
+        Ban = 1,
+        Unknown = 0xFF
     }
 }

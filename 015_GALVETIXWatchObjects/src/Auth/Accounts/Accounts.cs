@@ -305,6 +305,19 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
 			Source = new Guid(reader.ReadBytes(16));
 			Target = new Guid(reader.ReadBytes(16));
 		}
+
+		/// <summary>
+		/// Written through ConfigBase, the object carries its own binary form after the header.
+		/// </summary>
+		protected override void OnSerialize(BinaryWriter writer)
+		{
+			Serialize(writer);
+		}
+
+		protected override void OnDeserialize(BinaryReader reader)
+		{
+			Deserialize(reader);
+		}
 	}
 
 	public static class AccountExtensions

@@ -3,11 +3,10 @@ using System.Collections.Generic;
 namespace GALVETIX.Watch.Objects.Commands.MonitoringMap
 {
     /// <summary>
-    /// Points are (double, double) tuples; the order of the two parts is set by the implementing
-    /// class.
+    /// Points are (latitude, longitude) tuples.
     /// </summary>
     public interface IPolylineRegion : IRegion
     {
-        List<(double, double)> Points { get; set; }
+        List<(double Latitude, double Longitude)> Points { get; set; }
     }
 }

@@ -132,6 +132,8 @@ namespace GALVETIX.Watch.Objects.Config.Base
 
                 case ConfigType.SlaRecord: return new IM.SlaRecord();
                 case ConfigType.DetectionRuleRecord: return new IM.Detection.DetectionRuleRecord();
+                case ConfigType.GroupAlias: return new ConfigGroupAlias();
+                case ConfigType.RadioAlias: return new ConfigRadioAlias();
 
                 // ConfigSystemTree is built with no server, so callers must attach one before
                 // relying on it.

@@ -51,7 +51,8 @@ namespace GALVETIX.Watch.Objects.Config.Base
         ImPreset,
         SlaRecord,
         DetectionRuleRecord,
-        GroupAlias
+        GroupAlias,
+        RadioAlias
     }
 
     /// <summary>

@@ -9,6 +9,7 @@ using GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using GALVETIX.Shared.Status;
 
 namespace GALVETIX.Watch.Objects.Config.Editor
 {

@@ -304,8 +304,8 @@ namespace GALVETIX.Watch.Objects.Config.Health
         {
             switch (type)
             {
-                case SystemType.Watch: return SystemTypes.Watch;
-                case SystemType.Health: return SystemTypes.Health;
+                case global::GALVETIX.Health.Model.Config.SystemType.Watch: return SystemTypes.Watch;
+                case global::GALVETIX.Health.Model.Config.SystemType.Health: return SystemTypes.Health;
                 default: return SystemTypes.None;
             }
         }

@@ -13,5 +13,8 @@ namespace GALVETIX.Watch.Objects.Rest.Config
         EnabledInDraft = 4,
         DisabledInActual = 5,
         Locked = 6,
+        Virgin = 7,
+        MarkedAsDeleted = 8,
+        MovedNode = 9,
     }
 }

@@ -8,7 +8,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
 	/// Serializable tree node; Parent is excluded from JSON, so FormParents must run after
 	/// deserializing.
 	/// </summary>
-	public class DtoNode<T>
+	public partial class DtoNode<T>
 	{
 		[JsonIgnore]
 		public DtoNode<T> Parent { get; set; }

@@ -1,6 +1,5 @@
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 using System;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using GALVETIX.Time;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
+using StateInfo = GALVETIX.Watch.Objects.Rest.Data.Parts.StateInfo;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
 {

@@ -1,6 +1,5 @@
 using System;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
 using GALVETIX.Tree.Model;
 
 namespace GALVETIX.Watch.Objects.Rest.Data

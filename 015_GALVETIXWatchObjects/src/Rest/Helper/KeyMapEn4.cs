@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GALVETIX.Watch.Objects.Rest.Data;
 
 namespace GALVETIX.Watch.Objects.Rest.Helper
 {

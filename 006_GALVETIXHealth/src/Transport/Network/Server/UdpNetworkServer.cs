@@ -495,9 +495,16 @@ namespace GALVETIX.Health.Transport.Network.Server
 
             var socket = client.Client;
 
-            socket.IOControl(
-                unchecked((int)0x9800000C),
-                new byte[4], null); 
+            // Like IpHelper.ConfigureUdpSocket: where the platform rejects this control code
+            // (it is Windows' SIO_UDP_CONNRESET) the socket stays as it is.
+            try
+            {
+                socket.IOControl(
+                    unchecked((int)0x9800000C),
+                    new byte[4], null);
+            }
+            catch
+            { }
             try
             {
                 client.DontFragment = false;

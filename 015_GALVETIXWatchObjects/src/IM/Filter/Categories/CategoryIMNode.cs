@@ -95,6 +95,14 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Categories
 			}
 		}
 
+		/// <summary>
+		/// Reads the layout Serialize writes, category included.
+		/// </summary>
+		public void Deserialize(BinaryReader reader)
+		{
+			Deserialize(reader, (IncidentCategory)reader.ReadInt32());
+		}
+
 		public static CategoryIMNode Create(BinaryReader reader)
 		{
 			var category = (IncidentCategory)reader.ReadInt32();

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using GALVETIX.Shared.Common;
-using static GALVETIX.Watch.Objects.Rest.Data.Parts.Extensions;
+using static GALVETIX.Watch.Objects.Extensions;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts
 {
@@ -105,13 +105,13 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         }
 
         /// <summary>
-        /// Any state other than Cleared or Detected maps to Unset rather than throwing.
+        /// Any state other than Released or Detected maps to Unset rather than throwing.
         /// </summary>
         private static StateType Convert(EngineMirroredObjects.RepeaterAlarmStates obj)
         {
             switch (obj)
             {
-                case EngineMirroredObjects.RepeaterAlarmStates.Cleared:
+                case EngineMirroredObjects.RepeaterAlarmStates.Released:
                     return StateType.Released;
                 case EngineMirroredObjects.RepeaterAlarmStates.Detected:
                     return StateType.Detected;

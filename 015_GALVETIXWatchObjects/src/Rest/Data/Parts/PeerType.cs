@@ -14,5 +14,9 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         DigitalSatelliteReceiver = 6,
         DigitalVotingRepeater = 7,
         XRC = 11,
+        EngineStandalone = 12,
+        EngineRedundant = 13,
+        EngineRemoteRedundant = 14,
+        LogicLab = 15,
     }
 }

@@ -18,6 +18,7 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
         private readonly CancelAsyncCommand m_cancelCommand;
         private bool m_isExecuting;
         private TResult m_result;
+        private NotifyTaskCompletion<TResult> m_execution;
 
         public AsyncCommand(Func<object, CancellationToken, Task<TResult>> command, Predicate<object> canExecute = null)
         {
@@ -47,6 +48,24 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
                 RaiseCanExecuteChanged();
             }
         }
+
+        /// <summary>
+        /// The last execution; null before the first.
+        /// </summary>
+        public NotifyTaskCompletion<TResult> Execution
+        {
+            get { return m_execution; }
+            private set
+            {
+                m_execution = value;
+                OnPropertyChanged(nameof(Execution));
+            }
+        }
+
+        /// <summary>
+        /// Called when an execution has started (<see cref="Execution"/> is set).
+        /// </summary>
+        public Action OnStart { get; set; }
 
         /// <summary>
         /// Result of the last operation that finished.
@@ -81,11 +100,14 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
                 return;
             m_cancelCommand.Start();
             IsExecuting = true;
+            var token = m_cancelCommand.Token;
+            Execution = new NotifyTaskCompletion<TResult>(RunAsync(parameter, token));
+            OnStart?.Invoke();
             try
             {
-                Result = await m_command(parameter, m_cancelCommand.Token);
+                Result = await Execution.Task;
             }
-            catch (OperationCanceledException) when (m_cancelCommand.Token.IsCancellationRequested)
+            catch (OperationCanceledException) when (token.IsCancellationRequested)
             {
             }
             finally
@@ -93,6 +115,12 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
                 m_cancelCommand.Finish();
                 IsExecuting = false;
             }
+        }
+
+        // An exception the operation throws before its first await ends up in the task as well.
+        private async Task<TResult> RunAsync(object parameter, CancellationToken token)
+        {
+            return await m_command(parameter, token);
         }
 
         public void RaiseCanExecuteChanged()

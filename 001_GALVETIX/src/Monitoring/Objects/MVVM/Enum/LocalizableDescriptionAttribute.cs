@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel;
 using System.Reflection;
 
 namespace GALVETIX.Monitoring.Objects.MVVM.Enum
@@ -10,19 +9,18 @@ namespace GALVETIX.Monitoring.Objects.MVVM.Enum
   /// the name itself is the description.
   /// </summary>
   [AttributeUsage(AttributeTargets.All)]
-  public class LocalizableDescriptionAttribute : DescriptionAttribute
+  public class LocalizableDescriptionAttribute : Attribute
   {
     private readonly string m_resourceName;
     private readonly Type m_resourceType;
 
     public LocalizableDescriptionAttribute(string resourceName, Type resourceType)
-      : base(resourceName)
     {
       m_resourceName = resourceName;
       m_resourceType = resourceType;
     }
 
-    public override string Description
+    public string Description
     {
       get
       {

@@ -13,13 +13,13 @@ namespace GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthC
     {
       switch (type)
       {
-        case GALVETIX.Health.Model.Config.SystemType.Galdezo:
+        case GALVETIX.Health.Model.Config.SystemType.GALDEZO:
           return SystemType.Galdezo;
-        case GALVETIX.Health.Model.Config.SystemType.Cp:
+        case GALVETIX.Health.Model.Config.SystemType.CP:
           return SystemType.Cp;
-        case GALVETIX.Health.Model.Config.SystemType.Lcp:
+        case GALVETIX.Health.Model.Config.SystemType.LCP:
           return SystemType.Lcp;
-        case GALVETIX.Health.Model.Config.SystemType.Erdm:
+        case GALVETIX.Health.Model.Config.SystemType.ERDM:
           return SystemType.Erdm;
         case GALVETIX.Health.Model.Config.SystemType.CapMax:
           return SystemType.CapMax;

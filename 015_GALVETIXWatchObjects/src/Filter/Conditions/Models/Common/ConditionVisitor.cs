@@ -1,7 +1,7 @@
 using System;
-using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Common
 {
+    using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
 
     /// <summary>
     /// Base visitor with empty overloads, so a subclass overrides only the kinds it handles. Items

@@ -6,10 +6,10 @@ using System.IO;
 using System.Linq;
 using System.Collections.Generic;
 using System.Xml;
-using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Common
 {
+    using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
     /// <summary>
     /// Ordered list of condition items. Only enabled items are written out, so a save and reload
     /// drops disabled ones.

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Xml;
 using GALVETIX.Common.Helpers;
-using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Common
 {
+    using Shared = GALVETIX.Watch.Objects.Filter.Conditions.Models;
     /// <summary>
     /// Maps a ModelItemType to its concrete class. The three Create overloads must list the same
     /// kinds, and a kind added to one must be added to all.

@@ -13,6 +13,7 @@ using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
 {
+    using TimeSpan = System.TimeSpan;
   /// <summary>
   /// Granularity for grouping monitoring data. Ordering compares frame length only, so an auto
   /// frame and a fixed frame with the same Value compare equal, while Equals also checks IsAuto.

@@ -12,6 +12,7 @@ using System.Xml;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
 {
+    using TimeSpan = System.TimeSpan;
   public class TimeParams : ModelItem
   {
     private TimeParamsType m_type;

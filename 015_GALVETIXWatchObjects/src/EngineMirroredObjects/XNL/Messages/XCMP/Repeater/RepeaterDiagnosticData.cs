@@ -129,7 +129,7 @@ namespace GALVETIX.Watch.Objects.EngineMirroredObjects.XNL.Messages.XCMP.Repeate
 
     public override string ToString()
     {
-      if (m_diagnosticType == RepeaterDiagnosticTypes.DiagnosticNone)
+      if (m_diagnosticType == RepeaterDiagnosticTypes.NO_DIAGNOSTIC_VALUE)
       {
         return "None";
       }

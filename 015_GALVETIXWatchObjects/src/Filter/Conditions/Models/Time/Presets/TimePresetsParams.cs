@@ -13,6 +13,7 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
+    using TimeSpan = System.TimeSpan;
     /// <summary>
     /// Represents time filter condition itself. The class contains relative preset, point in time and timeframe
     /// </summary>

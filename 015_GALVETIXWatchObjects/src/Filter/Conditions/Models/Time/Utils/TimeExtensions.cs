@@ -2,6 +2,7 @@ using GALVETIX.Time;
 using System;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
+    using TimeSpan = System.TimeSpan;
   public static class TimeExtensions {
 
     #region DateTimeEx

@@ -4,6 +4,7 @@ using System.Linq;
 using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
+    using TimeSpan = System.TimeSpan;
   /// <summary>
   /// Общий класс для временных срезов, генерирующий список интервалов времени для срезов.
   /// </summary>
