@@ -5,11 +5,8 @@ namespace GALVETIX.CompositeConsole
     using DevExpress.Xpf.WindowsUI;
     using GALVETIX.AppFramework;
     using GALVETIX.AppFramework.Interop;
-    using GALVETIX.AppFramework.Interop.COM;
-    using GALVETIX.AppFramework.Interop.Proxy;
     using GALVETIX.AppFramework.UICore;
     using GALVETIX.AppFramework.UICore.Helpers;
-    using GALVETIX.AppFramework.UICore.Internals;
     using GALVETIX.Common.WPF.Framework.Commands;
     using GALVETIX.Common.WPF.Framework.Theming;
     using GALVETIX.Common.WPF.Helpers;
@@ -17,7 +14,6 @@ namespace GALVETIX.CompositeConsole
     using GALVETIX.Controls.DevExpress.CustomControls.HamburgerMenuControl;
     using GALVETIX.Controls.SplashScreen;
     using GALVETIX.CompositeConsole.FrameworkPart;
-    using GALVETIX.CompositeConsole.FrameworkPart.Desktops;
     using GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel;
     using GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel.Controls;
     using GALVETIX.CompositeConsole.Logic;

@@ -15,7 +15,6 @@ using GALVETIX.Controls;
 using GALVETIX.CompositeConsole.Logic;
 using GALVETIX.AppFramework;
 using GALVETIX.Description;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Localization;
 
 namespace GALVETIX.CompositeConsole {
@@ -117,7 +116,7 @@ namespace GALVETIX.CompositeConsole {
         private void Base_CultureChanged(object sender, EventArgs e) {
             // The resource culture is updated before subscribers are notified, so handlers read
             // strings in the new language.
-            Properties.Resources.Culture = Common.Base.CurrentCulture;
+            CompositeConsole.Properties.Resources.Culture = Common.Base.CurrentCulture;
             if(CurrentCultureChanged != null)
                 CurrentCultureChanged(null, EventArgs.Empty);
         }
@@ -267,7 +266,7 @@ namespace GALVETIX.CompositeConsole {
             // The warning appears only when a saved layout existed and was meant to be used but
             // failed. A missing file or default-only mode falls back silently.
             if (file.Exists && !StartOnlyDefaultUI && bError) {
-                MessageBoxWin.Show("", Properties.Resources.txtWin_LayoutError, NS_MessageBoxButtons.Ok, NS_MessageBoxIcon.Warning, null);
+                MessageBoxWin.Show("", CompositeConsole.Properties.Resources.txtWin_LayoutError, NS_MessageBoxButtons.Ok, NS_MessageBoxIcon.Warning, null);
             }
         }
 

@@ -8,7 +8,7 @@ namespace GALVETIX.Watch.Objects
    /// Address of a radio channel: the system (or agent) Guid, the site, the peer and the slot.
    /// A key built without a slot names the whole peer.
    /// </summary>
-   public sealed class ChannelKey : IEquatable<ChannelKey>, ISerializableObject
+   public struct ChannelKey : IEquatable<ChannelKey>, ISerializableObject
    {
       /// <summary>
       /// The site id a trunk controller always has.
@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.Objects
          Slot = slot;
       }
 
-      public ChannelKey(BinaryReader reader)
+      public ChannelKey(BinaryReader reader) : this()
       {
          Deserialize(reader);
       }
@@ -58,13 +58,14 @@ namespace GALVETIX.Watch.Objects
 
       public bool Equals(ChannelKey other)
       {
-         if (ReferenceEquals(null, other))
-            return false;
-
          return Guid == other.Guid && SiteId == other.SiteId && PeerId == other.PeerId && Slot == other.Slot;
       }
 
-      public override bool Equals(object obj) => Equals(obj as ChannelKey);
+      public override bool Equals(object obj) => obj is ChannelKey other && Equals(other);
+
+      public static bool operator ==(ChannelKey a, ChannelKey b) => a.Equals(b);
+
+      public static bool operator !=(ChannelKey a, ChannelKey b) => !a.Equals(b);
 
       public override int GetHashCode()
       {

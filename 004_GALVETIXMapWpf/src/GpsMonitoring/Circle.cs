@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GALVETIX.Common.GpsMonitoring.Classes;
 using GALVETIX.Map.Objects;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using GALVETIX.Common.WPF.Helpers.ImageCreator;
-using GALVETIX.Map.Common.ContextMenuMap;
 using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Map.Wpf.Engine;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;

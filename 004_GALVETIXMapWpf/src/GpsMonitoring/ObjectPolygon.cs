@@ -1,4 +1,3 @@
-using GALVETIX.Common.GpsMonitoring.Classes;
 using GALVETIX.Common.WPF.Helpers.ImageCreator;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapObjects;

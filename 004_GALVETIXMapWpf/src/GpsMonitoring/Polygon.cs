@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GALVETIX.Common;
 using GALVETIX.Common.WPF.Helpers;
-using GALVETIX.Common.GpsMonitoring.Classes;
 using GALVETIX.Map.Objects;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapObjects;

@@ -9,9 +9,7 @@ using GALVETIX.AppFramework.UICore;
 using GALVETIX.AppFramework.UICore.HeirBaseClasses;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Controls;
-using GALVETIX.Controls.Animations;
 using GALVETIX.CompositeConsole.Properties;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Controls.Bubbles;
 
 namespace GALVETIX.CompositeConsole.FrameworkPart

@@ -12,7 +12,6 @@ using GALVETIX.AppFramework.UICore.Helpers;
 using GALVETIX.AppFramework.UICore.HeirBaseClasses;
 using GALVETIX.CompositeConsole.Properties;
 using GALVETIX.Controls;
-using GALVETIX.Logger.Settings;
 using FrameworkElement = System.Windows.FrameworkElement;
 using UserControl = System.Windows.Controls.UserControl;
 
@@ -140,7 +139,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
                 // Asks whether to close the whole application. Answering No keeps this window
                 // open.
                 var result = MessageBoxWin.ShowDialog(window, " ",
-                    string.Format(Resources.txtWin_CloseApplication),
+                    string.Format(Properties.Resources.txtWin_CloseApplication),
                     NS_MessageBoxButtons.YesNo,
                     NS_MessageBoxIcon.Question);
                 if (result == NS_MessageBoxResult.Yes)
@@ -305,7 +304,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
             bool isNeedFirstDesktop = window.Panel.SelectedDesktop == item;
 
             var result = MessageBoxWin.ShowDialog(window, " ",
-                string.Format(Resources.txtTab_DelQuestion, item.Header),
+                string.Format(Properties.Resources.txtTab_DelQuestion, item.Header),
                 NS_MessageBoxButtons.YesNo,
                 NS_MessageBoxIcon.Question);
             if (NS_MessageBoxResult.Yes != result) 

@@ -7,7 +7,6 @@ using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.AppFramework.UICore.HeirBaseClasses;
 using GALVETIX.CompositeConsole.Properties.Bindings;
-using GALVETIX.Common.Entities.Attributes;
 
 namespace GALVETIX.CompositeConsole.FrameworkPart
 {

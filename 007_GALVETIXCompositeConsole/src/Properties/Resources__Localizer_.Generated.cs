@@ -11,7 +11,7 @@ namespace GALVETIX.CompositeConsole.Properties
     using System.Windows.Threading;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0"), CompilerGeneratedAttribute]
-    public class Resources
+    public partial class Resources
     {
         static Resources()
         {

@@ -2,7 +2,6 @@
 
 using System;
 using System.IO;
-using GALVETIX.Shared.Serialize;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config.Base;
 

@@ -1,9 +1,6 @@
 using System;
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
-using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
-using GALVETIX.Shared.Serialization;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects.EngineMirroredObjects

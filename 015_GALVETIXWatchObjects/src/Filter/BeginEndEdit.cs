@@ -37,7 +37,7 @@ namespace GALVETIX.Watch.Objects.Filter
 
             IsInEdit = true;
             Model = model;
-            Copy = Model.CreateCopy();
+            Copy = ModelItem.CreateCopy(Model);
         }
 
         public void EndInside(bool onUi = false)
@@ -45,12 +45,12 @@ namespace GALVETIX.Watch.Objects.Filter
             if (!IsInEdit)
                 return;
 
-            List<KeyComposite> added = new List<KeyComposite>();
-            List<KeyComposite> removed = new List<KeyComposite>();
+            List<WatchKey> added = new List<WatchKey>();
+            List<WatchKey> removed = new List<WatchKey>();
 
             // Compares the snapshot keys with the current keys; keys only in the snapshot count as
             // removed, keys only in the model as added.
-            Helper.MergeLists(Copy.SeKeys, Model.SeKeys,
+            Helper.MergeLists(Copy.WatchKeys, Model.WatchKeys,
                 null,
                 item => { removed.Add(item); return true; },
                 item => added.Add(item),

@@ -27,6 +27,14 @@ namespace GALVETIX.Common.WPF.Helpers
         }
 
         /// <summary>
+        /// The first descendant of the type with the name, breadth first; null when there is none.
+        /// </summary>
+        public static T FindChild<T>(this DependencyObject d, string name) where T : FrameworkElement
+        {
+            return d == null ? null : d.EnumerateChildren().OfType<T>().FirstOrDefault(c => c.Name == name);
+        }
+
+        /// <summary>
         /// All descendants of the type, breadth first.
         /// </summary>
         public static IEnumerable<T> FindChildren<T>(DependencyObject d) where T : DependencyObject

@@ -14,33 +14,49 @@ namespace GALVETIX.Common.WPF.ViewModel
     {
         private DependencyObject m_associatedUIObject;
 
-        public ActionInfo(ICommand cmd, Func<string> caption, int id)
-            : this(cmd, caption, id, null, null, null)
+        public ActionInfo(ICommand command, Func<string> caption, int id)
+            : this(command, caption, id, null, null, null)
         { }
 
-        public ActionInfo(ICommand cmd, Func<string> caption, int id, object icon)
-            : this(cmd, caption, id, icon, null, null)
+        public ActionInfo(ICommand command, Func<string> caption, int id, object icon)
+            : this(command, caption, id, icon, null, null)
         { }
 
-        public ActionInfo(ICommand cmd, Func<string> caption, int id, object icon, object disabledIcon)
-            : this(cmd, caption, id, icon, null, disabledIcon)
+        public ActionInfo(ICommand command, Func<string> caption, int id, object icon, object disabledIcon)
+            : this(command, caption, id, icon, null, disabledIcon)
         { }
 
-        public ActionInfo(ICommand cmd, Func<string> caption, ImageGeneration.ImagePriority imagePriority, object icon)
-            : this(cmd, caption, imagePriority, icon, null)
+        /// <param name="target">what the action works on</param>
+        public ActionInfo(ICommand command, string caption, int id, object icon, object target, object disabledIcon)
+            : this(command, () => caption, id, icon, target, disabledIcon)
+        { }
+
+        public ActionInfo(ICommand command, Func<string> caption, ImageGeneration.ImagePriority imagePriority, object icon)
+            : this(command, caption, imagePriority, icon, null)
         { }
 
         /// <param name="imagePriority">the colour the icon is drawn in</param>
-        public ActionInfo(ICommand cmd, Func<string> caption, ImageGeneration.ImagePriority imagePriority, object icon, object disabledIcon)
-            : this(cmd, caption, 0, icon, null, disabledIcon)
+        public ActionInfo(ICommand command, Func<string> caption, ImageGeneration.ImagePriority imagePriority, object icon, object disabledIcon)
+            : this(command, caption, 0, icon, null, disabledIcon)
         {
             ImagePriority = imagePriority;
         }
 
-        /// <param name="target">what the action works on</param>
-        public ActionInfo(ICommand cmd, Func<string> caption, int id, object icon, object target, object disabledIcon)
+        public ActionInfo(ICommand command, Func<string> caption, object imageSource = null, object disabledImageSource = null)
+            : this(command, caption, 0, imageSource, null, disabledImageSource)
+        { }
+
+        /// <param name="iconTemplate">template that draws the icon</param>
+        public ActionInfo(ICommand command, Func<string> caption, DataTemplate iconTemplate)
+            : this(command, caption, 0, null, null, null)
         {
-            Cmd = cmd;
+            IconTemplate = iconTemplate;
+        }
+
+        /// <param name="target">what the action works on</param>
+        public ActionInfo(ICommand command, Func<string> caption, int id, object icon, object target, object disabledIcon)
+        {
+            Cmd = command;
             Caption = caption;
             Id = id;
             Icon = icon;
@@ -67,6 +83,11 @@ namespace GALVETIX.Common.WPF.ViewModel
         public object Icon { get; }
 
         public object DisabledIcon { get; }
+
+        /// <summary>
+        /// Template that draws the icon; null when the icon is an object of <see cref="Icon"/>.
+        /// </summary>
+        public DataTemplate IconTemplate { get; }
 
         public object Target { get; }
 

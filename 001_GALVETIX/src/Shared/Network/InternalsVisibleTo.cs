@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 
-// The packet header helpers of NetworkCommand are internal to the transports (006) and the tests.
+// The packet header helpers of NetworkCommand are internal to the transports (006), the monitoring
+// server stand-in (stubs/WatchServer) and the tests.
 [assembly: InternalsVisibleTo("GALVETIX.Health")]
 [assembly: InternalsVisibleTo("GALVETIX.Tests")]
+[assembly: InternalsVisibleTo("WatchServer")]

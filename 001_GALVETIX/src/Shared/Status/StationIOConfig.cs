@@ -11,8 +11,8 @@ namespace GALVETIX.Shared.Status
 	/// </summary>
 	public class StationIOConfig
 	{
-		public List<StationIOPin> Input { get; private set; } = new List<StationIOPin>();
-		public List<StationIOPin> Output { get; private set; } = new List<StationIOPin>();
+		public List<StationInputConfig> Input { get; private set; } = new List<StationInputConfig>();
+		public List<StationOutputConfig> Output { get; private set; } = new List<StationOutputConfig>();
 
 		public void Serialize(XmlElement node)
 		{
@@ -22,8 +22,8 @@ namespace GALVETIX.Shared.Status
 
 		public void Deserialize(XmlElement node)
 		{
-			Input = Xml_Helper.GetValuesObjectList(node, "Input", (XmlNode x) => StationIOPin.FromXml(x)).ToList();
-			Output = Xml_Helper.GetValuesObjectList(node, "Output", (XmlNode x) => StationIOPin.FromXml(x)).ToList();
+			Input = Xml_Helper.GetValuesObjectList(node, "Input", (XmlNode x) => Read(new StationInputConfig(), x)).ToList();
+			Output = Xml_Helper.GetValuesObjectList(node, "Output", (XmlNode x) => Read(new StationOutputConfig(), x)).ToList();
 		}
 
 		public void Serialize(BinaryWriter writer)
@@ -34,23 +34,33 @@ namespace GALVETIX.Shared.Status
 
 		public void Deserialize(BinaryReader reader)
 		{
-			Input = Read(reader);
-			Output = Read(reader);
+			Input = Read(reader, () => new StationInputConfig());
+			Output = Read(reader, () => new StationOutputConfig());
 		}
 
-		private static void Write(BinaryWriter writer, List<StationIOPin> pins)
+		private static T Read<T>(T pin, XmlNode node) where T : StationOutputConfig
+		{
+			pin.Deserialize(node);
+			return pin;
+		}
+
+		private static void Write<T>(BinaryWriter writer, List<T> pins) where T : StationOutputConfig
 		{
 			writer.Write(pins.Count);
 			foreach (var pin in pins)
 				pin.Serialize(writer);
 		}
 
-		private static List<StationIOPin> Read(BinaryReader reader)
+		private static List<T> Read<T>(BinaryReader reader, System.Func<T> create) where T : StationOutputConfig
 		{
 			var count = reader.ReadInt32();
-			var pins = new List<StationIOPin>(count);
+			var pins = new List<T>(count);
 			for (var i = 0; i < count; i++)
-				pins.Add(StationIOPin.FromBinary(reader));
+			{
+				var pin = create();
+				pin.Deserialize(reader);
+				pins.Add(pin);
+			}
 			return pins;
 		}
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Shared.Status
 {
@@ -12,7 +13,7 @@ namespace GALVETIX.Shared.Status
 	/// is in use and its monitoring level. State is the station's runtime state; it is not part of
 	/// the saved settings and is carried over by MergeRuntime.
 	/// </summary>
-	public class StationInfoCommon
+	public class StationInfoCommon : ISerializableObject
 	{
 		public Guid Guid { get; set; } = Guid.NewGuid();
 		public string Name { get; set; } = string.Empty;
@@ -47,28 +48,38 @@ namespace GALVETIX.Shared.Status
 		}
 
 		/// <summary>
-		/// Writes the settings and the runtime state; DeserializeFull reads them in this order.
+		/// Writes the settings as the Xml text of Serialize(XmlElement), so a derived station's own
+		/// settings travel with it.
 		/// </summary>
-		public virtual void SerializeFull(BinaryWriter writer)
+		public void Serialize(BinaryWriter writer)
 		{
-			writer.Write(Guid.ToByteArray());
-			writer.Write(Name ?? string.Empty);
-			writer.Write(HostName ?? string.Empty);
-			writer.Write(Port);
-			writer.Write(Used);
-			writer.Write((int)MonitoringLevel);
+			var doc = new XmlDocument();
+			var node = doc.CreateElement("Station");
+			doc.AppendChild(node);
+			Serialize(node);
+			writer.Write(doc.OuterXml);
+		}
+
+		public void Deserialize(BinaryReader reader)
+		{
+			var doc = new XmlDocument();
+			doc.LoadXml(reader.ReadString());
+			Deserialize(doc.DocumentElement);
+		}
+
+		/// <summary>
+		/// Writes the settings and then the runtime state; DeserializeFull reads them in this order.
+		/// </summary>
+		public void SerializeFull(BinaryWriter writer)
+		{
+			Serialize(writer);
 			writer.Write(State.Active);
 			writer.Write(State.Message ?? string.Empty);
 		}
 
-		public virtual void DeserializeFull(BinaryReader reader)
+		public void DeserializeFull(BinaryReader reader)
 		{
-			Guid = new Guid(reader.ReadBytes(16));
-			Name = reader.ReadString();
-			HostName = reader.ReadString();
-			Port = reader.ReadInt32();
-			Used = reader.ReadBoolean();
-			MonitoringLevel = (MonitoringLevel)reader.ReadInt32();
+			Deserialize(reader);
 			State.Active = reader.ReadBoolean();
 			State.Message = reader.ReadString();
 		}

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Xml;
 using GALVETIX.Common.Helpers;
 
@@ -14,12 +13,28 @@ namespace GALVETIX.Shared.Status
 		public int PeerId { get; set; }
 		public int LocalPort { get; set; }
 
+		/// <summary>
+		/// Seconds without traffic after which a channel counts as blacked out.
+		/// </summary>
+		public int BlackoutThreshold { get; set; }
+		public bool AllowSaveRCM { get; set; }
+		public bool AllowSyncUndetect { get; set; }
+		public uint SnmpID { get; set; }
+		public string AuthKey { get; set; } = string.Empty;
+		public PrivacyInfo Privacy { get; set; } = new PrivacyInfo();
+
 		public override void Serialize(XmlElement node)
 		{
 			base.Serialize(node);
 			Xml_Helper.AddValue(node, "SystemType", (int)SystemType);
 			Xml_Helper.AddValue(node, "PeerId", PeerId);
 			Xml_Helper.AddValue(node, "LocalPort", LocalPort);
+			Xml_Helper.AddValue(node, "BlackoutThreshold", BlackoutThreshold);
+			Xml_Helper.AddValue(node, "AllowSaveRCM", AllowSaveRCM);
+			Xml_Helper.AddValue(node, "AllowSyncUndetect", AllowSyncUndetect);
+			Xml_Helper.AddValue(node, "SnmpID", SnmpID);
+			Xml_Helper.AddValue(node, "AuthKey", AuthKey);
+			Privacy.Serialize(Xml_Helper.AddNode(node, "Privacy"));
 		}
 
 		public override void Deserialize(XmlElement node)
@@ -28,22 +43,14 @@ namespace GALVETIX.Shared.Status
 			SystemType = (SystemTypes)Xml_Helper.GetSimpleValueInt(node, "SystemType", (int)SystemType);
 			PeerId = Xml_Helper.GetSimpleValueInt(node, "PeerId", PeerId);
 			LocalPort = Xml_Helper.GetSimpleValueInt(node, "LocalPort", LocalPort);
-		}
-
-		public override void SerializeFull(BinaryWriter writer)
-		{
-			base.SerializeFull(writer);
-			writer.Write((int)SystemType);
-			writer.Write(PeerId);
-			writer.Write(LocalPort);
-		}
-
-		public override void DeserializeFull(BinaryReader reader)
-		{
-			base.DeserializeFull(reader);
-			SystemType = (SystemTypes)reader.ReadInt32();
-			PeerId = reader.ReadInt32();
-			LocalPort = reader.ReadInt32();
+			BlackoutThreshold = Xml_Helper.GetSimpleValueInt(node, "BlackoutThreshold", BlackoutThreshold);
+			AllowSaveRCM = Xml_Helper.GetSimpleValueBool(node, "AllowSaveRCM", AllowSaveRCM);
+			AllowSyncUndetect = Xml_Helper.GetSimpleValueBool(node, "AllowSyncUndetect", AllowSyncUndetect);
+			SnmpID = Xml_Helper.GetSimpleValueUint(node, "SnmpID", SnmpID);
+			AuthKey = Xml_Helper.GetValueStr(node, "AuthKey", AuthKey);
+			var privacy = Xml_Helper.FindElement(node, "Privacy");
+			if (privacy != null)
+				Privacy.Deserialize(privacy);
 		}
 
 		public override bool EqualsContent(StationInfoCommon other)
@@ -52,7 +59,13 @@ namespace GALVETIX.Shared.Status
 				other is StationInfoMototrboRepeater repeater &&
 				SystemType == repeater.SystemType &&
 				PeerId == repeater.PeerId &&
-				LocalPort == repeater.LocalPort;
+				LocalPort == repeater.LocalPort &&
+				BlackoutThreshold == repeater.BlackoutThreshold &&
+				AllowSaveRCM == repeater.AllowSaveRCM &&
+				AllowSyncUndetect == repeater.AllowSyncUndetect &&
+				SnmpID == repeater.SnmpID &&
+				AuthKey == repeater.AuthKey &&
+				Privacy.EqualsContent(repeater.Privacy);
 		}
 	}
 }

@@ -2,8 +2,6 @@ using System.Windows.Media;
 
 using GALVETIX.Map.Wpf.Engine;
 
-using GALVETIX.Map.Common.Gps;
-using GALVETIX.Map.Common.Layers;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Common.Tiles.Loading;
 

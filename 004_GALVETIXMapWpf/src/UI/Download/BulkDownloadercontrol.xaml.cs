@@ -4,7 +4,6 @@ using System.Windows.Threading;
 
 using GALVETIX.Localization;
 
-using GALVETIX.Map.Common.Layers;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Common.Tiles.Loading;
 using GALVETIX.Map.Wpf.Engine;

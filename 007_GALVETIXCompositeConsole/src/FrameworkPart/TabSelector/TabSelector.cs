@@ -1,11 +1,8 @@
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Common.WPF;
-using GALVETIX.Common.WPF.AttachedProperties;
 using GALVETIX.Common.WPF.Framework;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Helpers;
-using GALVETIX.Common.WPF.Models;
-using GALVETIX.Logger.Settings;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Xml;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Shared.Common;
 using GALVETIX.Shared.Network;
-using GALVETIX.Shared.Utils.Extensions;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config.Base;
 

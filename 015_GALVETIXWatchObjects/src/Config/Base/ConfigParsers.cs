@@ -52,7 +52,9 @@ namespace GALVETIX.Watch.Objects.Config.Base
         SlaRecord,
         DetectionRuleRecord,
         GroupAlias,
-        RadioAlias
+        RadioAlias,
+        MobileRoot,
+        MobileGroup
     }
 
     /// <summary>

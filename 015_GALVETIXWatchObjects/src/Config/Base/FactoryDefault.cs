@@ -65,7 +65,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
             item.AllowSaveRCM = false;
             item.AllowSyncUndetect = false;
 
-            return new ConfigSystemGeneric(item, DateTimeEx.Now);
+            return new ConfigSystemGeneric(item, DateTimeEx.Now, null, null, null);
         }
 
         /// <summary>
@@ -214,7 +214,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
 
             // default(MonitoringLevel) is the enum's zero value, and both nullable doubles start
             // as null.
-            var item = new ConfigSwiftAgent(Guid.NewGuid(), name, next.ToString(), 8002, default(MonitoringLevel), default(double?), default(double?), null, DateTimeEx.Now);
+            var item = new ConfigSwiftAgent(Guid.NewGuid(), name, next.ToString(), 8002, default(MonitoringLevel), default(double?), default(double?), null, DateTimeEx.Now, null, null);
 
             return item;
         }

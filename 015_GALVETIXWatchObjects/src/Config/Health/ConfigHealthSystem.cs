@@ -8,8 +8,6 @@ using GALVETIX.Health.Model.Config;
 using GALVETIX.Health.Utility.Serialization;
 using GALVETIX.Shared.Common;
 using GALVETIX.Shared.Status;
-using GALVETIX.Shared.Translations;
-using GALVETIX.Shared.Utils;
 using GALVETIX.Tree.Model;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Config.Base;

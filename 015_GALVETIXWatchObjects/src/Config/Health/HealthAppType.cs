@@ -1,7 +1,5 @@
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Shared.Common;
-using GALVETIX.Common.Serialization;
-using GALVETIX.Common.Web;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Config.Base.Validations;

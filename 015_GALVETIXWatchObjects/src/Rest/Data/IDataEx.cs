@@ -1,5 +1,4 @@
 using GALVETIX.Shared.Common;
-using GALVETIX.Watch.Common.Objects.IDs;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 
 namespace GALVETIX.Watch.Objects.Rest.Data

@@ -1,5 +1,4 @@
 using System;
-using GALVETIX.Watch.Common.Objects.IDs;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 

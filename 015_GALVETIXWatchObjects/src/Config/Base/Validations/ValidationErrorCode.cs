@@ -1,6 +1,3 @@
-using GALVETIX.Shared.Interfaces.Logger;
-using GALVETIX.Shared.Services.Logger;
-using GALVETIX.Watch.Engine.Model.Interfaces;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Config.Base.Validations;
@@ -10,7 +7,6 @@ using GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent;
 using GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Properties;
-using GALVETIX.Description.Descriptions;
 using GALVETIX.License;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Config.Editor;

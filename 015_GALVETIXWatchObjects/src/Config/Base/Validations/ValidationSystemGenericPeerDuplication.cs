@@ -45,7 +45,7 @@ namespace GALVETIX.Watch.Objects.Config.Base.Validations
                 // The deleted-entity code wins if either side is marked as deleted.
                 Result = new(
                     m_deleted == true || c.MarkedAsDeleted
-                        ? ValidationErrorCode.SystemGenericPeerIdDuplicatedInDeletedEntity
+                        ? ValidationErrorCode.SystemGenericPeerIdDuplicatedDeleted
                         : ValidationErrorCode.SystemGenericPeerIdDuplicated, c);
             }
         }

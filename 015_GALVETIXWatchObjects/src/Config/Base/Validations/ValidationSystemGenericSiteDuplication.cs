@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.Objects.Config.Base.Validations
                 // deleted-entity code is used.
                 Result = new(
                     m_self.MarkedAsDeleted || c.MarkedAsDeleted
-                        ? ValidationErrorCode.SystemGenericSiteIdDuplicatedInDeletedEntity
+                        ? ValidationErrorCode.SystemGenericSiteIdDuplicatedDeleted
                         : ValidationErrorCode.SystemGenericSiteIdDuplicated, c);
             }
         }

@@ -1,4 +1,3 @@
-  using GALVETIX.Common.Extensions;
   using GALVETIX.Common.Helpers;
   using GALVETIX.Shared.Common;
   using GALVETIX.Shared.Status;

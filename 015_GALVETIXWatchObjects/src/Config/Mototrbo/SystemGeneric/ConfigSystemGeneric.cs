@@ -322,14 +322,14 @@ namespace GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric
     {
       // A missing or unreadable creation time falls back to the load time. Coordinates fall back
       // to 0 and color to an empty string.
-      Created = DateTimeEx.DeserializeXml(node.GetValueStr(ConfigBase.NameCreated), DateTimeEx.Now);
+      Created = DateTimeEx.DeserializeXml(node.GetValueStr(ConfigBaseWithLLC.NameCreated), DateTimeEx.Now);
 
       Config = new StationInfoMototrboRepeater();
       Config.Deserialize((XmlElement) node);
 
-      Latitude = node.GetValueDouble(ConfigBase.NameLatitude, 0d);
-      Longitude = node.GetValueDouble(ConfigBase.NameLongitude, 0d);
-      Color = node.GetValueStr(ConfigBase.NameColor, "");
+      Latitude = node.GetValueDouble(ConfigBaseWithLLC.NameLatitude, 0d);
+      Longitude = node.GetValueDouble(ConfigBaseWithLLC.NameLongitude, 0d);
+      Color = node.GetValueStr(ConfigBaseWithLLC.NameColor, "");
 
       MaintenanceModeEndTime = DateTimeEx.DeserializeXml(node.GetValueStr("MaintenanceModeEndTime"), default(DateTimeEx?));
 

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Common.Validators;
 using GALVETIX.Localization;
 using GALVETIX.Shared.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;

@@ -7,6 +7,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
     {
         Unknown = 0,
         IPSite = 1,
+        SingleSite = 2,
         CapacityPlus = 3,
         ConnectPlus = 4,
         LinkedCapacityPlus = 5,

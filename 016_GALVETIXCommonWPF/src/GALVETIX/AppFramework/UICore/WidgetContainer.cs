@@ -29,7 +29,7 @@ namespace GALVETIX.AppFramework.UICore
         private bool m_isEditModeLocked;
         private readonly List<Widget> m_shownWidgets = new List<Widget>();
 
-        public WidgetContainer() : this(new Grid())
+        public WidgetContainer() : this(new System.Windows.Controls.Grid())
         { }
 
         /// <param name="panel">the panel the widgets are shown in</param>

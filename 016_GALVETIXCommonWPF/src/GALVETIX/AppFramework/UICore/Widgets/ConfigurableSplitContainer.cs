@@ -17,13 +17,13 @@ namespace GALVETIX.AppFramework.UICore.Widgets
     {
         private const string c_orientationKey = "Orientation";
 
-        private readonly Grid m_grid;
+        private readonly System.Windows.Controls.Grid m_grid;
         private Orientation m_orientation = Orientation.Horizontal;
 
-        public ConfigurableSplitContainer() : this(new Grid())
+        public ConfigurableSplitContainer() : this(new System.Windows.Controls.Grid())
         { }
 
-        private ConfigurableSplitContainer(Grid grid) : base(grid)
+        private ConfigurableSplitContainer(System.Windows.Controls.Grid grid) : base(grid)
         {
             m_grid = grid;
             Commands = new List<ActionInfo>
@@ -103,12 +103,12 @@ namespace GALVETIX.AppFramework.UICore.Widgets
             if (horizontal)
             {
                 m_grid.ColumnDefinitions.Add(new ColumnDefinition { Width = length });
-                Grid.SetColumn(element, index);
+                System.Windows.Controls.Grid.SetColumn(element, index);
             }
             else
             {
                 m_grid.RowDefinitions.Add(new RowDefinition { Height = length });
-                Grid.SetRow(element, index);
+                System.Windows.Controls.Grid.SetRow(element, index);
             }
             m_grid.Children.Add(element);
         }

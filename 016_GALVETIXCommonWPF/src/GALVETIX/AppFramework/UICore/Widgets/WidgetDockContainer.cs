@@ -27,16 +27,16 @@ namespace GALVETIX.AppFramework.UICore.Widgets
                 new FrameworkPropertyMetadata(false, OnDockChanged));
 
         private readonly DockPanel m_dockPanel;
-        private readonly Grid m_fillGrid;
+        private readonly System.Windows.Controls.Grid m_fillGrid;
         private readonly Canvas m_floatingCanvas;
 
-        public WidgetDockContainer() : this(new Grid())
+        public WidgetDockContainer() : this(new System.Windows.Controls.Grid())
         { }
 
-        private WidgetDockContainer(Grid root) : base(root)
+        private WidgetDockContainer(System.Windows.Controls.Grid root) : base(root)
         {
             m_dockPanel = new DockPanel { LastChildFill = true };
-            m_fillGrid = new Grid();
+            m_fillGrid = new System.Windows.Controls.Grid();
             m_floatingCanvas = new Canvas();
             root.Children.Add(m_dockPanel);
             root.Children.Add(m_floatingCanvas);

@@ -1,4 +1,4 @@
-namespace GALVETIX.Watch.Common.Objects.IDs
+namespace GALVETIX.Watch.Objects.Rest.Data
 {
     /// <summary>
     /// Marks an object that carries an identity of its own (the tree data objects).
