@@ -143,7 +143,7 @@ namespace GALVETIX.Watch.Objects.Commands
             return count;
         }
 
-        public static void ExWrite(this BinaryWriter writer, List<ISerializableObject> list)
+        public static void ExWrite(this BinaryWriter writer, IList<ISerializableObject> list)
         {
             if (!ExWriteCount(writer, list?.Count))
             {

@@ -155,7 +155,7 @@ namespace GALVETIX.Watch.Objects.Config
         /// <summary>
         /// The tree starts empty. The Mototrbo lookups below search it through EditSystems.
         /// </summary>
-        public ConfigSystemTree Systems { get; set; } = new ConfigSystemTree(null);
+        public ConfigSystemTree Systems { get; set; } = new ConfigSystemTree((ConfigServer)null);
 
         public ConfigHealth Health { get; set; } = new ConfigHealth();
 
@@ -744,7 +744,7 @@ namespace GALVETIX.Watch.Objects.Config
         /// </summary>
         public ConfigSystemTree TryCreateSystemTreeFromV0(IEnumerable<ConfigSystemGeneric> gen, IEnumerable<ConfigCapMax> max, IEnumerable<ConfigSwiftAgent> swift)
         {
-            ConfigSystemTree cfg = new ConfigSystemTree(null);
+            ConfigSystemTree cfg = new ConfigSystemTree((ConfigServer)null);
             foreach (var item in gen)
             {
                 var systemNode = cfg.ServerNode.AddOrUpdateObject(item, x => x.GetHashCode());

@@ -37,7 +37,7 @@ namespace GALVETIX.Watch.Objects.Filter
 
             IsInEdit = true;
             Model = model;
-            Copy = ModelItem.CreateCopy(Model);
+            Copy = Conditions.Models.Common.ModelItem.CreateCopy(Model);
         }
 
         public void EndInside(bool onUi = false)

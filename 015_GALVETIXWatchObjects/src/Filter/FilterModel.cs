@@ -168,7 +168,7 @@ namespace GALVETIX.Watch.Objects.Filter
                 m_subscribersTargetParams = source.m_subscribersTargetParams,
                 m_messageTypesParams = source.m_messageTypesParams,
                 m_rcmMessagesParams = source.m_rcmMessagesParams,
-                m_timeParams = source.m_timeParams.CreateCopy(),
+                m_timeParams = ModelItem.CreateCopy(source.m_timeParams),
                 m_timeSpanParams = source.m_timeSpanParams,
                 m_workHoursParams = source.m_workHoursParams,
                 m_quantityParams = source.m_quantityParams,

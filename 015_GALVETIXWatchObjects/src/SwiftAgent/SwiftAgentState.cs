@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 using GALVETIX.Shared;
+using GALVETIX.Health;
 using GALVETIX.Shared.Status;
 
 namespace GALVETIX.Watch.Objects.SwiftAgent

@@ -10,7 +10,7 @@ namespace GALVETIX.Shared.Status
 	public class StationInfoMototrboRepeater : StationInfoCommon
 	{
 		public SystemTypes SystemType { get; set; } = SystemTypes.MototrboRepeater;
-		public int PeerId { get; set; }
+		public uint PeerId { get; set; }
 		public int LocalPort { get; set; }
 
 		/// <summary>
@@ -41,7 +41,7 @@ namespace GALVETIX.Shared.Status
 		{
 			base.Deserialize(node);
 			SystemType = (SystemTypes)Xml_Helper.GetSimpleValueInt(node, "SystemType", (int)SystemType);
-			PeerId = Xml_Helper.GetSimpleValueInt(node, "PeerId", PeerId);
+			PeerId = Xml_Helper.GetSimpleValueUint(node, "PeerId", PeerId);
 			LocalPort = Xml_Helper.GetSimpleValueInt(node, "LocalPort", LocalPort);
 			BlackoutThreshold = Xml_Helper.GetSimpleValueInt(node, "BlackoutThreshold", BlackoutThreshold);
 			AllowSaveRCM = Xml_Helper.GetSimpleValueBool(node, "AllowSaveRCM", AllowSaveRCM);

@@ -7,6 +7,7 @@ using System.Linq;
 
 namespace GALVETIX.Watch.Objects.Rest.Config
 {
+    using Helper = GALVETIX.Watch.Materials.Infrastructure.DataStructures.Helper;
    public static class ConfigChangeHelper
    {
       /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Newtonsoft.Json;
 using GALVETIX.Shared;
+using GALVETIX.Health;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
@@ -80,9 +81,9 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         /// </summary>
         public CapMaxElement(string host, int id, CapMaxElementType type, StateInfo state,
                              int?   port,
-                             bool?  isPrimary,   bool? isActive,  Version    fwVersion, string serial,
-                             int?   networkId,   string systemType,
-                             int?   caiNetworkId, int?  caiGroup, int?       applicationId, int? realSiteId)
+                             bool?  isPrimary = null,   bool? isActive = null,  Version    fwVersion = null, string serial = null,
+                             int?   networkId = null,   string systemType = null,
+                             int?   caiNetworkId = null, int?  caiGroup = null, int?       applicationId = null, int? realSiteId = null)
             : base(state)
         {
             Id            = id;

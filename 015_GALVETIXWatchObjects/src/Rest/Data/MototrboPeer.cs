@@ -70,7 +70,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         /// Only Enterprise and Engine subtypes are allowed; any other type throws before fields are
         /// set.
         /// </summary>
-        public MototrboPeer(PeerType type, StateInfo state, int services, string host, int port, int siteId, int peerId, int protocol, HealthPeerData health, MnisStatusTypes mnis) : base(state)
+        public MototrboPeer(PeerType type, StateInfo state, int services, string host, int port, int siteId, int peerId, int protocol = 0, HealthPeerData health = null, MnisStatusTypes mnis = default(MnisStatusTypes)) : base(state)
         {
             if (type != PeerType.Enterprise && type != PeerType.EngineStandalone && type != PeerType.EngineRedundant &&
                 type != PeerType.EngineRemoteRedundant)

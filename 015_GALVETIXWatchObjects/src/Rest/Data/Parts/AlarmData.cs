@@ -29,7 +29,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
             {
                 if (SetField(ref m_type, value))
                 {
-                    (Name, Description, ShortDescription) = GetNames(value);
+                    (Name, Description, ShortDescription) = value.GetNames();
                 }
             }
         }

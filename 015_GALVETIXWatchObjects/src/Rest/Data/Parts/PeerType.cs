@@ -17,6 +17,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         EngineStandalone = 12,
         EngineRedundant = 13,
         EngineRemoteRedundant = 14,
-        LogicLab = 15,
+        LogicLab = EngineStandalone,
     }
 }

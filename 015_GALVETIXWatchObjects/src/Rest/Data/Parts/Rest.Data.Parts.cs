@@ -39,6 +39,7 @@ using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;
 
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts
 {
+	using Helper = GALVETIX.Watch.Materials.Infrastructure.DataStructures.Helper;
 	/// <summary>
 	/// Live state of one monitored system. Property setters raise PropertyChanged only when the
 	/// value really changes; DisplayName, WorstAlarm, IsActive, Address and IsLoadingAddress stay
