@@ -298,7 +298,7 @@ namespace GALVETIX.Watch.ClientAPI
                     // message. The callback never sees the exception itself.
                     V rsp = new V
                     {
-                        Result = ServerResultCodes.Error,
+                        Result = ServerResultCodes.ServerErrorCode,
                         ErrorText = ex.Message,
                     };
 
@@ -323,7 +323,7 @@ namespace GALVETIX.Watch.ClientAPI
             {
                 // Result and ErrorText are set on a local that is never returned, because the
                 // exception is thrown again. Callers see only the OperationCanceledException.
-                response.Result = ServerResultCodes.Cancel;
+                response.Result = ServerResultCodes.CancelledCode;
                 response.ErrorText = ex.Message;
                 throw;
             }
@@ -353,13 +353,13 @@ namespace GALVETIX.Watch.ClientAPI
                 {
                     // The response is filled in here, but the task faults with the exception.
                     // Awaiting callers get the exception, not this response.
-                    response.Result = ServerResultCodes.Error;
+                    response.Result = ServerResultCodes.ServerErrorCode;
                     response.ErrorText = ex.ToString();
                     tcs.TrySetException(ex);
                 }
                 catch (Exception ex)
                 {
-                    response.Result = ServerResultCodes.Error;
+                    response.Result = ServerResultCodes.ServerErrorCode;
                     response.ErrorText = ex.Message;
                     tcs.TrySetException(ex);
                 }
@@ -404,7 +404,7 @@ namespace GALVETIX.Watch.ClientAPI
             {
                 return new V
                 {
-                    Result = ServerResultCodes.Cancel
+                    Result = ServerResultCodes.CancelledCode
                 };
             }
             if (rsp == null)

@@ -94,7 +94,7 @@ namespace GALVETIX.Watch.ClientAPI
                     // Заголовок - Пользователя не существует
                     ErrorHeader = Properties.Resources.CEF_NoSuchUser;
                     break;
-                case LoginStatus.AuthenticationTimeout:
+                case LoginStatus.AuthTimeout:
                     // Заголовок - Истекло время аутентификации
                     ErrorHeader = Properties.Resources.CEF_AuthTimeout;
                     break;

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using GALVETIX.Shared;
 using GALVETIX.Shared.Common;
 using GALVETIX.Time;
-using GALVETIX.Tree.Model.Lib;
 using GALVETIX.Watch.Materials;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.NotifyMessages;

@@ -54,7 +54,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
 
         private static void isMutedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var panel = d as SoundPanel;
+            var panel = d as MicPanel;
             if (panel == null)
                 return;
 
@@ -104,9 +104,9 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
 
 
         public static DependencyProperty MutedTagProperty = DependencyProperty.Register("MutedTag", typeof(string),
-                                                                   typeof(SoundPanel), new PropertyMetadata(string.Empty));
+                                                                   typeof(MicPanel), new PropertyMetadata(string.Empty));
         public static DependencyProperty IsMutedProperty = DependencyProperty.Register("IsMuted", typeof(bool),
-                                       typeof(SoundPanel), new PropertyMetadata(false, isMutedChanged));
+                                       typeof(MicPanel), new PropertyMetadata(false, isMutedChanged));
 
         ObservableCollection<string>
             m_SoundSchemeCollection =

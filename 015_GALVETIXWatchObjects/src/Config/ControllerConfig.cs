@@ -77,7 +77,7 @@ namespace GALVETIX.Watch.Objects.Config
             Xml_Helper.AddValue(node, "PublicAddress", PublicAddress);
             Xml_Helper.AddValue(node, "AudioStartPort", AudioStartPort);
             Xml_Helper.AddValue(node, "AudioClientsPerPort", AudioClientsPerPort);
-            Xml_Helper.AddValue(node, "Volume", Volume, (info, xmlNode) => info.Serialize((XmlElement)xmlNode));
+            Volume.Serialize(Xml_Helper.AddNode(node, "Volume"));
         }
 
         public override void Deserialize(XmlElement node)

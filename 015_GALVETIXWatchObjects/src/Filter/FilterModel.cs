@@ -3,7 +3,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Shared.Common;
 using GALVETIX.Time;
-using GALVETIX.Tree.Model.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;

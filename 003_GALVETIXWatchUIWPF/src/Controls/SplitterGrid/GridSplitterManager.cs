@@ -5,6 +5,7 @@ using System.Windows.Controls;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 {
+	using Grid = System.Windows.Controls.Grid;
 	public partial class SplitterGrid
 	{
 		/// <summary>

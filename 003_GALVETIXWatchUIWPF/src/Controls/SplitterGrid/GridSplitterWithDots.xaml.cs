@@ -4,6 +4,7 @@ using System.Windows.Input;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Interaction logic for GridSplitterWithDots.xaml
     /// </summary>

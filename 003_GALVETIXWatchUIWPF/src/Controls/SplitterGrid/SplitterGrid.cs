@@ -8,6 +8,7 @@ using System.Windows.Controls;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 {
+	using Grid = System.Windows.Controls.Grid;
 	public partial class SplitterGrid : Grid
 	{
 		private GridSplitterManager           m_splittersManager;

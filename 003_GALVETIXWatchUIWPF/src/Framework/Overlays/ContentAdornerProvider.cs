@@ -5,6 +5,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 
 namespace GALVETIX.Watch.UI.WPF.Framework.Overlays {
+    using Grid = System.Windows.Controls.Grid;
 
     /// <summary>
     /// Covers the whole container with the same 60% dark layer as HighlightAdornerProvider, without

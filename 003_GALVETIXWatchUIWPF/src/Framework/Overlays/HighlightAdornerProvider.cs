@@ -7,6 +7,7 @@ using System.Windows.Shapes;
 using GALVETIX.Watch.UI.WPF.ViewModels;
 
 namespace GALVETIX.Watch.UI.WPF.Framework.Overlays {
+    using Grid = System.Windows.Controls.Grid;
 
     /// <summary>
     /// Dims the container with a dark layer at alpha 153 (60% opaque), leaves a hole around the

@@ -46,6 +46,7 @@ using System.Windows.Media;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects
 {
+	using Grid = System.Windows.Controls.Grid;
 	public static class Commands
 	{
 		#region Карта

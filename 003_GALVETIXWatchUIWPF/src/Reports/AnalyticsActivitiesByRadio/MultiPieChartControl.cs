@@ -20,6 +20,7 @@ using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Shows one pie chart per protocol in a single-row grid, reusing an existing chart when its
     /// protocol comes again.

@@ -9,6 +9,7 @@ using System.Windows.Input;
 
 namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Reorders tabs by dragging them between grid columns, and tears a Desktop tab off into a
     /// floating drag window once the mouse leaves the selector.

@@ -20,6 +20,7 @@ using System.Windows.Threading;
 
 namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Shows a window of ItemsSource as grid columns and lists every item in the popup. The
     /// selected item is always kept inside the window.

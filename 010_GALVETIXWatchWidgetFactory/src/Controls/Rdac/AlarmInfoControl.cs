@@ -11,6 +11,7 @@ using PropertyChangedCallback = System.Windows.PropertyChangedCallback;
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Shows a repeater's active alarms, keeps its per-severity detected counts current and falls
     /// back to the All filter when the chosen severity has nothing detected.

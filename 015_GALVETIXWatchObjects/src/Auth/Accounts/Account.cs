@@ -192,12 +192,12 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
             Guid = Xml_Helper.GetSimpleValueGuid(node, "Guid");
             Login = Xml_Helper.GetValueStr(node, "Login");
             PasswordHash = Xml_Helper.GetValueStr(node, "PasswordHash");
-            RegistrationDate = DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "RegistrationDate"));
+            RegistrationDate = DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "RegistrationDate"), RegistrationDate);
             // A missing or unreadable role falls back to Standard.
             Role = Xml_Helper.GetValueEnum(node, "Role", UserRole.Standard);
-            MaxConnections = Xml_Helper.GetSimpleValueInt(node, "MaxConnections");
+            MaxConnections = Xml_Helper.GetSimpleValueInt(node, "MaxConnections", MaxConnections);
             Email = Xml_Helper.GetValueStr(node, "Email");
-            IsDeleted = Xml_Helper.GetSimpleValueBool(node, "IsDeleted");
+            IsDeleted = Xml_Helper.GetSimpleValueBool(node, "IsDeleted", IsDeleted);
         }
 
 

@@ -403,6 +403,31 @@ namespace GALVETIX.Watch.Objects.Config.Base
         }
 
         /// <summary>
+        /// Copies the values of src, an object of the same type, into this instance through the
+        /// binary form, so references to this instance stay valid. The Id stays this object's own.
+        /// </summary>
+        public void UpdateProperties(ConfigBase src)
+        {
+            var id = Id;
+
+            using (var mem = new MemoryStream())
+            {
+                src.Serialize(new BinaryWriter(mem));
+
+                mem.Position = 0;
+
+                var reader = new BinaryReader(mem);
+
+                // The type code that Serialize writes first is not part of Deserialize.
+                reader.ReadInt32();
+
+                Deserialize(reader);
+            }
+
+            Id = id;
+        }
+
+        /// <summary>
         /// Two null lists count as equal. A null list and an empty one do not, because their counts
         /// are null and 0. Items are compared in order.
         /// </summary>

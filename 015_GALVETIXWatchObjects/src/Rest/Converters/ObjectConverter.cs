@@ -1,11 +1,11 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Watch.Objects.Rest.Data;
 using System;
 
 namespace GALVETIX.Watch.Objects.Rest.Converters
 {
+   using static GALVETIX.Logger.Settings;
    public abstract class JsonCreationConverter<T> : JsonConverter
    {
       protected abstract T Create(Type objectType, JObject jObject);

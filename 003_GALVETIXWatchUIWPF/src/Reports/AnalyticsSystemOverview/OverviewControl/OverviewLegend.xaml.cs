@@ -5,6 +5,7 @@ using System.Windows.Shapes;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 {
+    using Grid = System.Windows.Controls.Grid;
     public partial class OverviewLegend
     {
         private const int c_VerticalResolution = 10;

@@ -17,6 +17,7 @@ using GALVETIX.Watch.UI.WPF.Properties;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.Common.TimeSpanChartControl
 {
+    using Grid = System.Windows.Controls.Grid;
     public class TimeSpanChartControl : BaseChartControl
     {
         #region Fields

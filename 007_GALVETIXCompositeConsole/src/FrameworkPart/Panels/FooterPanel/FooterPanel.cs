@@ -9,6 +9,7 @@ using GALVETIX.Common.WPF.Helpers;
 
 namespace GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Панель с поддержкой выстраивания элементов одинарным разделителем шириной 1px
     /// <para>

@@ -9,6 +9,7 @@ using System.Windows.Threading;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
 {
+  using Grid = System.Windows.Controls.Grid;
   /// <summary>
   /// Конroль, поддерживающий рендеринг для всех коллекций шаблонов
   /// </summary>

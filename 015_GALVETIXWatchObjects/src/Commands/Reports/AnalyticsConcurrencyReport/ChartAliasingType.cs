@@ -4,7 +4,6 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.License;
 using GALVETIX.Shared.Interfaces.Logger;
-using GALVETIX.Watch.Engine.Executions.Statistics;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Quantity;

@@ -1,7 +1,6 @@
 using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
 using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
-using GALVETIX.UI.WPF.Core.Attributes;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Properties;
 

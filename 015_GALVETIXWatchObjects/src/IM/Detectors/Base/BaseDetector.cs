@@ -65,7 +65,7 @@ namespace GALVETIX.Watch.Objects.IM.Detectors.Base
 
     public virtual IncidentRecord GenerateRecord(StatusEvent ev)
     {
-      long id = 0;
+      int id = 0;
       // Rules with a DefaultType take a localized name from resources, keyed by that type; other
       // rules use their own Name.
       var name =  Settings.DefaultType != null

@@ -5,17 +5,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
-using GALVETIX.Common.Global;
 using GALVETIX.Shared.Status;
-using GALVETIX.Watch.Materials.Environment.Context;
-using GALVETIX.Watch.Materials.Environment.FileSystem;
-using GALVETIX.Watch.Materials.Environment.Network;
-using GALVETIX.Watch.Materials.Environment.Network.Address;
-using GALVETIX.Watch.Materials.Environment.Network.Http.Server;
 using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
-using GALVETIX.Watch.Materials.Infrastructure.Security;
-using GALVETIX.Watch.Materials.Infrastructure.Service;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.License;
 using GALVETIX.Watch.Objects.Properties;

@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Visitors
                 if (SaveChangesToDb)
                 {
                     // Поскольку обновление только конфига покрывает вариант обновления Mirrored object, можно не обрабатывать его отдельно
-                    if (obj is ConfigServerGhost or ConfigServer)
+                    if (obj is GALVETIX.Watch.Objects.Config.ConfigServerGhost or GALVETIX.Watch.Objects.Config.ConfigServer)
                         m_saveConfigServerChangedToDb?.Invoke();
                     else
                         m_saveConfigChangesToDb(t);

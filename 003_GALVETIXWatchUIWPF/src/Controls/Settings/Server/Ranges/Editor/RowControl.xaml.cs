@@ -19,6 +19,7 @@ using System.Windows.Media;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
 {
+    using Grid = System.Windows.Controls.Grid;
     /// <summary>
     /// Editable range row: a numeric value, a label that is typed or looked up by key, and a colour
     /// that is either explicit or taken from a theme key. It also raises INotifyPropertyChanged for
