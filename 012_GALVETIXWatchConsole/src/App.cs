@@ -300,7 +300,7 @@ namespace GALVETIX.Watch.Console
             var cmsCallsNowToleranceInMs = TimeSpan.FromMilliseconds(Settings.Config.ConfigCallsCoerce.CallsNowToleranceInMs);
 
 		    var network = new MonitoringNetwork(
-                new Device(Settings.Config.MachineId, Objects.Auth.DeviceType.OperatorConsole, Environment.MachineName),
+                new Device(Settings.Config.MachineId, Objects.Auth.DeviceType.PC, Environment.MachineName),
                 LogService.From(Settings.Logger),
                 loggerCalls,
                 timeServerCallsTotalInMs,

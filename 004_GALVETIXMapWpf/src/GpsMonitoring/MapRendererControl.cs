@@ -33,6 +33,7 @@ using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapWidget.AddEditMapOptions_Win;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapWidget.Map2D;
 
 using AddCustomObjControl = GALVETIX.Map.Wpf.UI.GpsMonitoring.AddCustomObjControl;
+using Bindings = GALVETIX.Map.Wpf.Properties.Bindings;
 using AddCustomObjButtonViewModel = GALVETIX.Map.Wpf.UI.GpsMonitoring.AddCustomObjButtonViewModel;
 using DeleteCustomObjControl = GALVETIX.Map.Wpf.UI.GpsMonitoring.DeleteCustomObjControl;
 using Image = System.Drawing.Image;

@@ -1203,5 +1203,11 @@ namespace GALVETIX.Map.Wpf.Properties
                 return ResourceManager.GetString("txtDIALOGS_CallRequestTit", resourceCulture);
             }
         }
+		
+        public static string txtMap_LastRegion {
+            get {
+                return ResourceManager.GetString("txtMap_LastRegion", resourceCulture);
+            }
+        }
     }
 }

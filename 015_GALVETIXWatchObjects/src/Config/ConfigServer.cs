@@ -456,7 +456,7 @@ namespace GALVETIX.Watch.Objects.Config
             }
             if (d.TryGetValue(NameCreated, out string value_Created))
             {
-                Created = DateTimeEx.DeserializeXml(value_Created);
+                Created = DateTimeEx.DeserializeXml(value_Created, Created);
             }
             // An empty end time leaves MaintenanceModeEndTime as it was. It is not cleared to
             // null.

@@ -18,10 +18,10 @@ namespace GALVETIX.Watch.Objects.Rest
         /// <param name="updateSourceTarget">This body is executed if Node Id equals Obj Id</param>
         /// <returns>Node that was updated or added</returns>
         public static INode<T> AddOrUpdateObject<T, Tk>(
-            INode<T> parentNode,
+            this INode<T> parentNode,
             T obj,
             Func<T, Tk> getId,
-            Action<T, INode<T>> updateSourceTarget)
+            Action<T, INode<T>> updateSourceTarget = null)
         {
             var node = FindNodeOrDefault(parentNode, obj, getId);
 
@@ -67,12 +67,12 @@ namespace GALVETIX.Watch.Objects.Rest
         /// <param name="getId">Function-selector that return Id from Obj</param>
         /// <param name="updateSourceTarget">This body is executed if Node Id equals Obj Id</param>
         public static INode<T> AddOrUpdatePeer<T, Tk>(
-            INode<T> systemNode,
+            this INode<T> systemNode,
             T peer,
             Predicate<T> isPeerFromZeroSite,
             Func<T> getSite,
             Func<T, Tk> getId,
-            Action<T, INode<T>> updateSourceTarget)
+            Action<T, INode<T>> updateSourceTarget = null)
         {
             // Peers of the zero site hang directly under the system node; every other peer goes
             // under its site, which is created on demand.

@@ -1208,7 +1208,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 		private static Task SetColor(this IMonitoringObject monObj, Color? color, CancellationToken ct)
 		{
 			DataManager2 manager = new DataManager2(monObj.Network,null);
-			manager.Send(monObj.Data.Wid, TopicType.StateParamsAlarmProcSound, color.ToString());
+			manager.Send(monObj.Data.Wid, TopicType.SetColor, color.ToString());
 			return Task.CompletedTask;
 		}
 

@@ -448,7 +448,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         /// </summary>
         public virtual Task SetLocation(double? latitude, double? longitude, CancellationToken ct)
         {
-            new DataManager2(Network).Send(Data.Wid, TopicType.Location, latitude, longitude);
+            new DataManager2(Network).Send(Data.Wid, TopicType.SetLocation, latitude, longitude);
             return Task.CompletedTask;
         }
 

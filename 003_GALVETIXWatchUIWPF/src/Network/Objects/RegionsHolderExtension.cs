@@ -26,7 +26,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         /// </summary>
         public static Task SetRegion(this IRegionsHolder rh, bool isInbound, NotifyCollectionChangedAction action, IRegion region, CancellationToken ct)
         {
-            new DataManager2(rh.Network).Send(rh.Data.Wid, Watch.Objects.Rest.Data.Parts.TopicType.Regions, isInbound, action, region);
+            new DataManager2(rh.Network).Send(rh.Data.Wid, Watch.Objects.Rest.Data.Parts.TopicType.TopicRegion, isInbound, action, region);
             return Task.CompletedTask;
         }
     }

@@ -37,7 +37,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByGroup
         {
             UI.PostNormal(new Action(delegate
             {
-                if (response.Success && response.Result == ServerResultCodes.Ok)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
 	                var res = response.SystemResult;
 					m_model.IsDataAvailable = res.SourceRecords.Any();

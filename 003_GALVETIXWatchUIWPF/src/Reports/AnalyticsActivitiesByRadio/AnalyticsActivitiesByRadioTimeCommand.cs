@@ -48,7 +48,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
             // The callback is marshalled to the UI thread because it assigns chart data and flags
             // on the control.
             Framework.UI.PostNormal(() => {
-                if (response.Success && response.Result == ServerResultCodes.Ok) {
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode) {
                     // When all four lists are empty the charts and range are left untouched and
                     // success is reported with false, so the previous content stays on screen.
                     if (

@@ -59,7 +59,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsAllChannelsBusy
             // to the UI dispatcher.
             Framework.UI.PostNormal(async () =>
             {
-                if (response.Success && response.Result == ServerResultCodes.Success)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     m_model.IsDataAvailable = response.MaxLevels.Any();
 

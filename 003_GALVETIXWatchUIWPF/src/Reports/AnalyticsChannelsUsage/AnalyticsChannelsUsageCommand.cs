@@ -59,7 +59,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChannelsUsage
             // dispatcher.
             Framework.UI.PostNormal(async () =>
             {
-                if (response.Success && response.Result == ServerResultCodes.Ok)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     // Availability depends on AvgUsage alone; per-channel data does not count
                     // without an average.

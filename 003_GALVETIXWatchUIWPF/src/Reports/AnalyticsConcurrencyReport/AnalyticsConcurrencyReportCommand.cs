@@ -43,7 +43,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsConcurrencyReport
             // chart series.
             UI.PostNormal(new Action(async delegate
             {
-                if (response.Success && response.Result == ServerResultCodes.Ok)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     // Any one of the three series having points is enough to draw the chart.
                     m_model.IsDataAvailable = response.UnavailableChannels.Any() || response.BusyChannels.Any() || response.BusyAndUnavChannels.Any();

@@ -49,7 +49,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
             // charts.
             UI.PostNormal(async () =>
                 {
-                    if (response.Success && response.Result == ServerResultCodes.OK)
+                    if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {
                         // Data counts as available if either the protocol list or the point list
                         // is non-empty.

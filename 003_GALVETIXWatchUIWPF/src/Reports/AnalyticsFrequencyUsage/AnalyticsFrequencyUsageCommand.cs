@@ -45,7 +45,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsFrequencyUsage
 			// chart.
 			Framework.UI.PostNormal(async () =>
 			{
-				if (response.Success && response.Result == ServerResultCodes.OK)
+				if (response.Success && response.Result == ServerResultCodes.SuccessCode)
 				{
 					m_model.IsDataAvailable = response.FrequencyData.RowsCount > 0;
 

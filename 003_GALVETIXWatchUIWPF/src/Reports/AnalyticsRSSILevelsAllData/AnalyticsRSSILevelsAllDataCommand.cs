@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
             // The response is handled on the UI thread because it changes controls and chart data.
             Framework.UI.PostNormal(() =>
             {
-                if (response.Success && response.Result == ServerResultCodes.SUCCESS)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     m_model.IsDataAvailable = response.LogRecords.Any();
 

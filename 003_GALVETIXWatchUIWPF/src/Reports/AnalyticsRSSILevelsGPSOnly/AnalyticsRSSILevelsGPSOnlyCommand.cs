@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsGPSOnly
 		{
 			UI.PostNormal(new Action(delegate
 			{
-				if (response.Success && response.Result == ServerResultCodes.Ok)
+				if (response.Success && response.Result == ServerResultCodes.SuccessCode)
 				{
 					// Set before the early return so the empty-result state is visible even when
 					// nothing else is refreshed.

@@ -41,7 +41,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportACPowerStability
             {
                 // Only a successful transport and a SUCCESS result code count; any other outcome
                 // clears the grid and passes the server's error text on.
-                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SUCCESS)
+                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SuccessCode)
                 {
                     m_model.Data = new System.Collections.ObjectModel.ObservableCollection<Objects.TrboSystem.Diagnostics.RadioStatus.RadioStatusRecord>(response.RadioStatusRecords);
                     // The collection is built from RadioStatusRecords, so that list must not be

@@ -52,7 +52,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 			{
 				m_model.SetValue(ReportAllChannelsBusyControl.LoadingProperty, false);
 
-				if (response.Success && response.Result == ServerResultCodes.Success)
+				if (response.Success && response.Result == ServerResultCodes.SuccessCode)
 				{
 					m_model.Data = new ObservableCollection<AllChannelsBusyRecord>(
 					response.Items.Select(el => new AllChannelsBusyRecord(el)));

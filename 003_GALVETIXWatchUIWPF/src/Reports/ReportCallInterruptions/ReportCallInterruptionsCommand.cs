@@ -56,7 +56,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportCallInterruptions
             {
                 // Success needs both a transport success and a Complete server result, and
                 // anything else goes down the failure path.
-                if (response.Success && response.Result == ServerResultCodes.Complete)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     //Сохранение данных в модель
                     m_model.Data = new ObservableCollection<DiagEventRecord>(response.Items);

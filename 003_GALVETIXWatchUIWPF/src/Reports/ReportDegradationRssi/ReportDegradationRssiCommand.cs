@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportDegradationRssi
         {
             Framework.UI.PostNormal(() =>
             {
-                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SUCCESS)
+                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SuccessCode)
                 {
                     // Sorted by peer, then radio, so rows of one peer stay together whatever order
                     // the server returns.

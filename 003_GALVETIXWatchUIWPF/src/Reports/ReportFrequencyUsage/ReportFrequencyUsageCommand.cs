@@ -55,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportFrequencyUsage
             // observed by PostNormal.
             Framework.UI.PostNormal(async () =>
             {
-                if (response.Success && response.Result == ServerResultCodes.Complete)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     // A table with zero rows counts as no data, the same as a null table.
                     m_model.IsDataAvailable = response.FrequencyData != null && response.FrequencyData.RowsCount > 0;

@@ -67,7 +67,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportGPSData
                 {
                     // Both checks must pass. A transport success with an incomplete server result
                     // still counts as a failure.
-                    if (response.Success && response.Result == ServerResultCodes.Complete)
+                    if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {
                         //Сохранение данных в модель
                         m_model.Data = new ObservableCollection<Objects.LogRecord>(response.LogRecords);

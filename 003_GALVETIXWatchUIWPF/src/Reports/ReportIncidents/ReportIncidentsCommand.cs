@@ -42,7 +42,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportIncidents
         {
             Framework.UI.PostNormal(() =>
             {
-                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SUCCESS)
+                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SuccessCode)
                 {
                     // On failure Data is set to null, so the grid shows nothing rather than the
                     // previous result.

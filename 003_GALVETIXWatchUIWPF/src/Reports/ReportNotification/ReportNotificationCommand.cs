@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportNotification
         {
             Framework.UI.PostNormal(() =>
             {
-                if (response.Success && response.Result == ServerResultCodes.OK)
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {
                     // The old rows are cleared on both success and failure, so stale items never
                     // remain after a rerun.

@@ -43,7 +43,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportQueued
                 // holders of the lock never see them half-updated.
                 using (LockManager.Lock(m_model))
                 {
-                    if (response.Success && response.Result == ServerResultCodes.OK)
+                    if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {
                         // Each server message becomes a QueuedRow, which replaces missing values
                         // with NA text.

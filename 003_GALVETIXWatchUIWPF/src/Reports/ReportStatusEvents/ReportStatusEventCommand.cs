@@ -49,7 +49,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportStatusEvents
         {
             UI.PostNormal(() =>
                 {
-                    if (response.Success && response.Result == ServerResultCodes.OK && response.Result == ServerResultCodes.OK)
+                    if (response.Success && response.Result == ServerResultCodes.SuccessCode && response.Result == ServerResultCodes.SuccessCode)
                     {
                         // The existing collection is cleared and refilled rather than replaced, so
                         // bindings to Data keep the same instance.

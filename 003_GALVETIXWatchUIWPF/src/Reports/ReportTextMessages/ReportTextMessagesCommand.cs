@@ -51,7 +51,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportTextMessages
                 {
                     // Both the transport success flag and a server result code of OK are required
                     // before the records are shown.
-                    if (response.Success && response.Result == ServerResultCodes.OK)
+                    if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {
                         m_model.Data = new ObservableCollection<LogRecord>(response.LogRecords);
                         m_model.IsDataAvailable = m_model.Data.Any();

@@ -1176,7 +1176,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				// Rows are removed only after the server confirms; on failure the list is
 				// unchanged and the server's error text is shown.
-				if (response.Result == GALVETIX.Watch.Objects.Commands.ServerResultCodes.OK)
+				if (response.Result == GALVETIX.Watch.Objects.Commands.ServerResultCodes.SuccessCode)
 				{
 					GALVETIX.Watch.UI.WPF.Framework.UI.PostNormal(delegate
 					{

@@ -2581,7 +2581,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         holder.InboundRegions.CollectionChanged += RegionsOnCollectionChanged;
         holder.OutboundRegions.CollectionChanged += RegionsOnCollectionChanged;
         // Region updates for this object are subscribed here and unsubscribed in UnInitMapObject.
-        Envr.Data2.Subscribe(monObj.Data.Wid, this, TopicType.Regions);
+        Envr.Data2.Subscribe(monObj.Data.Wid, this, TopicType.TopicRegion);
 
         foreach (var region in holder.InboundRegions)
         {
@@ -2640,7 +2640,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         holder.OutboundRegions.CollectionChanged -= RegionsOnCollectionChanged;
       }
 
-      Envr.Data2.Unsubscribe(monObj.Data.Wid, this, TopicType.Regions);
+      Envr.Data2.Unsubscribe(monObj.Data.Wid, this, TopicType.TopicRegion);
       m_objectsRenderer?.RemoveObjectWidthData(monObj);
       ShowAllObjectsCmd.RaiseCanExecuteChanged();
       m_regionRenderer?.RemoveObjectWidthData(monObj);

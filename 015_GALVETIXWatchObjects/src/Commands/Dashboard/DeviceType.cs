@@ -1,6 +1,4 @@
-using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
-using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Properties;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using GALVETIX.Common.Common.Rest.Data.Parts;
 using GALVETIX.Health.Model;
 using GALVETIX.Health.Model.Config;
 using GALVETIX.Lock;

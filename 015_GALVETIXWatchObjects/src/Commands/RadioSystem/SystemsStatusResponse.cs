@@ -1,4 +1,3 @@
-using GALVETIX.Common.Common.Rest.Data.Parts;
 using GALVETIX.Shared.Network;
 using GALVETIX.Shared.Serializers;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;

@@ -440,27 +440,27 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
                 switch (topic)
                 {
                     // Тревоги
-                    case TopicType.Alarms:
+                    case TopicType.TopicRepeaterAlarms:
                         data.RepeaterAlarms = JsonConvert.DeserializeObject<List<AlarmData>>(json);
                         break;
 
                     // Инфо
-                    case TopicType.DiagnosticInfo:
+                    case TopicType.TopicRepeaterDiagnosticData:
                         data.RepeaterDiagnosticInfo = JsonConvert.DeserializeObject<RepeaterDiagnosticInfo>(json);
                         break;
 
                     // Каналы
-                    case TopicType.Channels:
+                    case TopicType.TopicRepeaterChannels:
                         data.RepeaterChannels = JsonConvert.DeserializeObject<List<MototrboChannel>>(json);                  
                         break;
 
                     // Каналы свифта
-                    case TopicType.ZoneList:
+                    case TopicType.TopicSwiftChannel:
                         data.SwiftChannels = JsonConvert.DeserializeObject<List<RadioZone>>(json);
                         break;
 
                     // регионы
-                    case TopicType.Regions:
+                    case TopicType.TopicRegion:
                         // Each item carries one direction flag, so inbound and outbound regions
                         // arrive as separate items and each sets only its own list.
                         var (isInbound, regions) = JsonConvert.DeserializeObject<(bool, List<IRegion>)>(json, new RegionCreationConverter());
@@ -625,7 +625,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
 
         private void Check(TopicType topics)
         {
-            if (topics == TopicType.Nothing)
+            if (topics == TopicType.Unset)
                 m_logger?.LogError($"Incorrect topic: {topics}");
         }
     }

@@ -34,7 +34,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             // to the UI dispatcher.
             UI.PostNormal(() =>
             {
-                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.OK)
+                if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SuccessCode)
                 {
                     // Reports success with no data when both series are empty, and leaves the
                     // charts with whatever they showed before.

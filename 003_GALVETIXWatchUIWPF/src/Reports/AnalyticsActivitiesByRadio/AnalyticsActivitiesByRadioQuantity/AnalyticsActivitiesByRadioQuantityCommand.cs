@@ -53,7 +53,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
         private void Callback(AnalyticsActivitiesByRadioQuantityRequest request, AnalyticsActivitiesByRadioQuantityResponse response)
         {
             Framework.UI.PostNormal(() => {
-                if (response.Success && response.Result == ServerResultCodes.Ok) {
+                if (response.Success && response.Result == ServerResultCodes.SuccessCode) {
                     // An empty result returns before the control refresh and time logging below,
                     // so the control keeps its previous state.
                     if (response.ResultValue.RadioCalls.Count == 0 && response.ResultValue.RadioData.Count == 0) {

@@ -333,7 +333,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
                     Loading = false;
                     // Status is checked before Result. Reading Result on a faulted task would
                     // throw inside the dispatcher callback.
-                    if (t.Status == TaskStatus.RanToCompletion && t.Result.Success && t.Result.Result == Watch.Objects.Commands.ServerResultCodes.OK)
+                    if (t.Status == TaskStatus.RanToCompletion && t.Result.Success && t.Result.Result == Watch.Objects.Commands.ServerResultCodes.SuccessCode)
                     {
                         bool hasData;
                         // Any disconnection or any non-zero overview value counts as data. Only

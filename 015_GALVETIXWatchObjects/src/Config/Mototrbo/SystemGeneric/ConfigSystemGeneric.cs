@@ -237,8 +237,8 @@ namespace GALVETIX.Watch.Objects.Config.Mototrbo.SystemGeneric
 
       node.AddListOfObjects("Sites", Sites);
       node.AddListOfObjects("Peers", Peers);
-      node.AddXmlObject(Xml_Helper.SerializeListOfXmlObjects("InboundRegions", InboundRegions));
-      node.AddXmlObject(Xml_Helper.SerializeListOfXmlObjects("OutboundRegions", OutboundRegions));
+      Xml_Helper.AddXmlObject(node, Xml_Helper.SerializeListOfXmlObjects("InboundRegions", InboundRegions));
+      Xml_Helper.AddXmlObject(node, Xml_Helper.SerializeListOfXmlObjects("OutboundRegions", OutboundRegions));
 
       node.AddValue("AllowHealth", AllowHealth);
       node.AddValue("AllowHealthData", AllowHealthData);

@@ -252,7 +252,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 var request = new DetectionRuleAddOrUpdateRequest(SelectedItem);
                 Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
                 {
-                    if (response.Result == ServerResultCodes.Success)
+                    if (response.Result == ServerResultCodes.SuccessCode)
                     {
                         // Items is a bound collection, so the removal runs on the UI thread.
                         Dispatcher.Invoke(() => Items.Remove(SelectedItem));
@@ -410,7 +410,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             DetectionRuleAddOrUpdateRequest request = new DetectionRuleAddOrUpdateRequest(newItem);
             Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
             {
-                if(response.Result == ServerResultCodes.Success)
+                if(response.Result == ServerResultCodes.SuccessCode)
                 {
                     Dispatcher.Invoke(() =>
                     {

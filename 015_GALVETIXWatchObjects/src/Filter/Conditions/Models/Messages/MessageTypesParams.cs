@@ -163,7 +163,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages
 
         public override void OnSerialize(XmlNode rootNode)
         {
-            AddListOfObjects(rootNode, "NotifyClasses", Classes);
+            rootNode.AddListOfObjects("NotifyClasses", Classes);
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages
         /// </summary>
         public override void OnDeserialize(XmlNode rootNode)
         {
-            var tempMsgLoadLib = GetValuesObjectList(rootNode, "NotifyClasses", NotifyClassNode.Create).ToDictionary(
+            var tempMsgLoadLib = rootNode.GetValuesObjectList("NotifyClasses", NotifyClassNode.Create).ToDictionary(
                 item => item.Class,
                 item => item.SubClasses.ToDictionary(itemSubClass => itemSubClass.Key, itemSubClass => itemSubClass.Value));
 

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace GALVETIX.Common.Collections
+{
+  public static class EnumerableExtensions
+  {
+    /// <summary>
+    /// True when any item matches, as List.Exists does, for every sequence.
+    /// </summary>
+    public static bool Exists<T>(this IEnumerable<T> source, Func<T, bool> predicate)
+    {
+      return source.Any(predicate);
+    }
+  }
+}

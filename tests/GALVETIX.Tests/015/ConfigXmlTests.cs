@@ -1,0 +1,41 @@
+using System.Net;
+using GALVETIX.Time;
+using GALVETIX.Watch.Objects.Config.Base;
+using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax;
+using GALVETIX.Watch.Objects.EngineMirroredObjects;
+using Xunit;
+
+namespace GALVETIX.Tests.Objects
+{
+    public class ConfigXmlTests
+    {
+        [Fact]
+        public void CapMax_ReadsBackFromBothXmlFormsAndTheBinaryCopy()
+        {
+            var max = new ConfigCapMax("Max 1", DateTimeEx.Now) { Latitude = 55.75, Longitude = 37.62 };
+            max.GenerateIdIfNeeded();
+            var element = new ConfigCapMaxElement
+            {
+                Guid = max.Guid,
+                Name = "RF site 3",
+                SiteId = 3,
+                PeerId = 5,
+                HostName = "127.0.0.1",
+                BaseIP = IPAddress.Parse("127.0.0.0"),
+                Latitude = 55.7,
+                Longitude = 37.6,
+                SystemType = ApplicationTypes.MAX_RFSiteRouter
+            };
+            element.GenerateIdIfNeeded();
+            max.Elements.Add(element);
+
+            var fromXml = (ConfigCapMax)ConfigBase.Create(max.Xml);
+            var fromXml2 = (ConfigCapMax)ConfigBase.Create(max.Xml2);
+
+            Assert.Equal(max, fromXml);
+            Assert.Equal(max, fromXml2);
+            Assert.Equal(max.Xml, fromXml2.Xml);
+            Assert.Equal(max, ConfigBase.Copy(max));
+        }
+    }
+}
