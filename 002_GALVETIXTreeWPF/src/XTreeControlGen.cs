@@ -202,9 +202,9 @@ namespace GALVETIX.Tree.WPF
 		/// the grid is built from it.
 		/// </summary>
 		public async Task SetTree(ITree<T>         tree
-								, IComparer<T>    sorter
-								, Predicate<INode<T>> filter
-								, CancellationToken   token
+								, IComparer<T>    sorter = null
+								, Predicate<INode<T>> filter = null
+								, CancellationToken   token = default
 								, bool selectFirstNode = false
 								, bool expand = false
 								, INode<T> selectedItem = null)

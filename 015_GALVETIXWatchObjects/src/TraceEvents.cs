@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
-using GALVETIX.Common.Converters;
-using GALVETIX.Common.Logger.Watch.Attributes;
-using GALVETIX.Common.Logger.Watch.Classes;
-using GALVETIX.Common.Logger.Watch.Interfaces;
-using GALVETIX.Common.Logger.Watch.WatchLogger;
 using System.ComponentModel.DataAnnotations;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using System.ComponentModel;
 using GALVETIX.Tree;
 using GALVETIX.Time;
 using System.Collections;
-using GALVETIX.Common.Logger;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects

@@ -6,7 +6,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls
     /// <summary>
     /// Combo box that stops the mouse wheel from changing the selection while read-only.
     /// </summary>
-    public class ReadOnlyComboBox: ComboBox
+    public class ReadOnlyComboBox: System.Windows.Controls.ComboBox
     {
         public ReadOnlyComboBox()
         {

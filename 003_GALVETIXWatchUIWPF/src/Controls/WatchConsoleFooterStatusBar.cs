@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Map.Common.Providers;
 
 namespace GALVETIX.Watch.UI.WPF.Controls
 {

@@ -20,7 +20,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters
                 var status = (FilterIMStatuses)value;
                 switch (status)
                 {
-                    case FilterIMStatuses.ClosedStatus: return Visibility.Visible;
+                    case FilterIMStatuses.Closed: return Visibility.Visible;
                     default: return Visibility.Collapsed;
                 }
             }

@@ -27,14 +27,14 @@ namespace GALVETIX.Watch.UI.WPF.Converters
             
             switch (category)
             {
-                // Status incidents and any category not listed below show no icon.
-                case IncidentCategory.Status:
+                // Unknown incidents and any category not listed below show no icon.
+                case IncidentCategory.Unknown:
                     return null;
                 case IncidentCategory.Security:
                     return Icons.Icon_Watch_Security;
                 case IncidentCategory.Application:
                     return Icons.Icon_Watch_App;
-                case IncidentCategory.Radio_System:
+                case IncidentCategory.RadioSystems:
                     return Icons.Icon_Watch_Radio_system;
                 default:
                     return null;

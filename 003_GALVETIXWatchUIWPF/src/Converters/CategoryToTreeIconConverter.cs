@@ -7,7 +7,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters
 {
     /// <summary>
     /// Maps an incident category to its tree icon, either from a single binding or from the first
-    /// value of a multi-binding. A null, a non-category value, None or an unlisted category all
+    /// value of a multi-binding. A null, a non-category value, Unknown or an unlisted category all
     /// yield null, so no icon is shown.
     /// </summary>
     public class CategoryToTreeIconConverter : MarkupExtension, IValueConverter, IMultiValueConverter
@@ -27,10 +27,10 @@ namespace GALVETIX.Watch.UI.WPF.Converters
             }
             switch (source)
             {
-                case (IncidentCategory.None): return null;
+                case (IncidentCategory.Unknown): return null;
                 case (IncidentCategory.Security): return Icons.Icon_Watch_o_security;
                 case (IncidentCategory.Application): return Icons.Icon_Watch_o_app;
-                case (IncidentCategory.Infrastructure): return Icons.Icon_Watch_o_radio_system;
+                case (IncidentCategory.RadioSystems): return Icons.Icon_Watch_o_radio_system;
             }
 
             return null;
@@ -75,10 +75,10 @@ namespace GALVETIX.Watch.UI.WPF.Converters
             }
             switch (source)
             {
-                case (IncidentCategory.None): return null;
+                case (IncidentCategory.Unknown): return null;
                 case (IncidentCategory.Security): return Icons.Icon_Watch_o_security;
                 case (IncidentCategory.Application): return Icons.Icon_Watch_o_app;
-                case (IncidentCategory.Infrastructure): return Icons.Icon_Watch_o_radio_system;
+                case (IncidentCategory.RadioSystems): return Icons.Icon_Watch_o_radio_system;
             }
             return null;
         }

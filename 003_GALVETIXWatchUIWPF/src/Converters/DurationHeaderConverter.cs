@@ -25,7 +25,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
 
                         Object item;
                         // Language resource keys are matched in lower case, so a member such as
-                        // "seconds1" becomes "enum_durationformat_seconds1".
+                        // "Milliseconds1" becomes "enum_durationformat_milliseconds1".
                         String headerName = ("Enum_DurationFormat_" + durationFormat.ToString()).ToLower();
                         if (LanguageResourceLoader.Instance.TryGetValue(headerName, out item)) {
                             // A header without a {0} placeholder is returned unchanged, and a
@@ -49,23 +49,23 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
         /// </summary>
         private string Convert(DurationFormat durationFormat) {
             switch (durationFormat) {
-                case DurationFormat.days:
+                case DurationFormat.Days:
                     return "d.hh:mm:ss.sss";
 
-                case DurationFormat.hours:
+                case DurationFormat.Hours:
                     return "hh:mm:ss.sss";
-                case DurationFormat.minutes:
+                case DurationFormat.Minutes:
                     return "mm:ss.sss";
 
-                case DurationFormat.seconds:
+                case DurationFormat.Seconds:
                     return "ss.sss";
-                case DurationFormat.seconds1:
+                case DurationFormat.Milliseconds1:
                     return "ss.s";
-                case DurationFormat.seconds2:
+                case DurationFormat.Milliseconds2:
                     return "ss.ss";
 
 
-                case DurationFormat.none:
+                case DurationFormat.None:
                 default:
                     return "ss.sss";
             }

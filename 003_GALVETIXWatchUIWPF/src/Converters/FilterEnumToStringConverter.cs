@@ -1,6 +1,4 @@
-using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Absolute;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative;
-using GALVETIX.Watch.Objects.IM.Elements;
 using GALVETIX.Watch.Objects.IM.Filter.Statuses;
 using System;
 using System.Windows.Data;

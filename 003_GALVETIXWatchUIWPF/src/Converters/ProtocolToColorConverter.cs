@@ -63,7 +63,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters
                         return GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Telemetry_hover"];
 
                     return GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Telemetry"];
-                case NotifyClass.TextMessage:
+                case NotifyClass.TextMessages:
                     if (IsSelected(parameter))
                         return GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_TextMessage_pressed"];
 
@@ -97,7 +97,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters
                     return GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Voice"];
                 // The theme is read on every call, so a theme switch is picked up the next time
                 // the binding updates.
-                case NotifyClass.Rcm:
+                case NotifyClass.RCM:
                     if (IsSelected(parameter))
                         return GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Rcm_pressed"];
 

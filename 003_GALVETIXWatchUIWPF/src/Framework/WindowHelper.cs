@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Input;
 using Application = System.Windows.Application;
 using System.Windows.Data;
-using GALVETIX.Watch.UI.WPF.Services.Windows;
+using static GALVETIX.Watch.UI.WPF.Services.Windows;
 
 namespace GALVETIX.Watch.UI.WPF.Framework
 {

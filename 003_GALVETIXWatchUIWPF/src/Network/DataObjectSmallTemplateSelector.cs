@@ -4,7 +4,6 @@ using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.PerformanceMonitor;
 using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.RoIP;
 using GALVETIX.Watch.Objects.Rest.Data;
 

@@ -1,16 +1,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Windows;
-using GALVETIX.Tree.Generics;
-using GALVETIX.Time.Abstract.Contracts;
-using GALVETIX.Time.Abstract.DataStructures;
-using GALVETIX.Watch.Objects.Map.Location;
 using GALVETIX.Watch.Objects.Rest.Data;
-using GALVETIX.Watch.UI.WPF.Framework.SubscribeablePart;
 using GALVETIX.Watch.UI.WPF.Properties;
-using GALVETIX.Watch.UI.WPF.Visuals.Map.Vms.Location;
-using GALVETIX.Watch.UI.WPF.Visuals.Map.Vms.Region.Circle;
-using GALVETIX.Watch.UI.WPF.Visuals.Map.Vms.Region.Poyline;
 using static GALVETIX.Watch.Materials.Infrastructure.DataStructures.Helper;
 using Helper = GALVETIX.Watch.Materials.Infrastructure.DataStructures.Helper;
 using Thread = System.Threading.Thread;

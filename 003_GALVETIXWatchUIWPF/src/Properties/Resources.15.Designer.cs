@@ -1,5 +1,4 @@
 namespace GALVETIX.Watch.UI.WPF.Properties {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public partial class Resources  {
         
         private partial class Resources_DO : IResources_DO, global::System.ComponentModel.INotifyPropertyChanged {

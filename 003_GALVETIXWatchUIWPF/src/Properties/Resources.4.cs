@@ -339,6 +339,7 @@ namespace GALVETIX.Watch.UI.WPF.Properties {
         }
         public delegate void LocalizationCultureChangedDelegate(System.Globalization.CultureInfo Culture);
     }
+    namespace Bindings {
     [System.CodeDom.Compiler.GeneratedCode("LocalizationTool2.LocalizationCore", "1.0.0.0")]
     public class ResourcesBindingExtension : System.Windows.Markup.MarkupExtension {
         public string ResourceKey {
@@ -367,5 +368,6 @@ namespace GALVETIX.Watch.UI.WPF.Properties {
                 return Resources.ResourceManager.GetString(this.ResourceKey, Resources.Culture);
             }
         }
+    }
     }
 }

@@ -16,7 +16,6 @@ using GALVETIX.Watch.UI.WPF.Controls.Settings.Server;
 using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges;
-using GALVETIX.Watch.UI.WPF.Controls.GlassyControls;
 using System.Drawing.Imaging;
 
 namespace GALVETIX.Watch.UI.WPF.Services

@@ -11,6 +11,8 @@ using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.Xml;
 using GALVETIX.Common.Helpers;
+using GALVETIX.Common.WPF.Framework.Commands;
+using GALVETIX.Common.WPF.Helpers.ImageCreator;
 using GALVETIX.Controls;
 using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Map.Common.Options;
@@ -361,6 +363,66 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             RefreshMapFast();
         }
 
+        /// <summary>
+        /// The add-object buttons: a new object of that kind is put at the map centre and edited
+        /// there until Save or Cancel.
+        /// </summary>
+        public override ICommand getAddCustomObjCommand(MapObjectImageTypeEnum type, Guid? iconSetGuid = null)
+        {
+            return new DelegateCommand(obj => createCustomObject(type, iconSetGuid));
+        }
+
+        private void createCustomObject(MapObjectImageTypeEnum type, Guid? iconSetGuid)
+        {
+            ImageSource image = getObjectImage(type, iconSetGuid);
+            if (image == null)
+                return;
+            GeoPoint centre = MapControl.Map.CurrentGeoPoint;
+            var serverObject = new ObjectPolygon
+            {
+                ImageType = type,
+                IconSetGuid = iconSetGuid ?? Guid.Empty,
+                Latitude = centre.Latitude,
+                Longtitude = centre.Longitude
+            };
+            var mapObject = new MapCustomObj(serverObject, image, centre.Latitude, centre.Longitude);
+            mapObject.InitAddToRenderer(() => AddMapObjectToRenderer(mapObject));
+            StartEditing();
+            AddToLinkContainer(serverObject, mapObject);
+            serverObject.EditObject(mapObject, SaveEditingObjectFunction, () =>
+            {
+                RemoveMapObjectFromRenderer(mapObject);
+                m_linkContainer.Remove(serverObject);
+            });
+            m_mapWidget.IsApplyCancelVisible = true;
+            RefreshMapFast();
+        }
+
+        /// <summary>
+        /// A user icon comes from its icon set (the 32 pixel image); the other kinds use the icons
+        /// of the add-object buttons.
+        /// </summary>
+        private static ImageSource getObjectImage(MapObjectImageTypeEnum type, Guid? iconSetGuid)
+        {
+            if (type == MapObjectImageTypeEnum.Custom)
+            {
+                CustomImage customImage = MapHelper.Instance.CustomMapObjects.FirstOrDefault(c => c.Guid == iconSetGuid);
+                return customImage?.Image32 == null ? null : Images.ConvertToBitmapImage(customImage.Image32);
+            }
+            string name;
+            switch (type)
+            {
+                case MapObjectImageTypeEnum.Warning: name = "add_attention"; break;
+                case MapObjectImageTypeEnum.Police: name = "add_police"; break;
+                case MapObjectImageTypeEnum.Emergency: name = "add_ambulance"; break;
+                case MapObjectImageTypeEnum.Fire: name = "add_fire_department"; break;
+                case MapObjectImageTypeEnum.House: name = "add_house"; break;
+                case MapObjectImageTypeEnum.Camera: name = "add_camera"; break;
+                default: name = "add_point"; break;
+            }
+            return Images.LoadImage("pack://application:,,,/GALVETIX.Map.Wpf;component/Images/" + name + ".png");
+        }
+
         public void EditMapObjectLocation(IBaseGPSObject mapObj)
         {
             IEditable editable = GetFromLinkContainer(mapObj);
@@ -395,6 +457,15 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             Tuple<double, double, double> circleParameters = null;
             if (editing is EditingPointSet pointSet)
                 obj = pointSet.m_customObj as BaseGpsMapObject;
+            else if (editing is EditingCustomObj customObj)
+            {
+                obj = customObj.m_customObj as BaseGpsMapObject;
+                if (obj != null)
+                {
+                    obj.Latitude = customObj.Latitude;
+                    obj.Longtitude = customObj.Longitude;
+                }
+            }
             else if (editing is EditingCircle circle)
             {
                 obj = circle.m_customObj as BaseGpsMapObject;

@@ -9,10 +9,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 
 using GALVETIX.Common.Collections;
-using GALVETIX.Helpers;
 using GALVETIX.Localization;
 
-using GALVETIX.Map.Wpf.Helpers;
 using GALVETIX.Map.Wpf.Properties;
 
 using GALVETIX.Shared.Common;

@@ -29,7 +29,6 @@ using GALVETIX.Map.Wpf.Properties;
 using GALVETIX.Map.Wpf.UI.Controls;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapWidget;
-using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapWidget.AddEditMapOptions_Win;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring.MapWidget.Map2D;
 
 using AddCustomObjControl = GALVETIX.Map.Wpf.UI.GpsMonitoring.AddCustomObjControl;

@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
         private bool CanConnectCmd(object arg)
         {
             var d = Envr.DefaultNetwork.FirstServer;
-            return d == null || d.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Running_Normal;
+            return d == null || d.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Connected;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
         protected virtual void DefaultNetworkChanged(object sender, NetworkChangedEventArgs e)
         {
             var d = Envr.DefaultNetwork.FirstServer;
-            if (d == null || d.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Running_Normal)
+            if (d == null || d.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Connected)
             {
                 this.SetBinding(FlyoutTextProperty, new AnalyticsWidget_NoConnectionToServer().ProvideBinding());
                 this.SetCurrentValue(ShowFlyoutLinkProperty, true);

@@ -37,7 +37,7 @@ namespace GALVETIX.Common.WPF.Helpers
         /// <summary>
         /// All descendants of the type, breadth first.
         /// </summary>
-        public static IEnumerable<T> FindChildren<T>(DependencyObject d) where T : DependencyObject
+        public static IEnumerable<T> FindChildren<T>(this DependencyObject d) where T : DependencyObject
         {
             return d == null ? Enumerable.Empty<T>() : d.EnumerateChildren().OfType<T>();
         }

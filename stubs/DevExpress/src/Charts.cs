@@ -225,6 +225,13 @@ namespace DevExpress.Xpf.Charts
         }
     }
 
+    /// <summary>The limits of a range as they stand at one moment (a zoom or scroll gives the new ones).</summary>
+    public class RangeInfo
+    {
+        public object MinValue { get; set; }
+        public object MaxValue { get; set; }
+    }
+
     /// <summary>A range of an axis: set limits (MinValue, MaxValue), or the data's own when not set.</summary>
     public class Range : ChartElement
     {

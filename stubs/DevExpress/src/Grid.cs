@@ -597,6 +597,15 @@ namespace DevExpress.Xpf.Grid
                 c.GroupIndex = -1;
         }
 
+        /// <summary>Groups the rows by the column of fieldName, after the groups there are (none without such a column).</summary>
+        public void GroupBy(string fieldName)
+        {
+            var column = Columns[fieldName];
+            if (column == null || column.GroupIndex >= 0)
+                return;
+            column.GroupIndex = Columns.Count(c => c.GroupIndex >= 0);
+        }
+
         /// <summary>Handles of the selected rows: SelectedItems, or else SelectedItem.</summary>
         public int[] GetSelectedRowHandles()
         {

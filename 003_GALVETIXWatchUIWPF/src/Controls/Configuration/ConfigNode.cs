@@ -1,7 +1,5 @@
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.Result;
 using GALVETIX.Common.WPF.ViewModel;
-using GALVETIX.Tree.Model.Selection;
 using GALVETIX.Tree.WPF.ViewModel;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Config.Health;
@@ -318,10 +316,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration
                     // Other app types leave IconType as it was.
                     switch (hs.AppType)
                     {
-                        case HealthAppType.MonitoringServer:
+                        case HealthAppType.EnterprisePlus:
                             IconType = IconType.Monitoring;
                             break;
-                        case HealthAppType.WatchAgent:
+                        case HealthAppType.WatchPerformanceMonitor:
                             IconType = IconType.WatchAgent;
                             break;
                     }

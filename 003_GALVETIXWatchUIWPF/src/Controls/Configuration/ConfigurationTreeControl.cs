@@ -1,8 +1,5 @@
 using DevExpress.Xpf.Grid;
 using GALVETIX.Common.WPF.Framework.Theming;
-using GALVETIX.Controls.DevExpress.CustomControls.Tree;
-using GALVETIX.Controls.DevExpress.Theming;
-using GALVETIX.Controls.Theming;
 using GALVETIX.Logger;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.WPF;

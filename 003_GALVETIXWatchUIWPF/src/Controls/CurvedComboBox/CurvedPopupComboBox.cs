@@ -4,6 +4,7 @@ using System.Windows.Controls.Primitives;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.CurvedComboBox
 {
+    using ComboBox = System.Windows.Controls.ComboBox;
     /// <summary>
     /// Combo box whose drop-down is centred horizontally directly under the control.
     /// </summary>

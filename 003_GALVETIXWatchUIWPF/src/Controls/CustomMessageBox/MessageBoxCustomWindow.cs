@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
-using GALVETIX.Common.ExceptionHelpers;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Controls;
 using System.Reactive.Linq;

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using GALVETIX.Common.WPF.Framework.Commands;
-using GALVETIX.Controls.CustomMessageBox;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
 {

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using GALVETIX.Common.WPF.Framework.Commands;
-using GALVETIX.Controls.CustomMessageBox;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
 {

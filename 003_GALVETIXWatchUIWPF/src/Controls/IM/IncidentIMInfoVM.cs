@@ -1,6 +1,5 @@
 using GALVETIX.Watch.UI.WPF.Framework.Collections;
 using GALVETIX.Common.WPF.Framework.Commands;
-using GALVETIX.Controls.Enums;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using System;
@@ -13,10 +12,8 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Timers;
 using System.Windows.Input;
-using GALVETIX.Logger.TypeFiles.Client.Components.Device;
 using GALVETIX.Localization;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
-using GALVETIX.Watch.Utils;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Time;

@@ -52,7 +52,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
                             return Brush_ABABAB;
                         }
 
-                    case ConnectionStatus.NoObject:
+                    case ConnectionStatus.NotOnServer:
                         {
                             return Brush_38619E;
                         }

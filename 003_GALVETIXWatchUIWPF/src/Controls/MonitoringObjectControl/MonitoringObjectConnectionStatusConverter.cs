@@ -44,7 +44,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
                         {
                             return "Icon_Watch_Status_Disconnected";
                         }
-                    case ConnectionStatus.NoObject:
+                    case ConnectionStatus.NotOnServer:
                         {
                             return "Icon_Watch_Status_Is_not_on_the_server";
                         }

@@ -23,18 +23,18 @@ class DeviceTypeToIconConverter : MarkupExtension, IValueConverter
         {
             switch (type)
             {
-                case DeviceType.WiMaxClient:
+                case DeviceType.WaveDevice:
                     // Icons come from the current theme each time, so a theme switch takes effect
                     // on the next conversion.
                     return GlobalThemeHelper.Instance.CurrentTheme[@"Icon_Watch_waveDevice_withBorder"];
-                case DeviceType.Wifi:
+                case DeviceType.DataGw:
                     return GlobalThemeHelper.Instance.CurrentTheme[@"Icon_Watch_Tree_Data_gateway"];
-                case DeviceType.SELV:
+                case DeviceType.Application:
                     return GlobalThemeHelper.Instance.CurrentTheme[@"Icon_Watch_Tree_Monitor"];
-                case DeviceType.SE:
+                case DeviceType.Radio:
                 // These three types share one radio icon.
-                case DeviceType.MultiRfe:
-                case DeviceType.Ptt:
+                case DeviceType.CmbProxyRadio:
+                case DeviceType.VirtualId:
                     return GlobalThemeHelper.Instance.CurrentTheme[@"Icon_Watch_Radio_withBorder"];
                 default:
                     return GlobalThemeHelper.Instance.CurrentTheme[@"Icon_Watch_radio_unknown_withBorder"];

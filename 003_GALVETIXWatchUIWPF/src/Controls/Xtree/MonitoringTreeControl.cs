@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
 using GALVETIX.Common.WPF.Framework.UiResourceLoader;
 using GALVETIX.Grid.WPF;
-using GALVETIX.Tree.Model.Objects;
 using GALVETIX.Tree.WPF;
 using GALVETIX.Tree.WPF.Utils;
 using GALVETIX.Watch.UI.WPF.Network.Objects;

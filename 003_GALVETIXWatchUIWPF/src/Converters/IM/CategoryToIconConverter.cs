@@ -26,17 +26,17 @@ namespace GALVETIX.Watch.UI.WPF.Converters.IM
 
             switch (category)
             {
-                // None and any unlisted category both return null, so no icon is drawn.
-                case IncidentCategory.None:
+                // Unknown and any unlisted category both return null, so no icon is drawn.
+                case IncidentCategory.Unknown:
                     return null;
 
-                case IncidentCategory.SECURITY:
+                case IncidentCategory.Security:
                     return Icons.Icon_Watch_Security;
 
-                case IncidentCategory.APP:
+                case IncidentCategory.Application:
                     return Icons.Icon_Watch_App;
 
-                case IncidentCategory.RADIO:
+                case IncidentCategory.RadioSystems:
                     return Icons.Icon_Watch_Radio_system;
 
                 default:

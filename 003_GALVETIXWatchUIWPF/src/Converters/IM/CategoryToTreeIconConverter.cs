@@ -27,14 +27,14 @@ namespace GALVETIX.Watch.UI.WPF.Converters.IM
             }
             switch (category)
             {
-                // NA and any unlisted category both show no icon.
-                case IncidentCategory.NA:
+                // Unknown and any unlisted category both show no icon.
+                case IncidentCategory.Unknown:
                     return null;
                 case IncidentCategory.Security:
                     return Icons.Icon_Watch_o_security;
                 case IncidentCategory.Application:
                     return Icons.Icon_Watch_o_app;
-                case IncidentCategory.System:
+                case IncidentCategory.RadioSystems:
                     return Icons.Icon_Watch_o_radio_system;
                 default:
                     return null;
@@ -78,13 +78,13 @@ namespace GALVETIX.Watch.UI.WPF.Converters.IM
             }
             switch (category)
             {
-                case IncidentCategory.NA:
+                case IncidentCategory.Unknown:
                     return null;
                 case IncidentCategory.Security:
                     return Icons.Icon_Watch_o_security;
                 case IncidentCategory.Application:
                     return Icons.Icon_Watch_o_app;
-                case IncidentCategory.System:
+                case IncidentCategory.RadioSystems:
                     return Icons.Icon_Watch_o_radio_system;
                 default:
                     return null;

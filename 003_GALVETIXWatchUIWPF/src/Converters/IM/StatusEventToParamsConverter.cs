@@ -1,5 +1,4 @@
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
-using GALVETIX.Watch.Objects.IM.View.Tree.Data;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

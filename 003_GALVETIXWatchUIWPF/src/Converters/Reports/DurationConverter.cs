@@ -38,7 +38,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters.Reports
                 {
                     // Without a DurationFormat parameter, the full day-to-millisecond form is
                     // used.
-                    df = DurationFormat.ddhhmmssfff;
+                    df = DurationFormat.Days;
                 }
                 return Convert(duration, df);
 
@@ -87,25 +87,25 @@ namespace GALVETIX.Watch.UI.WPF.Converters.Reports
              
             switch (durationFormat)
             {
-                case DurationFormat.ddhhmmssfff:
+                case DurationFormat.Days:
                     // Days wrap at two digits minimum but hours beyond the day are not carried; 1
                     // day 2 h 3 min 4.005 s gives "01.02:03:04.005".
                     return ts.ToString("dd\\.hh\\:mm\\:ss\\.fff");
-                case DurationFormat.hhmmssfff:
+                case DurationFormat.Hours:
                     // Hours are total hours, so days fold in: 1 day 2 h gives "26:00:00.000".
                     return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D3}", (int)ts.TotalHours, ts.Minutes, ts.Seconds, ts.Milliseconds);
-                case DurationFormat.mmssfff:
+                case DurationFormat.Minutes:
                     return string.Format("{0:D2}:{1:D2}.{2:D3}", (int)ts.TotalMinutes, ts.Seconds, ts.Milliseconds);
-                case DurationFormat.ssfff:
+                case DurationFormat.Seconds:
                     // Seconds are total seconds truncated toward zero; 90.25 s gives "90.250".
                     return string.Format("{0:D2}.{1:D3}", (int)ts.TotalSeconds, ts.Milliseconds);
-                case DurationFormat.ssfff1:
+                case DurationFormat.Milliseconds1:
                     // Milliseconds are truncated to tenths, not rounded: 1.999 s gives "01.9".
                     return string.Format("{0:D2}.{1:D1}", (int)ts.TotalSeconds, ts.Milliseconds / 100);
-                case DurationFormat.ssfff2:
+                case DurationFormat.Milliseconds2:
                     // Truncated to hundredths: 1.999 s gives "01.99".
                     return string.Format("{0:D2}.{1:D2}", (int)ts.TotalSeconds, ts.Milliseconds /10);
-                case DurationFormat.ss:
+                case DurationFormat.None:
                     return string.Format("{0:D2}.{1:D3}", (int)ts.TotalSeconds,ts.Milliseconds);
                 default:
                     return string.Format("{0:D2}.{1:D3}", (int)ts.TotalSeconds,ts.Milliseconds);

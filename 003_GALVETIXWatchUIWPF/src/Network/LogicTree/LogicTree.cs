@@ -1,15 +1,9 @@
 using System;
-using GALVETIX.Tree.View.Forest;
 using GALVETIX.Watch.UI.WPF.Network.Tags;
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.StructureV2;
-using GALVETIX.Time.Durations;
-using GALVETIX.Common.Extensions;
-using GALVETIX.Watch.Common.DefaultModels;
-using GALVETIX.Watch.UI.WPF.Network.Tags.Other;
 using GALVETIX.Watch.UI.WPF.Network.XTree.Generator;
-using GALVETIX.Watch.UI.WPF.Network.XTree.Generator.Watch;
 
 namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
 {

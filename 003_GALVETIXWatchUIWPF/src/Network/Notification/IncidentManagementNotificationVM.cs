@@ -9,8 +9,6 @@ using System.Windows.Threading;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
-using GALVETIX.Watch.Objects.EF.Entities.Core2;
-using GALVETIX.Watch.Objects.EF.ModelsEnum;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.NotificationNew;
@@ -19,7 +17,6 @@ using GALVETIX.Watch.UI.WPF.Framework.Language;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Services.Notification;
-using GALVETIX.Watch.UI.WPF.Windows.IM;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Notification
 {

@@ -26,7 +26,6 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.Common;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.RoIPGateway;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Server;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Site;
 using GALVETIX.Watch.UI.WPF.Network.Services.Data;
@@ -966,10 +965,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								// then does nothing.
 								switch (server.Account.Role)
 								{
-									case UserRole.User:
+									case UserRole.Standard:
 										strategy = AccountManagementStrategy.ForUser(server, s_addUserAi.TryGetWindow);
 										break;
-									case UserRole.Admin:
+									case UserRole.Administrator:
 										strategy = AccountManagementStrategy.ForAdmin(server, s_addUserAi.TryGetWindow);
 										break;
 								}
@@ -984,7 +983,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 							FolderObject m = (FolderObject)o;
 							return m != null && m.TryGetServer(out DeviceServerWatch server) &&
 							       server?.State != null && server.State.IsActive &&
-							       server.Account != null && server.Account.Role == UserRole.Admin;
+							       server.Account != null && server.Account.Role == UserRole.Administrator;
 						}),
 					() => Resources.Instance.Cmd_NewUser,
 					ImageGeneration.ImagePriority.TextColor, Icons.Icon_Watch_Toolbar_plus);
@@ -1015,10 +1014,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								AccountManagementStrategy strategy = null;
 								switch (server.Account.Role)
 								{
-									case UserRole.User:
+									case UserRole.Standard:
 										strategy = AccountManagementStrategy.ForUser(server, s_userProperties.TryGetWindow);
 										break;
-									case UserRole.Admin:
+									case UserRole.Administrator:
 										strategy = AccountManagementStrategy.ForAdmin(server, s_userProperties.TryGetWindow);
 										break;
 								}
@@ -1071,10 +1070,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								AccountManagementStrategy strategy = null;
 								switch (server.Account.Role)
 								{
-									case UserRole.User:
+									case UserRole.Standard:
 										strategy = AccountManagementStrategy.ForUser(server, s_userForgetAllDevices.TryGetWindow);
 										break;
-									case UserRole.Admin:
+									case UserRole.Administrator:
 										strategy = AccountManagementStrategy.ForAdmin(server, s_userForgetAllDevices.TryGetWindow);
 										break;
 								}
@@ -1087,7 +1086,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 							UserObject m = (UserObject)o;
 							return m != null && m.TryGetServer(out DeviceServerWatch server) &&
 							       server?.State != null && server.State.IsActive &&
-							       server.Account != null && server.Account.Role == UserRole.Admin;
+							       server.Account != null && server.Account.Role == UserRole.Administrator;
 						}),
 					() => Resources.Instance.Accounts_ForgetDevices,
 					ImageGeneration.ImagePriority.TextColor, Icons.Icon_Watch_Menu_forget);
@@ -1117,12 +1116,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								AccountManagementStrategy strategy = null;
 								switch (server.Account.Role)
 								{
-									case UserRole.User:
+									case UserRole.Standard:
 										// The owner window is taken from the forget-devices
 										// action's UI object, not from this action's.
 										strategy = AccountManagementStrategy.ForUser(server, s_userForgetAllDevices.TryGetWindow);
 										break;
-									case UserRole.Admin:
+									case UserRole.Administrator:
 										strategy = AccountManagementStrategy.ForAdmin(server, s_userForgetAllDevices.TryGetWindow);
 										break;
 								}
@@ -1139,7 +1138,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 							UserObject m = (UserObject)o;
 							return m != null && m.TryGetServer(out DeviceServerWatch server) &&
 							       server?.State != null && server.State.IsActive &&
-							       server.Account != null && server.Account.Role == UserRole.Admin &&
+							       server.Account != null && server.Account.Role == UserRole.Administrator &&
 							       m.Info.Login != server.Account.Login;
 						}),
 					() => Resources.Instance.Cmd_DisableAccount,

@@ -9,9 +9,7 @@ using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Charts.PulseGraph2;
-using GALVETIX.Watch.Materials.Infrastructure.Tasks;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Commands.Client;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Commands.Server;
 using GALVETIX.Watch.Objects.NotifyMessages;
@@ -53,7 +51,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         {
             private readonly StateInfo m_state = new StateInfo
             {
-                ClientStatus = ConnectionStatus.NotConnected,
+                ClientStatus = ConnectionStatus.Disconnected,
                 Name = "Generic Device",
                 Message = "Not initialized device"
             };
@@ -422,7 +420,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         {
             return
                 !IsDisposed
-                && State.ClientStatus != ConnectionStatus.NotInitialized
+                && State.ClientStatus != ConnectionStatus.Unset
                 && this.TryGetServer(out DeviceServerWatch serverWatch)
                 && serverWatch.CanSetColor();
         }
@@ -430,7 +428,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         {
             return
                 !IsDisposed
-                && State.ClientStatus != ConnectionStatus.NotInitialized
+                && State.ClientStatus != ConnectionStatus.Unset
                 && this.TryGetServer(out DeviceServerWatch serverWatch)
                 && serverWatch.CanSetLocation();
         }
@@ -460,7 +458,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         {
             if (Data is IDataWithState ds)
             {
-                ds.State.ClientStatus = ConnectionStatus.NotConnected;
+                ds.State.ClientStatus = ConnectionStatus.Disconnected;
                 ds.State.Message = "";
                 ds.State.Alarms.Clear();
                 // The data is pushed back through OnDataChanging before its view states are set to
@@ -470,7 +468,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
                 ds.ViewStates.Clear();
                 ds.ViewStates.Add(ViewState.Offline);
             }
-            State.ClientStatus = ConnectionStatus.NotConnected;
+            State.ClientStatus = ConnectionStatus.Disconnected;
             if (State.Alarms.Count > 0)
             {
                 State.Alarms.Clear();

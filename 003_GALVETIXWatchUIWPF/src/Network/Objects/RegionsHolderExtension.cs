@@ -16,7 +16,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         public static bool CanSetRegion(this IRegionsHolder rh)
         {
             return !rh.IsDisposed 
-                && rh.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.NotInitialized 
+                && rh.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Unset 
                 && rh.TryGetServer(out DeviceServerWatch serverWatch) 
                 && serverWatch.CanSetLocation();
         }

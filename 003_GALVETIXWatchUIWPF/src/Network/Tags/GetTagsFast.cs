@@ -9,7 +9,6 @@ using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
-using GALVETIX.Watch.UI.WPF.Network.Tags.Attributes;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Tags
 {
@@ -547,7 +546,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         private static bool IsItemOnServer(IData item)
         {
             // Items without state count as present; only an explicit Removed status excludes them.
-            return !(item is IDataWithState dataWithState) || dataWithState.State.ClientStatus != ConnectionStatus.Removed;
+            return !(item is IDataWithState dataWithState) || dataWithState.State.ClientStatus != ConnectionStatus.NotOnServer;
         }
 
         /// <summary>

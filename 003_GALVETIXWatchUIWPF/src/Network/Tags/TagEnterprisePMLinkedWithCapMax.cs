@@ -1,7 +1,6 @@
 using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Rest.Data;
-using GALVETIX.Watch.UI.WPF.Network.Tags.Attributes;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Tags
 {

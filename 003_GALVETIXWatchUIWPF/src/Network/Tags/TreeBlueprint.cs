@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml;
-using GALVETIX.Tree.Model.TreeCollection.Examples.Presents;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection.Serialization;
 using GALVETIX.Watch.Objects.Config.Base;

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Framework.Theming;
-using GALVETIX.Common.WPF.Properties;
 using GALVETIX.Common.WPF.ViewModel;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
@@ -20,17 +19,6 @@ using GALVETIX.Watch.UI.WPF.Network.WatchContextMenu.Providers;
 
 namespace GALVETIX.Watch.UI.WPF.Network.WatchContextMenu
 {
-    /// <summary>
-    /// Tells templates how to read Icon: Unset means none of the known icon kinds was supplied.
-    /// </summary>
-    public enum IconMode
-    {
-        Unset,
-        IconType,
-        IconKey,
-        DataTemplate
-    }
-
     public class BaseMenuDataItem : MenuItem
     {
         public static readonly DependencyProperty AssociatedUIObjectProperty =

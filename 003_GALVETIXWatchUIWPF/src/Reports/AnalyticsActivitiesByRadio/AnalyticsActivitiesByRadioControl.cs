@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.License.Default;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Reports.Common;

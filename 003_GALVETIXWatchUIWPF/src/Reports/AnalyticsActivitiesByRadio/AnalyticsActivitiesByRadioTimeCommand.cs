@@ -8,8 +8,6 @@ using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByRadio;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
-using GALVETIX.Watch.UI.WPF.Reports.MessageWindow;
-using GALVETIX.Watch.UI.WPF.Windows.MainWindow;
 
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio

@@ -8,7 +8,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Xpf.Charts;
 using GALVETIX.Common.WPF.Framework.Theming;
-using GALVETIX.Watch.ClientAPI.Events.WatchUIEvents;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio;
 using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Framework.Theming;

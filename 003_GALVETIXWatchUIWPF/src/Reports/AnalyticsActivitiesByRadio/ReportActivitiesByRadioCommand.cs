@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using GALVETIX.License.Default;
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;

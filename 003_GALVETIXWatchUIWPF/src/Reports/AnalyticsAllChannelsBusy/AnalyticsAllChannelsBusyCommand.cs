@@ -14,7 +14,6 @@ using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
-using GALVETIX.Watch.UI.WPF.Reports.Common.Models;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsAllChannelsBusy
 {

@@ -12,7 +12,6 @@ using GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
-using GALVETIX.Watch.UI.WPF.Reports.Common.ResourceNames;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,7 +20,6 @@ using GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
-using GALVETIX.Watch.UI.WPF.Reports.Common.Models;
 using GALVETIX.Watch.UI.WPF.Services;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsConcurrencyReport

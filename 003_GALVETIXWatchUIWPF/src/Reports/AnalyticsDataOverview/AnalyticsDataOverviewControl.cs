@@ -7,30 +7,21 @@ using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.Printing;
 
 using GALVETIX.Logger;
-using GALVETIX.Common.Statistic;
-using GALVETIX.Resources.FilterTexts.Hints;
-using GALVETIX.Resources.GridTexts;
-using GALVETIX.Resources.ReportTexts;
 
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;
 
-using GALVETIX.Watch.Objects.Commands.Reports.Common;
-using GALVETIX.Watch.Objects.Filter.Conditions.Logic;
-using GALVETIX.Watch.Objects.Filter.Conditions.Models.Protocol;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 
 using GALVETIX.Watch.UI.WPF.Controls;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Framework;
-using GALVETIX.Watch.UI.WPF.Terminal.Settings;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
 
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using GALVETIX.Watch.Objects.NotifyMessages;
-using GALVETIX.Watch.Objects.MapGrid;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
 {

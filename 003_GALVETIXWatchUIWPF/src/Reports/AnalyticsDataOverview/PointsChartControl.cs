@@ -4,7 +4,6 @@ using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.Watch.Objects.Commands.Reports;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
-using GALVETIX.Watch.Objects.Services.Extensions;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using System;

@@ -6,14 +6,12 @@ using System.Windows.Controls;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel;
-using GALVETIX.Watch.Objects.Filter.SubscriberFilters;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Services;
 using GALVETIX.Watch.Objects.Commands.Reports;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Vms;
-using GALVETIX.Watch.UI.WPF.Properties.Bindings.Enums;
 using GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesOverTime;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData

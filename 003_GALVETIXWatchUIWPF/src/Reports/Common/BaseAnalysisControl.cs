@@ -6,7 +6,6 @@ using System.Windows;
 using GALVETIX.Common.WPF.Controls;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Framework.Theming;
-using GALVETIX.Common.WPF.Utilities;
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Filter;

@@ -24,7 +24,6 @@ using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Framework.Language;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
-using GALVETIX.Watch.UI.WPF.Reports.Common.Tables.Users;
 using Process = System.Diagnostics.Process;
 using WinForms = System.Windows.Forms;
 
@@ -229,7 +228,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common
 
     protected FilterModel TargetParams => FilterModel.Copy(Filter.Model);
 
-    public Command CurrentCommand { get; set; }
+    public Command.Command CurrentCommand { get; set; }
 
     public Action OnStart { get; set; }
 

@@ -7,7 +7,6 @@ using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
-using GALVETIX.Watch.Objects.UserProperty;
 using GALVETIX.Watch.Reports;
 using GALVETIX.Watch.UI.WPF.Converters.Reports;
 using GALVETIX.Watch.UI.WPF.Properties;

@@ -1,5 +1,4 @@
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.Objects.Commands.Alarms;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Reports.Common;

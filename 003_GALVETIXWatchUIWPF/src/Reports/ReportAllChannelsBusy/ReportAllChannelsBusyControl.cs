@@ -23,7 +23,6 @@ using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
-using GALVETIX.Watch.UI.WPF.Reports.Common.Models;
 using GALVETIX.Common.WPF.Framework.Commands;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy

@@ -1,5 +1,4 @@
 using System.Linq;
-using GALVETIX.Common.WPF.Resources;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportIncidents;
 using GALVETIX.Watch.UI.WPF.Framework;

@@ -1,7 +1,6 @@
 using GALVETIX.Lock;
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.UI.WPF.Framework.UI;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportQueued;
 using System;
 using System.Linq;

@@ -1,7 +1,6 @@
 using DevExpress.Xpf.Grid;
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.Common.Enums.NotifyObject;
 using GALVETIX.Watch.Objects.NotifyMessages;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics.CapMax;
 using GALVETIX.Watch.Objects.Filter;

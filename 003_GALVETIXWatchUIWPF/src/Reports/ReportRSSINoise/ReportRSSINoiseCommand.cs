@@ -1,6 +1,5 @@
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.UI.WPF.Framework.UI;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportRSSINoise;
 using System;
 using GALVETIX.Watch.Objects.Commands;

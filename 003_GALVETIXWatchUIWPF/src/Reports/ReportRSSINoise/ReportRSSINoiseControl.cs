@@ -2,13 +2,11 @@ using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Printing;
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.Common.Enums.Logger;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportRSSINoise;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Framework.Language;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
-using GALVETIX.Watch.UI.WPF.Reports.ReportRSSINoise.Models;
 using System.Collections.ObjectModel;
 using System.Windows;
 

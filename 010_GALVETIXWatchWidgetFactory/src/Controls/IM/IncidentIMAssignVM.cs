@@ -95,7 +95,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM {
                 // Added only for new incidents, and appended to the list passed in, so the
                 // caller's list gains it too. Its Login is the not-assigned text, which
                 // FromUiToModel maps back to null.
-                UsersList.Add(new Account(Guid.Empty, m_loginNullUser, string.Empty, DateTimeEx.MinValue, UserRole.Unknown, 0, null, false));
+                UsersList.Add(new Account(Guid.Empty, m_loginNullUser, string.Empty, DateTimeEx.MinValue, UserRole.Unset, 0, null, false));
             }
 
             Model = model;

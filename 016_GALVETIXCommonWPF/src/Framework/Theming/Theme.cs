@@ -66,6 +66,20 @@ namespace GALVETIX.Common.WPF.Framework.Theming
         }
 
         /// <summary>
+        /// The resource under the key; false (and null) when the theme has none.
+        /// </summary>
+        public bool TryGetResource(string key, out object value)
+        {
+            if (Resources.Contains(key))
+            {
+                value = Resources[key];
+                return true;
+            }
+            value = null;
+            return false;
+        }
+
+        /// <summary>
         /// Fills the theme's resources from the listed dictionaries; by default each one is merged.
         /// </summary>
         protected virtual void OnInitialize(bool isInitialized, List<string> uris, ResourceDictionary resources)

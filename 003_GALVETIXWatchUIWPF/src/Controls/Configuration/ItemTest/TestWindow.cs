@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using DevExpress.Xpf.Printing;
-using GALVETIX.Common.Config;
 using GALVETIX.Controls;
 using GALVETIX.Health.Model.Config;
 using GALVETIX.Logger;

@@ -7,6 +7,7 @@ using System.Windows.Input;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions
 {
+    using ComboBox = System.Windows.Controls.ComboBox;
     /// <summary>
     /// Combo box whose drop-down holds a single filter condition and can be resized by dragging a
     /// thumb in its template, within the Min/Max popup bounds.

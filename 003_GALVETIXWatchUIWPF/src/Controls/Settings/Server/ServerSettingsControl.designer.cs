@@ -7,7 +7,7 @@ using GALVETIX.Watch.UI.WPF.Controls.Settings.Server;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
-using Icons = GALVETIX.Watch.UI.WPF.Framework.Icons;
+using Icons = GALVETIX.Watch.UI.WPF.Icons;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server
 {

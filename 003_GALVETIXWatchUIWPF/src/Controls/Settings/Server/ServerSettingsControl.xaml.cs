@@ -14,7 +14,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using static GALVETIX.Watch.UI.WPF.Services.Windows;
-using Icons = GALVETIX.Watch.UI.WPF.Framework.Icons;
+using Icons = GALVETIX.Watch.UI.WPF.Icons;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server
 {

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using GALVETIX.Common.WPF.LogicTree;
 using GALVETIX.Common.WPF.ViewModel;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.UI.WPF.Network.LogicTree;
-using GALVETIX.Watch.UI.WPF.Network.Mvvm.TreeControl;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Controls.ObjectTreeConfig
 {

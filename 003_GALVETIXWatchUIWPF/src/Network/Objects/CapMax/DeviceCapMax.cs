@@ -6,6 +6,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.CapMax
 {
     using CapMax = GALVETIX.Watch.Objects.Rest.Data.CapMax;
+    using ServerWatch = GALVETIX.Watch.Objects.Rest.Data.ServerWatch;
 
     /// <summary>
     /// Monitoring object for the radio system itself; keeps the system data and server but exposes

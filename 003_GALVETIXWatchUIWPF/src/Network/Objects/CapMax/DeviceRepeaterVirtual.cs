@@ -15,6 +15,7 @@ using GALVETIX.Watch.UI.WPF.Tooltips;
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.CapMax
 {
     using CapMax = GALVETIX.Watch.Objects.Rest.Data.CapMax;
+    using ServerWatch = GALVETIX.Watch.Objects.Rest.Data.ServerWatch;
 
     /// <summary>
     /// Виртуальный пир

@@ -10,5 +10,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
     {
         public ObservableCollection<IRegion> InboundRegions { get; }
         public ObservableCollection<IRegion> OutboundRegions { get; }
+
+        /// <summary>
+        /// The visitor receives this object through its IRegionsHolder overload.
+        /// </summary>
+        public override void Accept(System.Func<Visitors.IMonObjectVisitor> factory)
+        {
+            factory().Visit(this);
+        }
     }
 }

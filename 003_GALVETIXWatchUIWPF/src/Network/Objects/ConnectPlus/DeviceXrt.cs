@@ -5,5 +5,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
     /// </summary>
     public class DeviceXrt : MonitoringObject
     {
+        /// <summary>
+        /// The visitors have no overload for this type, so nothing is visited.
+        /// </summary>
+        public override void Accept(System.Func<Visitors.IMonObjectVisitor> factory)
+        {
+        }
     }
 }

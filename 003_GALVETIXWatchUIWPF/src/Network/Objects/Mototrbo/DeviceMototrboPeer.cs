@@ -4,13 +4,14 @@ using System.Collections.ObjectModel;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
-using GALVETIX.Watch.UI.WPF.Common.Interfaces;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using static GALVETIX.Watch.UI.WPF.Network.Objects.Network.RouteStrategy;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 {
+	using ServerWatch = GALVETIX.Watch.Objects.Rest.Data.ServerWatch;
+
 	public class DeviceMototrboPeer : MonitoringObject, IRegionsHolder
 	{
 		/// <summary>

@@ -27,9 +27,7 @@ using GALVETIX.Watch.UI.WPF.Services.Notification;
 using GALVETIX.Watch.UI.WPF.Tooltips;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Watch.Charts.PulseGraph2;
-using GALVETIX.Watch.UI.WPF.Network.Objects.PulseGraph;
 using GALVETIX.Watch.UI.WPF.Network.Services.Messaging;
-using GALVETIX.Watch.UI.WPF.ViewModel.ValueConverters;
 using System.Xml.Linq;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo

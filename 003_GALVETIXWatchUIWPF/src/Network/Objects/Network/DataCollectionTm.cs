@@ -816,7 +816,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
             public override void Run()
             {
                 // The node stays in the tree with a not-existing status and is not disposed.
-                m_item.Data.TrySetStatus(ConnectionStatus.NotExist, Resources.ObjectNotOnServer);
+                m_item.Data.TrySetStatus(ConnectionStatus.NotOnServer, Resources.ObjectNotOnServer);
             }
         }
 

@@ -2,13 +2,10 @@ using GALVETIX.Common.Interfaces;
 using GALVETIX.Logger;
 using GALVETIX.Map.Wpf;
 using GALVETIX.Shared;
-using GALVETIX.Templates.Services;
 using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
-using GALVETIX.Watch.Materials.Infrastructure.Tasks;
-using GALVETIX.Watch.Materials.Infrastructure.Validation;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Rest;
@@ -21,14 +18,13 @@ using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed;
 using GALVETIX.Watch.UI.WPF.Network.Services.Messaging;
 using GALVETIX.Watch.UI.WPF.ViewModels;
-using GALVETIX.Watch.Utils;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Settings = GALVETIX.Watch.UI.WPF.Properties.Settings;
+using Settings = GALVETIX.Watch.UI.WPF.Settings;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 {

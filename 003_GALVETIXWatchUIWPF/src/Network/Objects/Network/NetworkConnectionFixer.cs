@@ -1,12 +1,8 @@
-using GALVETIX.Watch.Objects.Connection;
-using GALVETIX.Watch.ClientAPI.Firebird.Connections;
 using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ConnectionControl;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Mind;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
-using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch.Dashboard;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;

@@ -29,7 +29,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.PerformanceMonitor
 
             // Health may be null; then only the base disconnect runs.
             if (m_enterprisePm.Health != null)
-                m_enterprisePm.Health.HealthClientConnectionStatus = ConnectionStatus.ClientNotConnectedToServer;
+                m_enterprisePm.Health.HealthClientConnectionStatus = ConnectionStatus.Disconnected;
         }
     }
 }

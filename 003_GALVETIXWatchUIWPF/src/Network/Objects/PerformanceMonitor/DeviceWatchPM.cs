@@ -30,7 +30,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.PerformanceMonitor
 
             // Skipped when Health is null, so the record is only touched if it exists.
             if (m_data.Health != null)
-                m_data.Health.HealthClientConnectionStatus = ConnectionStatus.ClientNotConnectedToServer;
+                m_data.Health.HealthClientConnectionStatus = ConnectionStatus.Disconnected;
         }
     }
 }

@@ -111,7 +111,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
                     throw new Exception(Resources.AttentionRequired);
                 }
 
-                if (State.ClientStatus == ConnectionStatus.Working) return;
+                if (State.ClientStatus == ConnectionStatus.Connected) return;
 
                 m_serverInfo.HostName = cp.HostName;
                 m_serverInfo.Port = cp.Port;
@@ -138,7 +138,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
                     // Runs on the awaiting context after the connect task, and only when it did
                     // not throw; Working is set only after this call succeeds.
                     m_client.SendReadyForEvents();
-                    State.ClientStatus = ConnectionStatus.Working;
+                    State.ClientStatus = ConnectionStatus.Connected;
                     State.Message = "";
                     OnStateChanged();
                 } catch (OperationCanceledException) {
@@ -161,7 +161,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
             public async Task Disconnect() {
                 if (State.ClientStatus == ConnectionStatus.Disconnected) return;
 
-                State.ClientStatus = ConnectionStatus.Stopping;
+                State.ClientStatus = ConnectionStatus.Disconnecting;
                 OnStateChanged();
 
                 try {
@@ -372,7 +372,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
             /// server.
             /// </summary>
             private DtoNode<IData> LoadHierarchy() {
-                return State.ClientStatus != ConnectionStatus.Working
+                return State.ClientStatus != ConnectionStatus.Connected
                     ? new DtoNode<IData>(null)
                     : JsonConvert.DeserializeObject<DtoNode<IData>>(m_client.LoadDevices(), Converters.Read);
             }

@@ -1,5 +1,4 @@
 using GALVETIX.Shared.Network;
-using GALVETIX.Watch.Objects.Commands.Client;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Commands.Server;
 using GALVETIX.Watch.Objects.Rest.Data;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Region;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Visitors

@@ -17,7 +17,6 @@ using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
-using GALVETIX.Watch.Materials.Infrastructure.Unsubscriber;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
 {

@@ -65,7 +65,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.WatchContextMenu.Providers
 										// Any other connection state gives an empty list;
 										// returning early skips the parameter loop, which has
 										// nothing to set anyway.
-										if (monObj.State.ClientStatus != ConnectionStatus.Offline)
+										if (monObj.State.ClientStatus != ConnectionStatus.Disconnected)
 										{
 											return list;
 										}

@@ -1,7 +1,6 @@
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByRadio;
-using GALVETIX.Watch.UI.WPF.Framework.UI;
 using System;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
 using GALVETIX.Watch.Objects.Filter;

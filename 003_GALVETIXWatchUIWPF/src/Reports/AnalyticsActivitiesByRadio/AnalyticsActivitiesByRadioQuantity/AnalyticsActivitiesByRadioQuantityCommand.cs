@@ -1,7 +1,4 @@
 using System;
-using GALVETIX.Map.Common.Utils;
-using GALVETIX.Map.Wpf.Controls.Map;
-using GALVETIX.Map.Wpf.Controls.Map.Layers.ObjectLayer.Mark.Point;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByRadio;
 using GALVETIX.Watch.Objects.Filter;
@@ -9,15 +6,10 @@ using GALVETIX.Watch.UI.WPF.Framework;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
-using GALVETIX.Watch.UI.WPF.Reports.Model;
-using GALVETIX.Watch.UI.WPF.Reports.MessageWindow;
-using GALVETIX.Watch.UI.WPF.Windows.ActiveTargetsWindow;
-using GALVETIX.Watch.UI.WPF.Windows.MainWindow;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
-using GALVETIX.Watch.UI.WPF.Reports.MapReport;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActivitiesByRadioQuantity
 {

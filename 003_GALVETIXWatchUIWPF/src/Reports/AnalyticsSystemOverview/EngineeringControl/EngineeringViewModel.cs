@@ -9,6 +9,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using GALVETIX.Time;
+using JetBrains.Annotations;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview.EngineeringView;
 using GALVETIX.Watch.Objects.Config;

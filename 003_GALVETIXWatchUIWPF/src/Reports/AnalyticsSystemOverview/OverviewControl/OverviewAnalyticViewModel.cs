@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Core.ServerMode;
-using GALVETIX.Common.WPF.Reports.UserControls;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview.EngineeringView;
 using GALVETIX.Watch.Objects.Config;

@@ -16,7 +16,6 @@ using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsSystemOverview.EngineeringView;
 using GALVETIX.Watch.Objects.Config;
-using GALVETIX.Watch.Objects.Extensions;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.DateRange;

@@ -3,7 +3,6 @@
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.License;
-using GALVETIX.Shared.Interfaces.Logger;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Quantity;
@@ -11,7 +10,6 @@ using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Shared.Helpers;
-using GALVETIX.Shared.Interfaces.XmlSerializable;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.OptionsCallSource;
 

@@ -1,6 +1,4 @@
-using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
-using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Properties;
 

@@ -11,5 +11,15 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         Connecting = 4,
         Connected = 8,
         NotOnServer = 32,
+        Soft = 64,
+        Missed = 128,
+        DisabledRepeater = 256,
+        DataItem = 512,
+        NoLicense = 1024,
+        CsStandby = 2048,
+        Error = 4096,
+        Authorized = 8192,
+        Unavailable = 16384,
+        AttentionRequired = 32768,
     }
 }

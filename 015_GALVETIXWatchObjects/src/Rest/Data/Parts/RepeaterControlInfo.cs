@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Xml.Serialization;
-using GALVETIX.Common.Schemas;
-using GALVETIX.Watch.Materials.Infrastructure.Interfaces;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Properties;
 using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;

@@ -15,7 +15,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         /// first. Each callback is optional and runs once per match or miss.
         /// </summary>
         public static void MergeLists<T1, T2>(
-            IEnumerable<T1> first,
+            this IEnumerable<T1> first,
             IEnumerable<T2> second,
             Func<T2, T1, bool> compare,
             Action<T1> onOnlyInFirst = null,

@@ -55,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
         /// number needs a matching case there.
         /// </summary>
         public override Version GetVersion() => new Version(1, 0);
-        public override GALVETIX.Watch.Objects.Config.Base.ConfigType Type => NS
+        public override GALVETIX.Watch.Objects.Config.Base.ConfigType Type => GALVETIX
             .Watch.Objects.Config.Base.ConfigType.MapLocalization;
 
         #endregion //Override ConfigBase

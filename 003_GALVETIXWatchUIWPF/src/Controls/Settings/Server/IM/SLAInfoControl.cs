@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Common.WPF.Controls;
 using GALVETIX.Common.WPF.Framework.Commands;
-using GALVETIX.Common.WPF.Framework.ViewModel;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM;

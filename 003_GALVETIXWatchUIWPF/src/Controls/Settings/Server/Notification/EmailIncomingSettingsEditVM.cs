@@ -10,7 +10,7 @@ using GALVETIX.Shared.Pop3;
 using GALVETIX.Shared.Smtp;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Config;
-using GALVETIX.Watch.UI.WPF.Annotations;
+using JetBrains.Annotations;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 {

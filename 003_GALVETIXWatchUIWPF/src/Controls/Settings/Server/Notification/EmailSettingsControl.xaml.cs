@@ -9,7 +9,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;
-using GALVETIX.Common.Extensions;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Grid.WPF;
 using GALVETIX.Shared.Notifications;

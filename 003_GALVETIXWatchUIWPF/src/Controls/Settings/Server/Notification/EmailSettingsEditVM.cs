@@ -9,7 +9,7 @@ using GALVETIX.Shared.Notifications.OAuth;
 using GALVETIX.Shared.Smtp;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Config;
-using GALVETIX.Watch.UI.WPF.Annotations;
+using JetBrains.Annotations;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 {

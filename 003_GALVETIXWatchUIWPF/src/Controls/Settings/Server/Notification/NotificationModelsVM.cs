@@ -12,6 +12,7 @@ using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
+using Account = GALVETIX.Watch.Objects.Auth.Accounts.Account;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification;
 

@@ -5,7 +5,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using GALVETIX.Logger.Settings;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Vms;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges
@@ -83,7 +82,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges
             }
             catch (Exception e)
             {
-                Logger.WriteLog(e);
+                GALVETIX.Logger.Settings.Logger.WriteLog(e);
             }
 
             // The fixed seed gives the same demo values each time, all in [-130, -20).

@@ -1,6 +1,5 @@
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Auth.Accounts;
-using GALVETIX.Watch.Objects.Auth.Sessions;
 using GALVETIX.Watch.UI.WPF.Properties;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

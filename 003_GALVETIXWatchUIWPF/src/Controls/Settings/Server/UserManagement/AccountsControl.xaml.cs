@@ -250,7 +250,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
                                 {
                                     Watch.Objects.Auth.Users.UserRole.Administrator =>
                                         AccountManagementStrategy.ForAdmin(Server, () => Window.GetWindow(this)),
-                                    Watch.Objects.Auth.Users.UserRole.User =>
+                                    Watch.Objects.Auth.Users.UserRole.Standard =>
                                         AccountManagementStrategy.ForUser(Server, () => Window.GetWindow(this)),
                                     _ => throw new ArgumentException("Role")
                                 };

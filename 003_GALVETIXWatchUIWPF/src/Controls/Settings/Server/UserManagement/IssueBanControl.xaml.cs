@@ -8,8 +8,8 @@ using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Auth.Accounts;
-using GALVETIX.Watch.UI.WPF.Controls.Authorization;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
+using Account = GALVETIX.Watch.Objects.Auth.Accounts.Account;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
 {

@@ -192,7 +192,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
         /// Any device whose client connection is not Up counts as unknown, regardless of its
         /// alarms.
         /// </summary>
-        public bool IsUnknown => m_objects.Any(x => (x.Object.State.ClientStatus != ConnectionStatus.Up));
+        public bool IsUnknown => m_objects.Any(x => (x.Object.State.ClientStatus != ConnectionStatus.Connected));
 
         public bool IsMinor => m_objects.Any(o => o.Object.State.WorstAlarm != null && o.Object.State.WorstAlarm.Severity == SeverityType.MINOR);
 
@@ -396,7 +396,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             {
                 // One device can be counted both as unknown and as minor or major, so ok can go
                 // below the real number of normal devices, even negative.
-                if (obj.Object.State.ClientStatus != ConnectionStatus.Up) unknown++;
+                if (obj.Object.State.ClientStatus != ConnectionStatus.Connected) unknown++;
                 if (obj.Object.State.WorstAlarm?.Severity == SeverityType.MINOR) minor++;
                 if (obj.Object.State.WorstAlarm?.Severity == SeverityType.MAJOR) major++;
             }

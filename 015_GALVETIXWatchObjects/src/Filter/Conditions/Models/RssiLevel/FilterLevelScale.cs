@@ -1,6 +1,5 @@
 using GALVETIX.Watch.Objects.Properties;
 using System;
-using GALVETIX.Shared.Interfaces.XmlSerializable;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel
 {

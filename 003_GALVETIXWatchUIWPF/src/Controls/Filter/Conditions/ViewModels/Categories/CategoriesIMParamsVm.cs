@@ -12,7 +12,6 @@ using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Filter.Categories;
-using GALVETIX.Watch.Objects.IM.Filter.Messages;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages;

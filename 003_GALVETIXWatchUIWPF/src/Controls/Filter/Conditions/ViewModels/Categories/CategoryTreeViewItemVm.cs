@@ -31,8 +31,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Categories
 
         public string Localize()
         {
-            // NonDefined means no sub-category, so the category's description is used instead.
-            Enum enumKey = SubCategory != IncidentSubCategory.NonDefined ? (Enum)SubCategory : Category;
+            // Unknown means no sub-category, so the category's description is used instead.
+            Enum enumKey = SubCategory != IncidentSubCategory.Unknown ? (Enum)SubCategory : Category;
             Name = LocalizableDescriptionHelper.GetValue(enumKey);
             return Name;
         }

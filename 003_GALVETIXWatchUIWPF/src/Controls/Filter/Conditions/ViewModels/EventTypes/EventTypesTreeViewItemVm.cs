@@ -37,12 +37,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.EventTypes
 
         /// <summary>
         /// Looks up the event-type name under a lower-case key
-        /// "enum_statuseventtypesenum_&lt;type&gt;"; when EventType is All or no entry exists, the
+        /// "enum_statuseventtypesenum_&lt;type&gt;"; when EventType is Unknown (the default) or no entry exists, the
         /// category's localized description is used.
         /// </summary>
         public string Localize()
         {
-            if (EventType != StatusEventTypesEnum.All)
+            if (EventType != StatusEventTypesEnum.Unknown)
             {
                 object result;
                 if (LanguageResourceLoader.Instance.TryGetValue($"Enum_StatusEventTypesEnum_{EventType.ToString()}".ToLower(), out result))

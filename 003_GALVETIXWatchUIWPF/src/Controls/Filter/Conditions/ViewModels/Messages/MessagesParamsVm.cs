@@ -8,7 +8,6 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
     using System.Windows.Input;
     using Common;
     using GALVETIX.Common.WPF.Framework.Commands;
-    using Controls.Filter.General.ViewModels;
     using Objects.Filter.Conditions.Models.Messages;
     using Objects.NotifyMessages;
     using Tree.Model.TreeCollection;

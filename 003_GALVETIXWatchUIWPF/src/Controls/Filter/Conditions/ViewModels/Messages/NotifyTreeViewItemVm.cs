@@ -1,13 +1,10 @@
 using System;
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.WPF.Binding;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Shared.Monitoring;
-using GALVETIX.Shared.Users;
 using GALVETIX.Watch.Objects.NotifyMessages;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms;
-using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.TreeItemVms;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
 {
@@ -38,9 +35,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
 
         public string Localize()
         {
-            // A subclass other than None takes precedence; the first constructor leaves SubType at
+            // A subclass other than SYS_Unknown (the zero value) takes precedence; the first constructor leaves SubType at
             // its default, so the class itself supplies the key.
-            var key = SubType == NotifySubClass.None ? Type : (Enum)SubType;
+            var key = SubType == NotifySubClass.SYS_Unknown ? Type : (Enum)SubType;
 
             // Calling this again after a culture change refreshes Name, and the new text is also
             // returned.

@@ -10,7 +10,6 @@ using GALVETIX.Watch.Objects.Filter.Conditions.Models.StructureV2;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.KeyValue;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using System.Collections;
 using System.Windows;

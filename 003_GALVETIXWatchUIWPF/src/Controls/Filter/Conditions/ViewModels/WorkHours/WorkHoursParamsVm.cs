@@ -8,6 +8,7 @@ using GALVETIX.Watch.UI.WPF.Properties;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.WorkHours
 {
+    using TimeSpan = System.TimeSpan;
     /// <summary>
     /// View model for the working-hours condition: round the clock, the same hours every day, or
     /// hours set per weekday.

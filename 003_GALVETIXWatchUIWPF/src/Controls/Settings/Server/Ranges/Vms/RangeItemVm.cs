@@ -68,7 +68,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Vms
         /// <summary>
         /// Assigns fields directly, so no change notifications are raised while building.
         /// </summary>
-        public RangeItemVm(int? value, string text, string localizedTextKey, Color? color, ThemeKeys? colorKey, bool isReadOnly = false) : this()
+        public RangeItemVm(int? value, string text, string localizedTextKey, Color? color, ThemeKeys? colorKey = null, bool isReadOnly = false) : this()
         {
             m_value = value;
             m_text = text;

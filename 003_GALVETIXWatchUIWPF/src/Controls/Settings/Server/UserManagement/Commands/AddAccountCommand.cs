@@ -35,7 +35,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Commands
         {
             // A new account starts with an empty login and password, the user role and a value of
             // 1.
-            var account = new Account(Guid.NewGuid(), string.Empty, string.Empty, Time.DateTimeEx.Now, Objects.Auth.Users.UserRole.ROLE_USER, 1, null, false);
+            var account = new Account(Guid.NewGuid(), string.Empty, string.Empty, Time.DateTimeEx.Now, Objects.Auth.Users.UserRole.Standard, 1, null, false);
             Account = account;
 
             var c = new AccountControl(new AccountDescriptor(account, null), m_canEditRole, m_canEditConn, ViewMode.Add, onOk);

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Controls.Ban;
 using GALVETIX.Watch.UI.WPF.Network.Services.UserManagement;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.UI.WPF.Services;

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Logger;
-using GALVETIX.Shared.Interfaces;
 using GALVETIX.Time;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {

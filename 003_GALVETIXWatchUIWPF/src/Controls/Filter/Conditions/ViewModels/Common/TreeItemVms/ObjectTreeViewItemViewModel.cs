@@ -1,26 +1,12 @@
 using GALVETIX.Common.WPF.ViewModel;
-using GALVETIX.LockManager;
 using GALVETIX.Shared;
 using GALVETIX.Shared.Common;
-using GALVETIX.Shared.Events;
 using GALVETIX.Shared.Helpers;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.ClientAPI.LockManager;
-using GALVETIX.Watch.ClientAPI.Rest;
-using GALVETIX.Watch.Materials.Model.Structures;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Base;
-using GALVETIX.Watch.Objects.Cache;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV2;
-using GALVETIX.Watch.UI.WPF.Controls.Tabs;
-using GALVETIX.Watch.UI.WPF.Controls.Watch;
-using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel;
-using GALVETIX.Watch.UI.WPF.Controls.Watch.ViewModel.StructureV2;
-using GALVETIX.Watch.UI.WPF.LockManager.ViewModel;
-using GALVETIX.Watch.UI.WPF.Objects;
-using GALVETIX.WPF;
 
 namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms
 {

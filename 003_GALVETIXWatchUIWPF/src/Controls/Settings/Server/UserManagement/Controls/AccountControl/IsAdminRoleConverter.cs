@@ -18,7 +18,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Controls
         {
             if (value is UserRole role)
             {
-                return role == UserRole.ROLE_ADMIN;
+                return role == UserRole.Administrator;
             }
 
             // Values that are not a role pass through unchanged.
@@ -30,7 +30,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Controls
             if (value is bool role)
             {
                 // False maps to ROLE_USER, so any other role becomes ROLE_USER after a round trip.
-                return role ? UserRole.ROLE_ADMIN : UserRole.ROLE_USER;
+                return role ? UserRole.Administrator : UserRole.Standard;
             }
 
             return value;

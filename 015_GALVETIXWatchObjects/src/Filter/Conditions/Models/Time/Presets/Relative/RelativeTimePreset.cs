@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Linq;
-using GALVETIX.Monitoring.Objects.MVVM.Attribute;
 using GALVETIX.Monitoring.Objects.MVVM.Enum;
-using GALVETIX.Monitoring.Objects.MVVM.TypeIndicator.SumTypes;
 using GALVETIX.Watch.Objects.Properties;
 
 namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative
