@@ -517,7 +517,17 @@ namespace DevExpress.Xpf.Charts
         /// <summary>Where (argument, value) is drawn: linear over the axes' visual ranges in the pane.</summary>
         public ControlCoordinates DiagramToPoint(object argument, double value, AxisX2D axisX, AxisY2D axisY)
         {
-            var area = PaneArea;
+            return DiagramToPoint(argument, value, axisX, axisY, PaneArea);
+        }
+
+        /// <summary>Where (argument, value) is drawn in the given pane (in the default pane's area while it is not laid out).</summary>
+        public ControlCoordinates DiagramToPoint(object argument, double value, AxisX2D axisX, AxisY2D axisY, Pane pane)
+        {
+            return DiagramToPoint(argument, value, axisX, axisY, pane != null && !pane.Bounds.IsEmpty ? pane.Bounds : PaneArea);
+        }
+
+        private ControlCoordinates DiagramToPoint(object argument, double value, AxisX2D axisX, AxisY2D axisY, Rect area)
+        {
             double xMin = axisX.ActualVisualRange.ActualMinValueInternal, xMax = axisX.ActualVisualRange.ActualMaxValueInternal;
             double yMin = axisY.ActualVisualRange.ActualMinValueInternal, yMax = axisY.ActualVisualRange.ActualMaxValueInternal;
             double x = ArgumentToDouble(argument);

@@ -326,9 +326,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.DialogWindow
                         }
                         catch (Exception e)
                         {
-                            Settings.Logger.WriteLog(Logger.LogSeverity.Error,"<<< Application Unknown Error >>>");
-                            Settings.Logger.WriteLog(e);
-                            Settings.Logger.WriteLog(Logger.LogSeverity.Error,"<<< END >>>");
+                            GALVETIX.Watch.UI.WPF.Settings.Logger.WriteLog(Logger.LogSeverity.Error,"<<< Application Unknown Error >>>");
+                            GALVETIX.Watch.UI.WPF.Settings.Logger.WriteLog(e);
+                            GALVETIX.Watch.UI.WPF.Settings.Logger.WriteLog(Logger.LogSeverity.Error,"<<< END >>>");
                             // If showing fails, the system message box is used instead, keeping
                             // the same owner, text, buttons and default result.
                             var result = MessageBox.Show(owner, messageText, caption, button, icon, defaultResult, options == MessageBoxOptions.ServiceNotification ? System.Windows.MessageBoxOptions.ServiceNotification : System.Windows.MessageBoxOptions.None);

@@ -66,12 +66,10 @@ namespace GALVETIX.Watch.UI.WPF.Converters.Filter
                     case FilterIMStatuses.PendingResolution:
                         return Resources.Enum_FilterIMStatuses_PendingResolution;
 
-                    // The enum and resource names differ here: SLATimeRisk maps to SLAtRisk and
-                    // SLATimeBreach maps to SLABreached.
-                    case FilterIMStatuses.SLATimeRisk:
+                    case FilterIMStatuses.SLAtRisk:
                         return Resources.Enum_FilterIMStatuses_SLAtRisk;
 
-                    case FilterIMStatuses.SLATimeBreach:
+                    case FilterIMStatuses.SLABreached:
                         return Resources.Enum_FilterIMStatuses_SLABreached;
 
                     case FilterIMStatuses.Closed:

@@ -23,7 +23,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         /// </summary>
         public LogicTree()
         {
-            m_defaultTreeForView = CreateLtForView(ApplicationType.Control);
+            m_defaultTreeForView = CreateLtForView(ApplicationType.ChannelLevel);
         }
 
         /// <summary>
@@ -108,22 +108,22 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
 
             switch (lvl)
             {
-                case ApplicationType.Control:
+                case ApplicationType.ChannelLevel:
                     root = tree.AddChild(new TagServerWatchWithSlots());
                     break;
-                case ApplicationType.ControlPlus:
+                case ApplicationType.PeerLevel:
                     root = tree.AddChild(new TagServerWatchWithPeers());
                     break;
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     root = tree.AddChild(new TagServerWatchWithSystems());
                     break;
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.SystemAndPeerLevel:
                     root = tree.AddChild(new TagServerWatchWithSystemsOrPeers());
                     break;
-                case ApplicationType.Base:
+                case ApplicationType.ServerLevel:
                     root = tree.AddChild(new TagServerWatch());
                     break;
-                case ApplicationType.CapMax:
+                case ApplicationType.CapacityMax:
                     root = tree.AddChild(new TagServerWatchWithOnlyCapMaxSystems());
                     break;
             }
@@ -133,14 +133,14 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
             // CapMax gets a single bare CapacityMax system and skips the other system kinds. The
             // shared Append*ForFilter methods would throw for it, except
             // AppendCapacityMaxForFilter.
-            if (lvl == ApplicationType.CapMax)
+            if (lvl == ApplicationType.CapacityMax)
             {
                 AppendOnlyCapacityMaxForFilter(root, lvl);
                 return tree;
             }
 
             // We need to create Roip Node only for RoipSwftAgent
-            if (lvl == ApplicationType.RoipSwftAgent)
+            if (lvl == ApplicationType.SystemAndPeerLevel)
                 root.AddChild(new TagRoipSwiftAgent());
 
             AppendGaldezoForFilter(root, lvl);
@@ -161,15 +161,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         static void AppendGaldezo(INode<TagBase> node, ApplicationType lvl)
         {
             var tmp = node.AddChild(new TagSystemGaldezo());
-            if (lvl == ApplicationType.GaldezoOrLcp)
+            if (lvl == ApplicationType.SystemLevel)
                 return;
 
             // Repeater slots exist only at the Control and APIHost levels; ControlPlus and
             // RoipSwftAgent stop at the peer.
-            if (lvl is ApplicationType.ControlPlus or ApplicationType.RoipSwftAgent or ApplicationType.Control or ApplicationType.APIHost)
+            if (lvl is ApplicationType.PeerLevel or ApplicationType.SystemAndPeerLevel or ApplicationType.ChannelLevel or ApplicationType.Objects)
             {
                 tmp = tmp.AddChild(new TagPeer());
-                if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                 {
                     // This node is for getting RepeaterSlots bsFROfflineBitmask
                     tmp.AddChild(new TagRepeaterSlot());
@@ -188,16 +188,16 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         {
             switch (lvl)
             {
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     node.AddChild(new TagSystemGaldezo());
                     break;
-                case ApplicationType.ControlPlus:
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.PeerLevel:
+                case ApplicationType.SystemAndPeerLevel:
                     node.AddChild(new TagSystemGaldezo())
                         .AddChild(new TagPeer());
                     break;
-                case ApplicationType.Control:
-                case ApplicationType.APIHost:
+                case ApplicationType.ChannelLevel:
+                case ApplicationType.Objects:
                     node.AddChild(new TagSystemGaldezoWithSlots())
                         .AddChild(new TagPeerWithSlots())
                         .AddChild(new TagRepeaterSlot());
@@ -213,17 +213,17 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         static void AppendLcp(INode<TagBase> node, ApplicationType lvl)
         {
             var tmp = node.AddChild(new TagSystemLcp());
-            if (lvl == ApplicationType.GaldezoOrLcp)
+            if (lvl == ApplicationType.SystemLevel)
                 return;
 
-            if (lvl is ApplicationType.ControlPlus or ApplicationType.RoipSwftAgent or ApplicationType.Control or ApplicationType.APIHost)
+            if (lvl is ApplicationType.PeerLevel or ApplicationType.SystemAndPeerLevel or ApplicationType.ChannelLevel or ApplicationType.Objects)
             {
                 // TagPeerFromSite0 is a sibling of the link node, not its child, because tmp is
                 // not reassigned here.
                 tmp.AddChild(new TagPeerFromSite0());
                 tmp = tmp.AddChild(new TagLinkEstablishSite());
                 tmp = tmp.AddChild(new TagPeer());
-                if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                 {
                     // This node is for getting RepeaterSlots bsFROfflineBitmask
                     tmp.AddChild(new TagRepeaterSlot());
@@ -238,11 +238,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         {
             switch (lvl)
             {
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     node.AddChild(new TagSystemLcp());
                     break;
-                case ApplicationType.ControlPlus:
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.PeerLevel:
+                case ApplicationType.SystemAndPeerLevel:
                     // As in the view tree, the site-0 peer sits beside the site node under the
                     // system, and the peers sit below the site.
                     var tmp = node.AddChild(new TagSystemLcp());
@@ -250,8 +250,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
                     tmp.AddChild(new TagSiteWithSlots())
                         .AddChild(new TagPeer());
                     break;
-                case ApplicationType.Control:
-                case ApplicationType.APIHost:
+                case ApplicationType.ChannelLevel:
+                case ApplicationType.Objects:
                     node.AddChild(new TagSystemLcpWithSlots())
                         .AddChild(new TagSiteWithSlots())
                         .AddChild(new TagPeerWithSlots())
@@ -265,15 +265,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         static void AppendCapacityPlus(INode<TagBase> node, ApplicationType lvl)
         {
             var tmp = node.AddChild(new TagSystemCapacityPlus());
-            if (lvl == ApplicationType.GaldezoOrLcp)
+            if (lvl == ApplicationType.SystemLevel)
                 return;
 
-            if (lvl is ApplicationType.ControlPlus or ApplicationType.RoipSwftAgent or ApplicationType.Control or ApplicationType.APIHost)
+            if (lvl is ApplicationType.PeerLevel or ApplicationType.SystemAndPeerLevel or ApplicationType.ChannelLevel or ApplicationType.Objects)
             {
                 // Capacity Plus and ERDM have no site level, so the site-0 peer takes the place of
                 // the peer node.
                 tmp = tmp.AddChild(new TagPeerFromSite0());
-                if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                 {
                     // This node is for getting RepeaterSlots bsFROfflineBitmask
                     tmp.AddChild(new TagRepeaterSlot());
@@ -288,18 +288,18 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         {
             switch (lvl)
             {
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     node.AddChild(new TagSystemCapacityPlus());
                     break;
-                case ApplicationType.ControlPlus:
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.PeerLevel:
+                case ApplicationType.SystemAndPeerLevel:
                     // The filter tree puts a plain TagPeer here where the view tree uses
                     // TagPeerFromSite0.
                     node.AddChild(new TagSystemCapacityPlus())
                         .AddChild(new TagPeer());
                     break;
-                case ApplicationType.Control:
-                case ApplicationType.APIHost:
+                case ApplicationType.ChannelLevel:
+                case ApplicationType.Objects:
                     node.AddChild(new TagSystemCapacityPlusWithSlots())
                         .AddChild(new TagPeerWithSlots())
                         .AddChild(new TagRepeaterSlot());
@@ -311,13 +311,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         static void AppendErdm(INode<TagBase> node, ApplicationType lvl)
         {
             var tmp = node.AddChild(new TagSystemErdm());
-            if (lvl == ApplicationType.GaldezoOrLcp)
+            if (lvl == ApplicationType.SystemLevel)
                 return;
 
-            if (lvl is ApplicationType.ControlPlus or ApplicationType.RoipSwftAgent or ApplicationType.Control or ApplicationType.APIHost)
+            if (lvl is ApplicationType.PeerLevel or ApplicationType.SystemAndPeerLevel or ApplicationType.ChannelLevel or ApplicationType.Objects)
             {
                 tmp = tmp.AddChild(new TagPeerFromSite0());
-                if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                 {
                     // This node is for getting RepeaterSlots bsFROfflineBitmask
                     tmp.AddChild(new TagRepeaterSlot());
@@ -332,16 +332,16 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
         {
             switch (lvl)
             {
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     node.AddChild(new TagSystemErdm());
                     break;
-                case ApplicationType.ControlPlus:
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.PeerLevel:
+                case ApplicationType.SystemAndPeerLevel:
                     node.AddChild(new TagSystemErdm())
                         .AddChild(new TagPeer());
                     break;
-                case ApplicationType.Control:
-                case ApplicationType.APIHost:
+                case ApplicationType.ChannelLevel:
+                case ApplicationType.Objects:
                     node.AddChild(new TagSystemErdmWithSlots())
                         .AddChild(new TagPeerWithSlots())
                         .AddChild(new TagRepeaterSlot());
@@ -364,15 +364,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
             _ = tmp.AddChild(new TagVrcGateway());
             _ = tmp.AddChild(new TagDataGatewayMax());
 
-            if (lvl == ApplicationType.GaldezoOrLcp)
+            if (lvl == ApplicationType.SystemLevel)
                 return;
 
-            if (lvl is ApplicationType.ControlPlus or ApplicationType.RoipSwftAgent or ApplicationType.Control or ApplicationType.APIHost)
+            if (lvl is ApplicationType.PeerLevel or ApplicationType.SystemAndPeerLevel or ApplicationType.ChannelLevel or ApplicationType.Objects)
             {
                 tmp = tmp.AddChild(new TagRfSiteMax());
                 tmp = tmp.AddChild(new TagPeer());
 
-                if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                 {
                     // This node is for getting RepeaterSlots bsFROfflineBitmask
                     tmp.AddChild(new TagRepeaterSlot());
@@ -389,27 +389,27 @@ namespace GALVETIX.Watch.UI.WPF.Network.LogicTree
             // The WithSlots system tag is used at every level here, including GaldezoOrLcp, unlike
             // the other filter methods. The VRC gateway is added only for CapMax.
             var tmp = node.AddChild(new TagSystemCapacityMaxWithSlots());
-            if (lvl == ApplicationType.CapMax)
+            if (lvl == ApplicationType.CapacityMax)
                 tmp.AddChild(new TagVrcGateway());
 
             switch (lvl)
             {
-                case ApplicationType.GaldezoOrLcp:
+                case ApplicationType.SystemLevel:
                     break;
-                case ApplicationType.ControlPlus:
-                case ApplicationType.Control:
-                case ApplicationType.APIHost:
-                case ApplicationType.RoipSwftAgent:
+                case ApplicationType.PeerLevel:
+                case ApplicationType.ChannelLevel:
+                case ApplicationType.Objects:
+                case ApplicationType.SystemAndPeerLevel:
                     tmp = tmp.AddChild(new TagRfSiteMaxWithSlots());
                     tmp = tmp.AddChild(new TagPeer());
-                    if (lvl is ApplicationType.Control or ApplicationType.APIHost)
+                    if (lvl is ApplicationType.ChannelLevel or ApplicationType.Objects)
                     {
                         // This node is for getting RepeaterSlots bsFROfflineBitmask
                         tmp.AddChild(new TagRepeaterSlot());
                     }
                     break;
                 // CapMax stops at the site, with no peers or slots below it.
-                case ApplicationType.CapMax:
+                case ApplicationType.CapacityMax:
                     tmp = tmp.AddChild(new TagRfSiteMaxWithSlots());
                     break;
                 default: throw new InvalidOperationException();

@@ -121,7 +121,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
             {
                 switch (data.Type)
                 {
-                    case DataType.FieldForceRepeater:
+                    case DataType.RepeaterSlot:
                         // Items whose state says they were removed are skipped, so they neither
                         // count as slots nor raise any flag.
                         if (IsItemOnServer(data))
@@ -131,16 +131,16 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         break;
                         
                     case DataType.Repeater:
-                    case DataType.MURepeater:
-                    case DataType.SignalRepeater:
+                    case DataType.Peer:
+                    case DataType.RepeaterVirtual:
                         if (IsItemOnServer(data))
                         {
                             info.HasPeer = true;
                         }
                         break;
                         
-                    case DataType.System:
-                    case DataType.SignalSystem:
+                    case DataType.SystemGeneric:
+                    case DataType.CapMax:
                         if (IsItemOnServer(data))
                         {
                             info.HasSystem = true;
@@ -153,7 +153,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.Roip:
+                    case DataType.RoipGatewaySwift:
                         if (IsItemOnServer(data))
                         {
                             info.HasSwiftAgent = true;
@@ -207,7 +207,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
 
                 switch (data.Type)
                 {
-                    case DataType.EmptyEnterprisePM:
+                    case DataType.EnterprisePM:
                         // Only the direct parent is checked; a CapMax further up still gives the
                         // plain Enterprise PM tag.
                         var firstParentData = TryGetFirstParentData(node);
@@ -221,15 +221,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.EmptyWatchPM:
+                    case DataType.WatchPM:
                         tags.Add(new TagWatchPM());
                         break;
                         
-                    case DataType.FieldForceRepeater:
+                    case DataType.RepeaterSlot:
                         tags.Add(new TagRepeaterSlot());
                         break;
                         
-                    case DataType.MonitoringNetwork:
+                    case DataType.Root:
                         tags.Add(new TagMonitoringNetwork());
                         break;
                         
@@ -242,8 +242,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         break;
                         
                     case DataType.Repeater:
-                    case DataType.MURepeater:
-                    case DataType.SignalRepeater:
+                    case DataType.Peer:
+                    case DataType.RepeaterVirtual:
                         // Peers whose Wid is null get no tags here but are still added to the
                         // result with an empty set.
                         if (!data.Wid.IsNull)
@@ -273,7 +273,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.Site:
+                    case DataType.SiteLE:
                         if (!data.Wid.IsNull)
                         {
                             tags.Add(new TagSiteAny());
@@ -293,7 +293,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.Roip:
+                    case DataType.RoipGatewaySwift:
                         tags.Add(new TagRoipSwiftAgent());
                         tags.Add(new TagRoipAny());
                         break;
@@ -341,8 +341,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.System:
-                    case DataType.SignalSystem:
+                    case DataType.SystemGeneric:
+                    case DataType.CapMax:
                         tags.Add(new TagSystemAny());
                         
                         // An undefined system type falls through with TagSystemAny only.
@@ -372,7 +372,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                                 }
                                 break;
                                 
-                            case WatchSystemType.ERdm:
+                            case WatchSystemType.ERDM:
                                 tags.Add(new TagSystemErdm());
                                 if (info.SlotCount > 0)
                                 {
@@ -380,7 +380,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                                 }
                                 break;
                                 
-                            case WatchSystemType.GALDEZO:
+                            case WatchSystemType.IPSite:
                                 tags.Add(new TagSystemGaldezo());
                                 if (info.SlotCount > 0)
                                 {
@@ -388,7 +388,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                                 }
                                 break;
                                 
-                            case WatchSystemType.LCP:
+                            case WatchSystemType.LinkedCapacityPlus:
                                 tags.Add(new TagSystemLcp());
                                 if (info.SlotCount > 0)
                                 {
@@ -398,7 +398,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         }
                         break;
                         
-                    case DataType.CapMaxSite:
+                    case DataType.CapMaxRfSite:
                         if (!data.Wid.IsNull)
                         {
                             tags.Add(new TagRfSiteMax());
@@ -414,15 +414,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                         {
                             switch (element.CapMaxType)
                             {
-                                case CapMaxElementType.DataServer:
+                                case CapMaxElementType.CapMaxDgw:
                                     tags.Add(new TagDataGatewayMax());
                                     break;
                                     
-                                case CapMaxElementType.TrunkingController:
+                                case CapMaxElementType.CapMaxTc:
                                     tags.Add(new TagControllerTrunking());
                                     break;
                                     
-                                case CapMaxElementType.VrcGateway:
+                                case CapMaxElementType.CapMaxVgw:
                                     tags.Add(new TagVrcGateway());
                                     break;
                             }
@@ -537,7 +537,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
             }
             // Types other than SystemGeneric and CapMax report as undefined and get no
             // type-specific tag.
-            return WatchSystemType._Undefined;
+            return WatchSystemType.Unknown;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Common.WPF.ViewModel;
 using GALVETIX.Tree.Model.Collections;
+using GALVETIX.Watch.UI.WPF.Network.Actions;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ActionSelector;
 using GALVETIX.Watch.UI.WPF.Network.LogicTree;
 using GALVETIX.Watch.UI.WPF.Properties;
@@ -231,17 +232,17 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                     return new ActionSetDescriptor(tag.Name, (int)tag.Type,
                     new[]
                     {
-                        new ActionDescriptor((int) InfoType.InfoMonitoring, Resources.FindOnMap)
+                        new ActionDescriptor((int) ActionType.FindOnMap, Resources.FindOnMap)
                     });
                 // Servers offer connect, disconnect, delete and hide actions.
                 case TagType.ServerWatch:
                     return new ActionSetDescriptor(tag.Name, (int)tag.Type, 
                     new[]
                     {
-                        new ActionDescriptor((int) InfoType.ConnectServer, Resources.Cmd_Connect),
-                        new ActionDescriptor((int) InfoType.DisconnectServer, Resources.Cmd_Disconnect),
-                        new ActionDescriptor((int) InfoType.DeleteServer, Resources.txtDelete),
-                        new ActionDescriptor((int) InfoType.HideSite, Resources.txtHide)
+                        new ActionDescriptor((int) ActionType.Connect, Resources.Cmd_Connect),
+                        new ActionDescriptor((int) ActionType.Disconnect, Resources.Cmd_Disconnect),
+                        new ActionDescriptor((int) ActionType.Delete, Resources.txtDelete),
+                        new ActionDescriptor((int) ActionType.Hide, Resources.txtHide)
                     });
                     
                 case TagType.ControllerTrunking:

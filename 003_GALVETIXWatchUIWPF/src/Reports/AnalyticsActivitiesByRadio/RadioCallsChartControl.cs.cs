@@ -448,27 +448,27 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 
             if (series == LocationPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.NavigationParameters);
+                return Localizer.Localize(NotifyClass.Location);
             }
             if (series == RegistrationPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.RegistrationData);
+                return Localizer.Localize(NotifyClass.Registration);
             }
             if (series == SystemPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.Statuses);
+                return Localizer.Localize(NotifyClass.System);
             }
             if (series == TelemetryPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.Sensors);
+                return Localizer.Localize(NotifyClass.Telemetry);
             }
             if (series == TextMessagesPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.Messages);
+                return Localizer.Localize(NotifyClass.TextMessages);
             }
             if (series == UserPackagesPoints)
             {
-                return Localizer.Localize(NotifyClass.AccessList);
+                return Localizer.Localize(NotifyClass.OptionBoard);
             }
 
             return null;
@@ -531,8 +531,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
         
         private void ForwardClick(SeriesPoint point)
         {
-            // Min1 is the finest frame, so there is nothing to drill into.
-            if (TimeFrame.Value == DatePart.Min1)
+            // Minute is the finest frame, so there is nothing to drill into.
+            if (TimeFrame.Value == DatePart.Minute)
             {
                 return;
             }
@@ -661,9 +661,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 
             switch (TimeFrame.Value)
             {
+                case DatePart.Hours4:
+                case DatePart.Hours2:
                 case DatePart.Hour:
-                case DatePart.Min30:
-                case DatePart.Min15:
                     axes.AxisX.DateTimeScaleOptions = new ManualDateTimeScaleOptions
                     {
                         AggregateFunction = AggregateFunction.Minimum,
@@ -672,11 +672,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
                         MeasureUnit = DateTimeMeasureUnit.Hour,
                     };
                     break;
-                case DatePart.Min10:
-                case DatePart.Min5:
-                case DatePart.Min3:
-                case DatePart.Min2:
-                case DatePart.Min1:
+                case DatePart.Minutes45:
+                case DatePart.Minutes30:
+                case DatePart.Minutes15:
+                case DatePart.Minutes5:
+                case DatePart.Minute:
                     axes.AxisX.DateTimeScaleOptions = new ManualDateTimeScaleOptions
                     {
                         AggregateFunction = AggregateFunction.Minimum,
@@ -707,31 +707,31 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
             }
 
             // Grid spacing is set separately per frame, in units of the measure unit chosen above.
-            // For example, Min30 uses 2 hours and Min5 uses 30 minutes.
+            // For example, Hours2 uses 2 hours and Minutes30 uses 30 minutes.
             switch (TimeFrame.Value)
             {
-                case DatePart.Min15:
+                case DatePart.Hour:
                     ((ManualDateTimeScaleOptions) axes.AxisX.DateTimeScaleOptions).GridSpacing = 1;
                     break;
-                case DatePart.Min30:
+                case DatePart.Hours2:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 2;
                     break;
-                case DatePart.Hour:
+                case DatePart.Hours4:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 4;
                     break;
-                case DatePart.Min1:
+                case DatePart.Minute:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 1;
                     break;
-                case DatePart.Min2:
+                case DatePart.Minutes5:
                     ((ManualDateTimeScaleOptions) axes.AxisX.DateTimeScaleOptions).GridSpacing = 5;
                     break;
-                case DatePart.Min3:
+                case DatePart.Minutes15:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 15;
                     break;
-                case DatePart.Min5:
+                case DatePart.Minutes30:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 30;
                     break;
-                case DatePart.Min10:
+                case DatePart.Minutes45:
                     ((ManualDateTimeScaleOptions)axes.AxisX.DateTimeScaleOptions).GridSpacing = 45;
                     break;
             }

@@ -396,7 +396,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox {
         return;
       }
       // The Days frame is not drilled into by clicking.
-      if(TimeFrame.Value == DatePart.Days) {
+      if(TimeFrame.Value == DatePart.Day) {
         return;
       }
       if(SelectedFrame != DateTime.MinValue) {

@@ -346,7 +346,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
 
       foreach (TimeFrame timeFrame in frames)
       {
-        string text = string.Format(Resources.text_Format_GoToTimeframe, timeFrame.Localize());
+        string text = string.Format(Properties.Resources.text_Format_GoToTimeframe, timeFrame.Localize());
 
         Tuple<Period, TimeFrame> tag = Tuple.Create(period, timeFrame);
 
@@ -537,8 +537,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
       // A value of -1 is drawn as zero height. Such an item as the last one also gets no closing
       // point.
       return point.Value == -1
-        ? new SeriesPoint(point.Argument, 0)
-        : new SeriesPoint(point.Argument, point.Value);
+        ? new SeriesPoint((DateTime)point.Argument, 0)
+        : new SeriesPoint((DateTime)point.Argument, point.Value);
     }
 
     private void UpdateUsageSeries()
@@ -555,7 +555,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
         // example, the last item at 10:00 with an hourly frame adds a point at 11:00.
         if (item == usagePoints.Last() && item.Value != -1)
         {
-          UsageSeries.Points.Add(new SeriesPoint(item.Argument + TimeFrame.GetSpan(), item.Value));
+          UsageSeries.Points.Add(new SeriesPoint((DateTime)(item.Argument + TimeFrame.GetSpan()), item.Value));
         }
       }
 
@@ -644,8 +644,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
 
     void ForwardClick(SeriesPoint point)
     {
-      // At the year frame a plain click does nothing. Drill-down is still possible from the menu.
-      if (TimeFrame.Value == DatePart.Year) //Rewind disabled if timeframe is year
+      // At the coarsest (week) frame a plain click does nothing. Drill-down is still possible from the menu.
+      if (TimeFrame.Value == DatePart.Week) //Rewind disabled if timeframe is the coarsest (week)
       {
         return;
       }

@@ -292,7 +292,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 			{
 				// Updates points in place: matching points stay, new ones are added and stale ones
 				// removed, so unchanged points are not redrawn.
-				MergeLists(kvp.Value, ChartControl.Diagram.Series[kvp.Key].Points,
+				kvp.Value.MergeLists(ChartControl.Diagram.Series[kvp.Key].Points,
 					(tgt, src) => tgt.NumericalArgument == src.Item1 &&
 						tgt.Value == src.Item2,
 					src => ChartControl.Diagram.Series[kvp.Key].Points.Add(new SeriesPoint(src.Item1, src.Item2)),
@@ -368,7 +368,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 					series.Value = vm.Value ?? Int32.MinValue;
 					Int32 index = newItems.IndexOf(vm);
 
-					if (series.Brush.Color != Palette[index])
+					if (((SolidColorBrush)series.Brush).Color != Palette[index])
 					{
 						series.Brush = new SolidColorBrush(Palette[index]);
 						if (series.Brush.CanFreeze)

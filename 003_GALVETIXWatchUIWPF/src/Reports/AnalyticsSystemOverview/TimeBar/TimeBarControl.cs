@@ -242,8 +242,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
 
             m_maxY = (double)m_diagram.AxisY.WholeRange.ActualMaxValue;
             m_minY = (double)m_diagram.AxisY.WholeRange.ActualMinValue;
-            m_minimum = new DateTimeEx(m_diagram.AxisX.WholeRange.ActualMinValue);
-            m_maximum = new DateTimeEx(m_diagram.AxisX.WholeRange.ActualMaxValue);
+            m_minimum = new DateTimeEx((DateTime)m_diagram.AxisX.WholeRange.ActualMinValue);
+            m_maximum = new DateTimeEx((DateTime)m_diagram.AxisX.WholeRange.ActualMaxValue);
 
             var pStart = m_diagram.DiagramToPoint(m_minimum, m_minY, m_diagram.AxisX, m_diagram.AxisY);
             var pEnd = m_diagram.DiagramToPoint(m_maximum, m_maxY, m_diagram.AxisX, m_diagram.AxisY);
@@ -338,8 +338,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
                 if (m_diagram.AxisX.WholeRange.ActualMinValue is DateTime &&
                     (DateTime)m_diagram.AxisX.WholeRange.ActualMinValue != DateTime.MinValue)
                 {
-                    m_minimum = new DateTimeEx(m_diagram.AxisX.WholeRange.ActualMinValue);
-                    m_maximum = new DateTimeEx(m_diagram.AxisX.WholeRange.ActualMaxValue);
+                    m_minimum = new DateTimeEx((DateTime)m_diagram.AxisX.WholeRange.ActualMinValue);
+                    m_maximum = new DateTimeEx((DateTime)m_diagram.AxisX.WholeRange.ActualMaxValue);
                     var actualMaxY = (double)m_diagram.AxisY.WholeRange.ActualMaxValue;
 
                     var pMinZero = m_diagram.DiagramToPoint(m_minimum, 0, m_diagram.AxisX, m_diagram.AxisY);

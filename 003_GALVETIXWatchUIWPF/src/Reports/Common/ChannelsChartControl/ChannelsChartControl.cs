@@ -431,19 +431,19 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.ChannelsChartControl
         {
             DisconnectedSeries.Points.Clear();
             foreach (var point in DisconnectedPoints)
-                DisconnectedSeries.Points.Add(new SeriesPoint(point.Argument, point.Value));
+                DisconnectedSeries.Points.Add(new SeriesPoint((DateTime)point.Argument, point.Value));
 
             BusySeries.Points.Clear();
             foreach (var point in BusyPoints)
-                BusySeries.Points.Add(new SeriesPoint(point.Argument, point.Value));
+                BusySeries.Points.Add(new SeriesPoint((DateTime)point.Argument, point.Value));
 
             DisconnectedAndBusySeries.Points.Clear();
             foreach (var point in DisconnectedAndBusyPoints)
-                DisconnectedAndBusySeries.Points.Add(new SeriesPoint(point.Argument, point.Value));
+                DisconnectedAndBusySeries.Points.Add(new SeriesPoint((DateTime)point.Argument, point.Value));
 
             AllChannelsBusySeries.Points.Clear();
             foreach (var point in AllChannelsBusyPoints)
-                AllChannelsBusySeries.Points.Add(new SeriesPoint(point.Argument, point.Value));
+                AllChannelsBusySeries.Points.Add(new SeriesPoint((DateTime)point.Argument, point.Value));
         }
 
         public void ClearData()
@@ -602,8 +602,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.ChannelsChartControl
             // The highlight is drawn up to the current visual Y maximum, so the stacked area fills
             // the full height of the plot for the hovered period.
             var value = diagram.AxisY.ActualVisualRange.ActualMaxValueInternal;
-            var newSeriesPoint = new SeriesPoint(tempPeriod, value);
-            var newSeriesPoint2 = new SeriesPoint(tempPeriod2, value);
+            var newSeriesPoint = new SeriesPoint((DateTime)tempPeriod, value);
+            var newSeriesPoint2 = new SeriesPoint((DateTime)tempPeriod2, value);
             SelectSeries.Points.Add(newSeriesPoint);
             SelectSeries.Points.Add(newSeriesPoint2);
 
@@ -615,8 +615,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.ChannelsChartControl
             if (Keyboard.Modifiers == ModifierKeys.Control || IsLoading)
                 return;
 
-            // The year frame is treated as having no finer period to open on click.
-            if (TimeFrame.Value == DatePart.Year)
+            // The coarsest (week) frame is treated as having no finer period to open on click.
+            if (TimeFrame.Value == DatePart.Week)
                 return;
 
             var chart = (ChartControl)sender;
@@ -690,7 +690,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.ChannelsChartControl
             goToTimeFrame.Items.Clear();
             foreach (var item in list)
             {
-                var header = string.Format(Resources.text_Format_GoToTimeframe, item.Localize());
+                var header = string.Format(Properties.Resources.text_Format_GoToTimeframe, item.Localize());
                 // The tag carries the period and target frame so MenuItemClick needs no access to
                 // the hover state.
                 var tag = Tuple.Create(period, item);

@@ -27,7 +27,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 				case NotifyClass.TextMessages:
 					return Resources.NotifyClass_TextMessages;
 
-				case NotifyClass.Rcm:
+				case NotifyClass.RCM:
 					return Resources.NotifyClass_RCM;
 
 				case NotifyClass.Voice:

@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 		private Brush GetColorBrush()
 		{
 			// Black is used when a class has no legend colour in the theme.
-			Brush result = new SolidColorBrush(Colors.Black);
+			Brush result = new SolidColorBrush(System.Windows.Media.Colors.Black);
 
 			switch(NotifyClass)
 			{
@@ -62,7 +62,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 					result = (SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Voice"];
 					break;
 
-				case NotifyClass.Rcm:
+				case NotifyClass.RCM:
 					result = (SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["PULSE_GRAPH_Legend_Rcm"];
 					break;
 				case NotifyClass.OptionBoard:
@@ -96,8 +96,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 				case NotifyClass.System:
 					return Localizer.Localize(NotifyClass.System);
 
-				case NotifyClass.Rcm:
-					return Localizer.Localize(NotifyClass.Rcm);
+				case NotifyClass.RCM:
+					return Localizer.Localize(NotifyClass.RCM);
 
 				case NotifyClass.Voice:
 					return Localizer.Localize(NotifyClass.Voice);

@@ -535,9 +535,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.TimeSpanChartControl
 
         private void ForwardClick(SeriesPoint point)
         {
-            // Custom time frames have no fixed span, so a click cannot work out a drill-down
+            // Auto time frames have no fixed span, so a click cannot work out a drill-down
             // period.
-            if (TimeFrame.Value == DatePart.Custom)
+            if (TimeFrame.IsAuto)
                 return;
             var st = (DateTime)point.DateTimeArgument;
             var en = st + TimeFrame.GetSpan();

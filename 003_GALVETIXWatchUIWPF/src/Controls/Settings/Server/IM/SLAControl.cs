@@ -221,7 +221,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // On failure the editors are never created.
             if (!response.Success) return;
 
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 m_items = response.Records;
                 // FirstOrDefault gives null when a priority is missing from the reply, and

@@ -35,7 +35,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
         private void SlaTimerOnElapsed(object sender, ElapsedEventArgs e)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 // Once SlaSetTime is set, the gap is measured to it and stays fixed instead of
                 // counting down to now.

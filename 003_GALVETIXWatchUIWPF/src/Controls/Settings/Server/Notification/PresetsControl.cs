@@ -455,7 +455,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
                 // Items changes are posted to the UI thread and are made only on a successful
                 // response. The server's copy of the preset is what gets merged or inserted, not
                 // vm.Model.
-                UI.PostNormal(() =>
+                Framework.UI.PostNormal(() =>
                 {
                     if (!response.Success)
                         return;
@@ -492,7 +492,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             if (!response.Success)
                 return;
 
-            UI.PostNormal (() =>
+            Framework.UI.PostNormal(() =>
             {
                 // A selection is made only when none exists yet, and it is taken from the response
                 // order before merging.
