@@ -9,7 +9,7 @@ using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.Auth.Users;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Rest.Data;
-using GALVETIX.Watch.Objects.Rest.Helper;
+using JsonSerializer = GALVETIX.Watch.Objects.Rest.Helper.JsonSerializer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -7,7 +7,7 @@ namespace GALVETIX.Time
   /// </summary>
   public static class DateTimeExExtensions
   {
-    public static void Write(BinaryWriter writer, DateTimeEx value)
+    public static void Write(this BinaryWriter writer, DateTimeEx value)
     {
       value.Serialize(writer);
     }

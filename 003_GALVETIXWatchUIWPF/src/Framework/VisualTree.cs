@@ -72,7 +72,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework
             return null;
         }
 
-        public static FrameworkElement FindElementByName(DependencyObject parent, string name)
+        public static FrameworkElement FindElementByName(this DependencyObject parent, string name)
         {
             // Only FrameworkElement names are compared, and the first match in depth-first order
             // wins.

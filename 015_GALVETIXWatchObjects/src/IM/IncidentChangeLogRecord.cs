@@ -434,7 +434,7 @@ namespace GALVETIX.Watch.Objects.IM
             // text becomes "" rather than null.
             writer.Write(m_UserLogin ?? "");
             writer.Write(m_incidentId);
-            DateTimeExExtensions.Write(writer, m_creationDateTime);
+            writer.Write(m_creationDateTime);
             writer.Write(m_text ?? "");
             writer.Write(m_OldOwnerUserLogin ?? "");
             writer.Write(m_NewOwnerUserLogin ?? "");

@@ -720,11 +720,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                 // this toggles. Without a date-time range, only the flag changes.
                 if (value && DateTimeRangeVm != null)
                 {
-                    DateTimeRangeVm.AddPreset(Objects.Filter.Conditions.Models.Time.Presets.Relative.RelativeTimePreset.Quarter);
+                    DateTimeRangeVm.AddPreset(Objects.Filter.Conditions.Models.Time.Presets.Relative.RelativeTimePreset.Last15Minutes);
                 }
                 else if (DateTimeRangeVm != null)
                 {
-                    DateTimeRangeVm.RemovePreset(Objects.Filter.Conditions.Models.Time.Presets.Relative.RelativeTimePreset.Quarter);
+                    DateTimeRangeVm.RemovePreset(Objects.Filter.Conditions.Models.Time.Presets.Relative.RelativeTimePreset.Last15Minutes);
                 }
 
                 OnPropertyChanged("Show15Min");

@@ -195,7 +195,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.IM
                                            Resources.txt_im_history_ConfirmedNotification + " " +
                                            (record.NotificationChanel == NotificationChanel.Console
                                                ? Resources.txt_im_history_ThroughTheConsole
-                                               : record.NotificationChanel == NotificationChanel.Email
+                                               : record.NotificationChanel == NotificationChanel.UserEmail
                                                    ? Resources.txt_im_history_ViaEmail
                                                    : record.NotificationChanel == NotificationChanel.Push
                                                        ? Resources.txt_im_history_ViaPush
@@ -207,14 +207,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.IM
                 {
                     switch (record.NotificationChanel)
                     {
-                        case NotificationChanel.Email:
-                        case NotificationChanel.Email_OnlyEmail:
+                        case NotificationChanel.UserEmail:
+                        case NotificationChanel.ListEmail:
                         {
                             // Email failures without an address add no line at all. For the
                             // email-list channel, the list label is shown in place of the login.
                             if (!string.IsNullOrWhiteSpace(record.Email))
                             {
-                                notificationFields.Add((record.NotificationChanel == NotificationChanel.Email_OnlyEmail ? Resources.txt_im_history_EmailList : record.UserLogin) + " (" + record.Email + ")  " + Resources.txt_im_history_ErrorSendingNotification);
+                                notificationFields.Add((record.NotificationChanel == NotificationChanel.ListEmail ? Resources.txt_im_history_EmailList : record.UserLogin) + " (" + record.Email + ")  " + Resources.txt_im_history_ErrorSendingNotification);
                             }
                         }
                             break;
@@ -255,7 +255,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.IM
                     .GroupBy(el => el.UserLogin)
                     .Where(el => el.All(r => r.SuccessfulSending == false && 
                                              (r.NotificationChanel == NotificationChanel.Console ||
-                                              r.NotificationChanel == NotificationChanel.Email ||
+                                              r.NotificationChanel == NotificationChanel.UserEmail ||
                                               r.NotificationChanel == NotificationChanel.Push)));
 
                 if (notNotification.Any())

@@ -30,7 +30,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByGroup
             };
             // The response arrives on a client thread; Callback marshals all model updates back to
             // the UI thread.
-            this.m_client.ExecuteAsyncCommand<AnalyticsActivitiesByGroupRequest, AnalyticsActivitiesByGroupResponse>(this.m_request, this.Callback);
+            this.m_client.ExecuteAsyncCommand<AnalyticsActivitiesByGroupRequest, AnalyticsActivitiesByGroupResponse>((AnalyticsActivitiesByGroupRequest)this.m_request, this.Callback);
         }
 
         private void Callback(AnalyticsActivitiesByGroupRequest request, AnalyticsActivitiesByGroupResponse response)

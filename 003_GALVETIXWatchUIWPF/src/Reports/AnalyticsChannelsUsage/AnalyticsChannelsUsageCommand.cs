@@ -50,7 +50,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChannelsUsage
                 Params = m_target
             };
 
-            m_client.ExecuteAsyncCommand<AnalyticsChannelsUsageRequest, AnalyticsChannelsUsageResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<AnalyticsChannelsUsageRequest, AnalyticsChannelsUsageResponse>((AnalyticsChannelsUsageRequest)m_request, Callback);
         }
 
         private void Callback(AnalyticsChannelsUsageRequest request, AnalyticsChannelsUsageResponse response)

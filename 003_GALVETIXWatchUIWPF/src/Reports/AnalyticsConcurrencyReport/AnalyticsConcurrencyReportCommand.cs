@@ -34,7 +34,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsConcurrencyReport
             {
                 Params = this.m_target
             };
-            this.m_client.ExecuteAsyncCommand<AnalyticsConcurrencyReportRequest, AnalyticsConcurrencyReportResponse>(this.m_request, this.Callback);
+            this.m_client.ExecuteAsyncCommand<AnalyticsConcurrencyReportRequest, AnalyticsConcurrencyReportResponse>((AnalyticsConcurrencyReportRequest)this.m_request, this.Callback);
         }
 
         private void Callback(AnalyticsConcurrencyReportRequest request, AnalyticsConcurrencyReportResponse response)

@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
             {
                 Params = m_target   
             };
-            m_client.ExecuteAsyncCommand<AnalyticsDataOverviewRequest, AnalyticsDataOverviewResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<AnalyticsDataOverviewRequest, AnalyticsDataOverviewResponse>((AnalyticsDataOverviewRequest)m_request, Callback);
         }
 
         private void Callback(AnalyticsDataOverviewRequest request, AnalyticsDataOverviewResponse response)

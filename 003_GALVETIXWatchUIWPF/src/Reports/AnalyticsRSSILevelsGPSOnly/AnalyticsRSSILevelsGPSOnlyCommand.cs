@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsGPSOnly
 				Params = this.m_target,
 				OnlyRssiWithGps = m_onlyRssiWithGps
 			};
-			this.m_client.ExecuteAsyncCommand<AnalyticsRssiLevelsGpsOnlyRequest, AnalyticsRssiLevelsGpsOnlyResponse>(this.m_request, this.Callback);
+			this.m_client.ExecuteAsyncCommand<AnalyticsRssiLevelsGpsOnlyRequest, AnalyticsRssiLevelsGpsOnlyResponse>((AnalyticsRssiLevelsGpsOnlyRequest)this.m_request, this.Callback);
 		}
 
 		private void Callback(AnalyticsRssiLevelsGpsOnlyRequest request, AnalyticsRssiLevelsGpsOnlyResponse response)

@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesByGroup
                 Params = m_target
             };
 
-            m_client.ExecuteAsyncCommand<ReportActivitiesByGroupRequest, ReportActivitiesByGroupResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportActivitiesByGroupRequest, ReportActivitiesByGroupResponse>((ReportActivitiesByGroupRequest)m_request, Callback);
         }
 
         private void Callback(ReportActivitiesByGroupRequest request, ReportActivitiesByGroupResponse response)

@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesByRadio
                 Params = m_target
             };
 
-            m_client.ExecuteAsyncCommand<ReportActivitiesByRadioRequest, ReportActivitiesByRadioResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportActivitiesByRadioRequest, ReportActivitiesByRadioResponse>((ReportActivitiesByRadioRequest)m_request, Callback);
         }
 
         /// <summary>

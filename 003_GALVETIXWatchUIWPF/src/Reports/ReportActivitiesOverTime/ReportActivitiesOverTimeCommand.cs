@@ -37,7 +37,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesOverTime
             base.Execute();
 
             m_request = new ReportActivitiesOverTimeRequest(m_target);
-            m_client.ExecuteAsyncCommand<ReportActivitiesOverTimeRequest, ReportActivitiesOverTimeResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportActivitiesOverTimeRequest, ReportActivitiesOverTimeResponse>((ReportActivitiesOverTimeRequest)m_request, Callback);
         }
 
         private void Callback(ReportActivitiesOverTimeRequest request, ReportActivitiesOverTimeResponse response)

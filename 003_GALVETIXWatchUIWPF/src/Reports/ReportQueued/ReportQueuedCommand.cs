@@ -31,7 +31,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportQueued
             {
                 Params = m_target
             };
-            m_client.ExecuteAsyncCommand<ReportQueuedRequest, ReportQueuedResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportQueuedRequest, ReportQueuedResponse>((ReportQueuedRequest)m_request, Callback);
         }
 
         private void Callback(ReportQueuedRequest request, ReportQueuedResponse response)

@@ -22,7 +22,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRSSINoise {
             base.Execute();
 
             this.m_request = new ReportRSSINoiseRequest { Params = this.m_target };
-            this.m_client.ExecuteAsyncCommand<ReportRSSINoiseRequest, ReportRSSINoiseResponse>(this.m_request, this.Callback);
+            this.m_client.ExecuteAsyncCommand<ReportRSSINoiseRequest, ReportRSSINoiseResponse>((ReportRSSINoiseRequest)this.m_request, this.Callback);
         }
 
         private void Callback(ReportRSSINoiseRequest request, ReportRSSINoiseResponse response) {

@@ -42,7 +42,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportStatusEvents
                     Params = m_target
                 };
 
-            m_client.ExecuteAsyncCommand<ReportStatusEventRequest, ReportStatusEventResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportStatusEventRequest, ReportStatusEventResponse>((ReportStatusEventRequest)m_request, Callback);
         }
         
         private void Callback(ReportStatusEventRequest request, ReportStatusEventResponse response)

@@ -42,7 +42,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportTextMessages
             base.Execute();
             
             m_request = new ReportTextMessagesRequest(m_target);
-            m_client.ExecuteAsyncCommand<ReportTextMessagesRequest, ReportTextMessagesResponse>(m_request, callback);
+            m_client.ExecuteAsyncCommand<ReportTextMessagesRequest, ReportTextMessagesResponse>((ReportTextMessagesRequest)m_request, callback);
         }
 
         private void callback(ReportTextMessagesRequest request, ReportTextMessagesResponse response)

@@ -24,7 +24,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             base.Execute();
 
             m_request = new AnalyticsActivitiesByRadioDurationRequest() { Params = m_target };
-            m_client.ExecuteAsyncCommand<AnalyticsActivitiesByRadioDurationRequest, AnalyticsActivitiesByRadioDurationResponse>(m_request, Callback);
+            m_client.ExecuteAsyncCommand<AnalyticsActivitiesByRadioDurationRequest, AnalyticsActivitiesByRadioDurationResponse>((AnalyticsActivitiesByRadioDurationRequest)m_request, Callback);
         }
 
         private void Callback(AnalyticsActivitiesByRadioDurationRequest request, AnalyticsActivitiesByRadioDurationResponse response)

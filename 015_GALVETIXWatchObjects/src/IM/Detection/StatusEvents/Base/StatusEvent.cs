@@ -69,7 +69,7 @@ namespace GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base
             // The type number must come first; GenerateFromBinary reads it to pick the class
             // before Deserialize runs.
             writer.Write((int) EventType);
-            DateTimeExExtensions.Write(writer, DateTime);
+            writer.Write(DateTime);
             writer.Write(Guid.ToString());
             writer.Write(InMaintenanceMode);
         }

@@ -48,7 +48,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common
         {
             // The default is a copy with its values reset, so HasChanged compares the model
             // against reset values rather than against the state at the start of the edit.
-            m_default = Model.CreateCopy();
+            m_default = ModelItem.CreateCopy(Model);
             m_default.ResetValues();
 
             // The UI is loaded from the model before base.BeginEdit, so the base sees the current

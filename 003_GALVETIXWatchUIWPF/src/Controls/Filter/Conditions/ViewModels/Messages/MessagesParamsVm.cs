@@ -196,10 +196,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
 
             #endregion
 
-            var rcm = target.Classes.FirstOrDefault(el => el.Class == NotifyClass.Rcm);
-            const string rcmCsbk = nameof(NotifySubClass.RCM_CSBK);
+            var rcm = target.Classes.FirstOrDefault(el => el.Class == NotifyClass.RCM);
+            const string rcmCsbk = "CSBK";
 
-            // The RCM shortcut counts as selected only when every RCM subclass except RCM_CSBK is
+            // The RCM shortcut counts as selected only when every RCM subclass except the CSBK ones is
             // included. If the RCM class is absent it is false. The backing field is set directly,
             // so no property change is raised and the tree is not touched.
             m_showRcmSelected = rcm != null && rcm.SubClasses.Where(el => !el.Key.ToString().Contains(rcmCsbk)).All(el => el.Value);
@@ -269,9 +269,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
                             {
                                 var type = item.SubType.ToString();
                                 // Matches by enum name, covering every subtype whose name contains
-                                // "RCM", in any class, except RCM_CSBK, which this shortcut leaves
+                                // "RCM", in any class, except the CSBK ones, which this shortcut leaves
                                 // as it is.
-                                if (type.Contains("RCM") && !type.Contains(nameof(NotifySubClass.RCM_CSBK)))
+                                if (type.Contains("RCM") && !type.Contains("CSBK"))
                                 {
                                     item2.SetIsCheckedSilently(value);
                                     item2.SetIsCheckedUp(value);
@@ -612,7 +612,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
             // Both shortcut flags are derived only from the RCM class node. Without it the flags
             // keep their current values.
             var rootNRM = Items.Children.FirstOrDefault(el => el.Data is NotifyTreeViewItemVm
-                && ((NotifyTreeViewItemVm)el.Data).Type == NotifyClass.Rcm);
+                && ((NotifyTreeViewItemVm)el.Data).Type == NotifyClass.RCM);
 
             if (rootNRM == null)
             {

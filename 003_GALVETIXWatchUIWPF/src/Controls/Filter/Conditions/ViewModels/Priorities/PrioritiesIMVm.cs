@@ -69,10 +69,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Priorities
 
             Values = new ObservableCollection<CollapsedItem>()
             {
-                new CollapsedItem(IncidentPriority.None),
-                new CollapsedItem(IncidentPriority.ModeratePriority),
-                new CollapsedItem(IncidentPriority.MajorPriority),
-                new CollapsedItem(IncidentPriority.CrtPriority),
+                new CollapsedItem(IncidentPriority.Low),
+                new CollapsedItem(IncidentPriority.Moderate),
+                new CollapsedItem(IncidentPriority.High),
+                new CollapsedItem(IncidentPriority.Critical),
             };
         }
 

@@ -45,14 +45,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
             base.FromModelToUi(source);
 
             this.All = source.Scale == FilterLevelScale.All;
-            this.IsOnlyBad = source.Scale == FilterLevelScale.Bad;
+            this.IsOnlyBad = source.Scale == FilterLevelScale.OnlyBad;
             this.IsRange = source.Scale == FilterLevelScale.Range;
-            this.IsOnlyGood = source.Scale == FilterLevelScale.Good;
+            this.IsOnlyGood = source.Scale == FilterLevelScale.OnlyGood;
             this.IsBadAndGood = source.Scale == FilterLevelScale.BadAndGood;
 
             // The stored Value means the bad threshold only when Scale is Bad; otherwise a default
             // is shown, the RSSI Poor threshold (or -110) or 200 for voltage.
-            if (source.Scale == FilterLevelScale.Bad)
+            if (source.Scale == FilterLevelScale.OnlyBad)
                 Value = CheckValue(source.Value);
             else
                 Value = this.IsRssi ?
@@ -61,7 +61,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
 
             // The same stored Value means the good threshold when Scale is Good; otherwise the
             // default is the RSSI Good threshold (or -90) or 230 for voltage.
-            if (source.Scale == FilterLevelScale.Good)
+            if (source.Scale == FilterLevelScale.OnlyGood)
                 ValueGood = CheckValue(source.Value);
             else
                 ValueGood = this.IsRssi ?
@@ -79,17 +79,17 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
             // The flags are checked in this order, so if none is set the scale falls back to
             // Range.
             target.Scale = this.All ? FilterLevelScale.All :
-                this.IsOnlyBad ? FilterLevelScale.Bad :
-                this.IsOnlyGood ? FilterLevelScale.Good :
+                this.IsOnlyBad ? FilterLevelScale.OnlyBad :
+                this.IsOnlyGood ? FilterLevelScale.OnlyGood :
                 this.IsBadAndGood ? FilterLevelScale.BadAndGood :
                 FilterLevelScale.Range;
 
             // Value and ValueGood share target.Value, so only the one matching the chosen scale is
             // written; for other scales the stored value is left unchanged.
-            if (target.Scale == FilterLevelScale.Bad)
+            if (target.Scale == FilterLevelScale.OnlyBad)
                 target.Value = Value;
 
-            if (target.Scale == FilterLevelScale.Good)
+            if (target.Scale == FilterLevelScale.OnlyGood)
                 target.Value = ValueGood;
 
             // Range bounds are always written, even when the scale is not Range.

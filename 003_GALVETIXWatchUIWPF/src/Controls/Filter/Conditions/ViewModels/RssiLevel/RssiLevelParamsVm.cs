@@ -47,14 +47,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
             base.FromModelToUi(source);
 
             this.IsAll = source.Scale == FilterLevelScale.All;
-            this.IsOnlyBad = source.Scale == FilterLevelScale.Bad;
+            this.IsOnlyBad = source.Scale == FilterLevelScale.OnlyBad;
             this.IsRange = source.Scale == FilterLevelScale.Range;
-            this.IsOnlyGood = source.Scale == FilterLevelScale.Good;
+            this.IsOnlyGood = source.Scale == FilterLevelScale.OnlyGood;
             this.IsBadAndGood = source.Scale == FilterLevelScale.BadAndGood;
 
             //при задании фильтра "только плохие" присланное значение преобразовываем
             //с учетом минимума/максимума
-            if (source.Scale == FilterLevelScale.Bad)
+            if (source.Scale == FilterLevelScale.OnlyBad)
                 Value = CheckValue(source.Value);
             else //присылаются только при фильтрах "Только плохие" и "Только хорошие"
                 Value = this.IsRssi ?
@@ -62,9 +62,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
                     200;
 
 
-            // When the scale is not Good, the good threshold defaults to the RSSI Good entry (or
+            // When the scale is not OnlyGood, the good threshold defaults to the RSSI Good entry (or
             // -90), or 220 when not RSSI.
-            if (source.Scale == FilterLevelScale.Good)
+            if (source.Scale == FilterLevelScale.OnlyGood)
                 ValueGood = CheckValue(source.Value);
             else
                 ValueGood = this.IsRssi ?
@@ -82,16 +82,16 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
 
             // Flag order decides the scale; with no flag set the result is Range.
             target.Scale = this.IsAll ? FilterLevelScale.All :
-                this.IsOnlyBad ? FilterLevelScale.Bad :
-                this.IsOnlyGood ? FilterLevelScale.Good :
+                this.IsOnlyBad ? FilterLevelScale.OnlyBad :
+                this.IsOnlyGood ? FilterLevelScale.OnlyGood :
                 this.IsBadAndGood ? FilterLevelScale.BadAndGood :
                     FilterLevelScale.Range;
 
-            // Bad and Good share target.Value, so only the value matching the scale is written.
-            if (target.Scale == FilterLevelScale.Bad)
+            // OnlyBad and OnlyGood share target.Value, so only the value matching the scale is written.
+            if (target.Scale == FilterLevelScale.OnlyBad)
                 target.Value = Value;
 
-            if (target.Scale == FilterLevelScale.Good)
+            if (target.Scale == FilterLevelScale.OnlyGood)
                 target.Value = ValueGood;
 
             target.ValueMax = ValueMax;

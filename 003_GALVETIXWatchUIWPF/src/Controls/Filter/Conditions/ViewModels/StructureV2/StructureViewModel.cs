@@ -206,10 +206,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV
             }
 
             // A key is stored only for a checked, filterable leaf; a checked parent is never
-            // stored itself, so checking a branch stores the keys of its leaves. In SubTest
+            // stored itself, so checking a branch stores the keys of its leaves. In SystemAndPeerLevel
             // applications any checked filterable node counts, inner nodes included.
             Predicate<INode<ObjectTreeViewItemViewModel>> pred = x => x.IsChecked is not null and true && x.DirectChildCount == 0 && Predicates.IsFiltrable(x.Data.Data); 
-            if (target.AppType == ApplicationType.SubTest)
+            if (target.AppType == ApplicationType.SystemAndPeerLevel)
             {
                 pred = x => x.IsChecked is not null and true && Predicates.IsFiltrable(x.Data.Data);
             }
@@ -613,7 +613,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV
             if (getAll)
             {
                 pred = x => x.DirectChildCount == 0 && Predicates.IsFiltrable(x.Data.Data);
-                if (Model.AppType == ApplicationType.SubTest)
+                if (Model.AppType == ApplicationType.SystemAndPeerLevel)
                 {
                     pred = x => Predicates.IsFiltrable(x.Data.Data);
                 }
@@ -621,7 +621,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV
             else
             {
                 pred = x => x.IsChecked is not null and true && x.DirectChildCount == 0 && Predicates.IsFiltrable(x.Data.Data);
-                if (Model.AppType == ApplicationType.SubTest)
+                if (Model.AppType == ApplicationType.SystemAndPeerLevel)
                 {
                     pred = x => x.IsChecked is not null and true && Predicates.IsFiltrable(x.Data.Data);
                 }

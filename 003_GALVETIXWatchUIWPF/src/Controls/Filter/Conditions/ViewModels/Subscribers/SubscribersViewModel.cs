@@ -38,7 +38,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
         #endregion
 
         public SubscribersParamsVm(Func<string> nameFactory, SubscribersParams model) : base(model, nameFactory) {
-            // Starts as "all subscribers" so Type is never Unknown before the model is loaded.
+            // Starts as "all subscribers" so Type is never Default before the model is loaded.
             IsSelectedAllowAll = true;
             AsyncValidation = false;
             Tags = new ObservableCollection<CollapsedItem>();
@@ -230,7 +230,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                 if (IsSelectedMask) return SubscriberType.Mask;
                 if (IsSelectedTags) return SubscriberType.Tags;
 
-                return SubscriberType.Unknown;
+                return SubscriberType.Default;
             }
             set {
                 // All flags are cleared first so that only the one matching the new value is left
@@ -369,13 +369,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
 
             // Badge: empty for all, count of singles or "*" if any range is typed, range size
             // capped, e.g. 1..150 gives "99+", 5..9 gives "5".
-            string info = Type == SubscriberType.AllowAll || Type == SubscriberType.Unknown ? string.Empty :
+            string info = Type == SubscriberType.AllowAll || Type == SubscriberType.Default ? string.Empty :
                 Type == SubscriberType.Single ? Singles == null ? string.Empty:
                     Singles.Contains("-") ? "*" : Singles.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Length.ToString() :
                 Type == SubscriberType.Range ? RangeMax - RangeMin + 1 > 99 ? "99+" : (RangeMax - RangeMin + 1).ToString() :
             "*";
 
-            var txt = Type == SubscriberType.AllowAll || Type == SubscriberType.Unknown ? "all" :
+            var txt = Type == SubscriberType.AllowAll || Type == SubscriberType.Default ? "all" :
                 Type == SubscriberType.Single ? Singles :
                 Type == SubscriberType.Range ? RangeMax.ToString() + RangeMin.ToString() :
                 Type == SubscriberType.Mask ? Mask :
@@ -384,7 +384,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
 
             // OnValueChanged is raised before InfoTxt is assigned, so handlers still see the old
             // InfoTxt.
-            IsAllSelected = Type == SubscriberType.AllowAll || Type == SubscriberType.Unknown;
+            IsAllSelected = Type == SubscriberType.AllowAll || Type == SubscriberType.Default;
             if (InfoTxt != txt)
                 OnValueChanged(nameof(InfoTxt));
 
@@ -399,7 +399,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
 
             // Only the fields relevant to the shared Type are compared; other fields may differ.
             switch (Type) {
-                case SubscriberType.Unknown:
+                case SubscriberType.Default:
                 case SubscriberType.AllowAll:
                     return true;
                 case SubscriberType.Mask:

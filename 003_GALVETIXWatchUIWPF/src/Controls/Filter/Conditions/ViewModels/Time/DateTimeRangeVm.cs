@@ -39,21 +39,20 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
         };
         ObservableCollection<CollapsedItem> m_presets = new ObservableCollection<CollapsedItem>
         {
-            new CollapsedItem(RelativeTimePreset.LastMonth, GetDescription(RelativeTimePreset.LastMonth)),
-            new CollapsedItem(RelativeTimePreset.LastMonthUp, GetDescription(RelativeTimePreset.LastMonthUp)),
-            new CollapsedItem(RelativeTimePreset.LastN, GetDescription(RelativeTimePreset.LastN)),
-            new CollapsedItem(RelativeTimePreset.LastYear, GetDescription(RelativeTimePreset.LastYear)),
-            new CollapsedItem(RelativeTimePreset.LastYearUp, GetDescription(RelativeTimePreset.LastYearUp)),
-            new CollapsedItem(RelativeTimePreset.Day, GetDescription(RelativeTimePreset.Day)),
-            new CollapsedItem(RelativeTimePreset.Hour, GetDescription(RelativeTimePreset.Hour)),
-            new CollapsedItem(RelativeTimePreset.Month, GetDescription(RelativeTimePreset.Month)),
+            new CollapsedItem(RelativeTimePreset.PreviousMonth, GetDescription(RelativeTimePreset.PreviousMonth)),
+            new CollapsedItem(RelativeTimePreset.MonthToDate, GetDescription(RelativeTimePreset.MonthToDate)),
+            new CollapsedItem(RelativeTimePreset.Last4Hours, GetDescription(RelativeTimePreset.Last4Hours)),
+            new CollapsedItem(RelativeTimePreset.PreviousYear, GetDescription(RelativeTimePreset.PreviousYear)),
+            new CollapsedItem(RelativeTimePreset.YearToDate, GetDescription(RelativeTimePreset.YearToDate)),
+            new CollapsedItem(RelativeTimePreset.Last24Hours, GetDescription(RelativeTimePreset.Last24Hours)),
+            new CollapsedItem(RelativeTimePreset.Last60Minutes, GetDescription(RelativeTimePreset.Last60Minutes)),
+            new CollapsedItem(RelativeTimePreset.Last30Days, GetDescription(RelativeTimePreset.Last30Days)),
             new CollapsedItem(RelativeTimePreset.Today, GetDescription(RelativeTimePreset.Today)),
-            new CollapsedItem(RelativeTimePreset.Week, GetDescription(RelativeTimePreset.Week)),
-            new CollapsedItem(RelativeTimePreset.Year, GetDescription(RelativeTimePreset.Year)),
+            new CollapsedItem(RelativeTimePreset.Last7Days, GetDescription(RelativeTimePreset.Last7Days)),
             new CollapsedItem(RelativeTimePreset.Yesterday, GetDescription(RelativeTimePreset.Yesterday)),
-            new CollapsedItem(RelativeTimePreset.LastWeek, GetDescription(RelativeTimePreset.LastWeek)),
-            new CollapsedItem(RelativeTimePreset.LastWeekUp, GetDescription(RelativeTimePreset.LastWeekUp)),
-            new CollapsedItem(RelativeTimePreset.Quarter, GetDescription(RelativeTimePreset.Quarter))
+            new CollapsedItem(RelativeTimePreset.PreviousWeek, GetDescription(RelativeTimePreset.PreviousWeek)),
+            new CollapsedItem(RelativeTimePreset.WeekToDate, GetDescription(RelativeTimePreset.WeekToDate)),
+            new CollapsedItem(RelativeTimePreset.Last15Minutes, GetDescription(RelativeTimePreset.Last15Minutes))
         };
         readonly ObservableCollection<CollapsedItem> m_timeFrames = new ObservableCollection<CollapsedItem>();
 
@@ -100,7 +99,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             {
                 switch (source.DateRange.Type)
                 {
-                    case DateRangeType.Period:
+                    case DateRangeType.Between:
                         type = DateRangeIndex.Between;
                         break;
                     case DateRangeType.Before:
@@ -120,7 +119,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
                         throw new System.ArgumentOutOfRangeException();
                 }
             }
-            else if (source.Type == TimeParamsType.Preset)
+            else if (source.Type == TimeParamsType.Presets)
             {
                 // Any parent type other than DateRange or Preset leaves the index at None, which
                 // matches no entry in Types, so Type becomes null.
@@ -132,7 +131,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
 
             // The time frame is read from whichever part is active; presets and date ranges each
             // keep their own.
-            var tfItem = source.Type == TimeParamsType.Preset ? m_model.Preset.Timeframe : m_model.DateRange.Timeframe;
+            var tfItem = source.Type == TimeParamsType.Presets ? m_model.Preset.Timeframe : m_model.DateRange.Timeframe;
             // Assigns a fresh item built from the stored time frame; InvalidateTimeFrame then
             // replaces it with the matching entry from the rebuilt list.
             SelectedTimeFrame = new CollapsedItem(tfItem, tfItem.Description);
@@ -175,15 +174,15 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
                     break;
                 case DateRangeIndex.Between:
                     target.Type = TimeParamsType.DateRange;
-                    target.DateRange.Type = DateRangeType.Period;
+                    target.DateRange.Type = DateRangeType.Between;
                     target.DateRange.Begin = new DateTimeEx(Begin.LocalDateTime);
                     target.DateRange.End = new DateTimeEx(End.LocalDateTime);
                     target.DateRange.Timeframe = (TimeFrame?)SelectedTimeFrame?.Item ?? TimeFrame.Auto;
                     break;
                 case DateRangeIndex.PredefinedValues:
-                    target.Type = TimeParamsType.Preset;
-                    // A missing or non-preset selection falls back to LastYearUp.
-                    target.Preset.RelativePreset = Preset?.Item is RelativeTimePreset ? (RelativeTimePreset)Preset.Item : RelativeTimePreset.LastYearUp;
+                    target.Type = TimeParamsType.Presets;
+                    // A missing or non-preset selection falls back to YearToDate.
+                    target.Preset.RelativePreset = Preset?.Item is RelativeTimePreset ? (RelativeTimePreset)Preset.Item : RelativeTimePreset.YearToDate;
                     target.Preset.Timeframe = (TimeFrame?)SelectedTimeFrame?.Item ?? TimeFrame.Auto;
                     break;
             }

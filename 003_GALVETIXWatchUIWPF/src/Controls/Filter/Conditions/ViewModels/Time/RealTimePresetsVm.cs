@@ -27,18 +27,18 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time {
             m_editValue = new TimePresetsParams(m_model.Preset);
             Values = new ObservableCollection<CollapsedItem>();
             // The order added here is the order shown in the list.
-            Values.Add(new CollapsedItem(RelativeTimePreset.Last10Minutes, GetDescription(RelativeTimePreset.Last10Minutes)));
-            Values.Add(new CollapsedItem(RelativeTimePreset.Last30Minutes, GetDescription(RelativeTimePreset.Last30Minutes)));
-            Values.Add(new CollapsedItem(RelativeTimePreset.Last60Minutes, GetDescription(RelativeTimePreset.Last60Minutes)));
-            Values.Add(new CollapsedItem(RelativeTimePreset.Last90Minutes, GetDescription(RelativeTimePreset.Last90Minutes)));
-            Values.Add(new CollapsedItem(RelativeTimePreset.Last120Minutes, GetDescription(RelativeTimePreset.Last120Minutes)));
+            Values.Add(new CollapsedItem(RelativeTimePreset.Rt1Minutes, GetDescription(RelativeTimePreset.Rt1Minutes)));
+            Values.Add(new CollapsedItem(RelativeTimePreset.Rt5Minutes, GetDescription(RelativeTimePreset.Rt5Minutes)));
+            Values.Add(new CollapsedItem(RelativeTimePreset.Rt10Minutes, GetDescription(RelativeTimePreset.Rt10Minutes)));
+            Values.Add(new CollapsedItem(RelativeTimePreset.Rt15Minutes, GetDescription(RelativeTimePreset.Rt15Minutes)));
+            Values.Add(new CollapsedItem(RelativeTimePreset.Rt1Hour, GetDescription(RelativeTimePreset.Rt1Hour)));
         }
 
         /// <summary>
-        /// Selects 30 minutes as the initial preset and fills the description from it.
+        /// Selects 5 minutes (the model default) as the initial preset and fills the description from it.
         /// </summary>
         public void Init() {
-            SelectedValue = Values.FirstOrDefault(el => (RelativeTimePreset)el.Item == RelativeTimePreset.Last30Minutes);
+            SelectedValue = Values.FirstOrDefault(el => (RelativeTimePreset)el.Item == RelativeTimePreset.Rt5Minutes);
             // A missing selection or converter result gives an empty description rather than null.
             Description = m_converter.Convert(SelectedValue?.Item, null, null, null)?.ToString() ?? string.Empty;
         }
@@ -79,9 +79,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time {
             // Each item holds a RelativeTimePreset, so the cast is valid for every entry in
             // Values.
             var item = Values.FirstOrDefault(el => (RelativeTimePreset)el.Item == source.Preset.RelativePreset);
-            // A preset not in the list falls back to 30 minutes, the same default as Init.
+            // A preset not in the list falls back to 5 minutes, the same default as Init.
             if (item == null)
-                item = Values.FirstOrDefault(el => (RelativeTimePreset)el.Item == RelativeTimePreset.Last30Minutes);
+                item = Values.FirstOrDefault(el => (RelativeTimePreset)el.Item == RelativeTimePreset.Rt5Minutes);
 
             SelectedValue = item;
         }

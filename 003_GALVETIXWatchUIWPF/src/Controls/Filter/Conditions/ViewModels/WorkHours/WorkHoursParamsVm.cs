@@ -71,12 +71,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.WorkHours
         /// <summary>
         /// Only the kinds that carry hours count as an active restriction.
         /// </summary>
-        protected override bool IsEnabled() => Type != WorkHoursType.NotSelected && Type != WorkHoursType.TwentyFourXSeven;
+        protected override bool IsEnabled() => Type != WorkHoursType.Default && Type != WorkHoursType.TwentyFourXSeven;
 
         public WorkHoursType Type
         {
             // Exactly one flag is expected to be set; with none set this falls back to
-            // TwentyFourXSeven, so NotSelected is never returned.
+            // TwentyFourXSeven, so Default is never returned.
             get
             {
                 if (IsSelectedTwentyFourXSeven)
@@ -102,8 +102,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.WorkHours
 
                 switch (value)
                 {
-                    // NotSelected is shown the same as round the clock.
-                    case WorkHoursType.NotSelected:
+                    // Default is shown the same as round the clock.
+                    case WorkHoursType.Default:
                         IsSelectedTwentyFourXSeven = true;
                         break;
                     case WorkHoursType.TwentyFourXSeven:
@@ -195,8 +195,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.WorkHours
                 OnPropertyChanged(nameof(WeekDays));
             }
             // "*" marks a condition that restricts hours; round the clock counts as all selected.
-            Info = Type == WorkHoursType.NotSelected || Type == WorkHoursType.TwentyFourXSeven ? Resources.Filter_All : "*";
-            IsAllSelected = Type == WorkHoursType.NotSelected || Type == WorkHoursType.TwentyFourXSeven;
+            Info = Type == WorkHoursType.Default || Type == WorkHoursType.TwentyFourXSeven ? Resources.Filter_All : "*";
+            IsAllSelected = Type == WorkHoursType.Default || Type == WorkHoursType.TwentyFourXSeven;
             OnValueChanged(nameof(Info));
         }
 
@@ -216,7 +216,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.WorkHours
             // another kind are ignored.
             switch (Type)
             {
-                case WorkHoursType.NotSelected:
+                case WorkHoursType.Default:
                     return true;
 
                 case WorkHoursType.TwentyFourXSeven:

@@ -54,22 +54,22 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Commands
                         if (copy.Profile.PasswordHash != m_account.Profile.PasswordHash ||
                             copy.Profile.EncryptedMobilePassword != m_account.Profile.EncryptedMobilePassword)
                         {
-                            change |= AccountUpdateOptions.Password;
+                            change |= AccountUpdateOptions.PasswordChanged;
                         }
 
                         if (copy.Profile.MaxConnections != m_account.Profile.MaxConnections)
                         {
-                            change |= AccountUpdateOptions.MaxConnections;
+                            change |= AccountUpdateOptions.MultiplicityChanged;
                         }
 
                         if (copy.Profile.Role != m_account.Profile.Role)
                         {
-                            change |= AccountUpdateOptions.Role;
+                            change |= AccountUpdateOptions.RoleChanged;
                         }
 
                         if (copy.Profile.Email != m_account.Profile.Email)
                         {
-                            change |= AccountUpdateOptions.Email;
+                            change |= AccountUpdateOptions.EmailChanged;
 
                         }
 

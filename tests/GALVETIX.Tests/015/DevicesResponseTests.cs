@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Linq;
+using GALVETIX.Shared.Status;
+using GALVETIX.Watch.Objects;
+using GALVETIX.Watch.Objects.Commands.Devices;
+using GALVETIX.Watch.Objects.Rest.Data;
+using GALVETIX.Watch.Objects.Rest.Data.Parts;
+using GALVETIX.Watch.Objects.Rest.Helper;
+using StateInfo = GALVETIX.Watch.Objects.Rest.Data.Parts.StateInfo;
+using Xunit;
+
+namespace GALVETIX.Tests.Objects
+{
+    public class DevicesResponseTests
+    {
+        [Fact]
+        public void DeviceTree_ParsesFromTheResponseJson()
+        {
+            var sysId = Guid.NewGuid();
+            var root = new DtoNode<IData>(RootObject.New);
+            var system = root.AddChild(new SystemGeneric(new StateInfo("System"),
+                new SystemInfo(sysId, SystemTypes.IPSite, MonitoringLevel.Basic, "localhost", 50000)) { Wid = WatchKey.New() });
+            system.AddChild(new SiteLE(3, new StateInfo("Site 3")) { Wid = WatchKey.New() });
+
+            var response = new DevicesResponse { Json = JsonSerializer.Write(root) };
+            var mem = new MemoryStream();
+            response.Serialize(new BinaryWriter(mem));
+            mem.Position = 0;
+            var read = new DevicesResponse();
+            read.Deserialize(new BinaryReader(mem));
+
+            var tree = JsonSerializer.ReadDtoTree(read.Json);
+
+            Assert.IsType<RootObject>(tree.Data);
+            var readSystem = Assert.IsType<SystemGeneric>(tree.Items.Single().Data);
+            Assert.Equal(sysId, readSystem.Info.Id);
+            Assert.Equal(system.Data.Wid, readSystem.Wid);
+            var readSite = tree.Items.Single().Items.Single();
+            Assert.Equal(3, Assert.IsType<SiteLE>(readSite.Data).Id);
+            Assert.Same(tree.Items.Single(), readSite.Parent);
+            Assert.Equal(3, tree.Count);
+
+            // The site's full key is the chain of key parts from the root down to it.
+            var key = (KeyComposite)readSite.GetKeyFull();
+            Assert.Equal(new IData[] { new KeyRoot(Guid.Empty), new KeySystem(sysId), new KeySite(3) }, key.Parts);
+        }
+
+        [Fact]
+        public void KeyComposite_RoundTripsThroughBinary()
+        {
+            var key = KeyComposite.New.AndWith(new KeySystem(Guid.NewGuid())).AndWith(new KeySite(2)).AndWith(new KeyPeer(7)).AndWith(new KeySlot(1));
+            var mem = new MemoryStream();
+            key.Serialize(new BinaryWriter(mem));
+            mem.Position = 0;
+
+            var read = Key<KeyComposite>.CreateFromBinary(new BinaryReader(mem));
+
+            Assert.Equal(key, read);
+            Assert.Equal(key.GetHashCode(), read.GetHashCode());
+            Assert.NotEqual(key, key.WithoutSlot);
+        }
+    }
+}

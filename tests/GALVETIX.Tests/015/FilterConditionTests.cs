@@ -1,0 +1,39 @@
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers;
+using Xunit;
+
+namespace GALVETIX.Tests.Objects
+{
+    public class FilterConditionTests
+    {
+        [Fact]
+        public void SubscriberRange_PassesIdsInsideItsBounds()
+        {
+            var range = new SubscribersParams(100, 200, ApplicationType.Unset);
+
+            Assert.True(range.Passed(null, 100));
+            Assert.True(range.Passed(null, 50, 200));
+            Assert.False(range.Passed(null, 99, 201));
+        }
+
+        [Fact]
+        public void SubscriberSingles_AndAllowAll_Evaluate()
+        {
+            var singles = new SubscribersParams(new[] { 5, 9 }, ApplicationType.Unset);
+            singles.Ranges.Clear();
+
+            Assert.True(singles.Passed(null, 9));
+            Assert.False(singles.Passed(null, 6));
+            Assert.True(new SubscribersParams(ApplicationType.Unset).Passed(null));
+        }
+
+        [Fact]
+        public void Condition_KeepsItsRuleThroughItsBinaryCopy()
+        {
+            var copy = ModelItem.CreateCopy(new SubscribersParams(100, 200, ApplicationType.Unset));
+
+            Assert.True(copy.Passed(null, 150));
+            Assert.False(copy.Passed(null, 250));
+        }
+    }
+}
