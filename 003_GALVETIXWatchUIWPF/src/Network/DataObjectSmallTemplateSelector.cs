@@ -1,10 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.RoIP;
 using GALVETIX.Watch.Objects.Rest.Data;
 
 namespace GALVETIX.Watch.UI.WPF.Network
@@ -60,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Network
             else if (item is EnterprisePM)
                 return this.EnterprisePM;
 
-            else if (item is ServerWatch || item is XrcRepeater || item is XrcVirtual || item is Xrt
+            else if (item is ServerWatch
                 || item is WatchPM || item is RepeaterVirtual || item is CapMax || item is CapMaxRfSite || item is SiteLE || item is RoIPSwiftAgent)
                 return this.ElementSmallStateWithIconTemplate;
 

@@ -62,7 +62,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 		private void Callback(ReportActivitiesByRadioRequest activitiesByRadioRequest, ReportActivitiesByRadioResponse activitiesByRadioResponse)
 		{
 			// The response arrives off the UI thread, so every model update is posted back to it.
-			UI.PostNormal(() =>
+			Framework.UI.PostNormal(() =>
 			{
 				if (activitiesByRadioResponse.Success)
 				{

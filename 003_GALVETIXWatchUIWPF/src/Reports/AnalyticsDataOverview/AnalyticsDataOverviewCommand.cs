@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
         {
             // The callback is async so it can wait for the control to load before filling the
             // charts.
-            UI.PostNormal(async () =>
+            Framework.UI.PostNormal(async () =>
                 {
                     if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {

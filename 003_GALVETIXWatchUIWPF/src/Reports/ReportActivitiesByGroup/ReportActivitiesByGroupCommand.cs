@@ -44,7 +44,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesByGroup
 
         private void Callback(ReportActivitiesByGroupRequest request, ReportActivitiesByGroupResponse response)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                 {

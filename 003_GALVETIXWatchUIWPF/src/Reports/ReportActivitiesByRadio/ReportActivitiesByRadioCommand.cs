@@ -48,7 +48,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesByRadio
         /// </summary>
         private void Callback(ReportActivitiesByRadioRequest activitiesByRadioRequest, ReportActivitiesByRadioResponse activitiesByRadioResponse)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 if (activitiesByRadioResponse.Success)
                 {

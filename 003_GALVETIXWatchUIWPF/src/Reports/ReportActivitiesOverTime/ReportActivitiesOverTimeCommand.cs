@@ -42,7 +42,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportActivitiesOverTime
 
         private void Callback(ReportActivitiesOverTimeRequest request, ReportActivitiesOverTimeResponse response)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
                 {
                     if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {

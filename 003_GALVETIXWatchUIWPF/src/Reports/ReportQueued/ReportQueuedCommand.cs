@@ -36,7 +36,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportQueued
 
         private void Callback(ReportQueuedRequest request, ReportQueuedResponse response)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 // Holds the model lock while Data and IsDataAvailable are replaced, so that other
                 // holders of the lock never see them half-updated.

@@ -28,7 +28,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRSSINoise {
         private void Callback(ReportRSSINoiseRequest request, ReportRSSINoiseResponse response) {
             // The server callback arrives off the UI thread, so the dependency property Data is
             // only set through the dispatcher.
-            UI.PostNormal(() => {
+            Framework.UI.PostNormal(() => {
                 if (response.Success && response.Result == ServerResultCodes.SuccessCode) {
                     this.m_model.Data = new System.Collections.ObjectModel.ObservableCollection<GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus.RSSINoiseRecord>(response.RadioStatusRecords);
                     // IsDataAvailable and the first argument of the success callback both mean at

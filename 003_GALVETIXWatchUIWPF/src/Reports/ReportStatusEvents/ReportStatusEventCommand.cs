@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportStatusEvents
         
         private void Callback(ReportStatusEventRequest request, ReportStatusEventResponse response)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
                 {
                     if (response.Success && response.Result == ServerResultCodes.SuccessCode && response.Result == ServerResultCodes.SuccessCode)
                     {

@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportTextMessages
 
         private void callback(ReportTextMessagesRequest request, ReportTextMessagesResponse response)
         {
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
                 {
                     // Both the transport success flag and a server result code of OK are required
                     // before the records are shown.

@@ -31,7 +31,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
         {
             // The client calls back off the UI thread, so all model and chart updates are posted
             // to the UI dispatcher.
-            UI.PostNormal(() =>
+            Framework.UI.PostNormal(() =>
             {
                 if (response.Success && response.Result == Objects.Commands.ServerResultCodes.SuccessCode)
                 {
