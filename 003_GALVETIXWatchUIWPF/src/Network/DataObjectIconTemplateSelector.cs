@@ -15,9 +15,9 @@ namespace GALVETIX.Watch.UI.WPF.Network
 			{
 				switch (data.IconType)
 				{
-					case Objects.Rest.Data.Parts.IconType.None:
+					case Watch.Objects.Rest.Data.Parts.IconType.None:
 						return null;
-					case Objects.Rest.Data.Parts.IconType.Folder:
+					case Watch.Objects.Rest.Data.Parts.IconType.Folder:
 						return Folder;
 					default:
 						// Icon types other than None and Folder have no template and throw.

@@ -695,6 +695,12 @@ namespace DevExpress.Xpf.Grid
         EntireBranch
     }
 
+    /// <summary>Gives the children of a row object, for a tree list that builds its nodes from them.</summary>
+    public interface IChildNodesSelector
+    {
+        IEnumerable SelectChildren(object item);
+    }
+
     /// <summary>What every tree list node shows to callers: whether it is visible.</summary>
     public abstract class TreeListNodeBase
     {

@@ -195,7 +195,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Actions
                         c.SkipCmdVisibility = stepCount > 1 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
                         //показать окно
-                        Services.Windows.ShowWindow(c, Services.Windows.WindowType.SERVER_CONNECT, Services.Windows.WindowType.SERVER_CONNECT, App.Current.MainWindow, (s, e) =>
+                        WPF.Services.Windows.ShowWindow(c, WPF.Services.Windows.WindowType.SERVER_CONNECT, WPF.Services.Windows.WindowType.SERVER_CONNECT, System.Windows.Application.Current.MainWindow, (s, e) =>
                         {
                             try
                             {

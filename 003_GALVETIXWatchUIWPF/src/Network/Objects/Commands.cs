@@ -125,7 +125,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 									cp.CurrentBrush = new SolidColorBrush(color.Value);
 								}
 								Button setBtn = new Button { Style = Application.Current.Resources["ImportantButtonStyle"] as Style, Margin = new Thickness(20) };
-								setBtn.SetBinding(ContentControl.ContentProperty, new Bindings.Set().ProvideBinding());
+								setBtn.SetBinding(ContentControl.ContentProperty, new Properties.Bindings.Set().ProvideBinding());
 								setBtn.Click += delegate(object sender, RoutedEventArgs args)
 									{
 										// The colour is rebuilt from the RGB channels only, so
@@ -156,7 +156,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								Windows.ShowWindow(d, WindowType.MAP_COLOR_PICKER, monObj,
 									s_setColorAi?.AssociatedUIObject != null ? Window.GetWindow(s_setColorAi.AssociatedUIObject) : null,
 									null, delegate(object sender, EventArgs args) { semaphore.Release(); },
-									new Bindings.SpecifyColor().ProvideBinding());
+									new Properties.Bindings.SpecifyColor().ProvideBinding());
 								await semaphore.WaitAsync();
 
 								// When the window is cancelled, nothing is sent and the stored
@@ -695,19 +695,19 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 					}
 					catch (SigninException ex)
 					{
-						c.SetExternalError(new Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.Message);
+						c.SetExternalError(new Properties.Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.Message);
 						onFail?.Invoke();
 					}
 					catch (AggregateException ex)
 					{
 						// For an AggregateException, the innermost message is shown instead of the
 						// wrapper's generic text.
-						c.SetExternalError(new Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.GetBaseException().Message);
+						c.SetExternalError(new Properties.Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.GetBaseException().Message);
 						onFail?.Invoke();
 					}
 					catch (Exception ex)
 					{
-						c.SetExternalError(new Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.Message);
+						c.SetExternalError(new Properties.Bindings.Error_ServerCannotConnect().ProvideBinding(), ex.Message);
 						onFail?.Invoke();
 					}
 					return Task.FromResult((object) null);

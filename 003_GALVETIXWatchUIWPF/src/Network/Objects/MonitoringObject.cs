@@ -9,6 +9,7 @@ using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.Collections;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Charts.PulseGraph2;
+using GALVETIX.Watch.Materials.Infrastructure.Tasks;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Commands.Server;
@@ -322,7 +323,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
             get
             {
                 if (m_tooltipOpenedCmd == null)
-                    m_tooltipOpenedCmd = Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(OnTooltipOpened);
+                    m_tooltipOpenedCmd = GALVETIX.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd(OnTooltipOpened);
                 return m_tooltipOpenedCmd;
             }
         }
@@ -337,7 +338,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
             get
             {
                 if (m_tooltipClosedCmd == null)
-                    m_tooltipClosedCmd = Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd((_) => OnTooltipClosed());
+                    m_tooltipClosedCmd = GALVETIX.Common.WPF.Framework.Commands.CommandHelper.Instance.NewCmd((_) => OnTooltipClosed());
                 return m_tooltipClosedCmd;
             }
         }

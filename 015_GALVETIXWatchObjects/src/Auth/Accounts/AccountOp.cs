@@ -7,6 +7,10 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
     {
         Unban = 0,
         Ban = 1,
+        /// <summary>
+        /// A block of the account until an expiry, with an optional reason.
+        /// </summary>
+        Block = 2,
         Unknown = 0xFF
     }
 }

@@ -54,7 +54,12 @@ namespace GALVETIX.Watch.Objects.Config.Base
         GroupAlias,
         RadioAlias,
         MobileRoot,
-        MobileGroup
+        MobileGroup,
+        /// <summary>
+        /// The console's own map settings: one map setup, and the list of map setups.
+        /// </summary>
+        MapLocalization,
+        MapLocalization_Settings
     }
 
     /// <summary>

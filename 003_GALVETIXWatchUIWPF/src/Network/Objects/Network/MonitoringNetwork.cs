@@ -6,6 +6,7 @@ using GALVETIX.Tree.Model;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
+using GALVETIX.Watch.Materials.Infrastructure.Tasks;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Rest;

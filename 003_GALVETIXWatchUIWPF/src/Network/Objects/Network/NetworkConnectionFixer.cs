@@ -89,7 +89,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                         // Skip is offered only when there is more than one step, since skipping
                         // the single step would be the same as closing.
                         c.SkipCmdVisibility = stepCount > 1 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-                        Services.Windows.ShowWindow(c, Services.Windows.WindowType.SERVER_CONNECT, Services.Windows.WindowType.SERVER_CONNECT, App.Current.MainWindow, (_, e) =>
+                        WPF.Services.Windows.ShowWindow(c, WPF.Services.Windows.WindowType.SERVER_CONNECT, WPF.Services.Windows.WindowType.SERVER_CONNECT, System.Windows.Application.Current.MainWindow, (_, e) =>
                          {
                              // Closing the window ends the current wait and cuts the chain, so the
                              // loop exits after this step instead of reopening the dialog for the

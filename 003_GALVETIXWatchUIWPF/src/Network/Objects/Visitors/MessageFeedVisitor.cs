@@ -25,7 +25,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Visitors
         /// Both lists are reset on every run, so one visitor can be reused; a null filter accepts
         /// everything.
         /// </summary>
-        public void Run(IEnumerable<IMonitoringObject> objects, Predicate<IMonitoringObject> filter)
+        public void Run(IEnumerable<IMonitoringObject> objects, Predicate<IMonitoringObject> filter = null)
         {
             ChannelKeys.Clear();
             Parts.Clear();

@@ -4,6 +4,7 @@ using GALVETIX.Shared.AsyncQueue;
 using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
+using GALVETIX.Watch.Materials.Infrastructure.Tasks;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Devices;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
