@@ -55,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Network
             else if (item is EnterprisePM)
                 return this.EnterprisePM;
 
-            else if (item is ServerWatch
+            else if (item is ServerWatch || item is XrcRepeater || item is XrcVirtual || item is Xrt
                 || item is WatchPM || item is RepeaterVirtual || item is CapMax || item is CapMaxRfSite || item is SiteLE || item is RoIPSwiftAgent)
                 return this.ElementSmallStateWithIconTemplate;
 

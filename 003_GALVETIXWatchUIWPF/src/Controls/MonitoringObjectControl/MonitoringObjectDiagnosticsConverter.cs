@@ -21,10 +21,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		{
 		    typeof (DeviceMototrboPeer),
             typeof (DeviceRepeater),
-            typeof (DeviceXrcRepeater),
             typeof (DeviceXrcVirtual),
             typeof (DeviceRepeaterXrt),
-            typeof (DeviceCapMaxElement),
             typeof (DeviceEnterprisePM),
             typeof (DeviceWatchPM)
 		};
@@ -36,10 +34,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		{
 		    typeof (DeviceMototrboPeer),
             typeof (DeviceRepeater),
-            typeof (DeviceXrcRepeater),
             typeof (DeviceXrcVirtual),
-            typeof (DeviceRepeaterXrt),
-            typeof (DeviceCapMaxElement)
+            typeof (DeviceRepeaterXrt)
 		};
 
 		/// <summary> 

@@ -1,11 +1,6 @@
 using GALVETIX.Common.WPF.Framework.Theming;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.RoIP;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -208,12 +203,6 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
     /// </summary>
     public static class NetworkDataObjectTypes
     {
-        public static readonly Type Xrt = typeof(Xrt);
-
-        public static readonly Type XrcVirtual = typeof(XrcVirtual);
-
-        public static readonly Type XrcRepeater = typeof(XrcRepeater);
-
         public static readonly Type UserDto = typeof(UserDto);
 
         public static readonly Type SystemGeneric = typeof(SystemGeneric);

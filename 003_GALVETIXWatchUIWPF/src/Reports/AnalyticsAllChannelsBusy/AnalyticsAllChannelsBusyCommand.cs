@@ -89,21 +89,21 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsAllChannelsBusy
                     var busyOrDiscSeries = SeriesFactory.Create(string.Empty, null, true, max);
                     busyOrDiscSeries.AddRangeSimple(response.Points,
                         ChartHelper.CreateSimpleColorizer(ThemeKeys.All_Yellow_S_0E), frame: frame);
-                    var pointsBusy = response.MaxLevels.Select(x => new SeriesPoint(x.Argument, x.Value)).ToList();
+                    var pointsBusy = response.MaxLevels.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList();
                     var busyMax = await Task.Run(() => pointsBusy.Max(x => x.Value));
                     var busySeries = SeriesFactory.Create(string.Empty, new Text_Channels_LabelPattern().ProvideBinding(),
                         true, busyMax, ChannelsSeriesType.Busy);
                     busySeries.AddRangeSimple(pointsBusy, ChartHelper.CreateSimpleColorizer(ThemeKeys.All_Yellow_S_0E), frame: frame);
                     // Each level's first secondary value is taken as the disconnected count, so
                     // every level must carry at least one secondary value.
-                    var pointsDisc = response.MaxLevels.Select(x => new SeriesPoint(x.Argument, x.SecondaryValues[0])).ToList();
+                    var pointsDisc = response.MaxLevels.Select(x => new SeriesPoint((DateTime)x.Argument, x.SecondaryValues[0])).ToList();
                     var discMax = await Task.Run(() => pointsDisc.Max(x => x.Value));
                     var discSeries = SeriesFactory.Create(string.Empty, new Text_Channels_LabelPattern().ProvideBinding(),
                         true, discMax, ChannelsSeriesType.Disconnected);
                     discSeries.AddRangeSimple(pointsDisc, ChartHelper.CreateSimpleColorizer(ThemeKeys.All_Red_D), frame: frame);
                     // The combined level is busy plus disconnected. For example, 3 busy and 2
                     // disconnected give 5.
-                    var pointsBusyOrDisc = response.MaxLevels.Select(x => new SeriesPoint(x.Argument, x.Value + x.SecondaryValues[0])).ToList();
+                    var pointsBusyOrDisc = response.MaxLevels.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value + x.SecondaryValues[0])).ToList();
                     var max2 = await Task.Run(() => pointsBusyOrDisc.Max(x => x.Value));
                     var busyDiscSeries = SeriesFactory.Create(string.Empty, new Text_Channels_LabelPattern().ProvideBinding(),
                         true, max2, ChannelsSeriesType.All);

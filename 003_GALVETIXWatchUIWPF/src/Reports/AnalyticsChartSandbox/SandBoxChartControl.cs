@@ -632,7 +632,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox {
       item.MouseLeave += Menu_MouseLeave;
       item.Items.Clear();
       foreach(TimeFrame frame in frames) {
-        string name = string.Format(Resources.text_Format_GoToTimeframe, frame.Localize());
+        string name = string.Format(Properties.Resources.text_Format_GoToTimeframe, frame.Localize());
         Tuple<Period, TimeFrame> tag = Tuple.Create(period, frame);
         MenuItem newItem = new MenuItem {Tag = tag, Header = name};
         newItem.Click += MenuItemClick;

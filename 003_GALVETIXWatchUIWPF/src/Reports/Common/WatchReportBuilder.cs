@@ -363,11 +363,11 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
         /// </summary>
         private string SubscriberCondition(GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers.SubscribersParams sub, string field)
         {
-            if (sub.Type == GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Singles)
+            if (sub.Type == GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single)
             {
                 return field + ": " + string.Join(", ", sub.Singles);
             }
-            else if (sub.Type == GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Ranges)
+            else if (sub.Type == GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Range)
             {
                 return field + ": " + string.Join(", ", sub.Ranges.Select(z => $"{z.From}-{z.To}"));
             }

@@ -39,7 +39,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 			{
 				Params = m_target
 			};
-			m_client.ExecuteAsyncCommand((ReportAllChannelsBusyRequest)m_request, Callback);
+			m_client.ExecuteAsyncCommand<ReportAllChannelsBusyRequest, ReportAllChannelsBusyResponse>((ReportAllChannelsBusyRequest)m_request, Callback);
 		}
 
 		/// <summary>
@@ -113,7 +113,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 			{
 				Params = m_target
 			};
-			m_Client.ExecuteAsyncCommand(m_request, callback);
+			m_Client.ExecuteAsyncCommand<ReportAllChannelsBusyPartyRequest, ReportAllChannelsBusyPartyResponse>(m_request, callback);
 		}
 
 		/// <summary>

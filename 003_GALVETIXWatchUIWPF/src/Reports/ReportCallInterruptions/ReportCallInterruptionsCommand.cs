@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportCallInterruptions
 
             // The request uses the filter snapshot captured when the command was constructed.
             m_request = new ReportCallInterruptionsRequest() { Params = m_target };
-            m_client.ExecuteAsyncCommand(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportCallInterruptionsRequest, ReportCallInterruptionsResponse>((ReportCallInterruptionsRequest)m_request, Callback);
         }
 
         /// <summary>

@@ -41,7 +41,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportFrequencyUsage
             base.Execute();
 
             m_request = new ReportFrequencyUsageRequest() { Params = m_target };
-            m_client.ExecuteAsyncCommand(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportFrequencyUsageRequest, ReportFrequencyUsageResponse>((ReportFrequencyUsageRequest)m_request, Callback);
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportGPSData
             m_request = new ReportGPSDataRequest() { Params = m_target };
             // The response arrives on a client thread, so Callback must marshal every model change
             // back to the UI thread.
-            m_client.ExecuteAsyncCommand(m_request, Callback);
+            m_client.ExecuteAsyncCommand<ReportGPSDataRequest, ReportGPSDataResponse>((ReportGPSDataRequest)m_request, Callback);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportTextMessages
             // displayed filter does not show it.
             ActualFilter = new FilterAnalyticsViewModel(param, null);
             // Forces the request to SMS notifications regardless of what the user filter held.
-            param.MessagesParams = new MessageTypesParams(NotifyClass.SmsInfo, false);
+            param.MessagesParams = new MessageTypesParams(NotifyClass.TextMessages, false);
                 
             CurrentCommand = new ReportTextMessagesCommand(client, param, this, OnStart, OnComplete, OnError);
             CurrentCommand.Execute();

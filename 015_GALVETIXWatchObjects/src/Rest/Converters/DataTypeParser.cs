@@ -79,6 +79,12 @@ namespace GALVETIX.Watch.Objects.Rest.Converters
                     return DataType.EnterprisePM;
                 case "watchpm":
                     return DataType.WatchPM;
+                case "xrcrepeater":
+                    return DataType.XrcRepeater;
+                case "xrcvirtual":
+                    return DataType.XrcVirtual;
+                case "xrt":
+                    return DataType.Xrt;
                 // Any name not listed here throws ArgumentException with no message.
                 default:
                     throw new ArgumentException();
@@ -153,6 +159,12 @@ namespace GALVETIX.Watch.Objects.Rest.Converters
                     return "enterprisepm";
                 case DataType.WatchPM:
                     return "watchpm";
+                case DataType.XrcRepeater:
+                    return "xrcrepeater";
+                case DataType.XrcVirtual:
+                    return "xrcvirtual";
+                case DataType.Xrt:
+                    return "xrt";
                 // A member with no case here, such as a newly added enum value or an integer cast
                 // to DataType, throws ArgumentException.
                 default:
@@ -200,6 +212,12 @@ namespace GALVETIX.Watch.Objects.Rest.Converters
                     return new WatchPM();
                 case DataType.EnterprisePM:
                     return new EnterprisePM();
+                case DataType.XrcRepeater:
+                    return new XrcRepeater();
+                case DataType.XrcVirtual:
+                    return new XrcVirtual();
+                case DataType.Xrt:
+                    return new Xrt();
                 // This throws InvalidOperationException rather than the ArgumentException thrown
                 // by Parse and ToString, so a caller catching one will not catch the other.
                 default:

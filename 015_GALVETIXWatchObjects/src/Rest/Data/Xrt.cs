@@ -3,10 +3,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
     public partial class Xrt : DataWithState<Xrt>
     {
         #region Propreties
-        /// <summary>
-        /// Not set anywhere in this class.
-        /// </summary>
-        public override DataType Type { get; }
+        public override DataType Type { get; } = DataType.Xrt;
         #endregion
     }
 }

@@ -203,7 +203,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
             }
         }
 
-        private RepeaterOperationStates m_targetState = RepeaterOperationStates.On;
+        private RepeaterOperationStates m_targetState = RepeaterOperationStates.Repeat;
         public bool IsEnabledState
         {
             get
@@ -215,7 +215,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
                 if (IsEnabledState != value)
                 {
                     m_targetStateHasChanges = true;
-                    TargetState = value ? RepeaterOperationStates.On : RepeaterOperationStates.Disabled;
+                    TargetState = value ? RepeaterOperationStates.Repeat : RepeaterOperationStates.Disabled;
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
                 if (IsDisabledState != value)
                 {
                     m_targetStateHasChanges = true;
-                    TargetState = value ? RepeaterOperationStates.Disabled : RepeaterOperationStates.On;
+                    TargetState = value ? RepeaterOperationStates.Disabled : RepeaterOperationStates.Repeat;
                 }
             }
         }
@@ -253,26 +253,26 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 
         public bool IsHighPwrLevel
         {
-            get { return TargetPwrLevel == TransmitPowerLevelValues.High; }
+            get { return TargetPwrLevel == TransmitPowerLevelValues.PWR_LVL_HIGH; }
             set
             {
                 if (value != IsHighPwrLevel)
                 {
                     m_targetStateHasChanges = true;
-                    TargetPwrLevel = value ? TransmitPowerLevelValues.High : TransmitPowerLevelValues.Low;
+                    TargetPwrLevel = value ? TransmitPowerLevelValues.PWR_LVL_HIGH : TransmitPowerLevelValues.PWR_LVL_LOW;
                 }
             }
         }
 
         public bool IsLowPwrLevel
         {
-            get { return TargetPwrLevel == TransmitPowerLevelValues.Low; }
+            get { return TargetPwrLevel == TransmitPowerLevelValues.PWR_LVL_LOW; }
             set
             {
                 if (value != IsLowPwrLevel)
                 {
                     m_targetStateHasChanges = true;
-                    TargetPwrLevel = value ? TransmitPowerLevelValues.Low : TransmitPowerLevelValues.High;
+                    TargetPwrLevel = value ? TransmitPowerLevelValues.PWR_LVL_LOW : TransmitPowerLevelValues.PWR_LVL_HIGH;
                 }
             }
         }
@@ -571,7 +571,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
             // These commands resend the repeater's current state and channel and change only the
             // power level. canExecute turns the action off when the repeater is already at that
             // level.
-            return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.High, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.PWRLevel != TransmitPowerLevelValues.High),
+            return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.PWR_LVL_HIGH, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.PWRLevel != TransmitPowerLevelValues.PWR_LVL_HIGH),
                               () => Properties.Resources.Instance.Cmd_SetTransmitPowerHigh,
                               Icons.Icon_Watch_Menu_power_high);
         }
@@ -583,7 +583,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
                 return null;
             }
 
-            return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.Low, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.PWRLevel != TransmitPowerLevelValues.Low),
+            return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.PWR_LVL_LOW, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.PWRLevel != TransmitPowerLevelValues.PWR_LVL_LOW),
                               () => Properties.Resources.Instance.Cmd_SetTransmitPowerLow,
                               Icons.Icon_Watch_Menu_power_low);
         }
@@ -597,7 +597,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 
             // Only the operation state changes here; the current power and channel are sent back
             // unchanged. The command can run only while the repeater is disabled.
-            return PrepareCmd(CreateWriteCmd(() => RepeaterOperationStates.On, () => m_data.ControlInfo.PWRLevel, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.State.HasFlag(RepeaterOperationStates.Disabled)),
+            return PrepareCmd(CreateWriteCmd(() => RepeaterOperationStates.Repeat, () => m_data.ControlInfo.PWRLevel, () => m_data.ControlInfo.ChannelNo, false, () => m_data.ControlInfo.State.HasFlag(RepeaterOperationStates.Disabled)),
                               () => Properties.Resources.Instance.Cmd_StateEnabled,
                               Icons.Icon_Watch_Menu_on);
         }
@@ -644,7 +644,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
         {
             // For a reset, the channel, power and state arguments are placeholders, because the
             // command type decides what the repeater does.
-            return DoRdacCommand(new RdacCommandEventArgs((uint)SystemData.Info.Id, (uint)SiteId, (uint)PeerId, 0, TransmitPowerLevelValues.Low, default(RepeaterOperationStates), RdacCommandType.Reset));
+            return DoRdacCommand(new RdacCommandEventArgs(SystemData.Info.Id, (uint)SiteId, (uint)PeerId, 0, TransmitPowerLevelValues.PWR_LVL_LOW, default(RepeaterOperationStates), RdacCommandType.Reset));
         }
 
         public AsyncCommand<string> CreateResetCmd()
@@ -678,7 +678,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 
         private Task<ResponseRdacCommand> Refresh()
         {
-            return DoRdacCommand(new RdacCommandEventArgs((uint)SystemData.Info.Id, (uint)SiteId, (uint)PeerId, 0, TransmitPowerLevelValues.Low, default(RepeaterOperationStates), RdacCommandType.Reload));
+            return DoRdacCommand(new RdacCommandEventArgs(SystemData.Info.Id, (uint)SiteId, (uint)PeerId, 0, TransmitPowerLevelValues.PWR_LVL_LOW, default(RepeaterOperationStates), RdacCommandType.Reload));
         }
 
         private AsyncCommand<string> CreateRefreshCmd()
@@ -699,7 +699,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 
         private Task<ResponseRdacCommand> Write(RepeaterOperationStates state, TransmitPowerLevelValues pwrLevel, ushort channel)
         {
-            return DoRdacCommand(new RdacCommandEventArgs((uint)SystemData.Info.Id, (uint)SiteId, (uint)PeerId, channel, pwrLevel, state, RdacCommandType.Write));
+            return DoRdacCommand(new RdacCommandEventArgs(SystemData.Info.Id, (uint)SiteId, (uint)PeerId, channel, pwrLevel, state, RdacCommandType.Write));
         }
 
         /// <summary>
@@ -789,16 +789,16 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
 
             yield return PrepareCmd(CreateResetCmd(), () => Properties.Resources.Instance.Cmd_Reboot, Icons.Icon_Watch_Menu_Reload);
 
-            if (m_data.ControlInfo.PWRLevel == TransmitPowerLevelValues.Low)
+            if (m_data.ControlInfo.PWRLevel == TransmitPowerLevelValues.PWR_LVL_LOW)
             {
-                yield return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.High, () => m_data.ControlInfo.ChannelNo, false),
+                yield return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.PWR_LVL_HIGH, () => m_data.ControlInfo.ChannelNo, false),
                                         () => Properties.Resources.Instance.Cmd_SetTransmitPowerHigh,
                                         Icons.Icon_Watch_Menu_power_high);
             }
 
-            if (m_data.ControlInfo.PWRLevel == TransmitPowerLevelValues.High)
+            if (m_data.ControlInfo.PWRLevel == TransmitPowerLevelValues.PWR_LVL_HIGH)
             {
-                yield return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.Low, () => m_data.ControlInfo.ChannelNo, false),
+                yield return PrepareCmd(CreateWriteCmd(() => m_data.ControlInfo.State, () => TransmitPowerLevelValues.PWR_LVL_LOW, () => m_data.ControlInfo.ChannelNo, false),
                                         () => Properties.Resources.Instance.Cmd_SetTransmitPowerLow,
                                         Icons.Icon_Watch_Menu_power_low);
             }

@@ -16,6 +16,8 @@ using System.Threading.Tasks;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 {
+    using Helper = GALVETIX.Tree.Model.Helper;
+
     /// <summary>
     /// Tm = tree manager. 
     /// Сложный класс манипулирующий DataObject - ами.

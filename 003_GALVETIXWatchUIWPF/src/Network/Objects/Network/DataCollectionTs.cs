@@ -14,6 +14,8 @@ using GALVETIX.Watch.UI.WPF.Properties;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 {
+    using Helper = GALVETIX.Tree.Model.Helper;
+
     public class DataCollectionTs: ITreeManager, IDisposable
     {
         private readonly ITree<Item> m_tree;
@@ -273,7 +275,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
             m_rwLock.EnterReadLock();
             try
             {
-                return m_tree.Translate(x=>x.Data);
+                return m_tree.Translate((Item x) => x.Data);
             }
             finally
             {

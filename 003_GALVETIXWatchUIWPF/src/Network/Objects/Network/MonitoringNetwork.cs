@@ -29,6 +29,8 @@ using Settings = GALVETIX.Watch.UI.WPF.Settings;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 {
+	using Helper = GALVETIX.Tree.Model.Helper;
+
 	/// <summary>
 	/// Root object of the monitoring tree. Tree queries and edits are passed on to the ITreeManager
 	/// given at construction.

@@ -53,7 +53,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 					return new DeviceRepeater((MototrboRepeater)data, Get<SystemGeneric>(parents), Get<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(parents), parents.OfType<IDataWithState>().Select(x => x.State.Name), network);
 				case DataType.RepeaterVirtual:
 					return new DeviceRepeaterVirtual((RepeaterVirtual)data, Get<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(parents), Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
-				case DataType.MototrboPeer:
+				case DataType.Peer:
 					return new DeviceMototrboPeer((MototrboPeer)data, Get<SystemGeneric>(parents), Get<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(parents), parents.OfType<IDataWithState>().Select(x => x.State.Name), network);
 				case DataType.SiteLE:
 					return new SiteLEObject((SiteLE)data, network);
@@ -63,36 +63,36 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 					return new UserObject((UserDto)data, network);
 				case DataType.CapMax:
 					return new DeviceCapMax((GALVETIX.Watch.Objects.Rest.Data.CapMax)data, Get<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(parents), network);
-				case DataType.CapMaxElem:
+				case DataType.CapMaxElement:
 					{
 						var elem = (CapMaxElement)data;
 						switch(elem.CapMaxType)
 						{ 
-							case CapMaxElementType.Tc:
+							case CapMaxElementType.CapMaxTc:
 								return new DeviceCapMaxTc(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
-							case CapMaxElementType.DirectGateway:
+							case CapMaxElementType.CapMaxDgw:
 								return new DeviceCapMaxDgw(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
-							case CapMaxElementType.RelayContoller:
+							case CapMaxElementType.CapMaxVgw:
 								return new DeviceCapMaxVrc(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
 							default:
 								// Any other CapMax element type has no display object and throws.
 								throw new InvalidOperationException();
 						} 
 					}
-				case DataType.CapMaxSite:
+				case DataType.CapMaxRfSite:
 					return new DeviceCapMaxRfSite((CapMaxRfSite)data, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
-				case DataType.SwiftAgent:
+				case DataType.RoipGatewaySwift:
 					return new DeviceRoIPGatewaySwiftAgent((RoIPSwiftAgent)data, Get<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(parents), network);
-				case DataType.Channel:
+				case DataType.RepeaterSlot:
 					// Waits synchronously on the visitor's result; the system, site and peer ids
 					// must all be present in the parents, otherwise Value throws.
 					var key = ChannelKeyVisitor.Get(parents).Result;
 					return new RepeaterSlotObj((RepeaterSlot)data, key.SysId.Value, GetShowControllChannel(parents), GetSysName(parents), GetPeerName(parents), (int)key.SiteId.Value, (int)key.PeerId.Value, parents.OfType<IDataWithState>().Select(x => x.State.Name), network);
 				case DataType.EnterprisePM:
 					return new DeviceEnterprisePM((EnterprisePM)data, network);
-				case DataType.RemotePM:
+				case DataType.WatchPM:
 					return new DeviceWatchPM((WatchPM)data, network);
-				case DataType.None:
+				case DataType.Unset:
 				// Unknown or None types throw rather than returning null.
 				default:
 					throw new InvalidOperationException();

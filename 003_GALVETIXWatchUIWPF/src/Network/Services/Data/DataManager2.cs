@@ -49,7 +49,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
         /// at a time, so the dictionaries need no locks as long as every access stays inside
         /// EnqueueItem.
         /// </summary>
-        public DataManager2(MonitoringNetwork mn, ILogService logger)
+        public DataManager2(MonitoringNetwork mn, ILogService logger = null)
             : base("DataManager2", true, x => x())
         {
             m_mn = mn;
@@ -317,7 +317,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
             foreach (var sub in request)
             {
                 // если для заданного объекта существует запись в реестре
-                if (m_mn.TryGetByKey(sub.Wid, out var mo)
+                if (m_mn.TryGetByKey(sub.Wid, out IMonitoringObject mo)
                     // и запись инициализирована
                     && mo != null
                     // и для заданного объекта можно определить управляющий сервер
@@ -376,7 +376,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
                         {
                             // An object unsubscribed while its reply was on the way is skipped, so
                             // late data does not reach it.
-                            if (m_dict.ContainsKey(item.Wid) && m_mn.TryGetByKey(item.Wid, out var obj))
+                            if (m_dict.ContainsKey(item.Wid) && m_mn.TryGetByKey(item.Wid, out IMonitoringObject obj))
                             {
                                 var data = new LoadedData();
                                 // Parsing stays on the queue thread; only applying the result is

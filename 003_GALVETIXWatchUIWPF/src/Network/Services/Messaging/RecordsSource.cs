@@ -366,7 +366,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Messaging
 					}
 
 				// Channel-info packets count as voice, every other protocol counts as data.
-				m_ongoingVoiceOrData = item.Value.Protocol == NotifyClass.VC_PACKET_CHANNEL_INFO // channel info indicates voice only
+				m_ongoingVoiceOrData = item.Value.Protocol == NotifyClass.Voice // channel info indicates voice only
 					? Tuple.Create(1, 0)
 					: Tuple.Create(0, 1);
 				}

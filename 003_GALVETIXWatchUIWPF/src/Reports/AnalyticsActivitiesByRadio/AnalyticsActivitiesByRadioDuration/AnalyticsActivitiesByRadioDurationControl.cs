@@ -70,9 +70,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                     // Copies TargetParams so that the restored filter on the back stack stays
                     // unnarrowed.
                     var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
-                    newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+                    newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                     newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { radioId };
-                    newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+                    newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                     CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
                     CurrentCommand.Execute();
@@ -95,9 +95,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                 SetIsEnabledBackwardBtn();
 
                 var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
-                newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+                newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                 newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { control.RadioId };
-                newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+                newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                 CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
                 CurrentCommand.Execute();
@@ -121,9 +121,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             VoiceChart.SetValue(RadioCallsChartControl.RadioIdProperty, subscriberId);
 
             var filter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
-            filter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+            filter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
             filter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { subscriberId };
-            filter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+            filter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
             CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, filter, this, OnStart, OnComplete, OnError);
             CurrentCommand.Execute();

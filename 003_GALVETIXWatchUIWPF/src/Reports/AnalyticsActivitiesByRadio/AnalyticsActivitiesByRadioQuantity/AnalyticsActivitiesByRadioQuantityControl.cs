@@ -83,9 +83,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                     var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
                     // Narrows the source to this one radio and widens the target to all, so the
                     // charts show everything that radio did.
-                    newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+                    newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                     newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { radioId };
-                    newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+                    newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                     CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
                     CurrentCommand.Execute();
@@ -113,9 +113,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                 SetIsEnabledBackwardBtn();
 
                 var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
-                newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+                newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                 newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { control.RadioId };
-                newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+                newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                 CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
                 CurrentCommand.Execute();
@@ -140,9 +140,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             VoiceChart.SetValue(RadioCallsChartControl.RadioIdProperty, subscriberId);
 
             var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
-            newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.List;
+            newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
             newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { subscriberId };
-            newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.All;
+            newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
             CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
             CurrentCommand.Execute();

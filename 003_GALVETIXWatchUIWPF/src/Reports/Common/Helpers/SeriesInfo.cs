@@ -85,7 +85,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 			System.Collections.Generic.IList<ValueArgumentPoint> points,
 			TimeFrame? frame, bool? addFrameInEnd)
 		{
-			s.AddRangeForSeriesWithDisconnects(points.Select(x => new SeriesPoint(x.Argument, x.Value)).ToList(), frame, addFrameInEnd);
+			s.AddRangeForSeriesWithDisconnects(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), frame, addFrameInEnd);
 		}
 		public static void AddRangeForSeriesWithDisconnects(this SeriesInfo s,
 			System.Collections.Generic.IList<SeriesPoint> points,
@@ -119,7 +119,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 			TimeFrame? frame,
 			bool? addFrameInEnd)
 		{
-			s.AddRangeSimple(points.Select(x => new SeriesPoint(x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
+			s.AddRangeSimple(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
 		}
 		public static void AddRangeSimple(this SeriesInfo s,
 		System.Collections.Generic.IList<ValueArgumentPoint> points,
@@ -128,7 +128,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 		TimeFrame? frame,
 		bool? addFrameInEnd)
 		{
-			s.AddRangeSimple(points.Select(x => new SeriesPoint(x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
+			s.AddRangeSimple(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
 		}
 		public static void AddRangeSimple(this SeriesInfo s,
 		System.Collections.Generic.IList<SeriesPoint> points,

@@ -3,18 +3,15 @@ using System;
 using Newtonsoft.Json;
 
 using GALVETIX.Shared.Status;
-using GALVETIX.Watch.Objects.Rest.Data.View.DiagMototrboPeers;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
-namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
+namespace GALVETIX.Watch.Objects.Rest.Data
 {
     /// <summary>
     /// Repeater node keyed by site id only, so two repeaters on the same site produce the same key.
     /// </summary>
-    public class XrcRepeater : Data<XrcRepeater>, IDataWithState
+    public class XrcRepeater : DataWithState<XrcRepeater>
     {
         private MonitoringLevel m_level;
 
@@ -55,20 +52,11 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
 
         public int Protocol { get; set; }
 
-        public StateInfo State { get; set; }
-
         [JsonConstructor]
         public XrcRepeater()
         {
         }
 
-        /// <summary>
-        /// Only the monitoring level and site id are taken from the peer parameters.
-        /// </summary>
-        public XrcRepeater(PeerParameters obj) 
-            : this(obj.MonLevel, obj.SiteId)
-        {
-        }
         public XrcRepeater(MonitoringLevel lvl, int site)
         {
             Level = lvl;
@@ -92,7 +80,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
 
         public override void Accept(Func<IDataVisitor> f)
         {
-            f().Visit(this);
+            f().VisitData(this);
         }
 
         public override string Dump()

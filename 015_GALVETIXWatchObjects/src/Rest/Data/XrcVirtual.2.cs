@@ -2,19 +2,18 @@ using System;
 
 using Newtonsoft.Json;
 
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
-namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
+namespace GALVETIX.Watch.Objects.Rest.Data
 {
     /// <summary>
     /// Virtual node for a site, keyed by SiteId.
     /// </summary>
-    public class XrcVirtual : Data<XrcVirtual>, IDataWithState
+    public partial class XrcVirtual : DataWithState<XrcVirtual>
     {
         public int SiteId { get; set; }
-
-        public StateInfo State { get; set; }
 
         [JsonConstructor]
         public XrcVirtual()
@@ -24,13 +23,10 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
         /// <summary>
         /// Unlike the other constructors, this one leaves the view state as it arrives.
         /// </summary>
-        public XrcVirtual(int siteId, StateInfo state)
+        public XrcVirtual(int siteId, StateInfo state) : base(state)
         {
             SiteId = siteId;
-            State = state;
         }
-
-        public override DataType Type => DataType.XrcVirtual;
 
         public override IData GetKeyPart()
         {
@@ -39,7 +35,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
 
         public override void Accept(Func<IDataVisitor> f)
         {
-            f().Visit(this);
+            f().VisitData(this);
         }
 
         public override void Update(XrcVirtual source)
@@ -50,11 +46,22 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
                 throw new InvalidOperationException();
             }
 
-            // Healtz state update (if states were set already)
-            if (source.State.ViewState == StateViewEnum.UNSET)
-                source.State.ViewState = source.State.CalcViewState();
+            base.Update(source);
+            UpdateComputedProperties();
+        }
 
-            State.Update(source.State);
+        public sealed override void UpdateComputedProperties()
+        {
+            IconType = IconType.Xrc;
+            ViewStates.Clear();
+            ViewState viewState = ViewState.Disconnected;
+            if (State.ClientStatus == ConnectionStatus.Connecting || State.ClientStatus == ConnectionStatus.Disconnecting)
+                viewState = ViewState.Connecting;
+            if (State.ClientStatus == ConnectionStatus.Connected)
+                viewState = State.IsLicensed ? ViewState.Connected : ViewState.Unlicensed;
+            if (State.MaintenanceModeEndTime > DateTimeEx.Now && State.IsLicensed)
+                ViewStates.Add(ViewState.MaintenanceMode);
+            ViewStates.Add(viewState);
         }
 
         public override string Dump()

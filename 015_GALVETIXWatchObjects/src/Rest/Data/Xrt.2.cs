@@ -2,23 +2,22 @@ using System;
 
 using Newtonsoft.Json;
 
+using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
-namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
+namespace GALVETIX.Watch.Objects.Rest.Data
 {
     /// <summary>
     /// System node whose key comes from Info.Id, so Info must be set before GetKeyPart is called.
     /// </summary>
-    public class Xrt : Data<Xrt>, IDataWithState
+    public partial class Xrt : DataWithState<Xrt>
     {
         private string m_host;
 
         private int m_port;
 
         private string m_user;
-
-        private StateInfo m_state;
 
         private SystemInfo m_info;
 
@@ -70,24 +69,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
             }
         }
 
-        public StateInfo State
-        {
-            get
-            {
-                return m_state;
-            }
-            set
-            {
-                // Reference comparison: assigning a different object with equal contents still
-                // raises the event.
-                if (value != m_state)
-                {
-                    m_state = value;
-                    OnPropertyChanged("State");
-                }
-            }
-        }
-
         public SystemInfo Info
         {
             get
@@ -109,17 +90,14 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
         {
         }
 
-        public Xrt(string host, int port, string user, StateInfo state, SystemInfo info)
+        public Xrt(string host, int port, string user, StateInfo state, SystemInfo info) : base(state)
         {
             Host = host;
             Port = port;
             User = user;
-            State = state;
-            State.ViewState = State.CalcViewState();
+            UpdateComputedProperties();
             Info = info;
         }
-
-        public override DataType Type => DataType.Xrt;
         
         public override IData GetKeyPart()
         {
@@ -128,7 +106,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
 
         public override void Accept(Func<IDataVisitor> f)
         {
-            f().Visit(this);
+            f().VisitData(this);
         }
 
         /// <summary>
@@ -146,12 +124,23 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus
             Port = xrt.Port;
             User = xrt.User;
 
-            // Healtz state update (if states were set already)
-            if (xrt.State.ViewState == StateViewEnum.UNSET)
-                xrt.State.ViewState = xrt.State.CalcViewState();
-
-            State.Update(xrt.State);
+            base.Update(xrt);
+            UpdateComputedProperties();
             Info.Update(xrt.Info);
+        }
+
+        public sealed override void UpdateComputedProperties()
+        {
+            IconType = IconType.Xrt;
+            ViewStates.Clear();
+            ViewState viewState = ViewState.Disconnected;
+            if (State.ClientStatus == ConnectionStatus.Connecting || State.ClientStatus == ConnectionStatus.Disconnecting)
+                viewState = ViewState.Connecting;
+            if (State.ClientStatus == ConnectionStatus.Connected)
+                viewState = State.IsLicensed ? ViewState.Connected : ViewState.Unlicensed;
+            if (State.MaintenanceModeEndTime > DateTimeEx.Now && State.IsLicensed)
+                ViewStates.Add(ViewState.MaintenanceMode);
+            ViewStates.Add(viewState);
         }
 
         public override string Dump()
