@@ -306,7 +306,7 @@ static class MapViewSettingsSerializer
             if (obj.CRS != null)
             {
                 foreach (String cRS in obj.CRS)
-                    Xml_Helper.AddUpdateValue(cRSArrayNode, C_ITEM_XML_NAME, cRS);
+                    Xml_Helper.AddValue(cRSArrayNode, C_ITEM_XML_NAME, cRS);
             }
             else
                 Xml_Helper.AddUpdateValue(cRSArrayNode, C_IS_NULL_XML_NAME, true);
@@ -612,7 +612,7 @@ static class MapViewSettingsSerializer
                 result.CRS = new List<String>();
                 foreach (XmlNode cRSNode in cRSArrayNode.SelectNodes(C_ITEM_XML_NAME))
                 {
-                    result.CRS.Add(Xml_Helper.GetValueStr(cRSNode, C_ITEM_XML_NAME, null));
+                    result.CRS.Add(cRSNode.InnerText);
                 }
             }
         }

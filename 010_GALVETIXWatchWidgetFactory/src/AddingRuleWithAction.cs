@@ -2,12 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using GALVETIX.Watch.UI.WPF.Framework.Helpers;
 using GALVETIX.Common.WPF.Helpers;
 using GALVETIX.AppFramework.Helpers;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.AppFramework.UICore.HeirBaseClasses;
-using GALVETIX.Controls.Helpers;
 
 namespace GALVETIX.Watch.WidgetFactory
 {

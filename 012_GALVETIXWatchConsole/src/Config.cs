@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.WPF.Framework.Theming;
-using GALVETIX.Controls.ConnectionInfo;
 using GALVETIX.Logger;
 using GALVETIX.Shared.Network;
 using GALVETIX.Watch.Objects.Config;

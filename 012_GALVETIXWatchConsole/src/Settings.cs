@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Reflection;
 
-using GALVETIX.Controls.ConnectionInfo;
 using GALVETIX.Description;
 using GALVETIX.Logger;
 using GALVETIX.Watch.UI.WPF.Controls.Panels.Progress;

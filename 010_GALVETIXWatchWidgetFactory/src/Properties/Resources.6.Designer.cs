@@ -5,7 +5,7 @@ namespace GALVETIX.Watch.WidgetFactory.Properties {
     ///</summary>
     public partial class Resources {
         
-        private partial class Resources_DO : GALVETIX.Watch.WidgetFactory.Properties.Resources.IResources_DO, System.ComponentModel.INotifyPropertyChanged{
+        private partial class Resources_DO : IResources_DO, System.ComponentModel.INotifyPropertyChanged{
             public string AnalysisMode_RSSI {
                 get {
                     return this._AnalysisMode_RSSI;

@@ -789,7 +789,6 @@ namespace GALVETIX.Watch.WidgetFactory.Properties
             }
         }
 
-        public delegate void LocalizationCultureChangedDelegate(System.Globalization.CultureInfo Culture);
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore", "1.0.0.0")]

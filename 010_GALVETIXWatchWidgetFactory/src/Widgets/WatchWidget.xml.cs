@@ -14,13 +14,10 @@ using GALVETIX.AppFramework.UICore;
 using GALVETIX.AppFramework.UICore.HeirBaseClasses;
 using GALVETIX.AppFramework.UICore.Widgets;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Common.Serialization;
 using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Common.WPF.Helpers;
-using GALVETIX.DevExpress;
 using GALVETIX.Logger;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-using GALVETIX.Watch.Materials.Objects.Media.Trends;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
@@ -32,10 +29,7 @@ using GALVETIX.Watch.UI.WPF.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
-using GALVETIX.Watch.UI.WPF.ViewModels.NodeViews;
-using GALVETIX.Watch.WidgetFactory.Layouts;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
-using GALVETIX.Watch.WidgetFactory.Widgets.Filter;
 using GALVETIX.Watch.WidgetFactory.Widgets.TopologyView;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets

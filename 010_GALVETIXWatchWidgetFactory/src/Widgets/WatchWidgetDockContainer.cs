@@ -8,12 +8,9 @@ using System.Windows.Threading;
 using System.Xml;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.AppFramework.UICore.Widgets;
-using GALVETIX.AppFramework.UICore.WPF;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Common.Serialization;
 using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Common.WPF.Helpers;
-using GALVETIX.Common.WPF.Helpers.ImagePlaceholder;
 using GALVETIX.Health;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Filter;
@@ -26,10 +23,7 @@ using GALVETIX.Watch.UI.WPF.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
-using GALVETIX.Watch.WidgetFactory.Converters;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
-using GALVETIX.Watch.WidgetFactory.Widgets.Filter;
-using GALVETIX.Watch.WidgetFactory.Widgets.Legacy;
 using ComboBox = System.Windows.Controls.ComboBox;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets

@@ -4,7 +4,6 @@ using GALVETIX.AppFramework.UICore.Widgets;
 using GALVETIX.CompositeConsole.FrameworkPart;
 using GALVETIX.Watch.WidgetFactory.Widgets;
 using GALVETIX.Watch.WidgetFactory.Widgets.Location;
-using LocationSearchScope = GALVETIX.Watch.Objects.Filter.Conditions.Models.StructureV2.LocationSearchScope;
 
 namespace GALVETIX.Watch.Console.Desktops
 {

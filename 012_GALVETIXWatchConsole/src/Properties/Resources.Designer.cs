@@ -7,7 +7,7 @@ namespace GALVETIX.Watch.Console.Properties {
     ///   Класс ресурса со строгой типизацией для поиска локализованных строк и пр.
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("LocalizationTool2.LocalizationCore","1.0.0.0")]
-    public class Resources
+    public partial class Resources
     {
         internal const string localizationFileTemplate = @"Settings\lang.{0}.lxml";
         private static LocalizationReader localizationReader;

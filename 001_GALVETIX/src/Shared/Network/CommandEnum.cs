@@ -187,6 +187,7 @@ namespace GALVETIX.Shared.Network
         Command_Data_Instance_Reports_Queued = CG_TCP_COMMAND_MONITOR | 0x2160,
         Command_Data_Instance_Reports_RSSINoise = CG_TCP_COMMAND_MONITOR | 0x2161,
         Command_Data_Instance_Reports_StatusEvent = CG_TCP_COMMAND_MONITOR | 0x2162,
+        Command_Data_Instance_Reports_AnalyticsActivitiesByRadioTime = CG_TCP_COMMAND_MONITOR | 0x2163,
 
         #endregion
     }

@@ -1,5 +1,6 @@
 using System.Xml;
 using GALVETIX.Common.Helpers;
+using GALVETIX.Shared.Status.RuleFilter;
 
 namespace GALVETIX.Shared.Status
 {
@@ -22,6 +23,7 @@ namespace GALVETIX.Shared.Status
 		public uint SnmpID { get; set; }
 		public string AuthKey { get; set; } = string.Empty;
 		public PrivacyInfo Privacy { get; set; } = new PrivacyInfo();
+		public PersistanceFilterConfig PersistanceRuleConfig { get; set; } = new PersistanceFilterConfig();
 
 		public override void Serialize(XmlElement node)
 		{
@@ -35,6 +37,7 @@ namespace GALVETIX.Shared.Status
 			Xml_Helper.AddValue(node, "SnmpID", SnmpID);
 			Xml_Helper.AddValue(node, "AuthKey", AuthKey);
 			Privacy.Serialize(Xml_Helper.AddNode(node, "Privacy"));
+			PersistanceRuleConfig.Save(Xml_Helper.AddNode(node, "PersistanceRuleConfig"));
 		}
 
 		public override void Deserialize(XmlElement node)
@@ -51,6 +54,9 @@ namespace GALVETIX.Shared.Status
 			var privacy = Xml_Helper.FindElement(node, "Privacy");
 			if (privacy != null)
 				Privacy.Deserialize(privacy);
+			var persistanceRules = Xml_Helper.FindElement(node, "PersistanceRuleConfig");
+			if (persistanceRules != null)
+				PersistanceRuleConfig.Load(persistanceRules);
 		}
 
 		public override bool EqualsContent(StationInfoCommon other)

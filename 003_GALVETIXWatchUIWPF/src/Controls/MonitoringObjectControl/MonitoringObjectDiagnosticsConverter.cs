@@ -21,6 +21,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		{
 		    typeof (DeviceMototrboPeer),
             typeof (DeviceRepeater),
+            typeof (DeviceXrcRepeater),
             typeof (DeviceXrcVirtual),
             typeof (DeviceRepeaterXrt),
             typeof (DeviceEnterprisePM),
@@ -34,6 +35,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		{
 		    typeof (DeviceMototrboPeer),
             typeof (DeviceRepeater),
+            typeof (DeviceXrcRepeater),
             typeof (DeviceXrcVirtual),
             typeof (DeviceRepeaterXrt)
 		};

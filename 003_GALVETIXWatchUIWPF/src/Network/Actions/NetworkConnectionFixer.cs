@@ -211,7 +211,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Actions
                                     step.Next = null;
                                 }
                             }
-                        }, behaviour: GetBehaviour(stepCount, last));
+                        }, items: GetBehaviour(stepCount, last));
 
                         //задать заголовок у общего окна
                         var window = System.Windows.Window.GetWindow(c);

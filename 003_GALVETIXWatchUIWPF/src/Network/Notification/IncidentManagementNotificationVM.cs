@@ -359,7 +359,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Notification
                 // These flags are exclusive in order of precedence. Closed comes first, then
                 // updated (at least one field changed), then commented (non-blank comment text,
                 // with no field change).
-                IsClosed = notification.IncidentChangeLog.NewStatus == IncidentStatus.IncidentStatus_Closed;
+                IsClosed = notification.IncidentChangeLog.NewStatus == IncidentStatus.Closed;
                 IsUpdated = !IsClosed && Field != null;
                 IsCommented = !IsClosed && !IsUpdated && !string.IsNullOrWhiteSpace(notification.IncidentChangeLog.CommentText);
                 CommentText = notification.IncidentChangeLog.CommentText;
@@ -369,7 +369,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Notification
             // For alarms whose first event is a device status event, the device alias, prefixed by
             // the system alias when it is present, replaces the category text. The return skips
             // the localized category below.
-            if (Model.Category == IncidentCategory.Alarm && notification.Incident.Events.Count > 0)
+            if (Model.Category == IncidentCategory.RadioSystems && notification.Incident.Events.Count > 0)
             {
                 if (notification.Incident.Events.FirstOrDefault() is DeviceStatusEvent e)
                 {

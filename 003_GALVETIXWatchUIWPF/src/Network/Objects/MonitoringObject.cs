@@ -558,7 +558,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
                 : graphInfo.Feed.Items;
 
             TimeWindow2 window = new TimeWindow2(graphInfo.Window);
-            window.Now = now.TicksUtc;
+            window.Now = now.UtcDateTime.Ticks;
 
             UiInfoForCalc<LogRecord> uiInfo = new UiInfoForCalc<LogRecord>(
                 pages,
@@ -568,7 +568,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
                 window,
                 DateTimeEx.MinValue,
                 p => true,
-                p => p.Protocol == NotifyClass.Wifi,
+                p => p.Protocol != NotifyClass.Voice,
                 p => (Brush)ProtocolToColorConverter.Instance.Convert(p.Protocol, null, null, null));
 
             var renderData = new RenderData(graphInfo, uiInfo, true);

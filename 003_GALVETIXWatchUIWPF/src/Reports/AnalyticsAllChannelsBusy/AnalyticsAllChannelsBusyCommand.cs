@@ -75,7 +75,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsAllChannelsBusy
                         ? response.ChannelCount
                         : (int)request.Params.QuantityParams.Value;
                     string.Format(Resources.AllChannelsBusyTrh, count);
-                    TimeRange timeRange = request.Params.TimeParams.GetRange();
+                    Watch.Objects.Filter.Conditions.Models.Time.Utils.Period timeRange = request.Params.TimeParams.GetRange();
                     // With desired frames, the frame is picked to fit the requested number of
                     // screen frames across the range. Otherwise it comes straight from the time
                     // parameters.

@@ -214,7 +214,7 @@ new LanguageResourceConverter().Convert(SelectedChannelsSeriesType, typeof(strin
             UpperChart.Set(Range, TimeFrame, seriesUpper);
             // With no maximum the axis falls back to 1, so an empty upper series still gets a
             // usable scale.
-            UpperChart.ConfigureYAxis(seriesUpper.MaxValue ?? 1, 4, x => x.ToString());
+            UpperChart.ConfigureYAxis(seriesUpper.MaxValue ?? 1, 4, x => x.ToString(), false);
 
             UpperChart.EnableInteraction = true;
 
@@ -232,7 +232,7 @@ new LanguageResourceConverter().Convert(SelectedChannelsSeriesType, typeof(strin
             double ceiling = seriesLower.Select(x => x.MaxValue).Max().Value;
             ceiling = Math.Max(threshold + 1, Math.Ceiling(1.2 * ceiling));
 
-            LowerChart.ConfigureYAxis(ceiling, 4, x => x.ToString());
+            LowerChart.ConfigureYAxis(ceiling, 4, x => x.ToString(), false);
             LowerChart.EnableInteraction = true;
 
             // Visibility is set again after each reload, because Set and RemoveAllSeries replace

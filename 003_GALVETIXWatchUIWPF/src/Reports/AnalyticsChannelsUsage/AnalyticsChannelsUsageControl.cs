@@ -102,8 +102,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChannelsUsage
 
             // Load is a fraction, so the axis is fixed at 1 and labelled in whole percents, for
             // example 0.25 as "25 %".
-            Chart.ConfigureYAxis(1f, valuesCount: 4,
-                (d) => d.ToString("P0"), allowMinMaxValue: true);
+            Chart.ConfigureYAxis(1f, labelCount: 4,
+                (d) => d.ToString("P0"), showPercents: true);
 
             Chart.EnableInteraction = true;
             if (Chart.Visibility != Visibility.Visible)
@@ -126,7 +126,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChannelsUsage
 
             // The drill-down is skipped when the filter cannot be applied, so no unusable filter
             // goes onto the history.
-            if (!Filter.CanApplyCmd())
+            if (!Filter.CanApplyCmd(null))
             {
                 return;
             }

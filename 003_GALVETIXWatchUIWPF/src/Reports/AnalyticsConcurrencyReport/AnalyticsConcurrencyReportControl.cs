@@ -112,7 +112,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsConcurrencyReport
             // it falls back to 1. Max throws on an empty series array, so callers must pass at
             // least one series.
             Chart.ConfigureYAxis(series.Select(x => x.MaxValue).Max() ?? 1d,
-                4, x => x.ToString(), allowMinMaxValue: false);
+                4, x => x.ToString(), showPercents: false);
             Chart.EnableInteraction = true;
             // Set replaces all series, so visibility has to be applied again or every series would
             // show.
@@ -269,7 +269,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsConcurrencyReport
 
             // A drill-down is skipped while the filter cannot be applied, so the period stack
             // never gets a filter that will not run.
-            if (!Filter.CanApplyCmd())
+            if (!Filter.CanApplyCmd(null))
             {
                 return;
             }

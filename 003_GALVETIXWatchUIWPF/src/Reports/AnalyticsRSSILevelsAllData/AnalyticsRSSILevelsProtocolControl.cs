@@ -196,7 +196,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
                 RssiLevelModel =
                 {
                     IsEnabled = true,
-                    Scale = FilterLevelScale.GreaterThanLessThan,
+                    Scale = FilterLevelScale.Range,
                     ValueMin = e.min ?? Int32.MinValue,
                     ValueMax = e.max ?? Int32.MaxValue,
                 }

@@ -159,10 +159,10 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common
             {
                 return;
             }
-            newFilter.Model.TimeParams.Type = TimeParamsType.FULL;
+            newFilter.Model.TimeParams.Type = TimeParamsType.DateRange;
             newFilter.Model.TimeParams.DateRange.Begin = start;
             newFilter.Model.TimeParams.DateRange.End = finish;
-            newFilter.Model.TimeParams.DateRange.Type = DateRange.DateRangeType.CUSTOM;
+            newFilter.Model.TimeParams.DateRange.Type = GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.DateRange.DateRangeType.Between;
 
             if (frame != null)
             {

@@ -129,7 +129,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common
                 ShowSubscribersSource = ActualFilter?.ShowSubscribersSource ?? Filter.ShowSubscribersSource,
                 ShowSubscribersTarget = ActualFilter?.ShowSubscribersTarget ?? Filter.ShowSubscribersTarget,
                 ShowObjects = ActualFilter?.ShowObjects ?? Filter.ShowObjects,
-                DurationFormat = Client?.DurationFormat ?? DurationFormat.DAYS_HOURS_MINUTES_SECONDS,
+                DurationFormat = Client?.DurationFormat ?? DurationFormat.Days,
             };
             builder.AddGrid(Grid, null, null, showPages, pageFormat);
             return builder.Report;

@@ -38,7 +38,7 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
         public bool ShowSubscribersTarget { get; set; }
         public WatchReportSettings ReportSettings { get; set; }
         public bool ShowTimeParams { get; set; } = true;
-        public DurationFormat DurationFormat { get; set; } = DurationFormat.Hour;
+        public DurationFormat DurationFormat { get; set; } = DurationFormat.Hours;
 
         private WatchReport m_report;
 
@@ -145,7 +145,7 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
 
                         if(c.Tag?.ToString()== "PrintDuration")
                         {
-                            converter = new DurationConverter();
+                            converter = new Converters.Reports.DurationConverter();
                         }
                         
 
@@ -286,7 +286,7 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
                 var timeParam = Filter.TimeParams;
                 // The time range comes from the preset or from the explicit date range, depending
                 // on the filter type.
-                Period range = timeParam.Type == TimeParamsType.Preset
+                Period range = timeParam.Type == TimeParamsType.Presets
                     ? timeParam.Preset.Range
                     : timeParam.DateRange.Range;
                 timeParams = $"{GALVETIX.Watch.UI.WPF.Properties.Resources.Instance.txt_From.ToLower()} {range.Begin} {GALVETIX.Watch.UI.WPF.Properties.Resources.Instance.txt_To.ToLower()} {range.End}";

@@ -78,7 +78,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 				return;
 
 			var newRecord = e.NewValue as AllChannelsBusyRecord;
-			if (newRecord != null && newRecord.PartyState == Common.Enums.LoadState.NotLoad)
+			if (newRecord != null && newRecord.PartyState == Common.Enums.LoadState.Unloaded)
 			{
 				x.LoadPartyAsync(newRecord);
 			}
@@ -239,8 +239,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 			// TargetParams is altered in place with the period bounds, so whatever else holds this
 			// object sees the range too.
 			var filter = TargetParams;
-			filter.TimeParams.Type = TimeParamsType.Range;
-			filter.TimeParams.DateRange.Type = DateRangeType.Range;
+			filter.TimeParams.Type = TimeParamsType.DateRange;
+			filter.TimeParams.DateRange.Type = DateRangeType.Between;
 			filter.TimeParams.DateRange.Begin = data.Start;
 			filter.TimeParams.DateRange.End = data.Finish;
 

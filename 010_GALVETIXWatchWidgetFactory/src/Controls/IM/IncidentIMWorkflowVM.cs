@@ -7,7 +7,7 @@ using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;
 using GALVETIX.Watch.UI.WPF.Properties.Bindings;
-using GALVETIX.Watch.UI.WPF.SessionsObservations;
+using Account = GALVETIX.Watch.Objects.Auth.Accounts.Account;
 
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.IM

@@ -1,18 +1,14 @@
 using System.Windows;
 using System.Windows.Controls;
 using GALVETIX.Shared.Monitoring;
-using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.ConditionsBox;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
-using GALVETIX.Watch.UI.WPF.Reports.Predefined;
 using GALVETIX.Watch.Reports;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.WPF;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms;
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.WPF.Views.Support;
 using System.Threading.Tasks;
 using System;
-using GALVETIX.Watch.UI.WPF.Reports.Statistics.Abstract;
 using DevExpress.Xpf.TreeMap;
 using GALVETIX.Watch.Objects;
 

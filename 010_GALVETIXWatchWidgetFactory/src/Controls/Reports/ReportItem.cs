@@ -1,32 +1,12 @@
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.WPF.Views.Support;
 using GALVETIX.Shared.Monitoring;
-using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.ConditionsBox;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Common.TreeItemVms;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Common;
 using GALVETIX.Watch.Reports;
-using GALVETIX.Watch.UI.WPF.Reports.Abstract;
-using GALVETIX.Watch.UI.WPF.Reports.Abstract.Base;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Alerts;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Capacity.Radio;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Capacity.System;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Capacity.Workgroup;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Infrastructure.Network;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
-using GALVETIX.Watch.UI.WPF.Reports.Predefined;
-using GALVETIX.Watch.UI.WPF.Reports.Statistics.Abstract;
 using System;
 using System.Linq;
 using GALVETIX.Shared;
-using GALVETIX.Watch.UI.WPF.Reports.Services;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Alerts.Custom;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Capacity.Radio.Services;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Infrastructure.Network.Conventional;
-using GALVETIX.Shared.Appearance;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Infrastructure.Network.Conventional.Services;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Infrastructure.Network.Trunking;
-using GALVETIX.Watch.UI.WPF.Reports.Analytics.Infrastructure.Network.Trunking.Services;
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.Reports
 {

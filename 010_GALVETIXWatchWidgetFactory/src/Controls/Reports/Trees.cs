@@ -2,7 +2,6 @@ using System;
 using GALVETIX.Tree.WPF;
 using GALVETIX.Tree.Model;
 using GALVETIX.Watch.Objects.License;
-using Envr = GALVETIX.AppFramework.Environment;
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.Reports
 {

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
 using GALVETIX.Common.WPF.ViewModel;
-using GALVETIX.Shared.Commands;
 
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using GALVETIX.Watch.WidgetFactory.Logic.Tasks.Schedulers;
 
 namespace GALVETIX.Watch.WidgetFactory.Logic.Tasks
 {

@@ -1,5 +1,4 @@
 using System.Windows.Markup;
-using GALVETIX.Watch.WidgetFactory.Properties.Main;
 
 namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
 {

@@ -22,7 +22,6 @@ using GALVETIX.Watch.UI.WPF.Controls.Configuration;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Properties;
-using GALVETIX.Watch.UI.WPF.Widgets.WatchWidget.WatchWidget;
 using GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration

@@ -1,8 +1,5 @@
 namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 {
-    using Common.WPF.Commands;
-    using Common.WPF.Dialogs;
-    using Common.WPF.Settings.Editor;
     using DevExpress.Diagram.Core;
     using DevExpress.Mvvm;
     using DevExpress.Mvvm.UI;
@@ -12,21 +9,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
     using License;
     using Localization;
     using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-    using GALVETIX.Watch.ClientApi.Launcher;
     using Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax;
     using Objects.Config;
     using Objects.Config.Base;
-    using Objects.Config.Connection;
     using Objects.Config.Editor;
-    using Objects.Config.Exceptions;
     using Objects.Config.Health;
     using Objects.Config.Mototrbo.CapMax;
-    using Objects.Config.Routing;
-    using Objects.Config.Tools;
     using Objects.EngineMirroredObjects;
-    using Objects.EngineMirroredObjects.Collections;
-    using Objects.EngineMirroredObjects.Components;
-    using RecordingAudioCommands;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -34,25 +23,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
     using System.Windows.Controls;
     using System.Windows.Forms;
     using System.Windows.Input;
-    using TreeCollection.TreeCreator;
-    using TreeCollection.TreeResult;
     using UI.WPF.Controls;
-    using UI.WPF.Controls.BackupMessageLog;
-    using UI.WPF.Controls.CommandWrapper;
     using UI.WPF.Controls.Configuration;
-    using UI.WPF.Controls.EventExceptionManagement;
-    using UI.WPF.Controls.IAMS;
-    using Widget;
-    using Widget.Commands;
-    using Widget.Components;
-    using Widget.Settings;
-    using Widget.Templates;
     using ComboBox = System.Windows.Controls.ComboBox;
-    using Common = GALVETIX.Watch.Objects.Config.Common;
-    using Control = Objects.EngineMirroredObjects.Components.Control;
     using DataGrid = System.Windows.Controls.DataGrid;
     using Screen = System.Windows.Forms.Screen;
-    using Service = Objects.EngineMirroredObjects.Service;
 
     public partial class ConfigurationWidget : WatchWidgetWithConnection, IEditorConfig<ConfigNode>
     {

@@ -5,19 +5,9 @@ using GALVETIX.Tree.WPF.ViewModel;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ActionSelector;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Common;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Conventional;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Moto.Subscribers;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Network.DialogPopupSystem;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Network.DialogPopupSystem.Dialog;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Network.DialogPopupSystem.Popup;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Widgets;
-using GALVETIX.Watch.UI.WPF.Network.Services.Map;
 using GALVETIX.Watch.UI.WPF.Network.Tags;
 using GALVETIX.Watch.WidgetFactory.Properties;
 using System.Collections.Generic;
-using GALVETIX.Watch.ClientAPI.Implementations.ViewModels.Designations;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Rest;
-using GALVETIX.Watch.UI.WPF.Network.Services.Queue;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 {

@@ -1,48 +1,25 @@
-using GALVETIX.Common.Comparers;
-using GALVETIX.Common.Extensions;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
-using GALVETIX.Common.WPF.Framework.AttachedProperties;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Framework.Commands.AsyncCommand;
 using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Common.WPF.ViewModel;
-using GALVETIX.Grid.WPF.DataSource.Templates;
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.WPF;
 using GALVETIX.Watch.UI.WPF.Controls;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions;
 using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.FilterRules;
-using GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.ObjectParams;
-using GALVETIX.Watch.UI.WPF.Controls.Whitefield;
 using GALVETIX.Watch.UI.WPF.Controls.Xtree;
 using GALVETIX.Watch.UI.WPF.Framework;
-using GALVETIX.Watch.UI.WPF.Helper;
 using GALVETIX.Watch.UI.WPF.Network;
-using GALVETIX.Watch.UI.WPF.Network.AlarmEngine.Events;
-using GALVETIX.Watch.UI.WPF.Network.Commands;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ActionSelector;
-using GALVETIX.Watch.UI.WPF.Network.Controls.CheckedItemInfo;
-using GALVETIX.Watch.UI.WPF.Network.Controls.CheckedItemInfo.Actions;
 using GALVETIX.Watch.UI.WPF.Network.Controls.ObjectTreeConfig;
 using GALVETIX.Watch.UI.WPF.Network.LogicTree;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Base;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Custom;
-using GALVETIX.Watch.UI.WPF.Network.Objects.DevInfo;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Hardware;
-using GALVETIX.Watch.UI.WPF.Network.Objects.HW;
-using GALVETIX.Watch.UI.WPF.Network.Objects.IDAccess;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Others;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Repeater;
-using GALVETIX.Watch.UI.WPF.Network.Objects.SAND1;
-using GALVETIX.Watch.UI.WPF.Network.Objects.SAND2;
-using GALVETIX.Watch.UI.WPF.Network.Objects.ServerApi;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Trunking;
-using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors.ConnectionVisitor;
+using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Network.Tags;
 using GALVETIX.Watch.UI.WPF.Network.WatchContextMenu;
 using GALVETIX.Watch.UI.WPF.Network.XTree;
@@ -51,20 +28,11 @@ using GALVETIX.Watch.UI.WPF.Network.XTree.Generator;
 using GALVETIX.Watch.UI.WPF.Properties;
 using GALVETIX.Watch.UI.WPF.Services;
 using static GALVETIX.Watch.UI.WPF.Services.Windows;
-using GALVETIX.Watch.Materials.Infrastructure.DataStructures.Database;
 using GALVETIX.Watch.Materials.Infrastructure.RepositoryBase;
 using GALVETIX.Watch.Materials.Infrastructure.Tasks;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Alarm;
-using GALVETIX.Watch.Objects.Base;
 using GALVETIX.Watch.Objects.Filter;
-using GALVETIX.Watch.Objects.Resea;
 using GALVETIX.Watch.WidgetFactory.Controls.ViewModels;
-using GALVETIX.Watch.AppLayouts.WatchWidget;
-using GALVETIX.Watch.AppLayouts.WatchWidget.Layout;
-using GALVETIX.Watch.AppLayouts.Widget;
-using GALVETIX.Watch.AppLayouts.WidgetFactory;
-using GALVETIX.Watch.AppLayouts.WidgetHost.Services.WidgetRepository;
 using GALVETIX.Time;
 using Res = GALVETIX.Watch.WidgetFactory.Properties.Resources;
 using System;
@@ -78,10 +46,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using System.Xml;
-using GALVETIX.Watch.AppLayouts.WidgetHost.ViewModels;
 using GALVETIX.AppFramework.UICore;
-using GALVETIX.Watch.AppLayouts.WidgetHost.Services;
-using IncidentCommands = GALVETIX.Watch.UI.WPF.Network.Objects.Others.IncidentCommands;
 using ComboBox = System.Windows.Controls.ComboBox;
 using TreeListNode = DevExpress.Xpf.Grid.TreeListNode;
 using Attached = GALVETIX.Common.WPF.AttachedProperties.Attached;
@@ -129,13 +94,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
             ShowTreeConfigCmd = CommandHelper.Instance.NewCmd(_ => ShowTreeConfig());
             SortAlphaAscCmd = CommandHelper.Instance.NewCmd(x =>
             {
-                Sorting = SortType.AlphabeticallyAZ;
+                Sorting = SortType.sAZ;
 
                 Mediator.Instance.NotifyColleagues(GetWidgetEventKey(EventNames.SortingChanged), Sorting);
             });
             SortAlphaDescCmd = CommandHelper.Instance.NewCmd(x =>
             {
-                Sorting = SortType.AlphabeticallyZA;
+                Sorting = SortType.sZA;
 
                 Mediator.Instance.NotifyColleagues(GetWidgetEventKey(EventNames.SortingChanged), Sorting);
             });
@@ -882,7 +847,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 
         public static readonly DependencyProperty SortingProperty = DependencyProperty.Register(
             "Sorting", typeof(SortType), typeof(HierarchyViewWidget),
-            new PropertyMetadata(SortType.AlphabeticallyAZ,
+            new PropertyMetadata(SortType.sAZ,
                 (d, e) => { (d as HierarchyViewWidget)?.OnSortingChanged((SortType) e.OldValue, (SortType) e.NewValue); }));
 
         public SortType Sorting
@@ -898,10 +863,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         {
             switch (@new)
             {
-                case SortType.AlphabeticallyAZ:
+                case SortType.sAZ:
                     m_sortComparer = new MteAzComparer();
                     break;
-                case SortType.AlphabeticallyZA:
+                case SortType.sZA:
                     m_sortComparer = new MteZaComparer();
                     break;
                 default:
@@ -1526,7 +1491,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         /// A server is expanded when its first connection is in the past and either the widget was
         /// never hidden or it was hidden before that connection.
         /// </summary>
-        private void CheckNeedExpandFirstLevelNodes(List<Item> connections)
+        private void CheckNeedExpandFirstLevelNodes(List<ConnectionVisitor.Item> connections)
         {
             var now = DateTimeEx.Now;
             foreach (var server in connections.Select(x => x.Element))

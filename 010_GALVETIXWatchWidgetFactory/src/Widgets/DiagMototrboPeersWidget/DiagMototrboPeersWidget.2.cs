@@ -517,13 +517,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
             switch (@new)
             {
-                case SortType.Down:
+                case SortType.sAZ:
                     Grid.Columns["NameForSorting"].SortOrder = ColumnSortOrder.Ascending;
                     break;
-                case SortType.Up:
+                case SortType.sZA:
                     Grid.Columns["NameForSorting"].SortOrder = ColumnSortOrder.Descending;
                     break;
-                // Only Down and Up are accepted; setting Sorting back to None throws. The
+                // Only sAZ and sZA are accepted; setting Sorting back to None throws. The
                 // registered default None does not raise the change callback, so construction is
                 // unaffected.
                 default:

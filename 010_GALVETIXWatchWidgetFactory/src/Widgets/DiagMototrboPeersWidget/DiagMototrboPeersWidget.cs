@@ -1,6 +1,5 @@
 using GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo;
 using GALVETIX.Watch.UI.WPF.Network.Objects.RoIPGateway;
-using GALVETIX.Watch.WidgetFactory.Plugins;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
@@ -11,17 +10,10 @@ using DevExpress.Mvvm;
 using DevExpress.Xpf.Grid;
 using GALVETIX.Controls;
 using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Commands.Device;
 using GALVETIX.Watch.Objects.Commands.Health;
-using GALVETIX.Watch.Objects.Mototrbo;
-using GALVETIX.Watch.Settings;
 using GALVETIX.Watch.UI.WPF;
-using GALVETIX.Watch.UI.WPF.Common.UserControls;
-using GALVETIX.Watch.UI.WPF.Licensing;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
-using GALVETIX.Watch.UI.WPF.ViewModel;
 using GALVETIX.Watch.WidgetFactory.Properties;
-using GALVETIX.Watch.WidgetFactory.Widgets.RadioRdaLogWidget.Controls.LogsGridControlPlugin;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -30,7 +22,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
-using GALVETIX.Watch.WidgetFactory.Widgets.ProtocolMonitorWidget;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 {

@@ -6,7 +6,6 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.FilterWidget
 	using System.Xml;
 	using GALVETIX.AppFramework.UICore;
 	using GALVETIX.Watch.Objects.Filter;
-	using GALVETIX.Watch.ObjectsBase;
 	using GALVETIX.Watch.UI.WPF.Controls.Filter;
 
 	public class FilterWidget : WatchWidget

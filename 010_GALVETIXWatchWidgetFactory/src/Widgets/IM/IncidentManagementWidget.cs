@@ -1,13 +1,12 @@
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Common.WPF.Framework.Mediator;
-using GALVETIX.Shared.Scheduler;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Materials.Infrastructure;
-using GALVETIX.Watch.Materials.UI;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.IM;
 using GALVETIX.Watch.Objects.Filter;
+using GALVETIX.Health.Utility.Scheduler;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Filter.Statuses;
@@ -34,7 +33,6 @@ using GALVETIX.Watch.WidgetFactory.Controls.IM;
 using GALVETIX.Watch.WidgetFactory.Controls.IM.Tree;
 using GALVETIX.Watch.WidgetFactory.Controls.Notification;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
-using GALVETIX.Watch.WidgetFactory.WidgetsWpf;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -45,7 +43,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using WatchWidgetWithConnection = GALVETIX.Watch.UI.WPF.WatchWidgetWithConnection;
 using CommandHelper = GALVETIX.Common.WPF.Framework.Commands.CommandHelper;
 using ServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.WidgetFactory.Properties;
@@ -85,7 +82,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		public static readonly DependencyProperty LoadingSelectedItemProperty = DependencyProperty.Register("LoadingSelectedItem", typeof(bool), typeof(IncidentManagementWidget), new PropertyMetadata(null));
 
-		public static readonly DependencyProperty SortingProperty = DependencyProperty.Register("Sorting", typeof(SortType), typeof(IncidentManagementWidget), new PropertyMetadata(SortType.AlphaDesc, OnSortingChanged));
+		public static readonly DependencyProperty SortingProperty = DependencyProperty.Register("Sorting", typeof(SortType), typeof(IncidentManagementWidget), new PropertyMetadata(SortType.sZA, OnSortingChanged));
 
 		public static readonly DependencyProperty SelectedItemVmProperty = DependencyProperty.Register("SelectedItemVm", typeof(INode<IncidentTreeViewItemViewModel>), typeof(IncidentManagementWidget), new PropertyMetadata(null, OnSelectedItemVmChanged));
 
@@ -185,10 +182,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		{
 			switch (@new)
 			{
-			case SortType.AlphaAsc:
+			case SortType.sAZ:
 				m_sortComparer = new MtePriorityComparer();
 				break;
-			case SortType.AlphaDesc:
+			case SortType.sZA:
 				m_sortComparer = new MtePriorityDescComparer();
 				break;
 			default:
@@ -256,11 +253,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			Items = GALVETIX.Tree.Model.TreeCollection.NodeTree<IncidentTreeViewItemViewModel>.NewTree();
 			SortAlphaAscCmd = CommandHelper.Instance.NewCmd(delegate
 			{
-				Sorting = SortType.AlphaAsc;
+				Sorting = SortType.sAZ;
 			});
 			SortAlphaDescCmd = CommandHelper.Instance.NewCmd(delegate
 			{
-				Sorting = SortType.AlphaDesc;
+				Sorting = SortType.sZA;
 			});
 			TestCmd = CommandHelper.Instance.NewCmd(TestCmdExec);
 			OpenEmailSettingsCmd = CommandHelper.Instance.NewCmd(OpenEmailSettingsCmdExec, CanOpenEmailSettingsCmd);
@@ -421,11 +418,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			}
 			// Two periodic tasks: SLA risk every 2 s and reload of the selected incident every 5
 			// s; both stop when the widget is hidden.
-			m_scheduler.AddTask(new SchedulerTask(TimeSpan.FromSeconds(2.0), isPeriodic: true, UpdeteIncedentSlaRisk)
+			m_scheduler.AddTask(new SchedulerTask(TimeSpan.FromSeconds(2.0), repeatable: true, UpdeteIncedentSlaRisk)
 			{
 				Enabled = true
 			});
-			m_scheduler.AddTask(new SchedulerTask(TimeSpan.FromSeconds(5.0), isPeriodic: true, UpdateSelectedIncidentInfo)
+			m_scheduler.AddTask(new SchedulerTask(TimeSpan.FromSeconds(5.0), repeatable: true, UpdateSelectedIncidentInfo)
 			{
 				Enabled = true
 			});

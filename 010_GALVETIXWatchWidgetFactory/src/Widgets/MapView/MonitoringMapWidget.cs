@@ -30,10 +30,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
   using GALVETIX.Shared.Logic.Utils;
   using GALVETIX.Time;
   using GALVETIX.Tree.Model.TreeCollection.Interfaces;
-  using GALVETIX.Watch.Materials.Extensions;
   using GALVETIX.Watch.Materials.Infrastructure;
-  using GALVETIX.Watch.Materials.Infrastructure.Extensions;
-  using GALVETIX.Watch.Materials.Infrastructure.ForTypes;
   using GALVETIX.Watch.Materials.Infrastructure.Tasks;
   using GALVETIX.Watch.Objects;
   using GALVETIX.Watch.Objects.Commands;
@@ -58,7 +55,6 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
   using GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus;
   using GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo;
   using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
-  using GALVETIX.Watch.UI.WPF.Network.Objects.Rest;
   using GALVETIX.Watch.UI.WPF.Network.Objects.RoIPGateway;
   using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
   using GALVETIX.Watch.UI.WPF.Network.Objects.Site;
@@ -68,7 +64,6 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
   using GALVETIX.Watch.UI.WPF.Reports.Common;
   using GALVETIX.Watch.UI.WPF.Services;
   using GALVETIX.Watch.UI.WPF.Services.Notification;
-  using GALVETIX.Watch.UI.WPF.WidgetManaging;
   using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects;
   using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render;
   using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions;

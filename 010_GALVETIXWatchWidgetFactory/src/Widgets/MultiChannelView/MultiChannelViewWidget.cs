@@ -7,9 +7,7 @@ using System.Windows.Input;
 using System.Xml;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Common.Helpers;
-using GALVETIX.Common.WPF.AppInterface;
 using GALVETIX.Common.WPF.Framework.Commands;
-using GALVETIX.Common.WPF.Framework.DataBase;
 using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Time;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
@@ -36,13 +34,10 @@ using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Network.Services.Messaging;
-using GALVETIX.Watch.UI.WPF.Network.Services.Telecommands.Base;
-using GALVETIX.Watch.UI.WPF.Network.WatchServices;
-using GALVETIX.Watch.UI.WPF.Network.WatchServices.Messaging.Impl;
-using GALVETIX.Watch.UI.WPF.XmlDescription;
 using GALVETIX.Watch.WidgetFactory.Controls.FeedListBox;
 using GALVETIX.Watch.WidgetFactory.Controls.LiveGrid;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
+using SortType = GALVETIX.Watch.UI.WPF.Controls.SortType;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 {
@@ -64,7 +59,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 		private bool m_windowLengthIinitialized;
 
 		public static readonly DependencyProperty SortingProperty = DependencyProperty.Register("Sorting", typeof(SortType), typeof(MultiChannelViewWidget), 
-			new PropertyMetadata(SortType.NoSort, OnSortingChanged));
+			new PropertyMetadata(SortType.None, OnSortingChanged));
 
 		public static readonly DependencyProperty TestCmdProperty
 			= DependencyProperty.Register("TestCmd", typeof(ICommand), typeof(MultiChannelViewWidget), new PropertyMetadata(null));
@@ -503,16 +498,16 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 
 			switch (@new)
 			{
-				case SortType.AZ:
+				case SortType.sAZ:
 					m_feedList.FeedsSorted.CustomSort = new ListBoxFeedsAzComparer();
 					break;
 
-				case SortType.ZA:
+				case SortType.sZA:
 					m_feedList.FeedsSorted.CustomSort = new ListBoxFeedsZaComparer();
 					break;
 
 				default:
-					// Only AZ and ZA are handled; NoSort, which is the default value, reaching
+					// Only sAZ and sZA are handled; None, which is the default value, reaching
 					// here throws.
 					throw new InvalidOperationException();
 			}

@@ -1,4 +1,3 @@
-using GALVETIX.Watch.WidgetFactory.Controls.FeedsViewer;
 using GALVETIX.Watch.WidgetFactory.Controls.LiveGrid;
 using GALVETIX.Watch.WidgetFactory.Properties;
 using System;
@@ -19,7 +18,6 @@ using GALVETIX.AppFramework.UICore;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView;
 using GALVETIX.Watch.WidgetFactory.Widgets.Commands.Repeater;
 using GALVETIX.Common;
-using GALVETIX.Watch.WidgetFactory.Controls.FeedListBox.Statistics;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
 {

@@ -1,5 +1,3 @@
-using GALVETIX.Watch.Objects.Radios.Links;
-using GALVETIX.Watch.WidgetFactory.Notifications;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
 {

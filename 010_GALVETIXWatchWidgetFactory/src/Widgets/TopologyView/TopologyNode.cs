@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using DevExpress.Mvvm;
 using GALVETIX.Common.WPF.Helpers;
-using GALVETIX.Controls.DevExpress.Graphs;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Rest.Data;

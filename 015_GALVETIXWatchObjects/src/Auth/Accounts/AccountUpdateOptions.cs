@@ -15,6 +15,7 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
         MultiplicityChanged = 4,
         AccountFrozen = 8,
         Banned = 16,
-        EmailChanged = 32
+        EmailChanged = 32,
+        IsDeleted = 64
     }
 }

@@ -105,6 +105,12 @@ namespace GALVETIX.Watch.Objects.Rest.Data
                 }
             }
         }
+
+        /// <summary>
+        /// Some functions require an administrator, so this is computed from Role.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsAdmin => Role.HasFlag(UserRole.Administrator);
         #endregion Properties
 
         #region Constructors

@@ -40,17 +40,25 @@ namespace GALVETIX.Common.WPF.Framework.Mediator
         }
 
         /// <summary>
-        /// Sends the message to the handlers of the key that take it.
+        /// Sends the message to the handlers of the key that take it; false when none took it.
         /// </summary>
-        public void NotifyColleagues<T>(object key, T message)
+        public bool NotifyColleagues<T>(object key, T message)
         {
+            var handled = false;
             foreach (var handler in GetHandlers(key))
             {
                 if (handler is Action<T> action)
+                {
                     action(message);
+                    handled = true;
+                }
                 else if (IsAction(handler) && Accepts(handler, message))
+                {
                     handler.DynamicInvoke(message);
+                    handled = true;
+                }
             }
+            return handled;
         }
 
         /// <summary>

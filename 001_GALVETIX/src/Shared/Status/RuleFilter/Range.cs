@@ -17,10 +17,51 @@ namespace GALVETIX.Shared.Status.RuleFilter
 			To = to;
 		}
 
+		/// <summary>
+		/// Range of one id.
+		/// </summary>
+		public Range(uint id) : this(id, id)
+		{
+		}
+
 		public Range(XmlElement node)
 		{
 			From = Xml_Helper.GetSimpleValueUint(node, "From");
 			To = Xml_Helper.GetSimpleValueUint(node, "To");
+		}
+
+		/// <summary>
+		/// true when this whole range lies inside the other one.
+		/// </summary>
+		public bool IsWithin(Range other)
+		{
+			return other != null && other.From <= From && To <= other.To;
+		}
+
+		public void Update(uint from, uint to)
+		{
+			From = from;
+			To = to;
+		}
+
+		public void Update(Range other)
+		{
+			Update(other.From, other.To);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Range other && other.From == From && other.To == To;
+		}
+
+		public override int GetHashCode()
+		{
+			return (int)(From * 397 ^ To);
+		}
+
+		public override string ToString()
+		{
+			return From == To ? From.ToString() : From + "-" + To;
 		}
 
 		public void Save(XmlElement node)

@@ -55,7 +55,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server
             {
                 // A null result from the ranges page means the user cancelled, so navigation
                 // stops.
-                if (rangesControl.CanApplyAllChanges(fromCloseEvent: false) == null) return;
+                if (rangesControl.CanApplyAllChanges(closeWindow: false) == null) return;
             }
             base.NavigateToItemCore(item);
         }

@@ -1,4 +1,4 @@
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax;
+using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 
@@ -9,14 +9,14 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.CapMax
     /// </summary>
     public class DeviceCapMaxElement : MonitoringObject
     {
-        public GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax.CapMax CapMax { get; }
+        public GALVETIX.Watch.Objects.Rest.Data.CapMax CapMax { get; }
 
         public CapMaxElement Element { get; }
 
         /// <summary>
         /// data supplies both the base data and its State, so it must not be null.
         /// </summary>
-        public DeviceCapMaxElement(CapMaxElement data, GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.CapacityMax.CapMax capMax, MonitoringNetwork network) 
+        public DeviceCapMaxElement(CapMaxElement data, GALVETIX.Watch.Objects.Rest.Data.CapMax capMax, MonitoringNetwork network) 
             : base(data, data.State, network)
         {
             Element = data;

@@ -39,8 +39,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.CapMax
         /// <summary>
         /// Fixed values for this type; ToString and consumers rely on them rather than on the data.
         /// </summary>
-        public WatchSystemType SystemType { get { return WatchSystemType.MobileStation; } }
-        public PeerType Type { get { return PeerType.Virtual; } }
+        public WatchSystemType SystemType { get { return WatchSystemType.Unknown; } }
+        public PeerType Type { get { return PeerType.Unknown; } }
 
         public DeviceRepeaterVirtual(RepeaterVirtual data, ServerWatch server, CapMax capMax, MonitoringNetwork network)
             : base(data, data.State, network)

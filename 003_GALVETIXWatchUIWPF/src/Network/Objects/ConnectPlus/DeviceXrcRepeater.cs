@@ -1,9 +1,7 @@
 using System.Collections.ObjectModel;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
+using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.ConnectPlus;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common;
-using GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Network;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Shared.Status;
@@ -18,7 +16,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
     {
         private readonly XrcRepeater m_data;
 
-        public GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Common.ServerWatch ServerData { get; }
+        public GALVETIX.Watch.Objects.Rest.Data.ServerWatch ServerData { get; }
 
         public SystemGeneric SystemData { get; }
 

@@ -154,7 +154,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                 var connections = mn.GetConnections().ToList();
                 if (!connections.Any() && promptNewConnectionIfNoSavedConnections)
                 {
-                    await mn.AddWatchServer(null);
+                    await mn.AddWatchServer((GALVETIX.Watch.Objects.Rest.Data.Parts.ConnectionInfo)null);
                     connections = mn.GetConnections().ToList();
                     await RunOnlyConnectionPromptOnFirst(connections);
 

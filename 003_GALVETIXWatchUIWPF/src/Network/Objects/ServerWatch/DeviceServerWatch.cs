@@ -25,6 +25,7 @@ using GALVETIX.Watch.UI.WPF.Services.Notification;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
@@ -529,9 +530,9 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
         {
             // Groups message items arriving within 200 ms into one list and drops empty windows,
             // so the network processes messages in batches.
-            return Observable.FromEvent<SystemMessageBunchEventArgs>(x => m_serverApi.Client.SystemMessageBunchReceived += x, x => m_serverApi.Client.SystemMessageBunchReceived -= x)
+            return Observable.FromEventPattern<SystemMessageBunchEventArgs>(x => m_serverApi.Client.SystemMessageBunchReceived += x, x => m_serverApi.Client.SystemMessageBunchReceived -= x)
                 .SelectMany(x => x.EventArgs.Items)
-                .BufferWithTime(TimeSpan.FromMilliseconds(200))
+                .Buffer(TimeSpan.FromMilliseconds(200))
                 .Where(x => x.Any());
         }
 

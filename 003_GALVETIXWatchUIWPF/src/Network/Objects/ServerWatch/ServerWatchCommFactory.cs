@@ -374,7 +374,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
             private DtoNode<IData> LoadHierarchy() {
                 return State.ClientStatus != ConnectionStatus.Connected
                     ? new DtoNode<IData>(null)
-                    : JsonConvert.DeserializeObject<DtoNode<IData>>(m_client.LoadDevices(), Converters.Read);
+                    : JsonConvert.DeserializeObject<DtoNode<IData>>(m_client.LoadDevices(), Watch.Objects.Rest.Converters.Converters.Read);
             }
 
             private List<DataResponseItem> LoadData2(List<KeySubscription2> keys) {

@@ -17,6 +17,7 @@ using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.Materials.Infrastructure.Logs;
+using GALVETIX.Watch.Materials.Unsubscriber;
 
 namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
 {

@@ -1,4 +1,5 @@
 using GALVETIX.Watch.ClientAPI;
+using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;

@@ -1,5 +1,6 @@
 using GALVETIX.Localization;
 using GALVETIX.Watch.ClientAPI;
+using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.UI.WPF.Controls.Filter;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Enums;
@@ -101,7 +102,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
         {
             // Returns before anything is pushed or reloaded if the filter cannot currently be
             // applied.
-            if (!Filter.CanApplyCmd()) return;
+            if (!Filter.CanApplyCmd(null)) return;
 
             var control = sender as RadioCallsChartControl;
 
@@ -128,7 +129,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
         /// </summary>
         public override void RadioSelected(object sender, int subscriberId)
         {
-            if (!Filter.CanApplyCmd()) return;
+            if (!Filter.CanApplyCmd(null)) return;
 
             VisibilityReport = false;
             Filters.Push(Filter);

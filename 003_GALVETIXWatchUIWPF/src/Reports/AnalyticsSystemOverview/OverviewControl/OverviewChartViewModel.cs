@@ -240,7 +240,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
                 var wavesSerie = new OverviewPercentSerie()
                 {
                     Opacity = 1,
-                    Points = SerieSelection == SerieSelection.Both ? m_watchDownDoublePoints.ToArray() : m_watchDownPoints.ToArray(),
+                    Points = SerieSelection == SerieSelection.All ? m_watchDownDoublePoints.ToArray() : m_watchDownPoints.ToArray(),
                     SerieColor = System.Windows.Media.Color.FromRgb(236, 115, 57),
                     RenderType = true
                 };
@@ -248,7 +248,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
                 var series = new ObservableCollection<OverviewPercentSerie>();
                 series.Add(wavesSerie);
                 
-                if (SerieSelection == SerieSelection.Both)
+                if (SerieSelection == SerieSelection.All)
                 {
                     foreach (OverviewPercentSerie serie in AllPercentSeries)
                         series.Add(serie);
@@ -575,7 +575,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
             };
 
             request.Params.TimeParams.Type = TimeParamsType.DateRange;
-            request.Params.TimeParams.DateRange.Type = DateRangeType.CustomRange;
+            request.Params.TimeParams.DateRange.Type = DateRangeType.Between;
             request.Params.TimeParams.DateRange.Begin = min;
             request.Params.TimeParams.DateRange.End = max;
 

@@ -83,13 +83,13 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 		/// </summary>
 		public static void AddRangeForSeriesWithDisconnects(this SeriesInfo s,
 			System.Collections.Generic.IList<ValueArgumentPoint> points,
-			TimeFrame? frame, bool? addFrameInEnd)
+			TimeFrame? frame, bool? addFrameInEnd = null)
 		{
 			s.AddRangeForSeriesWithDisconnects(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), frame, addFrameInEnd);
 		}
 		public static void AddRangeForSeriesWithDisconnects(this SeriesInfo s,
 			System.Collections.Generic.IList<SeriesPoint> points,
-			TimeFrame? frame, bool? addFrameInEnd)
+			TimeFrame? frame, bool? addFrameInEnd = null)
 		{
 			foreach (var pt in points)
 			{
@@ -115,27 +115,27 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 		public static void AddRangeSimple(this SeriesInfo s,
 			System.Collections.Generic.IList<ValueArgument2Point> points,
 			SegmentColorizerBase colorizer,
-			bool ignoreMinusOneValues,
-			TimeFrame? frame,
-			bool? addFrameInEnd)
+			bool ignoreMinusOneValues = false,
+			TimeFrame? frame = null,
+			bool? addFrameInEnd = null)
 		{
 			s.AddRangeSimple(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
 		}
 		public static void AddRangeSimple(this SeriesInfo s,
 		System.Collections.Generic.IList<ValueArgumentPoint> points,
 		SegmentColorizerBase colorizer,
-		bool ignoreMinusOneValues,
-		TimeFrame? frame,
-		bool? addFrameInEnd)
+		bool ignoreMinusOneValues = false,
+		TimeFrame? frame = null,
+		bool? addFrameInEnd = null)
 		{
 			s.AddRangeSimple(points.Select(x => new SeriesPoint((DateTime)x.Argument, x.Value)).ToList(), colorizer, ignoreMinusOneValues, frame, addFrameInEnd);
 		}
 		public static void AddRangeSimple(this SeriesInfo s,
 		System.Collections.Generic.IList<SeriesPoint> points,
 		SegmentColorizerBase colorizer,
-		bool ignoreMinusOneValues,
-		TimeFrame? frame,
-		bool? addFrameInEnd)
+		bool ignoreMinusOneValues = false,
+		TimeFrame? frame = null,
+		bool? addFrameInEnd = null)
 		{
 			s.Series.SegmentColorizer = colorizer;
 			// Negative values are dropped, and a 0 point is added at each crossing so the step

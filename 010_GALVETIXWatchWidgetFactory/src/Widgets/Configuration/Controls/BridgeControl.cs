@@ -11,9 +11,7 @@ using GALVETIX.Watch.Materials.Infrastructure.DataStructures;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax;
 using GALVETIX.Watch.Objects.Config.Health;
-using GALVETIX.Watch.WidgetFactory.Widgets.Common.Controls;
 using GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common;
-using GALVETIX.Watch.WidgetFactory.Widgets.GPS.ViewModels;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
 {

@@ -24,7 +24,6 @@ using GALVETIX.Watch.WidgetFactory.Controls.Configuration.CallContact.RuleFilter
 using GALVETIX.Watch.WidgetFactory.Properties.Bindings;
 using GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls;
 using GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common;
-using Envr = GALVETIX.Shared.Environment;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
 {

@@ -1,6 +1,5 @@
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Localization;
-using GALVETIX.Watch.Localization;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.UI.WPF.Controls.Configuration;
 

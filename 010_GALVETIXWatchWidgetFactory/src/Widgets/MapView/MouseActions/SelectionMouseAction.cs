@@ -10,6 +10,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions;
+using MouseAction = GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions.MouseAction;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects;
 

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using GALVETIX.Map.Common.Geometric;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions;
+using MouseAction = GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions.MouseAction;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.MouseActions {
     /// <summary>

@@ -1,10 +1,8 @@
 using System;
 using GALVETIX.Tree.Model;
-using GALVETIX.Watch.Materials.TreeManager;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
-using GALVETIX.Watch.UI.WPF.Services.TreeManager;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions;
 

@@ -9,7 +9,6 @@ using GALVETIX.Tree.Model;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Health;
 using GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl;
-using GALVETIX.Watch.UI.WPF.Framework.Theme;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo;
 using GALVETIX.Watch.UI.WPF.Network.Objects.PerformanceMonitor;

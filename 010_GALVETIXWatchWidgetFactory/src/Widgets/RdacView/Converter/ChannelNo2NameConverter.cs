@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using GALVETIX.Watch.UI.WPF.Mototrbo.Control;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 {

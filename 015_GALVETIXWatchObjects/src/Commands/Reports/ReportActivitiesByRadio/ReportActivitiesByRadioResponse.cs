@@ -15,6 +15,12 @@ namespace GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio
         public string SourceAlias { get; set; }
         public long Value { get; set; }
 
+        /// <summary>
+        /// Not part of this record's own stream; results that group records by protocol write it
+        /// themselves.
+        /// </summary>
+        public ProtocolEnum Protocol { get; set; }
+
         public void Serialize(BinaryWriter writer)
         {
             writer.Write(SourceId);

@@ -68,6 +68,16 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
         public Action OnStart { get; set; }
 
         /// <summary>
+        /// Called when an execution has ended (finished, failed or cancelled), with <see cref="Result"/>.
+        /// </summary>
+        public Action<TResult> OnEnd { get; set; }
+
+        /// <summary>
+        /// No execution is running.
+        /// </summary>
+        public bool IsFinished => !IsExecuting;
+
+        /// <summary>
         /// Result of the last operation that finished.
         /// </summary>
         public TResult Result
@@ -114,6 +124,7 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
             {
                 m_cancelCommand.Finish();
                 IsExecuting = false;
+                OnEnd?.Invoke(Result);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using GALVETIX.Time;
 using System.ComponentModel;
 
 namespace GALVETIX.Controls.ClientTasks
@@ -18,7 +19,7 @@ namespace GALVETIX.Controls.ClientTasks
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public ClientTask(int id, string caption, DateTime startTime)
+        public ClientTask(int id, string caption, DateTimeEx startTime)
         {
             Id = id;
             Caption = caption;
@@ -29,7 +30,7 @@ namespace GALVETIX.Controls.ClientTasks
 
         public string Caption { get; }
 
-        public DateTime StartTime { get; }
+        public DateTimeEx StartTime { get; }
 
         public int CurrentProgress
         {

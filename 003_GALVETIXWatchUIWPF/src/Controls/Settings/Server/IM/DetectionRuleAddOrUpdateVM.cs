@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Tree.Model;
+using Helper = GALVETIX.Tree.Model.Helper;
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects;
@@ -1350,7 +1351,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         /// </summary>
         public void Init(List<SlaRecord> sla)
         {
-            var priority0 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Maximal);
+            var priority0 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Critical);
             if (priority0 != null)
             {
                 Priority0Txt = " / " + priority0.CaptionStr;
@@ -1362,7 +1363,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 Priority1Txt = " / " + priority1.CaptionStr;
             }
 
-            var priority2 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Medium);
+            var priority2 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Moderate);
             if (priority2 != null)
             {
                 Priority2Txt = " / " + priority2.CaptionStr;
@@ -1479,9 +1480,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
             IsEnabled = source.IsEnabled;
 
-            IsPriority0 = source.Priority == IncidentPriority.Maximal;
+            IsPriority0 = source.Priority == IncidentPriority.Critical;
             IsPriority1 = source.Priority == IncidentPriority.High;
-            IsPriority2 = source.Priority == IncidentPriority.Medium;
+            IsPriority2 = source.Priority == IncidentPriority.Moderate;
             IsPriority3 = source.Priority == IncidentPriority.Low;
 
             IsSelectAllTree = source.IsSelectAllTree;
@@ -1549,11 +1550,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
             // The first flag set wins, and when none is set the priority is Low.
             target.Priority = IsPriority0 
-                ? IncidentPriority.Maximal 
+                ? IncidentPriority.Critical 
                 : IsPriority1 
                     ? IncidentPriority.High 
                     : IsPriority2 
-                        ? IncidentPriority.Medium 
+                        ? IncidentPriority.Moderate 
                         : IncidentPriority.Low;
 
             target.IsSelectAllTree = IsSelectAllTree;

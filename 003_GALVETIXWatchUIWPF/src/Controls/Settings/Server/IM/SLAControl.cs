@@ -226,9 +226,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 m_items = response.Records;
                 // FirstOrDefault gives null when a priority is missing from the reply, and
                 // SlaEditVM would then fail reading the null record.
-                ModelP0 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.None));
+                ModelP0 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Critical));
                 ModelP1 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Low));
-                ModelP2 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Medium));
+                ModelP2 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Moderate));
                 ModelP3 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.High));
 
             });

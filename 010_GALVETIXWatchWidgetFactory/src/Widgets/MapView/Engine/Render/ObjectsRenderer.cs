@@ -10,14 +10,10 @@ using DevExpress.Xpf.Grid;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Lock;
 using GALVETIX.Map.Common;
-using GALVETIX.Map.Common.Extensions;
 using GALVETIX.Map.Common.Tiles;
 using GALVETIX.Map.Wpf.Engine;
-using GALVETIX.Tree.Model.Data;
-using GALVETIX.Watch.Materials.Common.Tree;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map;
 using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects;
-using GALVETIX.Watch.WidgetFactory.Widgets.MapView.Settings;
 
 namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
 {

@@ -1,7 +1,6 @@
 namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
 {
     using GALVETIX.Map.Common.Tiles;
-    using GALVETIX.Map.Wpf.Common.Drawing;
     using GALVETIX.Map.Wpf.Engine;
     using System;
     using System.Collections.Generic;

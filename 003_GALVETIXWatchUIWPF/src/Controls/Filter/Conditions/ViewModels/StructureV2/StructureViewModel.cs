@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using GALVETIX.Tree.Model;
+using Helper = GALVETIX.Tree.Model.Helper;
 using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Tree.Model.TreeCollection;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;

@@ -95,7 +95,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Role
                         {
                             await m_server.ServerApi.AccountService.Ban(cmd.Ban, cmd.Subject);
                         },
-                        onError: () => { x.IsActive = !x.IsBanned; });
+                        onUndo: () => { x.IsActive = !x.IsBanned; });
                 })
 
                 .OnUnban
@@ -130,7 +130,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Role
                         }
 
                         MessageBoxCustomWindow.ShowCompositeConsoleDialog(m_getOwner(), info, string.Format(Properties.Resources.Acc_devicesForgotten, result),
-                            headerInMessBox: () => string.Format(Properties.Resources.Acc_devicesForgotten, result));
+                            getCultureMessageFunc: () => string.Format(Properties.Resources.Acc_devicesForgotten, result));
                     }
                     catch (Exception exc)
                     {

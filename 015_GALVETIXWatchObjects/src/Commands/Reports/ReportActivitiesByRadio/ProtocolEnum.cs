@@ -1,4 +1,4 @@
-namespace GALVETIX.Watch.UI.WPF.Reports.Common.Enums
+namespace GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio
 {
     /// <summary>
     /// Values are explicit and not sequential; keep them as they are. AllProtocols is int.MaxValue
