@@ -117,8 +117,8 @@ namespace GALVETIX.Watch.Console
             FrameworkElement.LanguageProperty.OverrideMetadata(
 				typeof(FrameworkElement), new FrameworkPropertyMetadata(XmlLanguage.GetLanguage(CultureInfo.CurrentCulture.IetfLanguageTag)));
 
-			AppCaptionName = Config.ProductFolder;
-			AppManager.Instance.ApplicationTitle = Config.ProductName;
+			AppCaptionName = GALVETIX.Description.Config.ProductFolder;
+			AppManager.Instance.ApplicationTitle = GALVETIX.Description.Config.ProductName;
 			CommandHelper.Instance.Mode = CommandHelper.Type.Simple;
 
 			// Settings must be loaded before the logger and map configuration read their values
@@ -147,7 +147,7 @@ namespace GALVETIX.Watch.Console
 				Controls.Properties.Resources.Instance,
 				Watch.UI.WPF.Properties.Resources.Instance, 
 				Watch.WidgetFactory.Properties.Resources.Instance, 
-				Properties.Resources.Instance);
+				Watch.Console.Properties.Resources.Instance);
 			// Resource dictionaries are merged in this order; a later assembly's resources come
 			// later in the merge.
 			UiResourceLoader.InitAssembly(new GALVETIX.Controls.DevExpress.UiResources(), Application.Current);
@@ -875,7 +875,7 @@ namespace GALVETIX.Watch.Console
 		private void InitializeCultures()
 		{
           
-			List<CultureInfo> installedLanguages = Properties.Resources.GetInstalledCultures(AppDomain.CurrentDomain.BaseDirectory);
+			List<CultureInfo> installedLanguages = Watch.Console.Properties.Resources.GetInstalledCultures(AppDomain.CurrentDomain.BaseDirectory);
 			// With no installed culture found, English is used so the culture list is never empty.
 			if (installedLanguages.Count == 0)
 			{

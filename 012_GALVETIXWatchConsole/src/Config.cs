@@ -10,6 +10,7 @@ using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map;
 using GALVETIX.Watch.UI.WPF.Network.Tags;
 using ConnectionInfo = GALVETIX.Watch.Objects.Rest.Data.Parts.ConnectionInfo;
+using XmlHelper = GALVETIX.Health.Utility.XmlHelper;
 using GALVETIX.Common.Enums;
 using System.Collections.Generic;
 using System.Linq;
@@ -291,9 +292,9 @@ internal class Config : ConfigBase
         {
             string hostName = XmlHelper.GetElementValue(nodeSettings, "Host");
             int port = XmlHelper.TryGetInt(nodeSettings, "Port", 4019);
-            bool autoStart = XmlHelper.TryGetBoolean(nodeSettings, "AutoStart");
+            bool autoStart = XmlHelper.TryGetBoolean(nodeSettings, "AutoStart", false);
             string login = XmlHelper.GetElementValue(nodeSettings, "Login");
-            bool savePassword = XmlHelper.TryGetBoolean(nodeSettings, "SavePassword");
+            bool savePassword = XmlHelper.TryGetBoolean(nodeSettings, "SavePassword", false);
             // The password is decrypted only when SavePassword was set; otherwise it stays empty.
             string password = savePassword
                 ? DefaultCrypter.Decrypt("<crypt-key-placeholder>", XmlHelper.GetElementValue(nodeSettings, "Password"))

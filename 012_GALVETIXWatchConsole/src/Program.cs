@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using System.Windows;
 
 using GALVETIX.Common.Helpers;
+using UIHelpers = GALVETIX.Common.Helpers.UIHelpers;
 using WF = System.Windows.Forms;
 
 namespace GALVETIX.Watch.Console

@@ -4,7 +4,6 @@ using System.Reflection;
 
 using GALVETIX.Description;
 using GALVETIX.Logger;
-using GALVETIX.Watch.UI.WPF.Controls.Panels.Progress;
 using GALVETIX.Watch.Objects.Config;
 
 namespace GALVETIX.Watch.Console

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using GALVETIX.Logger.Settings;
 
 namespace GALVETIX.Map.Wpf.Engine
 {

@@ -16,7 +16,6 @@ using System.Xml;
 
 using Microsoft.Win32;
 
-using GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers.UIHelpers;
 using GALVETIX.Common.WPF;
 using GALVETIX.Common.WPF.Framework.Commands;
@@ -888,7 +887,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 Directory.CreateDirectory(Path.GetDirectoryName(dop.MapOptionsRootCacheDirectory + "\\\\RalreNexMapCache") + "\\RalreNexMapCache");
             }
             catch (UnauthorizedAccessException ex) {
-                Logger.WriteLog(ex);
+                GALVETIX.Logger.Settings.Logger.WriteLog(ex);
                 MsgBox.Show(Properties.Resources.txtSETT_CacheFolderErr, Properties.Resources.txtSETT_FolderAccessErr, MessageBoxButton.OKCancel, MessageBoxImage.Error);
                 return;
             }
@@ -1104,7 +1103,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                     success = true;
                 }
                 catch (Exception ex) {
-                    Logger.WriteLog(ex);
+                    GALVETIX.Logger.Settings.Logger.WriteLog(ex);
                 }
                 finally {
 

@@ -3,7 +3,6 @@ using WidgetAnalytics = GALVETIX.Watch.WidgetFactory.Widgets.Analysis.AnalyticsW
 using GALVETIX.AppFramework.UICore.Widgets;
 using GALVETIX.CompositeConsole.FrameworkPart;
 using GALVETIX.Watch.WidgetFactory.Widgets;
-using GALVETIX.Watch.WidgetFactory.Widgets.Location;
 
 namespace GALVETIX.Watch.Console.Desktops
 {

@@ -14,7 +14,7 @@ namespace GALVETIX.Watch.Console.Desktops
         protected override WidgetContainer ConfigureContent()
         {
             // The header is read once here, so it keeps the language active at creation time.
-            ConfigurationWidget configurationWidget = new ConfigurationWidget {Header = Resources.txtConfiguration, IsDeserialized = true};
+            ConfigurationWidget configurationWidget = new ConfigurationWidget {Header = Properties.Resources.txtConfiguration, IsDeserialized = true};
             WidgetDockContainer.SetDockType(configurationWidget, DockType.Fill);
             WatchWidgetDockContainer result = new WatchWidgetDockContainer();
             // The container must fill as well, or the filling widget is bounded by its container.

@@ -14,7 +14,7 @@ namespace GALVETIX.Watch.Console.Desktops {
         protected override WidgetContainer ConfigureContent()
         {
             // The header is read once at creation and does not follow later language changes.
-            DashboardWidget w = new DashboardWidget { Header = Resources.txtConfiguration, IsDeserialized = true };
+            DashboardWidget w = new DashboardWidget { Header = Properties.Resources.txtConfiguration, IsDeserialized = true };
             WidgetDockContainer.SetDockType(w, DockType.Fill);
             WatchWidgetDockContainer result = new WatchWidgetDockContainer();
             WidgetDockContainer.SetDockType(result, DockType.Fill);

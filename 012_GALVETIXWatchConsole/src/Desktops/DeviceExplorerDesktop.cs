@@ -19,8 +19,8 @@ namespace GALVETIX.Watch.Console.Desktops
             // view from being edited.
             HierarchyViewWidget hierarchyViewWidget = new HierarchyViewWidget()
             {
-                Header = Resources.Header_DeviceExplorer,
-                LoadedBlueprint = new TreeBlueprint(Resources.txtStandartView2, LogicTree.CreateLtForView()) { IsReadOnly = true},
+                Header = Properties.Resources.Header_DeviceExplorer,
+                LoadedBlueprint = new TreeBlueprint(Properties.Resources.txtStandartView2, LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.ChannelLevel)) { IsReadOnly = true},
                 IsDeserialized = true
             };
             WidgetDockContainer.SetDockType(hierarchyViewWidget, DockType.Fill);

@@ -1,4 +1,3 @@
-using EmptyWorkspaceWidget = GALVETIX.Watch.WidgetFactory.Widgets.EmptyWorkspace.EmptyWorkspaceWidget;
 using GALVETIX.CompositeConsole.FrameworkPart;
 
 namespace GALVETIX.Watch.Console.Desktops

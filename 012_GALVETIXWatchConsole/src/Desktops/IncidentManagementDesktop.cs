@@ -14,7 +14,7 @@ namespace GALVETIX.Watch.Console.Desktops
         protected override WidgetContainer ConfigureContent()
         {
             // The header is read once here, so it keeps the language active at creation time.
-            IncidentManagementWidget incidentManagementWidget = new IncidentManagementWidget() { Header = Resources.Header_IM, IsDeserialized = true};
+            IncidentManagementWidget incidentManagementWidget = new IncidentManagementWidget() { Header = Properties.Resources.Header_IM, IsDeserialized = true};
             WidgetDockContainer.SetDockType(incidentManagementWidget, DockType.Fill);
             WatchWidgetDockContainer result = new WatchWidgetDockContainer();
             WidgetDockContainer.SetDockType(result, DockType.Fill);

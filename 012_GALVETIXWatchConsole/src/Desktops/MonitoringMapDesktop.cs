@@ -5,7 +5,6 @@ using GALVETIX.AppFramework.UICore.Widgets;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Watch.UI.WPF.Network.Tags;
 using GALVETIX.Watch.UI.WPF.Network.LogicTree;
-using GALVETIX.Watch.UI.WPF.Description.Trees.Evaluators;
 using GALVETIX.Watch.WidgetFactory.Widgets;
 
 namespace GALVETIX.Watch.Console.Desktops

@@ -1,4 +1,4 @@
-using MessageBox = GALVETIX.Common.Base.MessageBox;
+using static GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Map.Common.Localization;

@@ -37,7 +37,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         /// the save was refused and the widget stays registered for default-network and server
         /// events.
         /// </summary>
-        private async Task<bool> CloseOutChildWindows(bool silent)
+        public async Task<bool> TrySaveAndReleaseConfiguration(bool silent)
         {
             var result = false;
             if (silent)

@@ -26,7 +26,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView
 		#region Constants
 
 		/// <summary>
-		/// Period at which RefreshPeersUptime is rescheduled by PeriodicTask.
+		/// Period at which RefreshPeersUptime is rescheduled by PeriodicTaskFactory.
 		/// </summary>
 		private static readonly TimeSpan C_WORKTIME_INTERVAL = TimeSpan.FromSeconds(60);
 
@@ -91,7 +91,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView
 
 			// The uptime refresh runs every C_WORKTIME_INTERVAL from construction onward, whether
 			// or not the widget is shown.
-			PeriodicTask.Run(RefreshPeersUptime, C_WORKTIME_INTERVAL);
+			PeriodicTaskFactory.Start(RefreshPeersUptime, (int)C_WORKTIME_INTERVAL.TotalMilliseconds);
 
 			WidgetRepository.Default.Items.Add(this);
 
