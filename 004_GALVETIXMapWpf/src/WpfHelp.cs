@@ -20,7 +20,7 @@ namespace GALVETIX.Map.Wpf
     {
         /// <summary> Получить основное окно </summary>
         /// <param name="currentDepObject"> Текущий объект </param>
-        public static Window GetParentWindow(DependencyObject currentDepObject)
+        public static Window GetParentWindow(this DependencyObject currentDepObject)
         {
             return getParentWindow(currentDepObject) as Window;
         }

@@ -6,6 +6,7 @@ using System.Xml;
 using GALVETIX.Map.Common.Options;
 using GALVETIX.Map.Common.WMS;
 using GALVETIX.Map.Wpf.GpsMonitoring;
+using GALVETIX.Shared.Geocoding;
 using Xunit;
 
 namespace GALVETIX.Tests.Map
@@ -59,6 +60,10 @@ namespace GALVETIX.Tests.Map
             settings.MapOptions.TileSource = TileSourceEnum.CUSTOM;
             settings.MapOptions.CustomMapURL = "http://127.0.0.1:8089/{z}/{x}/{y}.png";
             settings.MapOptions.ExpireTilesDays = 7;
+            settings.GeocodingUrlParams = new List<GeocodingParam>
+            {
+                new GeocodingParam { Name = "local", UseGetCoordinates = true, UrlGetCoordinates = "http://127.0.0.1:8090/search?q={0}", GeoParser = GeoParser.Google }
+            };
 
             MapViewSettings restored = SaveAndLoad(settings);
 
@@ -74,6 +79,9 @@ namespace GALVETIX.Tests.Map
             Assert.Equal(TileSourceEnum.CUSTOM, restored.MapOptions.TileSource);
             Assert.Equal("http://127.0.0.1:8089/{z}/{x}/{y}.png", restored.MapOptions.CustomMapURL);
             Assert.Equal(7, restored.MapOptions.ExpireTilesDays);
+            var geocoder = Assert.Single(restored.GeocodingUrlParams);
+            Assert.Equal(GeoParser.Google, geocoder.GeoParser);
+            Assert.Equal("http://127.0.0.1:8090/search?q={0}", geocoder.UrlGetCoordinates);
             var layer = Assert.Single(restored.SelectedLayersList);
             Assert.Equal("roads", layer.Name);
             Assert.Equal(new[] { "EPSG:3857" }, layer.CRS);

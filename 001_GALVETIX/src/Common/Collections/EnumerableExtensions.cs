@@ -13,5 +13,13 @@ namespace GALVETIX.Common.Collections
     {
       return source.Any(predicate);
     }
+
+    /// <summary>
+    /// All items that match, in order, as List.FindAll gives them, for every sequence.
+    /// </summary>
+    public static List<T> FindAll<T>(this IEnumerable<T> source, Func<T, bool> match)
+    {
+      return source.Where(match).ToList();
+    }
   }
 }

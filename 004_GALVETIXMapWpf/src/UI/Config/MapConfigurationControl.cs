@@ -1,4 +1,3 @@
-using static GALVETIX.Common.Base;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
 using GALVETIX.Map.Common.Localization;
@@ -124,14 +123,14 @@ namespace GALVETIX.Map.Wpf.UI.Config
                 // checks.
                 if (dirName.Length > 150)
                 {
-                    MessageBox.ShowDialogErrorMessage(Properties.Resources.txtTooLongDirectoryName, this);
+                    GALVETIX.Common.Base.MessageBox.ShowDialogErrorMessage(Properties.Resources.txtTooLongDirectoryName, this);
                     return;
                 }
 
                 string wrongSymbols = FileHelper.CheckFolderIllegalSymbolsOnly(dirName);
                 if (!string.IsNullOrEmpty(wrongSymbols))
                 {
-                    MessageBox.ShowDialogErrorMessage(string.Format(Properties.Resources.txtIllegalSymbilsInFolderName_VVV, wrongSymbols), this);
+                    GALVETIX.Common.Base.MessageBox.ShowDialogErrorMessage(string.Format(Properties.Resources.txtIllegalSymbilsInFolderName_VVV, wrongSymbols), this);
                     return;
                 }
 
@@ -140,7 +139,7 @@ namespace GALVETIX.Map.Wpf.UI.Config
                 Exception directoryException = FileHelper.CheckFolderForRealExistOrPossibleCreate(dirName);
                 if (directoryException != null)
                 {
-                    MessageBox.ShowDialogErrorMessage(directoryException.Message, this);
+                    GALVETIX.Common.Base.MessageBox.ShowDialogErrorMessage(directoryException.Message, this);
                     return;
                 }
             }

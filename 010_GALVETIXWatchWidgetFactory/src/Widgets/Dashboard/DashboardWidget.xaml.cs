@@ -875,14 +875,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 			if (m_privSites == null)
 			{
 				if (resData.LastSitesDiff != null)
-					m_privSites = resData.LastSitesDiff.ToDictionary(x => x.Item1, x => x.Item2);
+					m_privSites = resData.LastSitesDiff.ToDictionary(x => x.SiteId, x => x.Count);
 				else
 					m_privSites = new Dictionary<int, int>();
 			}
 			if (m_privGroups == null)
 			{
 				if (resData.LastGroupsDiff != null)
-					m_privGroups = resData.LastGroupsDiff.ToDictionary(x => x.Item1, x => x.Item2);
+					m_privGroups = resData.LastGroupsDiff.ToDictionary(x => x.GroupId, x => x.Count);
 				else
 					m_privGroups = new Dictionary<int, int>();
 			}

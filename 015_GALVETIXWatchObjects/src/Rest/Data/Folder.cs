@@ -1,6 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using GALVETIX.Watch.Objects.Properties;
+using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 
 namespace GALVETIX.Watch.Objects.Rest.Data
@@ -15,6 +16,16 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         {
             get => m_name;
             set => SetField(ref m_name, value);
+        }
+
+        private IconType m_viewType;
+        /// <summary>
+        /// The icon the folder is shown with.
+        /// </summary>
+        public IconType ViewType
+        {
+            get => m_viewType;
+            set => SetField(ref m_viewType, value);
         }
 
         [JsonConstructor]
@@ -46,6 +57,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         public override void Update(Folder source)
         {
             if(Name != source.Name) throw new InvalidOperationException();
+            ViewType = source.ViewType;
             base.Update(source);
         }
 

@@ -1,11 +1,11 @@
 using System;
-using System.Windows;
+using Size = System.Drawing.Size;
 
 namespace GALVETIX.Common.WPF.Helpers.ImageCreator
 {
     /// <summary>
     /// Sizes of object images: SizeNN are the icon sizes of an icon set (NN pixels square); the
-    /// map sizes ImageSizeNNN are tenths of a pixel (ImageSize565: 56.5 pixels square).
+    /// map sizes ImageSizeNNN are tenths of a pixel (ImageSize565: 56.5, drawn 56 pixels square).
     /// </summary>
     public enum ImageSize
     {
@@ -38,7 +38,7 @@ namespace GALVETIX.Common.WPF.Helpers.ImageCreator
                 case ImageSize.ImageSize640: side = 64; break;
                 default: throw new ArgumentOutOfRangeException(nameof(imageSize));
             }
-            return new Size(side, side);
+            return new Size((int)side, (int)side);
         }
     }
 }

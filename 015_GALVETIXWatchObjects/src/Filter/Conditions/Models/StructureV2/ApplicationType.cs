@@ -13,5 +13,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.StructureV2
         Objects,
         SystemAndPeerLevel,
         CapacityMax,
+        Dashboard,
+        MultiChannelView,
+        Map,
     }
 }

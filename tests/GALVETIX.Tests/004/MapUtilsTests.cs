@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using GALVETIX.Map.Objects;
+using GALVETIX.Map.Wpf.Infrastructure;
+using GALVETIX.Shared.Geocoding;
+using Xunit;
+
+namespace GALVETIX.Tests.Map
+{
+    public class MapUtilsTests
+    {
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// The address search asks the enabled coordinate service of the settings, with the address in
+        /// its URL, and turns its answer into places; a disabled service is not asked.
+        /// </summary>
+        [Fact]
+        public void AddressSearch_AsksTheConfiguredService_AndReadsItsPlaces()
+        {
+            int port = FreePort();
+            string prefix = "http://127.0.0.1:" + port + "/";
+            string askedQuery = null;
+            using (var http = new HttpListener())
+            {
+                http.Prefixes.Add(prefix);
+                http.Start();
+                Task serve = Task.Run(() =>
+                {
+                    HttpListenerContext context = http.GetContext();
+                    askedQuery = context.Request.QueryString["q"];
+                    byte[] body = Encoding.UTF8.GetBytes("[{\"display_name\":\"Main Street 1\",\"boundingbox\":[\"50.1\",\"50.2\",\"8.3\",\"8.4\"]}]");
+                    context.Response.ContentType = "application/json";
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                });
+
+                var services = new List<GeocodingParam>
+                {
+                    new GeocodingParam { Enabled = false, UseGetCoordinates = true, UrlGetCoordinates = prefix + "disabled?q={0}" },
+                    new GeocodingParam { UseGetCoordinates = true, UrlGetCoordinates = prefix + "search?q={0}", GeoParser = GeoParser.Nominatim }
+                };
+
+                List<Place> places = MapUtils.GetCoordinatesByPlaceNameOnline(services, "Main Street 1", null, null, null);
+                serve.Wait(TimeSpan.FromSeconds(10));
+
+                Assert.Equal("Main Street 1", askedQuery);
+                Place place = Assert.Single(places);
+                Assert.Equal("Main Street 1", place.Name);
+                Assert.Equal(50.1, place.Bounds.Bottom);
+                Assert.Equal(50.2, place.Bounds.Top);
+                Assert.Equal(8.3, place.Bounds.Left);
+                Assert.Equal(8.4, place.Bounds.Right);
+            }
+        }
+    }
+}
