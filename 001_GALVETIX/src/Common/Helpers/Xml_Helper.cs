@@ -232,7 +232,7 @@ namespace GALVETIX.Common.Helpers
         case DateTimeEx dte: return dte.SerializeXml();
         case Guid g: return g.ToString("D");
         case CultureInfo ci: return ci.Name;
-        case Enum e: return e.ToString();
+        case Enum e: return e.ToString("D");
         case IFormattable fm: return fm.ToString(null, CultureInfo.InvariantCulture);
         default: return value.ToString();
       }

@@ -1,4 +1,5 @@
 using System.Windows.Markup;
+using LangProvider = GALVETIX.Watch.WidgetFactory.Properties.Resources;
 
 namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
 {

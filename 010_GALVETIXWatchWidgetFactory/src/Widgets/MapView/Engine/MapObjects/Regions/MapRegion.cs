@@ -549,7 +549,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
                 ContentTemplate = t
             };
 
-            m_nodeBmp = NodeCp.GetBitmapCached(dpi);
+            m_nodeBmp = Renderer.GetBitmapCached(NodeCp, dpi);
 
             return m_nodeBmp;
         }
@@ -570,7 +570,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
                 ContentTemplate = t
             };
 
-            m_addNodeBmp = AddNodeCp.GetBitmapCached(dpi);
+            m_addNodeBmp = Renderer.GetBitmapCached(AddNodeCp, dpi);
 
             return m_addNodeBmp;
         }
@@ -591,7 +591,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
                 ContentTemplate = t
             };
 
-            m_moveNodeBmp = MoveNodeCp.GetBitmapCached(dpi);
+            m_moveNodeBmp = Renderer.GetBitmapCached(MoveNodeCp, dpi);
 
             return m_moveNodeBmp;
         }

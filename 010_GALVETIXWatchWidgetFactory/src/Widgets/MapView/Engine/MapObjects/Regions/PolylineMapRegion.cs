@@ -69,10 +69,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
             {
                 // Tile count is 2^zoom, so the result is in global pixel-tile units for this zoom
                 // before being shifted into control coordinates.
-                var newpoint = GeoToPointFTest(b.lat, b.lon, (1 << mapControl.Zoom));
+                var newpoint = GeoToPointFTest(b.Latitude, b.Longitude, (1 << mapControl.Zoom));
                 double x = mapControl.Centre.GlobalXToControlX(newpoint.X);
                 double y = mapControl.Centre.GlobalYToControlY(newpoint.Y);
-                dict.Add(new GeoPoint(b.lat, b.lon), new Point(x, y));
+                dict.Add(new GeoPoint(b.Latitude, b.Longitude), new Point(x, y));
             }
 
             var drawnPointsList = dict.Values.ToList();
@@ -460,7 +460,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
         {
             // Matching uses exact double equality with a drawn corner key. It throws if no point
             // matches.
-            var oldPointPair = Object.Points.First(x => x.lat == cornerToMove.Latitude && x.lon == cornerToMove.Longitude);
+            var oldPointPair = Object.Points.First(x => x.Latitude == cornerToMove.Latitude && x.Longitude == cornerToMove.Longitude);
             var ind = Object.Points.IndexOf(oldPointPair);
             Object.Points.Remove(oldPointPair);
             var mouseMapGeo = mapControl.Map.PointToGeo(mousePoint);
