@@ -90,10 +90,10 @@ namespace GALVETIX.Map.Common.Tiles
         /// <summary>
         /// Экранные координаты краев карты (-180, 180 и полюса проекции).
         /// </summary>
-        public int LeftBorderX { get; private set; }
-        public int RightBorderX { get; private set; }
-        public int TopBorderY { get; private set; }
-        public int BottomBorderY { get; private set; }
+        public double LeftBorderX { get; private set; }
+        public double RightBorderX { get; private set; }
+        public double TopBorderY { get; private set; }
+        public double BottomBorderY { get; private set; }
 
         public bool BorderIsVisible
         {
@@ -114,10 +114,10 @@ namespace GALVETIX.Map.Common.Tiles
             CentralTilePosY = ControlCentreY - (int)((GlobalTilePosY - GlobalTileNumY) * TileSize);
 
             double mapSize = (double)TilesCalculator.GetMaxTileNum(Zoom) * TileSize;
-            LeftBorderX = (int)GlobalXToControlX(0);
-            RightBorderX = (int)GlobalXToControlX(mapSize);
-            TopBorderY = (int)GlobalYToControlY(0);
-            BottomBorderY = (int)GlobalYToControlY(mapSize);
+            LeftBorderX = GlobalXToControlX(0);
+            RightBorderX = GlobalXToControlX(mapSize);
+            TopBorderY = GlobalYToControlY(0);
+            BottomBorderY = GlobalYToControlY(mapSize);
 
             Calculated?.Invoke(this, EventArgs.Empty);
         }

@@ -245,8 +245,8 @@ namespace GALVETIX.Map.Common.Tiles
         {
             if (Zoom > MapConfig.Options.WorldBackgroundMaxLevel + 2)
                 return;
-            drawWorldBackgroundImage(drawing, Centre.LeftBorderX, Centre.TopBorderY,
-                                     Centre.RightBorderX - Centre.LeftBorderX, Centre.BottomBorderY - Centre.TopBorderY);
+            drawWorldBackgroundImage(drawing, (int)Centre.LeftBorderX, (int)Centre.TopBorderY,
+                                     (int)(Centre.RightBorderX - Centre.LeftBorderX), (int)(Centre.BottomBorderY - Centre.TopBorderY));
         }
 
         /// <summary>

@@ -110,7 +110,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 return;
             }
 
-            Server.Client.ExecuteAsyncCommand(request, LoadDetectedRulesCallback);
+            Server.Client.ExecuteAsyncCommand<DetectionRulesRequest, DetectionRulesResponse>(request, LoadDetectedRulesCallback);
         }
 
         private void Unsubscribe()
@@ -250,7 +250,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 // request. The row leaves the list only when the server reports Success.
                 SelectedItem.IsDeleted = true;
                 var request = new DetectionRuleAddOrUpdateRequest(SelectedItem);
-                Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+                Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
                 {
                     if (response.Result == ServerResultCodes.SuccessCode)
                     {
@@ -286,7 +286,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                     {
                         SelectedItem.IsEnabled = false;
                         var request = new DetectionRuleAddOrUpdateRequest(SelectedItem);
-                        Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+                        Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
                         {
                         });
                         return System.Threading.Tasks.Task.CompletedTask;
@@ -304,7 +304,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 // sent.
                 SelectedItem.IsEnabled = true;
                 var request = new DetectionRuleAddOrUpdateRequest(SelectedItem);
-                Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+                Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
                 {
                 });
             }
@@ -408,7 +408,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             }
             newItem.Name += "Copy";
             DetectionRuleAddOrUpdateRequest request = new DetectionRuleAddOrUpdateRequest(newItem);
-            Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+            Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
             {
                 if(response.Result == ServerResultCodes.SuccessCode)
                 {
@@ -451,7 +451,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                     // All rules are sent in one request, including the ones that were already
                     // enabled. Local flags change before the server answers.
                     var request = new DetectionRuleAddOrUpdateRequest(Items.ToList());
-                    Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+                    Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
                     {
                     });
                     return System.Threading.Tasks.Task.CompletedTask;
@@ -485,7 +485,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                     // All rules are sent in one request. Local flags are already cleared whatever
                     // the server answers.
                     var request = new DetectionRuleAddOrUpdateRequest(Items.ToList());
-                    Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+                    Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
                     {
                     });
                     return System.Threading.Tasks.Task.CompletedTask;
@@ -537,7 +537,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // EndEdit runs before the request is built, so Model holds the edited values.
             addIncedent.EndEdit();
             DetectionRuleAddOrUpdateRequest request = new DetectionRuleAddOrUpdateRequest(addIncedent.Model);
-            Server.Client.ExecuteAsyncCommand(request, (editRequest, response) =>
+            Server.Client.ExecuteAsyncCommand<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(request, (editRequest, response) =>
             {
                 // The server callback may run off the UI thread, so changes to the bound Items
                 // collection are posted to the UI thread.

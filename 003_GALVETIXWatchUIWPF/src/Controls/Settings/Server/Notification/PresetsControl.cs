@@ -350,7 +350,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             m_windows.Add(presetVm, control);
 
             Services.Windows.ShowWindow(control, Services.Windows.WindowType.PRESETS, control, Window.GetWindow(this),
-                        binding: new txtEditNotificationPreset().ProvideBinding());
+                        title: new txtEditNotificationPreset().ProvideBinding());
         }
 
         private bool CanEditCmd(object arg)
@@ -386,7 +386,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             m_windows.Add(presetVm, control);
 
             Services.Windows.ShowWindow(control, Services.Windows.WindowType.PRESETS, control, Window.GetWindow(this), 
-                        binding: new txtAddNotificationPreset().ProvideBinding());
+                        title: new txtAddNotificationPreset().ProvideBinding());
         }
 
         private bool CanAddCmd(object obj)
