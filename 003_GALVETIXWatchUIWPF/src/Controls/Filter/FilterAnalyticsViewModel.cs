@@ -59,7 +59,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                 // Loading the tags is awaited before the values are applied. Because the method is
                 // async void, callers cannot wait for it, and exceptions from the load are not
                 // returned to them.
-                tags = await server.ServerApi.LoadRadioTags();
+                tags = await server.ServerApi.LoadRadioTags(System.Threading.CancellationToken.None);
             }
             SetTagsFilter(tags);
         }
@@ -392,7 +392,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                 // All structure toggles write to the one StructureModelType, and switching any of
                 // them off resets it to None. Only one structure view should therefore be active
                 // at a time, and the order of assignments decides the final type.
-                this.Model.StructureModelType = value ? ApplicationType.Objects : ApplicationType.None;
+                this.Model.StructureModelType = value ? ApplicationType.Objects : ApplicationType.Unset;
                 this.OnPropertyChanged("ShowObjects");
             }
         }
@@ -407,7 +407,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                     return;
 
                 m_showSystem = value;
-                this.Model.StructureModelType = value ? ApplicationType.Systems : ApplicationType.None;
+                this.Model.StructureModelType = value ? ApplicationType.SystemLevel : ApplicationType.Unset;
                 this.OnPropertyChanged("ShowSystem");
             }
         }
@@ -422,7 +422,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                     return;
 
                 m_showSystemAndPeers = value;
-                this.Model.StructureModelType = value ? ApplicationType.SystemPeers : ApplicationType.None;
+                this.Model.StructureModelType = value ? ApplicationType.SystemAndPeerLevel : ApplicationType.Unset;
                 this.OnPropertyChanged("ShowSystemAndPeers");
             }
         }
@@ -437,7 +437,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                     return;
 
                 m_showPeers = value;
-                this.Model.StructureModelType = value ? ApplicationType.Peers : ApplicationType.None;
+                this.Model.StructureModelType = value ? ApplicationType.PeerLevel : ApplicationType.Unset;
                 this.OnPropertyChanged("ShowPeers");
             }
         }
@@ -452,7 +452,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                     return;
 
                 m_showCapacityMax = value;
-                this.Model.StructureModelType = value ? ApplicationType.CapacityMax : ApplicationType.None;
+                this.Model.StructureModelType = value ? ApplicationType.CapacityMax : ApplicationType.Unset;
                 this.OnPropertyChanged("ShowCapacityMax");
             }
         }

@@ -42,17 +42,17 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 
 		private static RepeaterOperationStates RepeaterStateTypes2RepeaterOperationStates(RepeaterStateTypes input)
 		{
-			// Rebuilds the value from TxEnabled alone, so flags other than TxDisabled are not
+			// Rebuilds the value from Repeat alone, so flags other than Disabled are not
 			// preserved on the way back.
-			var output = RepeaterOperationStates.TxEnabled;
+			var output = RepeaterOperationStates.Repeat;
 
 			switch (input)
 			{
 				case RepeaterStateTypes.Enabled:
-					output &= ~RepeaterOperationStates.TxDisabled;
+					output &= ~RepeaterOperationStates.Disabled;
 					break;
 				case RepeaterStateTypes.Disabled:
-					output |= RepeaterOperationStates.TxDisabled;
+					output |= RepeaterOperationStates.Disabled;
 					break;
 				default:
 					// Only Enabled and Disabled can be converted back.
@@ -64,8 +64,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 
 		private static RepeaterStateTypes RepeaterOperationStates2RepeaterStateTypes(RepeaterOperationStates input)
 		{
-			// Only the TxDisabled bit decides the state. Every other flag is ignored.
-			return ((input & RepeaterOperationStates.TxDisabled) == 0)
+			// Only the Disabled bit decides the state. Every other flag is ignored.
+			return ((input & RepeaterOperationStates.Disabled) == 0)
 				? RepeaterStateTypes.Enabled
 				: RepeaterStateTypes.Disabled;
 		}
