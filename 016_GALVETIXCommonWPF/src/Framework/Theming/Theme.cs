@@ -56,6 +56,14 @@ namespace GALVETIX.Common.WPF.Framework.Theming
         }
 
         /// <summary>
+        /// The keys of the theme's resources, its merged dictionaries included.
+        /// </summary>
+        public IEnumerable<object> Keys
+        {
+            get { return Resources.Keys.Cast<object>().Concat(Resources.MergedDictionaries.SelectMany(x => x.Keys.Cast<object>())); }
+        }
+
+        /// <summary>
         /// The resource under the key, or null when the theme has none.
         /// </summary>
         public object this[string key] => GetResource(key);

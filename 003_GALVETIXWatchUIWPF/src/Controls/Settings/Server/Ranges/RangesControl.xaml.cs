@@ -243,12 +243,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges
             {
                 MyTreeMapItem siteMeasure = new MyTreeMapItem(
                     isSite: true,
-                    siteNum: i + 1,
-                    siteName: $"{Properties.Resources.Site2} {i + 1}",
-                    txCount: 200 * i,
-                    signal: 10 * degree,
-                    type: DeviceType.CDMA,
-                    radioInfo: new List<RadioInfo>());
+                    id: i + 1,
+                    label: $"{Properties.Resources.Site2} {i + 1}",
+                    value: 200 * i,
+                    diff: 10 * degree,
+                    type: DeviceType.Radio,
+                    radios: new List<Controls.TreeMap.RadioInfo>());
                 PnTestData.Add(siteMeasure);
                 degree += 2;
             }
