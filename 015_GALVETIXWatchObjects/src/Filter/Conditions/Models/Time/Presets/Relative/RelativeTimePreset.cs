@@ -164,6 +164,48 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative
         /// Current time - 1 month from now
         /// </summary>
         [Description("1 month")]
-        Rt1Month = 24
+        Rt1Month = 24,
+
+        /// <summary>
+        /// Now
+        /// </summary>
+        [Description("Now")]
+        CurrentTime = 25,
+
+        /// <summary>
+        /// Now + 5 minutes
+        /// </summary>
+        [Description("5 minutes")]
+        AfterCurrentTime05Minutes = 26,
+
+        /// <summary>
+        /// Now + 1 hour
+        /// </summary>
+        [Description("1 hour")]
+        AfterCurrentTime01Hour = 27,
+
+        /// <summary>
+        /// Now + 1 day
+        /// </summary>
+        [Description("1 day")]
+        AfterCurrentTime01Day = 28,
+
+        /// <summary>
+        /// Now + 1 week
+        /// </summary>
+        [Description("1 week")]
+        AfterCurrentTime01Week = 29,
+
+        /// <summary>
+        /// Now + 1 month
+        /// </summary>
+        [Description("1 month")]
+        AfterCurrentTime01Month = 30,
+
+        /// <summary>
+        /// Now + 1 year
+        /// </summary>
+        [Description("1 year")]
+        AfterCurrentTime01Year = 31
     }
 }
