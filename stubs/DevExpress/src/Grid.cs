@@ -22,6 +22,27 @@ namespace DevExpress.Data
 
 namespace DevExpress.Xpf.Grid
 {
+    /// <summary>A column's width: a number of pixels, NaN when not set.</summary>
+    public struct GridColumnWidth
+    {
+        public GridColumnWidth(double value)
+        {
+            Value = value;
+        }
+
+        public double Value { get; }
+
+        public static implicit operator GridColumnWidth(double value)
+        {
+            return new GridColumnWidth(value);
+        }
+
+        public string ToString(string format, IFormatProvider provider)
+        {
+            return Value.ToString(format, provider);
+        }
+    }
+
     /// <summary>A column: which field it shows, its header, sort and print settings.</summary>
     public class ColumnBase : FrameworkContentElement
     {
@@ -41,7 +62,7 @@ namespace DevExpress.Xpf.Grid
             DependencyProperty.Register("AllowPrinting", typeof(bool), typeof(ColumnBase), new PropertyMetadata(true));
 
         public static readonly DependencyProperty WidthProperty =
-            DependencyProperty.Register("Width", typeof(double), typeof(ColumnBase), new PropertyMetadata(double.NaN));
+            DependencyProperty.Register("Width", typeof(GridColumnWidth), typeof(ColumnBase), new PropertyMetadata(new GridColumnWidth(double.NaN)));
 
         public string FieldName
         {
@@ -73,9 +94,9 @@ namespace DevExpress.Xpf.Grid
             set { SetValue(AllowPrintingProperty, value); }
         }
 
-        public double Width
+        public GridColumnWidth Width
         {
-            get { return (double)GetValue(WidthProperty); }
+            get { return (GridColumnWidth)GetValue(WidthProperty); }
             set { SetValue(WidthProperty, value); }
         }
 

@@ -33,6 +33,18 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Statuses
 
         New = 0b1000000000000,
         InWork = 0b10000000000000,
-        Archived = 0b100000000000000
+        Archived = 0b100000000000000,
+        SlaOpen = 1 << 15,
+        SlaCancelled = 1 << 16,
+        SlaClosed = 1 << 17,
+        SlaFixed = 1 << 18,
+        SlaCompleted = 1 << 19,
+        HighPriority = 1 << 20,
+        Open = 1 << 21,
+        NewComment = 1 << 22,
+        ValueChange = 1 << 23,
+        Annotated = 1 << 24,
+        OpenStatus = 1 << 25,
+        VA = 1 << 26
     }
 }
