@@ -6,6 +6,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.RssiCoverage
 {
     /// <summary>
     /// Раздичные пороги уровней RSSI для построения покрытия.
+    /// Declared best to worst, giving underlying values 0 to 4.
     /// </summary>
     public enum RssiThresholdEnum
     {
