@@ -519,13 +519,13 @@ namespace GALVETIX.Watch.Console
             m_aboutControl.SetLastSaved(Settings.Config.SaveLogsLastTs);
 			// The closing callback drops the reference, so the next call builds a new control with
 			// a fresh license binding.
-			WindowsService.ShowWindow(m_aboutControl, WindowsService.WindowType.AlertDialog, m_aboutControl, MainWindow, (s, e) => m_aboutControl = null, null, null);
+			WindowsService.ShowWindow(m_aboutControl, WindowsService.WindowType.HELP, m_aboutControl, MainWindow, (s, e) => m_aboutControl = null, null, null);
 		}
     
 
 		private void RunOptionsWindow()
 		{
-			WindowsService.ShowWindow(OptionsControl.Instance, WindowsService.WindowType.Dialog, OptionsControl.Instance, MainWindow, null, null, null);
+			WindowsService.ShowWindow(OptionsControl.Instance, WindowsService.WindowType.OPTIONS, OptionsControl.Instance, MainWindow, null, null, null);
 			// The first options page is selected after the window is shown.
 			OptionsControl.Instance.SelectedMenuItem = OptionsControl.Instance.ItemsCollection.FirstOrDefault();
 		}
@@ -563,6 +563,40 @@ namespace GALVETIX.Watch.Console
 			OptionsGroup item = new OptionsGroup(menuMethod);
 			BindingOperations.SetBinding(item, OptionsGroup.OptionNameProperty, textBinding);
 			return item;
+		}
+
+		private OptionItem GetMenuItem(Binding textBinding, Action action)
+		{
+			OptionItem item = new OptionItem(action);
+			BindingOperations.SetBinding(item, OptionItem.OptionNameProperty, textBinding);
+			return item;
+		}
+
+		/// <summary>
+		/// The main menu: the help group (the about window on its about, licence and support
+		/// tabs; the support tab saves the system logs), the console options and quit.
+		/// </summary>
+		private IEnumerable<IMainMenuItem> GetMainMenuItems()
+		{
+			yield return GetMenuOption(new Watch.UI.WPF.Properties.Bindings.Cmd_Help().ProvideBinding(), GetHelpMenuItems);
+			yield return GetMenuItem(new CompositeConsole.Properties.Bindings.txtConsoleSettings().ProvideBinding(), RunOptionsWindow);
+			yield return GetMenuItem(new txtQuit().ProvideBinding(), CloseApplication);
+		}
+
+		private IEnumerable<IMainMenuItem> GetHelpMenuItems()
+		{
+			yield return GetMenuItem(new txtAbout().ProvideBinding(), App_OpenAbout);
+			yield return GetMenuItem(new txtLicense().ProvideBinding(), App_OpenHelp);
+			yield return GetMenuItem(new txtContacts().ProvideBinding(), App_OpenSupport);
+		}
+
+		/// <summary>
+		/// A filter widget was added from the toolbox, in edit mode: the commands whose state reads
+		/// the widgets (the canvas tool bar's delete reads the widgets being edited) are asked again.
+		/// </summary>
+		private void NotifyWidgetCountChanged()
+		{
+			CommandManager.InvalidateRequerySuggested();
 		}
 	    		
 

@@ -15,6 +15,7 @@ namespace GALVETIX.Watch.Objects.EngineMirroredObjects
         Disabled = 0x01,
         Repeat = 0x02,
         Unlocked = 0x04,
-        Hibernate = 0x08
+        Hibernate = 0x08,
+        PingError = 0x10
     }
 }

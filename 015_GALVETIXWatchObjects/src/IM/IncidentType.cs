@@ -81,7 +81,11 @@ namespace GALVETIX.Watch.Objects.IM
         EquipmentDisconnectLongTime,
 
         [LocalizableDescription("Enum_IncidentType_SwiftAgentInputOutputChanged", typeof(Resources))]
-        SwiftAgentInputOutputChanged
+        SwiftAgentInputOutputChanged,
         #endregion
+
+        LowBattery,
+        LowBatteryInTracker,
+        VehicleMalfunction
     }
 }

@@ -165,6 +165,7 @@ namespace DevExpress.Xpf.Charts
 
     public class LineSeries2D : SegmentSeries2DBase
     {
+        public bool MarkerVisible { get; set; }
     }
 
     public class LineStepSeries2D : LineSeries2D

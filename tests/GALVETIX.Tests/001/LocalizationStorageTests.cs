@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using GALVETIX.Localization;
+using GALVETIX.Watch.Objects.Config;
 using Xunit;
 
 namespace GALVETIX.Tests.Base
@@ -23,6 +24,16 @@ namespace GALVETIX.Tests.Base
             Assert.Equal("Hallo", LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
             LocalizationStorage.SetLocalization(Path.Combine(dir, "lang.xx.lxml"));
             Assert.Null(LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
+        }
+
+        [Fact]
+        public void ShippedEnglishFile_GivesThePartsTheirTexts()
+        {
+            // the file and path that each part's Properties.Resources loads, beside the program
+            LocalizationStorage.SetLocalization("Settings\\lang.en.lxml");
+            Assert.Equal("Cancel", LocalizationStorage.GetLocalizedString("GALVETIX.Map.Wpf.Properties.Resources.txtCancel"));
+            Assert.Equal("Peer: 7", string.Format(GALVETIX.Watch.Objects.Properties.Resources.Info_Peer, 7));
+            Assert.Equal("Repeater #3", NextHelper.NextDefaultSystemName(GALVETIX.Watch.Objects.Properties.Resources.Cfg_Default_RepeaterName, new[] { "Repeater #2" }));
         }
     }
 }

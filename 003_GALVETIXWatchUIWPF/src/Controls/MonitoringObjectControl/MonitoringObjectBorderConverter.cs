@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Markup;
 using System.Windows.Media;
-using Shared = GALVETIX.Watch.Objects.Rest.Data;
+using RestData = GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
@@ -80,13 +80,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
                     }
                 }
 
-                // The order of these checks sets the priority. An idle repeater or a connected
+                // The order of these checks sets the priority. A hibernating repeater or a connected
                 // peer health client wins over ping errors and alarms.
                 if (values[5] is DeviceRepeater)
                 {
                     // Equals on the enum is used so that a null or non-enum values[3] simply does
                     // not match.
-                    if (RepeaterOperationStates.Idle.Equals(values[3]))
+                    if (RepeaterOperationStates.Hibernate.Equals(values[3]))
                     {
                         return Brush_718399;
                     }
@@ -94,7 +94,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 
                 if (values[5] is DeviceMototrboPeer deviceMototrboPeer)
                 {
-                    var data = deviceMototrboPeer.Data as Shared.MototrboPeer;
+                    var data = deviceMototrboPeer.Data as RestData.MototrboPeer;
                     if (data != null && data.Health != null && data.Health.HealthClientConnectionStatus == ConnectionStatus.Connected)
                     {
                         return Brush_ABABAB;
@@ -122,7 +122,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 
                 // An alarm with a severity other than Critical, Major or Minor falls through to
                 // green, the same as having no alarm.
-                var alarm = values[4] as Shared.Parts.AlarmData;
+                var alarm = values[4] as RestData.Parts.AlarmData;
                 if (alarm != null)
                 {
                     if (alarm.Severity == SeverityType.Critical)

@@ -72,7 +72,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		    AlarmData worstAlarm = mo.State.WorstAlarm;
 		    if (worstAlarm != null)
 		    {
-		        // Any severity other than Major, Minor or Unknown falls back to the connection
+		        // Any severity other than Major, Minor or Information falls back to the connection
 		        // icon, and the repeater check below is skipped.
 		        switch (worstAlarm.Severity)
 		        {
@@ -80,7 +80,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
 		                return "Icon_Watch_AlarmMajor";
 		            case SeverityType.Minor:
 		                return "Icon_Watch_AlarmMinor";
-		            case SeverityType.Unknown:
+		            case SeverityType.Information:
                         return "Icon_Watch_Status_Info";
                     default:
 		                return base.Convert(new object[] { mo.State.ClientStatus }, targetType, parameter, culture);

@@ -246,7 +246,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.BasicPeerEnterprise;
+                return type == DataType.EnterprisePM;
             }
 
             public override IEnumerable<TagBase> Invoke(IData obj, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -271,7 +271,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.BasicRepeaterEnterprise;
+                return type == DataType.WatchPM;
             }
 
             public override IEnumerable<TagBase> Invoke(IData obj, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -285,7 +285,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.RepeaterChannel;
+                return type == DataType.RepeaterSlot;
             }
 
             public override IEnumerable<TagBase> Invoke(IData obj, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -339,15 +339,15 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         }
 
         /// <summary>
-        /// Covers LCP repeaters, plain repeaters and BasicPeer2LcpCommon peers.
+        /// Covers peers, repeaters and virtual repeaters.
         /// </summary>
         private class PeerProvider : TagProvider
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.RepeaterLcp ||
+                return type == DataType.RepeaterVirtual ||
                     type == DataType.Repeater ||
-                    type == DataType.BasicPeer2LcpCommon;
+                    type == DataType.Peer;
             }
 
             public override IEnumerable<TagBase> Invoke(IData data, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -391,7 +391,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.BasicRepeaterSite;
+                return type == DataType.SiteLE;
             }
 
             /// <summary>
@@ -430,7 +430,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.RoipGateway;
+                return type == DataType.RoipGatewaySwift;
             }
 
             public override IEnumerable<TagBase> Invoke(IData data, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -445,7 +445,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.ProtocolWatch;
+                return type == DataType.ServerWatch;
             }
 
             public override IEnumerable<TagBase> Invoke(IData data, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -575,7 +575,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.CapMaxAdvancedTrunking || type == DataType.CapMaxRadioChannel;
+                return type == DataType.CapMax || type == DataType.SystemGeneric;
             }
 
             public override IEnumerable<TagBase> Invoke(IData data, IEnumerable<IData> parents, IEnumerable<IData> children)
@@ -609,42 +609,42 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                 // the node.
                 switch (metadata)
                 {
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.Mpt:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.CapacityMax:
                         yield return new TagSystemCapacityMax();
                         if (HasChannelInChildren(children))
                         {
                             yield return new TagSystemCapacityMaxWithSlots();
                         }
                         break;
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.Okto:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.CapacityPlus:
                         yield return new TagSystemCapacityPlus();
                         if (HasChannelInChildren(children))
                         {
                             yield return new TagSystemCapacityPlusWithSlots();
                         }
                         break;
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.Grok:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.ConnectPlus:
                         yield return new TagSystemConnectPlus();
                         if (HasChannelInChildren(children))
                         {
                             yield return new TagSystemConnectPlusWithSlots();
                         }
                         break;
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.Erdm:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.ERDM:
                         yield return new TagSystemErdm();
                         if (HasChannelInChildren(children))
                         {
                             yield return new TagSystemErdmWithSlots();
                         }
                         break;
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.MotTrbo:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.IPSite:
                         yield return new TagSystemGaldezo();
                         if (HasChannelInChildren(children))
                         {
                             yield return new TagSystemGaldezoWithSlots();
                         }
                         break;
-                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.Lcp:
+                    case GALVETIX.Watch.Objects.Rest.Data.Parts.WatchSystemType.LinkedCapacityPlus:
                         yield return new TagSystemLcp();
                         if (HasChannelInChildren(children))
                         {
@@ -661,7 +661,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.CapMaxZone;
+                return type == DataType.CapMaxRfSite;
             }
 
             /// <summary>
@@ -690,13 +690,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         {
             public override bool IsFor(DataType type)
             {
-                return type == DataType.CapMaxWeb;
+                return type == DataType.CapMaxElement;
             }
 
             public override IEnumerable<TagBase> Invoke(IData data, IEnumerable<IData> parents, IEnumerable<IData> children)
             {
 
-                // Data of type CapMaxWeb is expected to be a CapMaxElement, and anything else
+                // Data of type CapMaxElement is expected to be a CapMaxElement, and anything else
                 // throws when the tags are enumerated.
                 var element = data as CapMaxElement;
                 if (element == null)
@@ -708,13 +708,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                 // handled, so GetTags returns an empty set.
                 switch (element.CapMaxType)
                 {
-                    case CapMaxElementType.Dg:
+                    case CapMaxElementType.CapMaxDgw:
                         yield return new TagDataGatewayMax();
                         break;
-                    case CapMaxElementType.Trunking:
+                    case CapMaxElementType.CapMaxTc:
                         yield return new TagControllerTrunking();
                         break;
-                    case CapMaxElementType.VrcGateway:
+                    case CapMaxElementType.CapMaxVgw:
                         yield return new TagVrcGateway();
                         break;
                     default:

@@ -49,6 +49,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 				PrintCmd = PrintCmd,
 				ExportCmd = ExportCmd,
 			};
+			// The request/response pies that AnalyticsActivitiesByRadioTimeCommand fills.
+			InQueryChart = new MultiPieChartControl(new Properties.Bindings.Reports_SubscriberActivityTop5().ProvideBinding()) { PrintCmd = PrintCmd, ExportCmd = ExportCmd };
+			OutQueryChart = new MultiPieChartControl(new Properties.Bindings.Reports_SubscriberActivityTop5().ProvideBinding()) { PrintCmd = PrintCmd, ExportCmd = ExportCmd };
+			InResponsesChart = new MultiPieChartControl(new Properties.Bindings.Reports_SubscriberActivityTop5().ProvideBinding()) { PrintCmd = PrintCmd, ExportCmd = ExportCmd };
+			OutResponsesChart = new MultiPieChartControl(new Properties.Bindings.Reports_SubscriberActivityTop5().ProvideBinding()) { PrintCmd = PrintCmd, ExportCmd = ExportCmd };
 			// Setting this runs the property callback, which fills ElementsToPrintPerPage with the
 			// table and pies.
 			VisibilityReport = true;
@@ -129,6 +134,14 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 		public ReportActivitiesByRadioControl ReportActivitiesByRadio { get; set; }
 		public RadioCallsChartControl VoiceChart { get; set; }
 		public RadioCallsChartControl DataChart { get; set; }
+		public MultiPieChartControl InQueryChart { get; set; }
+		public MultiPieChartControl OutQueryChart { get; set; }
+		public MultiPieChartControl InResponsesChart { get; set; }
+		public MultiPieChartControl OutResponsesChart { get; set; }
+		public bool IsInQueryNoData { get; set; }
+		public bool IsOutQueryNoData { get; set; }
+		public bool IsInAnswerNoData { get; set; }
+		public bool IsOutAnswerNoData { get; set; }
 		public bool VisibilityReport
 		{
 			get { return (bool)GetValue(VisibilityReportProperty); }

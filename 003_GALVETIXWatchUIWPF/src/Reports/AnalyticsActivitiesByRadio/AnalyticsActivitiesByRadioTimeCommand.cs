@@ -125,7 +125,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 
                 // The elapsed time is written after both success and failure, but not after the
                 // early return for an empty result.
-                WriteTime(ResourcesHelper.GetString("Report_TimeSpent"), response, DateTimeEx.Now);
+                WriteTime(Properties.Resources.ResourceManager.GetString("Report_TimeSpent"), response, DateTimeEx.Now);
             });
         }
     }

@@ -74,6 +74,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 								return new DeviceCapMaxDgw(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
 							case CapMaxElementType.CapMaxVgw:
 								return new DeviceCapMaxVrc(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
+							case CapMaxElementType.CapMaxRf:
+								return new DeviceCapMaxElement(elem, Get<GALVETIX.Watch.Objects.Rest.Data.CapMax>(parents), network);
 							default:
 								// Any other CapMax element type has no display object and throws.
 								throw new InvalidOperationException();

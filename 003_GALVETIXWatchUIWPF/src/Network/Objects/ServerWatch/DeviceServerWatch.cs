@@ -302,7 +302,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
                 catch { }//игнорирую. будет пересоздавать снова
             }
 
-            if (State.ClientStatus == ConnectionStatus.Authorized)
+            if (State.ClientStatus == ConnectionStatus.Connected)
             {
                 // Reloading the hierarchy while authorized shares the semaphore with connect and
                 // disconnect, so a reload never interleaves with a reconnect.
@@ -321,12 +321,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
         }
         public override bool CanSetLocation()
         {
-            return State.ClientStatus == ConnectionStatus.Authorized;
+            return State.ClientStatus == ConnectionStatus.Connected;
         }
 
         public override bool CanSetColor()
         {
-            return State.ClientStatus == ConnectionStatus.Authorized;
+            return State.ClientStatus == ConnectionStatus.Connected;
         }
 
         /// <summary>
@@ -387,21 +387,21 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
                         break;
                     case ConnectionStatus.Unavailable:
                         vs = ViewState.Unavailable;
-                        // Only a drop from Authorized to Unavailable raises the disconnect
+                        // Only a drop from Connected (signed in) to Unavailable raises the disconnect
                         // notifications; repeated Unavailable reports raise nothing more.
-                        if(m_lastCs == ConnectionStatus.Authorized)
+                        if(m_lastCs == ConnectionStatus.Connected)
                         {
                             RaiseEventDisconnect();
                         }
-                        // Only Unavailable and Authorized are remembered, so intermediate
-                        // Connecting or Connected states do not hide a drop from Authorized.
+                        // Only Unavailable and Connected are remembered, so an intermediate
+                        // Connecting state does not hide a drop from Connected.
                         m_lastCs = e.Parameter.ClientStatus;
                         break;
                     case ConnectionStatus.Connecting:
-                    case ConnectionStatus.Connected:
                         vs = ViewState.Connecting;
                         break;
-                    case ConnectionStatus.Authorized:
+                    // The comm sets Connected once the sign-in has passed.
+                    case ConnectionStatus.Connected:
                         vs = ViewState.Connected;
                         m_lastCs = e.Parameter.ClientStatus;
                         break;

@@ -103,7 +103,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
             }
 
             /// <summary>
-            /// Throws before any state change when the login is blank; a second call while Working
+            /// Throws before any state change when the login is blank; a second call while Connected
             /// returns without reconnecting or updating server info.
             /// </summary>
             public async Task Connect(NetworkConnectionParam cp, String login, String password, Device clientDevice) {
@@ -136,7 +136,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
                         m_client.RssiRangesChanged += ClientOnRssiRangesChanged;
                     });
                     // Runs on the awaiting context after the connect task, and only when it did
-                    // not throw; Working is set only after this call succeeds.
+                    // not throw; Connected is set only after this call succeeds.
                     m_client.SendReadyForEvents();
                     State.ClientStatus = ConnectionStatus.Connected;
                     State.Message = "";
@@ -167,7 +167,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
                 try {
                     await Task.Run(() => {
                         // Handlers are detached before the disconnect, so the client's own status
-                        // change during Disconnect does not overwrite Stopping.
+                        // change during Disconnect does not overwrite Disconnecting.
                         m_client.ConnectionChanged -= client_ConnectionChanged;
                         m_client.PnRangesChanged -= ClientOnPnRangesChanged;
                         m_client.RssiRangesChanged -= ClientOnRssiRangesChanged;
@@ -352,10 +352,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
 
             /// <summary>
             /// Mirrors status changes reported by the client; runs on whatever thread the client
-            /// raises the event from.
+            /// raises the event from. Disconnect detaches this handler first, so a Disconnected
+            /// seen here is a lost connection: Unavailable, which the server object reconnects.
             /// </summary>
             private void client_ConnectionChanged(Object sender, ConnectionEventArgs e) {
-                State.ClientStatus = Convert.To(e.Status);
+                State.ClientStatus = e.Status == ClientStatus.Disconnected ? ConnectionStatus.Unavailable : Convert.To(e.Status);
                 OnStateChanged();
             }
 
@@ -368,7 +369,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch {
             }
 
             /// <summary>
-            /// When not Working, this returns an empty node with null data instead of querying the
+            /// When not Connected, this returns an empty node with null data instead of querying the
             /// server.
             /// </summary>
             private DtoNode<IData> LoadHierarchy() {

@@ -27,6 +27,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Visitors
 		void Visit(DeviceCapMaxVrc obj);
 		void Visit(DeviceCapMaxDgw obj);
 		void Visit(DeviceCapMaxRfSite obj);
+		void Visit(DeviceCapMaxElement obj);
 		void Visit(DeviceRepeater obj);
 		void Visit(SiteLEObject obj);
 		void Visit(SystemObject obj);

@@ -30,6 +30,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Visitors
         public DeviceCapMaxVrc CapMaxVrc { get; set; }
         public DeviceCapMaxDgw CapMaxDgw { get; set; }
         public DeviceCapMaxRfSite CapMaxRfSite { get; set; }
+        public DeviceCapMaxElement CapMaxElement { get; set; }
         public DeviceRepeater DeviceRepeater { get; set; }
         public SiteLEObject SiteLEObject { get; set; }
         public SystemObject SystemObject { get; set; }
@@ -101,6 +102,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Visitors
         public virtual void Visit(DeviceCapMaxRfSite obj)
         {
             CapMaxRfSite = obj;
+            Visit((IMonitoringObject)obj);
+        }
+
+        public virtual void Visit(DeviceCapMaxElement obj)
+        {
+            CapMaxElement = obj;
             Visit((IMonitoringObject)obj);
         }
 

@@ -526,6 +526,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
             {
             }
 
+            public void Visit(DeviceCapMaxElement obj)
+            {
+            }
+
             public void Visit(DeviceRepeater obj)
             {
                 // обновляем тревоги

@@ -48,9 +48,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Helpers
 	/// </summary>
 	public static class SeriesFactory
 	{
-		public static SeriesInfo Create(String title, Binding labelPattern, bool isDefaultPane, double? maxValue = null, Object tag = null)
+		public static SeriesInfo Create(String title, Binding labelPattern, bool isDefaultPane = true, double? maxValue = null, Object tag = null, bool drawMarkers = false)
 		{
-			return new SeriesInfo(CreateStepLine(), null, title, labelPattern, isDefaultPane, maxValue, tag);
+			var series = CreateStepLine();
+			series.MarkerVisible = drawMarkers;
+			return new SeriesInfo(series, null, title, labelPattern, isDefaultPane, maxValue, tag);
 		}
 		public static SeriesInfo Create(BindingBase title, Binding labelPattern, bool isDefaultPane, double? maxValue=null, Object tag = null)
 		{

@@ -1,7 +1,7 @@
 namespace GALVETIX.Watch.Objects.Rest.Data.Parts
 {
     /// <summary>
-    /// Values are bits 1, 2 and 4, although the enum is not marked Flags.
+    /// Values are bits 1, 2, 4 and 8, although the enum is not marked Flags.
     /// </summary>
     public enum SeverityType
     {
@@ -9,5 +9,6 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         Information = 1,
         Minor = 2,
         Major = 4,
+        Critical = 8,
     }
 }

@@ -49,11 +49,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         private NamedTreeControl m_tree;
         private NamedTreeControl m_treeEvent;
 
-        private TreeBlueprint m_treeBlueprint1 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.WaytLane, false))
+        private TreeBlueprint m_treeBlueprint1 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.SystemAndPeerLevel, false))
         { IsReadOnly = true };
-        private TreeBlueprint m_treeBlueprint2 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.WaytLaneExtended, false))
+        private TreeBlueprint m_treeBlueprint2 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.ChannelLevel, false))
         { IsReadOnly = true };
-        private TreeBlueprint m_treeBlueprint3 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.WaytOperator, true))
+        private TreeBlueprint m_treeBlueprint3 = new TreeBlueprint(Properties.Resources.txtStandartView, LogicTree.CreateLtForIM(ApplicationType.ServerLevel, true))
         { IsReadOnly = true };
 
         private int m_expandLevelCount = 3;
@@ -304,13 +304,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                     {
                         // The threshold field is shown only for threshold detectors, and
                         // LowBattery is held out of that even though it is one.
-                        ThresholdValueVisible = ruleType.DetectorType == DetectorType.Threshold &&
+                        ThresholdValueVisible = ruleType.DetectorType == DetectorType.TresholdBaseDetector &&
                                                 !(ruleType.Type == IncidentType.LowBattery);
 
-                        PeriodOfEmergenceVisible = ruleType.DetectorType == DetectorType.Local ||
-                                                   ruleType.DetectorType == DetectorType.Global;
+                        PeriodOfEmergenceVisible = ruleType.DetectorType == DetectorType.CounterDetector ||
+                                                   ruleType.DetectorType == DetectorType.DurationDetector;
 
-                        MaxCountEmergenceVisible = ruleType.DetectorType == DetectorType.Local;
+                        MaxCountEmergenceVisible = ruleType.DetectorType == DetectorType.CounterDetector;
                         EquipmentVisible = ruleType.UseEquipment;
 
                         if (ruleType.UseEquipment)
@@ -326,7 +326,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                                 BpType = 2;
                             }
 
-                            if (m_eventType == IncidentType.AudioSystemForwardingError)
+                            if (m_eventType == IncidentType.SwiftAgentInputOutputChanged)
                             {
                                 BpType = 3;
                             }
@@ -1261,7 +1261,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // The category is set before EventType, because the category setter resets the type to
             // the first of its list.
             RadioSystemsCategory = true;
-            EventType = IncidentType.WatchLoss;
+            EventType = IncidentType.ConnectionToEquipmentEstablishedOrLost;
 
             IsEnabled = true;
 
@@ -1462,13 +1462,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             RadioSystemsCategory = source.Rule?.Category == IncidentCategory.RadioSystems;
             SecurityCategory = source.Rule?.Category == IncidentCategory.Security;
             // Application is the fallback, so a record with no Rule shows as Application while
-            // EventType falls back to WatchLoss.
+            // EventType falls back to ConnectionToEquipmentEstablishedOrLost.
             ApplicationCategory = !RadioSystemsCategory && !SecurityCategory;
 
             // This must come after the category flags and before the tree checks below. The
             // EventType setter rebuilds m_itemsEvent and sets StatusEventTypeVisible,
             // EquipmentVisible and BpType, and those steps depend on all three.
-            EventType = source.Rule?.Type ?? IncidentType.WatchLoss;
+            EventType = source.Rule?.Type ?? IncidentType.ConnectionToEquipmentEstablishedOrLost;
 
             Name = source.Name;
             DefaultType = source.DefaultType;
