@@ -1,14 +1,21 @@
 // Stand-in for the monitoring server: the shapes of its two input files (accounts, and the device tree with its data and events).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using GALVETIX.Shared.Network;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.Auth.Users;
+using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Config;
+using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Rest.Data;
+using Newtonsoft.Json.Serialization;
 using JsonSerializer = GALVETIX.Watch.Objects.Rest.Helper.JsonSerializer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -48,7 +55,9 @@ namespace WatchServer
 
     /// <summary>
     /// The data file: the server's own settings, the device tree (as the Devices request returns
-    /// it), the topic data of the tree's objects and the events to push.
+    /// it), the topic data of the tree's objects, the events to push, what load requests answer
+    /// (Responses, by 015 response class; an array for a subscription's pushed items) and the
+    /// records that lists and reports are made of (Records, by record class).
     /// </summary>
     internal class ServerData
     {
@@ -56,6 +65,8 @@ namespace WatchServer
         public JToken Tree;
         public List<ObjectData> Data = new List<ObjectData>();
         public List<PushedEvent> Events = new List<PushedEvent>();
+        public Dictionary<string, JToken> Responses = new Dictionary<string, JToken>();
+        public Dictionary<string, JArray> Records = new Dictionary<string, JArray>();
 
         [JsonIgnore]
         public DtoNode<IData> DeviceTree;
@@ -68,6 +79,12 @@ namespace WatchServer
                 throw new InvalidDataException(fileName + ": no device tree (Tree)");
             }
             data.DeviceTree = JsonSerializer.ReadDtoTree(data.Tree.ToString());
+            // No licence is installed on the stand-in, so none of its devices is licensed, whatever
+            // the file says.
+            foreach (var state in Nodes(data.DeviceTree).Select(n => (n.Data as IDataWithState)?.State).Where(x => x != null))
+            {
+                state.IsLicensed = false;
+            }
             foreach (var e in data.Events)
             {
                 // Server status events are the kind the stand-in pushes; each carries its payload.
@@ -78,6 +95,123 @@ namespace WatchServer
             }
             return data;
         }
+
+        public static IEnumerable<DtoNode<IData>> Nodes(DtoNode<IData> node)
+        {
+            return new[] { node }.Concat(node.Items.SelectMany(Nodes));
+        }
+    }
+
+    /// <summary>
+    /// Reads the data file's responses and records into 015's classes: private setters are set,
+    /// a class without a parameterless constructor is made empty and filled, an abstract one is
+    /// the class its "$Class" names, and a config given as a string is its Xml.
+    /// </summary>
+    internal sealed class DataReader : DefaultContractResolver
+    {
+        public static readonly Newtonsoft.Json.JsonSerializer Serializer = Newtonsoft.Json.JsonSerializer.Create(new JsonSerializerSettings
+        {
+            Converters = GALVETIX.Watch.Objects.Rest.Converters.Converters.Read.Append(new ObjectReader()).ToList(),
+            ContractResolver = new DataReader(),
+            ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
+        });
+
+        /// <summary>
+        /// The classes a file names: 015's and the stand-in's own.
+        /// </summary>
+        public static Type FindType(string name)
+        {
+            return Types.FirstOrDefault(t => t.Name == name) ?? throw new InvalidDataException("No class " + name);
+        }
+
+        private static readonly Type[] Types = new[] { typeof(RequestBase).Assembly, typeof(DataReader).Assembly }.SelectMany(a =>
+        {
+            try { return a.GetTypes(); }
+            catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); }
+        }).ToArray();
+
+        public static object Read(JToken token, Type type)
+        {
+            if (token is JArray items && !typeof(IEnumerable).IsAssignableFrom(type))
+            {
+                var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
+                foreach (var item in items)
+                {
+                    list.Add(item.ToObject(type, Serializer));
+                }
+                return list;
+            }
+            return token.ToObject(type, Serializer);
+        }
+
+        protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+        {
+            var property = base.CreateProperty(member, memberSerialization);
+            property.Writable |= (member as PropertyInfo)?.SetMethod != null;
+            return property;
+        }
+
+        protected override JsonObjectContract CreateObjectContract(Type objectType)
+        {
+            var contract = base.CreateObjectContract(objectType);
+            if (contract.DefaultCreator == null && !objectType.IsAbstract)
+            {
+                contract.DefaultCreator = () => FormatterServices.GetUninitializedObject(objectType);
+            }
+            return contract;
+        }
+
+        private sealed class ObjectReader : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return (objectType.IsAbstract && !objectType.IsInterface && objectType.Assembly == typeof(RequestBase).Assembly)
+                    || typeof(ConfigBase).IsAssignableFrom(objectType);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer)
+            {
+                var token = JToken.Load(reader);
+                if (token.Type == JTokenType.Null)
+                {
+                    return null;
+                }
+                if (token.Type == JTokenType.String)
+                {
+                    return Activator.CreateInstance(objectType, (string)token);
+                }
+                var type = token["$Class"] != null ? FindType((string)token["$Class"]) : objectType;
+                var value = serializer.ContractResolver.ResolveContract(type) is JsonObjectContract contract ? contract.DefaultCreator() : Activator.CreateInstance(type, true);
+                serializer.Populate(token.CreateReader(), value);
+                return value;
+            }
+
+            public override bool CanWrite => false;
+
+            public override void WriteJson(JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer)
+            {
+                throw new NotSupportedException();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A place that the location request names by its coordinates.
+    /// </summary>
+    internal class Place
+    {
+        public double Latitude;
+        public double Longitude;
+        public string Address;
+    }
+
+    /// <summary>
+    /// The voice frames (AMBE, one RTP payload each) that a slot-audio client of the object hears.
+    /// </summary>
+    internal class SlotAudio
+    {
+        public WatchKey Wid;
+        public List<byte[]> Frames = new List<byte[]>();
     }
 
     internal class ServerSettings

@@ -1,5 +1,6 @@
 // Stand-in for the monitoring server: listener, sign-in and the answers to the client's requests.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -7,31 +8,31 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Threading;
-using GALVETIX.License;
 using GALVETIX.Shared.Network;
+using GALVETIX.Time;
 using GALVETIX.Watch.Materials.Infrastructure.Helpers;
 using GALVETIX.Watch.Objects;
+using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.Commands;
+using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Commands.AuthServer;
 using GALVETIX.Watch.Objects.Commands.Devices;
-using GALVETIX.Watch.Objects.Commands.License;
-using GALVETIX.Watch.Objects.Commands.Server;
-using GALVETIX.Watch.Objects.EngineMirroredObjects.Network;
+using GALVETIX.Watch.Objects.IM;
+using GALVETIX.Watch.Objects.IM.Detection;
+using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
-using GALVETIX.Watch.Objects.Rest.Helper;
 
 namespace WatchServer
 {
     /// <summary>
     /// Listens on 127.0.0.1. Each connection exchanges NetworkCommand packets: a request carries
     /// the session id and a 015 request, and is answered under its request id with SYNC_RESPONSE
-    /// (the 015 response) or SYNC_ERROR (a message).
+    /// (the 015 response) or SYNC_ERROR (a message). Requests are answered one at a time.
     /// </summary>
-    public sealed class Server : IDisposable
+    public sealed partial class Server : IDisposable
     {
         private readonly TcpListener m_listener;
-        private readonly List<Account> m_accounts;
         private readonly ServerData m_data;
         private readonly Dictionary<int, Account> m_sessions = new Dictionary<int, Account>();
         private readonly List<Connection> m_connections = new List<Connection>();
@@ -41,8 +42,25 @@ namespace WatchServer
 
         public Server(int port, string accountsFile, string dataFile)
         {
-            m_accounts = AccountRecord.Load(accountsFile);
             m_data = ServerData.Load(dataFile);
+            m_records[typeof(Account)] = AccountRecord.Load(accountsFile);
+            foreach (var records in m_data.Records)
+            {
+                var type = DataReader.FindType(records.Key);
+                m_records[type] = (IList)DataReader.Read(records.Value, type);
+            }
+            // The record classes that saves add to, whether the file has some or not.
+            foreach (var type in new[] { typeof(AccountOperationInfo), typeof(RadioAlias), typeof(GroupAlias), typeof(RadioTag), typeof(EmailGroup), typeof(Preset),
+                typeof(SlaRecord), typeof(IncidentRecord), typeof(DetectionRuleRecord), typeof(Notification) }.Where(t => !m_records.ContainsKey(t)))
+            {
+                m_records[type] = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
+            }
+            // A response is read when first asked for: some (range sets) hold WPF types.
+            foreach (var response in m_data.Responses)
+            {
+                m_responseData[DataReader.FindType(response.Key)] = response.Value;
+            }
+            buildRoutes();
             m_listener = new TcpListener(IPAddress.Loopback, port);
         }
 
@@ -100,6 +118,8 @@ namespace WatchServer
             lock (m_sessions)
             {
                 m_sessions.Remove(connection.SessionId);
+                m_users.Remove(connection.SessionId);
+                m_configLock = m_configLock?.SessionId == connection.SessionId ? null : m_configLock;
             }
         }
 
@@ -121,80 +141,24 @@ namespace WatchServer
                 return signin(connection, login);
             }
 
-            Account account;
-            lock (m_sessions)
+            if (!m_sessions.TryGetValue(command.SessionID, out var account))
             {
-                if (!m_sessions.TryGetValue(command.SessionID, out account))
-                {
-                    throw new InvalidOperationException("Session " + command.SessionID + " is not signed in");
-                }
+                throw new InvalidOperationException("Session " + command.SessionID + " is not signed in");
             }
-
-            switch (command.Command)
+            if (!m_routes.TryGetValue(command.Command, out var route))
             {
-                case CommandEnum.AUTH_LOGOUT:
-                    {
-                        var request = new LogoutRequest();
-                        request.Deserialize(reader);
-                        lock (m_sessions)
-                        {
-                            m_sessions.Remove(request.SessionId);
-                        }
-                        connection.SessionId = -1;
-                        return new LogoutResponse();
-                    }
-                case CommandEnum.AUTH_CLIENT_DEVICE_UPDATE:
-                    {
-                        var request = new ClientDeviceUpdateRequest();
-                        request.Deserialize(reader);
-                        Console.WriteLine("{0}: push provider {1} ({2})", account.Login, request.PushProvider, request.Id);
-                        return new ClientDeviceUdpateResponse();
-                    }
-                case CommandEnum.AUTH_CLIENT_DEVICE_UPDATE_2:
-                    {
-                        var request = new ClientDeviceUpdate2Request();
-                        request.Deserialize(reader);
-                        Console.WriteLine("{0}: device {1} {2} {3}", account.Login, request.Device?.Name, request.Device?.DeviceType, request.Device?.DeviceId);
-                        return new ClientDeviceUdpate2Response();
-                    }
-                case CommandEnum.AUTH_CLIENT_ACCOUNT_UPDATE:
-                    return new ClientAccountUpdateResponse { Email = account.Email, Guid = account.Guid };
-                case CommandEnum.GetServerConfigRequest:
-                    {
-                        var settings = m_data.Server;
-                        // The version is that of the message assembly the stand-in is built with,
-                        // the one its clients are built with.
-                        var version = typeof(ServerConfigResponse).Assembly.GetName().Version;
-                        var description = new ServerDescription(ServerTypes.MonitoringServer, version, Port, 0, settings.EncryptData,
-                            settings.MinRssi, settings.MaxRssi, settings.DurationFormat);
-                        return new ServerConfigResponse { ServerConfig = description, ServerGuid = settings.Id };
-                    }
-                case CommandEnum.Devices:
-                    return new DevicesResponse { Json = JsonSerializer.Write(m_data.DeviceTree) };
-                case CommandEnum.Data2:
-                    {
-                        var request = new DataRequest2();
-                        request.Deserialize(reader);
-                        return loadData(request);
-                    }
-                case CommandEnum.LicenseRequest:
-                    // The stand-in has no licence to give: it refuses, always.
-                    return new LicenseResponse
-                    {
-                        Result = ServerResultCodes.ServerErrorCode,
-                        ErrorText = "No licence is installed on this server",
-                        LicenseInfo = new LicenseInfo(),
-                    };
-                default:
-                    throw new NotSupportedException(command.Command + " is not served by the WatchServer stand-in");
+                throw new NotSupportedException(command.Command + " is not served by the WatchServer stand-in");
             }
+            var request = (RequestBase)Activator.CreateInstance(route.Request, true);
+            request.Deserialize(reader);
+            return route.Handle(new Call { Connection = connection, Account = account, Request = request, Response = (ResponseBase)Activator.CreateInstance(route.Response) });
         }
 
         private LoginResponse signin(Connection connection, LoginRequest login)
         {
             // Decrypts the credentials with the key pair this connection handed out.
             login.CryptoServiceProvider = connection.Rsa;
-            var account = m_accounts.FirstOrDefault(a => !a.IsDeleted && string.Equals(a.Login, login.UserName, StringComparison.OrdinalIgnoreCase));
+            var account = records<Account>().FirstOrDefault(a => !a.IsDeleted && string.Equals(a.Login, login.UserName, StringComparison.OrdinalIgnoreCase));
             if (account == null)
             {
                 return new LoginResponse { Status = LoginStatus.NoSuchUser, SessionID = -1 };
@@ -204,11 +168,18 @@ namespace WatchServer
                 return new LoginResponse { Status = LoginStatus.WrongLoginPassPair, SessionID = -1 };
             }
 
-            var sessionId = Interlocked.Increment(ref m_lastSessionId);
-            lock (m_sessions)
+            // The account's last ban or unban decides; a ban ends at its expiry.
+            var ban = records<AccountOperationInfo>().LastOrDefault(o => o.Target == account.Guid);
+            if (ban?.Code == AccountOp.Ban && (ban.Expire == null || ban.Expire > DateTimeEx.Now))
             {
-                m_sessions.Add(sessionId, account);
+                return new LoginResponse { Status = LoginStatus.Banned, SessionID = -1, BanReason = ban.Reason, BanIssueDate = ban.Timestamp,
+                    BanExpireDate = ban.Expire ?? DateTimeEx.MaxValue, BanSource = records<Account>().FirstOrDefault(a => a.Guid == ban.Source)?.Login ?? "" };
             }
+
+            var sessionId = Interlocked.Increment(ref m_lastSessionId);
+            m_sessions.Add(sessionId, account);
+            m_users.Add(sessionId, new UserDto(account.Guid, account.Login, DateTimeEx.Now, connection.RemoteAddress.ToString(), connection.RemotePort,
+                new Device(login.DeviceId, login.DeviceType, login.DeviceName), sessionId, default, account.Role));
             connection.SessionId = sessionId;
             Console.WriteLine("{0} signed in from {1} ({2}), session {3}", account.Login, login.DeviceName, login.DeviceType, sessionId);
             return new LoginResponse { Status = LoginStatus.Success, SessionID = sessionId, Profile = account };
@@ -289,6 +260,13 @@ namespace WatchServer
 
             public int SessionId { get; set; } = -1;
 
+            public IPAddress RemoteAddress => ((IPEndPoint)m_client.Client.RemoteEndPoint).Address;
+
+            public int RemotePort => ((IPEndPoint)m_client.Client.RemoteEndPoint).Port;
+
+            // Whether the client's last packet came encrypted; pushed events follow it.
+            private bool m_encrypted;
+
             /// <summary>
             /// The key pair of this connection's sign-in, made on the first key request; its public
             /// half goes to the client.
@@ -350,6 +328,7 @@ namespace WatchServer
                     return;
                 }
 
+                m_encrypted = encrypted;
                 var command = new WatchNetworkCommand(packet);
                 if (command.Command == CommandEnum.SYNC_COMMAND_READY_FOR_EVENTS)
                 {
@@ -365,6 +344,7 @@ namespace WatchServer
                     try
                     {
                         using (var reader = new BinaryReader(new MemoryStream(command.Data)))
+                        lock (m_server.m_sessions)
                         {
                             m_server.execute(this, command, reader).Serialize(writer);
                         }
@@ -395,6 +375,20 @@ namespace WatchServer
                 foreach (var e in m_server.m_data.Events)
                 {
                     send(e.GetPayload(), 0, e.Event, encrypted);
+                }
+            }
+
+            /// <summary>
+            /// Sends an event whose payload the writer gives.
+            /// </summary>
+            public void Push(CommandEnum e, Action<BinaryWriter> write)
+            {
+                using (var stream = new MemoryStream())
+                {
+                    var writer = new BinaryWriter(stream);
+                    write(writer);
+                    writer.Flush();
+                    send(stream.ToArray(), 0, e, m_encrypted);
                 }
             }
 

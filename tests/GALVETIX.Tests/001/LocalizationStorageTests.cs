@@ -24,6 +24,8 @@ namespace GALVETIX.Tests.Base
             Assert.Equal("Hallo", LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
             LocalizationStorage.SetLocalization(Path.Combine(dir, "lang.xx.lxml"));
             Assert.Null(LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
+            // back to the language the parts load by default, for the tests after this one
+            LocalizationStorage.SetLocalization("Settings\\lang.en.lxml");
         }
 
         [Fact]

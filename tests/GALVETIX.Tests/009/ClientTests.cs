@@ -1,15 +1,25 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Linq;
 using System.Threading.Tasks;
 using GALVETIX.Shared.Network;
 using GALVETIX.Shared.Network.Client;
+using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
+using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Commands.AuthServer;
+using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByGroup;
+using GALVETIX.Watch.Objects.Filter;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.DateRange;
+using GALVETIX.Watch.Objects.Rest.Data;
+using ConnectionStatus = GALVETIX.Watch.Objects.Rest.Data.Parts.ConnectionStatus;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using Xunit;
 
@@ -64,10 +74,44 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.True(m_client.User.SessionId > 0);
             Assert.Equal("operator@localhost", m_client.User.Account.Email);
             Assert.Equal(-130d, m_client.MinRssi.Value);
-            // The data file's tree: root, server, one system with two repeaters.
+            // The data file's tree: root, server, one system with two repeaters, in the states
+            // the file gives, and none licensed (the stand-in has no licence).
             var tree = JsonSerializer.ReadDtoTree(m_client.LoadDevices());
             Assert.Equal(5, tree.Count);
             Assert.Equal(WatchKey.ServerWatch, tree.Items[0].Data.Wid);
+            var repeaters = tree.Items[0].Items[0].Items.Select(n => ((IDataWithState)n.Data).State).ToList();
+            Assert.Equal(ConnectionStatus.Connected, repeaters[0].ClientStatus);
+            Assert.Equal(ConnectionStatus.Disconnected, repeaters[1].ClientStatus);
+            Assert.DoesNotContain(tree.Items[0].Items.Concat(tree.Items[0].Items[0].Items), n => ((IDataWithState)n.Data).State.IsLicensed);
+        }
+
+        [Fact]
+        public void SavedAliases_AreLoadedBack()
+        {
+            connect("supervisor", "supervisor");
+
+            m_client.UpdateRadioAliases(new List<RadioAlias> { new RadioAlias(1003, "Patrol 3", null) }, new List<int> { 2001 });
+
+            Assert.Equal(new[] { "Patrol 1", "Patrol 2", "Patrol 3" }, m_client.LoadRadioAliases().Select(a => a.Name));
+        }
+
+        [Fact]
+        public void ActivitiesByGroupReport_CountsTheDataFilesCalls_InTheRange()
+        {
+            connect("operator", "operator");
+            ReportActivitiesByGroupResponse report(DateTimeEx from, DateTimeEx to) =>
+                m_client.ExecuteSyncCommand<ReportActivitiesByGroupRequest, ReportActivitiesByGroupResponse>(new ReportActivitiesByGroupRequest
+                {
+                    Params = new FilterModel("test", Guid.NewGuid()) { TimeParams = new TimeParams(new DateRangeParams(from, to)) },
+                });
+
+            // The file's group calls: "All units" 12 s, 20 s and 13 s (the last on the 21st), "Maintenance" 30 s.
+            var all = report(new DateTimeEx(2026, 1, 19), new DateTimeEx(2026, 1, 23)).Items.OrderBy(g => g.GroupId).ToList();
+            Assert.Equal(new[] { "All units", "Maintenance" }, all.Select(g => g.GroupAlias));
+            Assert.Equal(new[] { 3, 1 }, all.Select(g => g.TotalVoiceCalls));
+            Assert.Equal(TimeSpan.FromSeconds(45), all[0].TotalVoiceUsage);
+            var second = Assert.Single(report(new DateTimeEx(2026, 1, 21), new DateTimeEx(2026, 1, 23)).Items);
+            Assert.Equal(1, second.TotalVoiceCalls);
         }
 
         [Fact]
