@@ -55,7 +55,8 @@ namespace WatchServer
 
     /// <summary>
     /// The data file: the server's own settings, the device tree (as the Devices request returns
-    /// it), the topic data of the tree's objects, the events to push, what load requests answer
+    /// it: its top node is the server itself, whose children the client merges under its server
+    /// object), the topic data of the tree's objects, the events to push, what load requests answer
     /// (Responses, by 015 response class; an array for a subscription's pushed items) and the
     /// records that lists and reports are made of (Records, by record class).
     /// </summary>

@@ -26,25 +26,24 @@ using Xunit;
 namespace GALVETIX.Tests.ClientAPI
 {
     /// <summary>
-    /// The client against the WatchServer stand-in, started with the data files shipped beside it
-    /// (accounts operator/operator and supervisor/supervisor).
+    /// The WatchServer stand-in, started on a free port with the data files shipped beside it
+    /// (accounts operator/operator and supervisor/supervisor); stopped on Dispose.
     /// </summary>
-    public class ClientTests : IDisposable
+    public sealed class WatchServerProcess : IDisposable
     {
         readonly Process m_server;
-        readonly int m_port;
-        readonly Client m_client = new Client(new TcpNetworkClient(new NetworkCrypter()), null);
+        public readonly int Port;
 
-        public ClientTests()
+        public WatchServerProcess()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            m_port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(ClientTests).Assembly.CodeBase).LocalPath), "WatchServer.exe");
+            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(WatchServerProcess).Assembly.CodeBase).LocalPath), "WatchServer.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
-            m_server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + m_port)
+            m_server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + Port)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -56,14 +55,28 @@ namespace GALVETIX.Tests.ClientAPI
 
         public void Dispose()
         {
-            try { m_client.Disconnect(); } catch { }
             m_server.Kill();
             m_server.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// The client against the WatchServer stand-in.
+    /// </summary>
+    public class ClientTests : IDisposable
+    {
+        readonly WatchServerProcess m_server = new WatchServerProcess();
+        readonly Client m_client = new Client(new TcpNetworkClient(new NetworkCrypter()), null);
+
+        public void Dispose()
+        {
+            try { m_client.Disconnect(); } catch { }
+            m_server.Dispose();
         }
 
         void connect(string login, string password)
         {
-            m_client.Connect(new NetworkConnectionParam("127.0.0.1", m_port), login, password, new Device(Guid.NewGuid(), DeviceType.PC, "test console"));
+            m_client.Connect(new NetworkConnectionParam("127.0.0.1", m_server.Port), login, password, new Device(Guid.NewGuid(), DeviceType.PC, "test console"));
         }
 
         [Fact]
@@ -74,15 +87,16 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.True(m_client.User.SessionId > 0);
             Assert.Equal("operator@localhost", m_client.User.Account.Email);
             Assert.Equal(-130d, m_client.MinRssi.Value);
-            // The data file's tree: root, server, one system with two repeaters, in the states
-            // the file gives, and none licensed (the stand-in has no licence).
+            // The data file's tree, topped by the server itself (the console merges the reply's
+            // children under its server object): one system with two repeaters, in the states the
+            // file gives, and none licensed (the stand-in has no licence).
             var tree = JsonSerializer.ReadDtoTree(m_client.LoadDevices());
-            Assert.Equal(5, tree.Count);
-            Assert.Equal(WatchKey.ServerWatch, tree.Items[0].Data.Wid);
-            var repeaters = tree.Items[0].Items[0].Items.Select(n => ((IDataWithState)n.Data).State).ToList();
+            Assert.Equal(4, tree.Count);
+            Assert.Equal(WatchKey.ServerWatch, tree.Data.Wid);
+            var repeaters = tree.Items[0].Items.Select(n => ((IDataWithState)n.Data).State).ToList();
             Assert.Equal(ConnectionStatus.Connected, repeaters[0].ClientStatus);
             Assert.Equal(ConnectionStatus.Disconnected, repeaters[1].ClientStatus);
-            Assert.DoesNotContain(tree.Items[0].Items.Concat(tree.Items[0].Items[0].Items), n => ((IDataWithState)n.Data).State.IsLicensed);
+            Assert.DoesNotContain(new[] { tree }.Concat(tree.Items).Concat(tree.Items[0].Items), n => ((IDataWithState)n.Data).State.IsLicensed);
         }
 
         [Fact]
