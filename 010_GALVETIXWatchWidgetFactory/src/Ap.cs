@@ -18,6 +18,7 @@ using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
 using GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget;
 using UI = GALVETIX.Watch.UI.WPF.Framework.UI;
 using GALVETIX.Watch.UI.WPF.Controls.Configuration;
+using GALVETIX.Watch.WidgetFactory.Controls;
 
 
 namespace GALVETIX.Watch.WidgetFactory
@@ -34,7 +35,7 @@ namespace GALVETIX.Watch.WidgetFactory
     /// </summary>
     public static readonly DependencyProperty WidgetTypeProperty =
       DependencyProperty.RegisterAttached("WidgetType", typeof(ContextMenuViewType), typeof 
-        (Ap), new FrameworkPropertyMetadata(ContextMenuViewType.None, OnWidgetTypeChanged));
+        (Ap), new FrameworkPropertyMetadata(ContextMenuViewType.Unset, OnWidgetTypeChanged));
 
     private static void OnWidgetTypeChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {}
@@ -167,7 +168,7 @@ namespace GALVETIX.Watch.WidgetFactory
     /// </summary>
     private static void OnAmcClose(object sender, RoutedEventArgs e)
     {
-      UI.PostBackground(() =>
+      GALVETIX.Watch.UI.WPF.Framework.UI.PostBackground(() =>
        {
          var contextMenuControl = e.OriginalSource as AdornedMenuControl;
          if (contextMenuControl != null)
@@ -338,13 +339,13 @@ namespace GALVETIX.Watch.WidgetFactory
     /// </summary>
     private static bool TryFindWidgetType(FrameworkElement fe, out ContextMenuViewType widgetType)
     {
-      widgetType = ContextMenuViewType.None;
+      widgetType = ContextMenuViewType.Unset;
       var ap = fe.GetValue(Ap.WidgetTypeProperty);
       if (ap is ContextMenuViewType)
       {
         widgetType = (ContextMenuViewType)ap;
       }
-      if (widgetType == ContextMenuViewType.None)
+      if (widgetType == ContextMenuViewType.Unset)
       {
         HierarchyViewWidget widget;
         if (fe.TryFindParent(out widget))
@@ -352,7 +353,7 @@ namespace GALVETIX.Watch.WidgetFactory
           widgetType = widget.ContextMenuViewType;
         }
       }
-      return widgetType != ContextMenuViewType.None;
+      return widgetType != ContextMenuViewType.Unset;
     }
 
     /// <summary>
@@ -383,7 +384,7 @@ namespace GALVETIX.Watch.WidgetFactory
         DependencyObject foundDo = null;
         // A null OriginalSource becomes a null receiver here, so the search relies on the
         // TryFindParent extension handling null.
-        if ((ea.OriginalSource as DependencyObject).TryFindParent(ref foundDo, x =>
+        if ((ea.OriginalSource as DependencyObject).TryFindParent(out foundDo, x =>
           {
             var c = x as FrameworkElement;
             return c != null && (c.Name == "PART_CONTEXTMENU_HOST" || c.Name == "PART_LayoutPanel");
@@ -407,14 +408,14 @@ namespace GALVETIX.Watch.WidgetFactory
       else
       {
         //from attached property
-        var obj = fe.GetValue(UI.Ap.MonObjProperty) as MonitoringObject;
+        var obj = fe.GetValue(GALVETIX.Watch.UI.WPF.Framework.Ap.MonObjProperty) as MonitoringObject;
         if (obj != null)
         {
           mo = obj;
         }
         else
         {
-          var obj1 = fe.GetValue(UI.Ap.ObjProperty) as MonitoringObject;
+          var obj1 = fe.GetValue(GALVETIX.Watch.UI.WPF.Framework.Ap.ObjProperty) as MonitoringObject;
           if (obj1 != null)
           {
             mo = obj1;
@@ -434,7 +435,7 @@ namespace GALVETIX.Watch.WidgetFactory
       if (ea != null)
       {
         DependencyObject foundDo = null;
-        if ((ea.OriginalSource as DependencyObject).TryFindParent(ref foundDo, x =>
+        if ((ea.OriginalSource as DependencyObject).TryFindParent(out foundDo, x =>
           {
             var c = x as FrameworkElement;
             return c != null && (c.Name == "PART_CONTEXTMENU_HOST" || c.Name == "PART_LayoutPanel");
@@ -458,14 +459,14 @@ namespace GALVETIX.Watch.WidgetFactory
         else
         {
           //from attached property
-          var obj = fe.GetValue(UI.Ap.MonObjProperty) as ConfigNode;
+          var obj = fe.GetValue(GALVETIX.Watch.UI.WPF.Framework.Ap.MonObjProperty) as ConfigNode;
           if (obj != null)
           {
             mo = obj;
           }
           else
           {
-            var obj1 = fe.GetValue(UI.Ap.ObjProperty) as ConfigNode;
+            var obj1 = fe.GetValue(GALVETIX.Watch.UI.WPF.Framework.Ap.ObjProperty) as ConfigNode;
             if (obj1 != null)
             {
               mo = obj1;

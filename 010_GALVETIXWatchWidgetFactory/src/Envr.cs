@@ -17,6 +17,7 @@ using GALVETIX.License;
 using GALVETIX.Localization;
 using GALVETIX.Watch.UI.WPF.Network;
 using GALVETIX.Common.WPF.Framework.Mediator;
+using GALVETIX.Watch.WidgetFactory.Widgets.Commands;
 
 namespace GALVETIX.Watch.WidgetFactory
 {
@@ -30,6 +31,11 @@ namespace GALVETIX.Watch.WidgetFactory
         public static TaskScheduler UiScheduler { get; private set; }
         public static Guid MachineId { get; private set; }
         public static ILogService Logger { get; private set; }
+
+        /// <summary>
+        /// Runs the widgets' queued commands one at a time; made in Init, on the UI thread.
+        /// </summary>
+        public static CommandQueue Queue { get; private set; }
 
         public static IRepository<TreeBlueprint, IIdGuid> TreeBlueprints { get; private set; }
         public static DataManager2 Data2 { get; private set; }
@@ -63,6 +69,7 @@ namespace GALVETIX.Watch.WidgetFactory
 
             MachineId = machineId;
             UiScheduler = uiScheduler;
+            Queue = new CommandQueue();
             // DefaultNetwork must be assigned before the try block, because both SetConfig and the
             // catch handler use it.
             DefaultNetwork = network;

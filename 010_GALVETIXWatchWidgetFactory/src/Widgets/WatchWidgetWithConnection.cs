@@ -56,7 +56,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
         /// </summary>
         private async void OnConnectCmd(object arg)
         {
-            if (WindowHelper.TryGetWindowByKey(UI.WPF.Services.Windows.WindowType.ConnectionFixer, out Window fixer))
+            if (WindowHelper.TryGetWindowByKey(UI.WPF.Services.Windows.WindowType.SERVER_CONNECT, out Window fixer))
             {
                 fixer.Close();
             }

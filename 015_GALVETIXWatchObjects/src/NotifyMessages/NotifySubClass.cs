@@ -698,5 +698,11 @@ namespace GALVETIX.Watch.Objects.NotifyMessages
         [LocalizableDescription("NSC_RCM_MAX_FCC2start", typeof(Properties.Resources))]
         RCM_MAX_FCC2start = 1514,		
         #endregion End - RCM Notification(Interrupt in progress voice messages)
+
+        /// <summary>
+        /// WiSUN statistics record; its data payload is UTF-8 text. The live grid names it; its
+        /// number is one no other member uses.
+        /// </summary>
+        WiSUN_Statistics = 1900,
     }
 }

@@ -302,11 +302,24 @@ namespace DevExpress.Xpf.Grid
 
     public delegate void FilterPopupEventHandler(object sender, FilterPopupEventArgs e);
 
+    /// <summary>One value of a filter popup's list: the value and the text shown for it.</summary>
+    public class CustomComboBoxItem
+    {
+        public object EditValue { get; set; }
+        public object DisplayValue { get; set; }
+    }
+
+    /// <summary>The handle of a row, as a row's data carries it.</summary>
+    public class RowHandle
+    {
+        public int Value { get; set; }
+    }
+
     /// <summary>The data of one row: the row object and its handle.</summary>
     public class RowData : DependencyObject
     {
         public object Row { get; set; }
-        public int RowHandle { get; set; }
+        public RowHandle RowHandle { get; set; }
         public DataViewBase View { get; set; }
     }
 
@@ -504,7 +517,7 @@ namespace DevExpress.Xpf.Grid
         public FrameworkElement GetRowElementByRowHandle(int rowHandle)
         {
             return Core.Native.LayoutTreeHelper.GetVisualChildren(this).OfType<RowControl>()
-                .FirstOrDefault(r => (r.DataContext as RowData)?.RowHandle == rowHandle);
+                .FirstOrDefault(r => (r.DataContext as RowData)?.RowHandle?.Value == rowHandle);
         }
 
         /// <summary>The row (and column) under an element of the view.</summary>
@@ -528,8 +541,8 @@ namespace DevExpress.Xpf.Grid
                         column = headerColumn;
                         inColumnHeader = true;
                     }
-                    if (fe.DataContext is RowData row)
-                        return row.RowHandle;
+                    if (fe.DataContext is RowData row && row.RowHandle != null)
+                        return row.RowHandle.Value;
                 }
                 if (!(current is System.Windows.Media.Visual))
                     break;

@@ -17,6 +17,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.WatchContextMenu
 		MCV,
 		[Description("Діагностика: Mototrbo IPSP")]
 		DiagMototrboPeers,
+		/// <summary>
+		/// Any other widget: its menu comes from the default provider.
+		/// </summary>
+		[Description("Інше")]
+		Other,
 	}
 
 	/// <summary>

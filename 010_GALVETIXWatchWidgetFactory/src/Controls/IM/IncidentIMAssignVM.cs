@@ -91,7 +91,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM {
 
         public IncidentIMAssignVM(IncidentRecord model, List<Account> users) {
             UsersList = users;
-            if (model.Status == IncidentStatus.NEW) {
+            if (model.Status == IncidentStatus.New) {
                 // Added only for new incidents, and appended to the list passed in, so the
                 // caller's list gains it too. Its Login is the not-assigned text, which
                 // FromUiToModel maps back to null.

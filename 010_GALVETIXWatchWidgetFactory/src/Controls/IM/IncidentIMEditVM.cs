@@ -48,25 +48,25 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
 
                 // Each category has its own fixed set of subcategories. Any other category leaves
                 // the list empty, and SubCategory becomes the enum default.
-                if (m_category == IncidentCategory.Safe)
+                if (m_category == IncidentCategory.Security)
                 {
-                    SubCategoryList.Add(IncidentSubCategory.Detection);
-                    SubCategoryList.Add(IncidentSubCategory.Parameters);
+                    SubCategoryList.Add(IncidentSubCategory.FailedLogin);
+                    SubCategoryList.Add(IncidentSubCategory.Accounts);
                 }
 
-                if (m_category == IncidentCategory.Operational)
+                if (m_category == IncidentCategory.Application)
                 {
-                    SubCategoryList.Add(IncidentSubCategory.Breakdown);
-                    SubCategoryList.Add(IncidentSubCategory.Assembly);
+                    SubCategoryList.Add(IncidentSubCategory.Database);
+                    SubCategoryList.Add(IncidentSubCategory.Health);
                 }
 
-                if (m_category == IncidentCategory.Request)
+                if (m_category == IncidentCategory.RadioSystems)
                 {
-                    SubCategoryList.Add(IncidentSubCategory.Consultation);
-                    SubCategoryList.Add(IncidentSubCategory.Update);
-                    SubCategoryList.Add(IncidentSubCategory.New);
-                    SubCategoryList.Add(IncidentSubCategory.Integration);
-                    SubCategoryList.Add(IncidentSubCategory.Feature);
+                    SubCategoryList.Add(IncidentSubCategory.Connection);
+                    SubCategoryList.Add(IncidentSubCategory.Usage);
+                    SubCategoryList.Add(IncidentSubCategory.Rdac);
+                    SubCategoryList.Add(IncidentSubCategory.Rcm);
+                    SubCategoryList.Add(IncidentSubCategory.InputOutput);
                 }
 
                 // Changing the category always resets the subcategory to the first allowed one.
@@ -247,9 +247,9 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
             get
             {
                 if (IsPriority0)
-                    return IncidentPriority.Critically;
+                    return IncidentPriority.Critical;
 
-                return IsPriority1 ? IncidentPriority.High : IsPriority2 ? IncidentPriority.Middle : IncidentPriority.Low;
+                return IsPriority1 ? IncidentPriority.High : IsPriority2 ? IncidentPriority.Moderate : IncidentPriority.Low;
             }
         }
 
@@ -377,22 +377,22 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
 
             CategoryList = new List<IncidentCategory>()
                            {
-                               IncidentCategory.Safe,
-                               IncidentCategory.Request,
-                               IncidentCategory.Operational
+                               IncidentCategory.Security,
+                               IncidentCategory.Application,
+                               IncidentCategory.RadioSystems
                            };
             // All enum values are offered, in declaration order.
             StatusList = new List<IncidentStatus>();
             foreach (IncidentStatus item in Enum.GetValues(typeof(IncidentStatus)))
                 StatusList.Add(item);
 
-            var sla_0 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Critically);
+            var sla_0 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Critical);
             if (sla_0 != null)
                 Priority0Txt = " / " + sla_0.CaptionStr;
             var sla_1 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.High);
             if (sla_1 != null)
                 Priority1Txt = " / " + sla_1.CaptionStr;
-            var sla_2 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Middle);
+            var sla_2 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Moderate);
             if (sla_2 != null)
                 Priority2Txt = " / " + sla_2.CaptionStr;
             var sla_3 = sla.FirstOrDefault(el => el.Priority == IncidentPriority.Low);
@@ -421,9 +421,9 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
 
             // The flags are set one by one, and each raises its own change event. At most one of
             // them is true for a valid priority.
-            IsPriority0 = source.Priority == IncidentPriority.Critically;
+            IsPriority0 = source.Priority == IncidentPriority.Critical;
             IsPriority1 = source.Priority == IncidentPriority.High;
-            IsPriority2 = source.Priority == IncidentPriority.Middle;
+            IsPriority2 = source.Priority == IncidentPriority.Moderate;
             IsPriority3 = source.Priority == IncidentPriority.Low;
         }
         /// <summary>
@@ -434,9 +434,9 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
         {
             target.Category = Category;
             target.SubCategory = SubCategory;
-            target.Priority = IsPriority0 ? IncidentPriority.Critically :
+            target.Priority = IsPriority0 ? IncidentPriority.Critical :
                         IsPriority1 ?   IncidentPriority.High :
-                        IsPriority2 ?   IncidentPriority.Middle :
+                        IsPriority2 ?   IncidentPriority.Moderate :
                                         IncidentPriority.Low;
 
             target.Status = Status;

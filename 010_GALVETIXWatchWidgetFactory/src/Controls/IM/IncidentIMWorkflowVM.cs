@@ -85,8 +85,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
             {
                 switch(m_newStatus.Value)
                 {
-                    case IncidentStatus.Opened:
-                    case IncidentStatus.Closing:
+                    case IncidentStatus.InWork:
+                    case IncidentStatus.Pending:
                     {
                         Status = m_newStatus.Value;
                         LoginOwnerUser = m_currentAccount.Login;
@@ -124,7 +124,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
             {
                 MessageBoxCustomWindow.ShowCompositeConsoleDialog(Window.GetWindow(m_control),
                     new CommentName().ProvideBinding(), new Validation_EmptyComment().ProvideBinding(),
-                    MessageBoxWindowType.Yes);
+                    MessageBoxWindowType.Warning);
             }
             else
             {

@@ -142,7 +142,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.LiveGrid
         private void ViewOnRowDoubleClick(object sender, RowDoubleClickEventArgs e)
         {
             var record = m_grid.CurrentItem as LogRecord;
-            if (record == null || record.ProtocolSubType != ProtocolSubType.WiSUN_Statistics)
+            if (record == null || record.ProtocolSubType != GALVETIX.Watch.Objects.NotifyMessages.NotifySubClass.WiSUN_Statistics)
                 return;
 
             var window = new Window();

@@ -52,7 +52,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
             if (m_server == null)
                 return;
             var loadConfigAction = new EmailSettingsLoadRequest();
-            m_server.Client.ExecuteAsyncCommand(loadConfigAction, EmailSettingsLoadCallback);
+            m_server.Client.ExecuteAsyncCommand<EmailSettingsLoadRequest, EmailSettingsLoadResponse>(loadConfigAction, EmailSettingsLoadCallback);
         }
 
         private void Unsubscribe()
@@ -336,7 +336,12 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
             ConfigEmail.Sender = Sender;
             ConfigEmail.SmtpServer = SmtpServer;
             ConfigEmail.SmtpPort = SmtpPort;
-            ConfigEmail.UseSSL = SmtpUseSSL;
+            // UseSSL is read from the encryption mode: switching SSL on keeps a mode already set,
+            // or takes TLS; switching it off clears the mode.
+            if (!SmtpUseSSL)
+                ConfigEmail.SmtpEcrypt = GALVETIX.Shared.Smtp.SmtpEncrypt.None;
+            else if (ConfigEmail.SmtpEcrypt == GALVETIX.Shared.Smtp.SmtpEncrypt.None)
+                ConfigEmail.SmtpEcrypt = GALVETIX.Shared.Smtp.SmtpEncrypt.TLS;
 
             // The incoming login and password are overwritten with the outgoing ones. A server
             // that had different incoming credentials loses them on save.

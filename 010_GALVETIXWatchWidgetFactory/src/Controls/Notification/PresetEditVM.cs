@@ -1,6 +1,7 @@
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Watch.Objects.Auth.Accounts;
 using GALVETIX.Watch.Objects.NotificationNew;
+using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -81,7 +81,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
             Repeater.DetectedSensorCount = Repeater.State.Alarms.Count(el => el.State == StateType.Detected);
             Repeater.DetectedMajorSensorCount = Repeater.State.Alarms.Count(el => el.State == StateType.Detected && el.Severity == SeverityType.Major);
             Repeater.DetectedMinorSensorCount = Repeater.State.Alarms.Count(el => el.State == StateType.Detected && el.Severity == SeverityType.Minor);
-            Repeater.DetectedInformationalSensorCount = Repeater.State.Alarms.Count(el => el.State == StateType.Detected && el.Severity == SeverityType.Informational);
+            Repeater.DetectedInformationalSensorCount = Repeater.State.Alarms.Count(el => el.State == StateType.Detected && el.Severity == SeverityType.Information);
 
             // A severity filter with zero detected alarms would show an empty panel, so it falls
             // back to All. Example: filter DetectedMinorSensors with 3 major and 0 minor detected

@@ -26,37 +26,37 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Reports
 				() => Properties.Resources.AnalysisMode_datariview,
 				() => Properties.Resources.AnalysisMode_datariview_descr,
 				typeof(UI.WPF.Reports.AnalyticsDataOverview.AnalyticsDataOverviewControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 			//2
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_trafficSources_qty,
 				() => Properties.Resources.AnalysisMode_trafficSources_qty_descr,
 				typeof(UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActivitiesByRadioQuantity.AnalyticsActivitiesByRadioQuantityControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 			//3
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_trafficSources_duration,
 				() => Properties.Resources.AnalysisMode_trafficSources_duration_descr,
 				typeof(UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActivitiesByRadioDuration.AnalyticsActivitiesByRadioDurationControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 			//4
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_groupTrafficSources,
 				() => Properties.Resources.AnalysisMode_groupTrafficSources_descr,
 				typeof(UI.WPF.Reports.AnalyticsActivitiesByGroup.AnalyticsActivitiesByGroupControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 			//5
 			tree.AddChild(new ReportItem(
 			   () => Properties.Resources.AnalysisMode_RSSI,
 			   () => Properties.Resources.AnalysisMode_RSSI_descr,
 			   typeof(UI.WPF.Reports.AnalyticsRSSILevelsAllData.AnalyticsRSSILevelsAllDataControl),
-			   UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+			   UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 			//6
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_RSSI_GPS,
 				() => Properties.Resources.AnalysisMode_RSSI_GPS_descr,
 				typeof(UI.WPF.Reports.AnalyticsRSSILevelsGPSOnly.AnalyticsRSSILevelsGPSOnlyControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.Analytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram1));
 
 
 			//7 Отчет об использовании каналов
@@ -64,31 +64,31 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Reports
 				() => Properties.Resources.AnalysisMode_UsageReview,
 				() => Properties.Resources.AnalysisMode_UsageReview_descr,
 				typeof(UI.WPF.Reports.AnalyticsChannelsUsage.AnalyticsChannelsUsageControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.SystemAnalytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram2));
 			//8 Сводный отчет по посещению станции за выбранный период
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_SystemOverview,
 				() => Properties.Resources.AnalysisMode_SystemOverview_descr,
 				typeof(UI.WPF.Reports.AnalyticsSystemOverview.AnalyticsSystemOverviewControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.SystemAnalytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram2));
 			//9 Отчет о затруднении
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_BlackoutReview,
 				() => Properties.Resources.AnalysisMode_BlackoutReview_descr,
 				typeof(UI.WPF.Reports.AnalyticsAllChannelsBusy.AnalyticsAllChannelsBusyControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.SystemAnalytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram2));
 			//10 Отчет о конкурентных вызовах
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_ConcurrencyReview,
 				() => Properties.Resources.AnalysisMode_ConcurrencyReview_descr,
 				typeof(UI.WPF.Reports.AnalyticsConcurrencyReport.AnalyticsConcurrencyReportControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.SystemAnalytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram2));
 			//11 Отчет об использовании частот
 			tree.AddChild(new ReportItem(
 				() => Properties.Resources.AnalysisMode_FrequencyUsage,
 				() => Properties.Resources.AnalysisMode_FrequencyUsage_descr,
 				typeof(UI.WPF.Reports.AnalyticsFrequencyUsage.AnalyticsFrequencyUsageControl),
-				UI.WPF.Reports.Common.StatisticsControlTypes.SystemAnalytics));
+				UI.WPF.Reports.Common.StatisticsControlTypes.Diagram2));
 
 			//отчеты
 			//14 все данные

@@ -1627,4 +1627,11 @@ namespace GALVETIX.Watch.WidgetFactory.Properties.Bindings
             ResourceKey = nameof(LangProvider.NoDownloadedChannels);
         }
     }
+    public class txtAddMap2 : ResourcesBindingExtension
+    {
+        public txtAddMap2()
+        {
+            ResourceKey = nameof(LangProvider.txtAddMap2);
+        }
+    }
 }

@@ -3,6 +3,7 @@ using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Printing;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Common.WPF.Controls;
+using GALVETIX.Common.WPF.Framework.Mediator;
 using GALVETIX.Localization;
 using GALVETIX.Logger;
 using GALVETIX.Time;
@@ -104,7 +105,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 				{
 					GALVETIX.Watch.UI.WPF.Services.Windows.ShowServerSettingsWindow(
 						ServerSettingsControl.Instance,
-						GALVETIX.Watch.UI.WPF.Services.Windows.WindowType.Server,
+						GALVETIX.Watch.UI.WPF.Services.Windows.WindowType.SERVER_SETTINGS,
 						ServerSettingsControl.Instance,
 						Window.GetWindow(this));
 					// DataContext and SelectedSetting are set after the window is shown, on the

@@ -258,7 +258,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			{
 				foreach (var node in m_tree.Tree.AllChildren.Values)
 				{
-					node.LockedDescription = m_lockResponse.ErrorText ?? Resources.Cfg_Blocked;
+					node.LockedDescription = m_lockResponse.ErrorText ?? GALVETIX.Watch.UI.WPF.Properties.Resources.Cfg_Blocked;
 					node.UpdateComputedProperties();
 				}
 
@@ -329,7 +329,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 				case ConfigType.CapMaxVrc: return new ConfigurationCapMaxVrcVm(node, this);
 				case ConfigType.CapMaxDgw: return new ConfigurationCapMaxDgwVm(node, this);
 				case ConfigType.CapMaxPeer: return new ConfigurationCapMaxPeerVm(node, this);
-				case ConfigType.PowerMonitoring: return new ConfigurationHealthSystemVm(node, this);
+				case ConfigType.HealthSystem: return new ConfigurationHealthSystemVm(node, this);
 				// Config types without a view model yield null.
 				default: return null;
 			}
@@ -360,8 +360,6 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 		public bool CanUndoChanges(ConfigNode node)
 		{
-			// A moved node can be undone even when its config itself is unchanged.
-			if (node.ViewStates.Contains(ConfigViewState.MovedNode)) { return true; }
 			return node.HasConfigChanges();
 		}
 	}

@@ -143,7 +143,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 				}
 			}
 			// Only CapMax elements of the CapMaxConnect type own peers that take their site id.
-			if (node?.Data?.Config is ConfigCapMaxElement conn && conn.SystemType == ApplicationTypes.CapMaxConnect)
+			if (node?.Data?.Config is ConfigCapMaxElement conn && conn.SystemType == ApplicationTypes.MAX_RFSiteRouter)
 			{
 				foreach (var childNode in node.Children)
 				{
@@ -222,7 +222,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 				{
 					SelectNode(result.ConfigDuplicate, config =>
 					{
-						ConfigurationItemsControl source = this.FindElementByType<ConfigurationItemsControl>().ToList().FirstOrDefault(el => el.IsVisible);
+						ConfigurationItemsControl source = GALVETIX.Common.WPF.Helpers.VisualHelper.FindChildren<ConfigurationItemsControl>(this).ToList().FirstOrDefault(el => el.IsVisible);
 
 						if (source != null && elements.Any())
 						{
@@ -236,7 +236,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			{
 				ValidationResultMessageBox.ShowResult(Window.GetWindow(this), Properties.Resources.Error2, preparedMessage);
 			}
-			ConfigurationItemsControl configurationItemsControl = this.FindElementByType<ConfigurationItemsControl>().ToList().FirstOrDefault(el => el.IsVisible);
+			ConfigurationItemsControl configurationItemsControl = GALVETIX.Common.WPF.Helpers.VisualHelper.FindChildren<ConfigurationItemsControl>(this).ToList().FirstOrDefault(el => el.IsVisible);
 
 			if (configurationItemsControl != null && elements.Any())
 			{
@@ -288,7 +288,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			INode<(object Source, ConfigBase Config, ImportResult ImportResult, ConfigBase WrongTypeConfig)> resultChild;
 			if (existing != null)
 			{
-				resultChild = result.AddChild((agent, existing, ImportResult.AlreadyExists, null));
+				resultChild = result.AddChild((agent, existing, ImportResult.Skipped, null));
 			}
 			else
 			{
@@ -297,7 +297,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 				// enterprise names.
 				string name = string.IsNullOrWhiteSpace(agent.Name)
 					? string.IsNullOrWhiteSpace(baseName)
-						? NextHelper.NextDefaultSystemName(GALVETIX.Watch.Objects.Properties.Resources.Cfg_Default_HealthEnterprisePlusName, Pms.Where(x => x.AppType == HealthAppType.Health).Select(x => x.EnterpriseName))
+						? NextHelper.NextDefaultSystemName(GALVETIX.Watch.Objects.Properties.Resources.Cfg_Default_HealthEnterprisePlusName, Pms.Where(x => x.AppType == HealthAppType.EnterprisePlus).Select(x => x.EnterpriseName))
 						: string.Format(Properties.Resources.Configuration_agentRedNameFormat, baseName, number)
 					: agent.Name;
 				var added = EditSystems().PmEnterprise.Add(cfg =>
@@ -310,7 +310,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					cfg.ClientConfig.Port = agent.Port;
 					cfg.IsEnabled = agent.Used;
 				});
-				resultChild = result.AddChild((agent, added, ImportResult.ToImport, null));
+				resultChild = result.AddChild((agent, added, ImportResult.Imported, null));
 			}
 
 			// Redundant agents become children of this agent's result node and are numbered from
@@ -333,7 +333,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			INode<(object Source, ConfigBase Config, ImportResult ImportResult, ConfigBase WrongTypeConfig)> resultChild;
 			if (existing != null)
 			{
-				resultChild = result.AddChild((swift, existing, ImportResult.AlreadyExists, null));
+				resultChild = result.AddChild((swift, existing, ImportResult.Skipped, null));
 			}
 			else
 			{
@@ -354,7 +354,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					cfg.RadioID = swift.RadioId.GetValueOrDefault(0);
 					cfg.Used = swift.Used;
 				});
-				resultChild = result.AddChild((swift, added, ImportResult.ToImport, null));
+				resultChild = result.AddChild((swift, added, ImportResult.Imported, null));
 			}
 
 			for (int i = 0; i < swift.Redundant?.Count; i++)
@@ -375,7 +375,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			// exists.
 			if (existGenericSystem != null && existGenericSystem.Config.SystemType == generic.Type.Convert())
 			{
-				result.AddChild((generic, existGenericSystem, ImportResult.AlreadyExists, null));
+				result.AddChild((generic, existGenericSystem, ImportResult.Skipped, null));
 				return;
 			}
 
@@ -423,7 +423,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 							break;
 					}
 				}, generic.Type);
-			result.AddChild((generic, added, existGenericWrongType != null ? ImportResult.WrongType : ImportResult.ToImport, existGenericWrongType));
+			result.AddChild((generic, added, existGenericWrongType != null ? ImportResult.Conflict : ImportResult.Imported, existGenericWrongType));
 		}
 
 		#endregion Methods

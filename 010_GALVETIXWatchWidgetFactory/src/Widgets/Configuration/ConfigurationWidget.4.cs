@@ -50,7 +50,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             if (existingCapMax.Key != default(Guid))
             {
                 var cfg = CapMaxes.FirstOrDefault(x => x.Guid == existingCapMax.Key);
-                var resSys = result.AddChild((importing, cfg, ImportResult.Old, null));
+                var resSys = result.AddChild((importing, cfg, ImportResult.Skipped, null));
                 var nodeCapMax = m_tree.Tree.Find(x => Equals(x.Config, cfg));
                 // A system that is not enabled forces every added child to Used = false, whatever
                 // the import says; with no stored config the children follow their own flag.
@@ -66,13 +66,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                                                      z.Port == tc.Port.GetValueOrDefault() && z.Used == (tc.Used ?? true));
                         if (node != null)
                         {
-                            resSys.AddChild((tc, node.Data.Config, ImportResult.Old, null));
+                            resSys.AddChild((tc, node.Data.Config, ImportResult.Skipped, null));
                             // Matched children are recorded as Old and left unchanged; names and
                             // other fields from the import are not applied.
                             continue;
                         }
 
-                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MototrboDraAnalogTrunkController).Add(c => { },
+                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MAX_SystemTrunkController).Add(c => { },
                             c =>
                             {
                                 c.Name = tc.Name ?? NextHelper.GenerateMAXElementName(c);
@@ -85,7 +85,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
                         // The element is recorded whether or not the port was given; Error marks
                         // only the missing port, not a failed add.
-                        resSys.AddChild((tc, element, tc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                        resSys.AddChild((tc, element, tc.Port == null ? ImportResult.ImportedWithDefValues : ImportResult.Imported, null));
                     }
                 }
 
@@ -97,11 +97,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                                                      z.Port == vrc.Port.GetValueOrDefault() && z.Used == (vrc.Used ?? true));
                         if (node != null)
                         {
-                            resSys.AddChild((vrc, node.Data.Config, ImportResult.Old, null));
+                            resSys.AddChild((vrc, node.Data.Config, ImportResult.Skipped, null));
                             continue;
                         }
 
-                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MototrboDraAnalogVoiceRoutingController).Add(c => { },
+                        var element = EditCapMaxElement(nodeCapMax.Data, ApplicationTypes.MAX_VoiceGW).Add(c => { },
                             c =>
                             {
                                 c.Name = vrc.Name ?? NextHelper.GenerateMAXElementName(c);
@@ -112,7 +112,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                 c.Used = usedParent ? vrc.Used ?? true : false;
                             });
 
-                        resSys.AddChild((vrc, element, vrc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                        resSys.AddChild((vrc, element, vrc.Port == null ? ImportResult.ImportedWithDefValues : ImportResult.Imported, null));
                     }
                 }
 
@@ -126,12 +126,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                                                      && z.Used == dgw.Used);
                         if (node != null)
                         {
-                            resSys.AddChild((dgw, node.Data.Config, ImportResult.Old, null));
+                            resSys.AddChild((dgw, node.Data.Config, ImportResult.Skipped, null));
                             continue;
                         }
 
                         var element = EditCapMaxElement(nodeCapMax.Data,
-                            ApplicationTypes.MototrboDraAnalogDataGateway).Add(c => { },
+                            ApplicationTypes.MAX_DataGW).Add(c => { },
                             c =>
                             {
                                 c.Name = dgw.Name ?? NextHelper.GenerateMAXElementName(c);
@@ -140,7 +140,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                 c.Used = usedParent ? dgw.Used : false;
                             });
 
-                        resSys.AddChild((dgw, element, ImportResult.New, null));
+                        resSys.AddChild((dgw, element, ImportResult.Imported, null));
                     }
                 }
 
@@ -152,7 +152,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             INode<ConfigNode> outNode = null;
             // DoAdd fills outNode with the new tree node, which the child adds below use as their
             // parent; the returned value is what gets recorded in the result.
-            var resNode = EditSystems().CapMax.DoAdd<ConfigNode>(ref outNode, cfg =>
+            var resNode = EditSystems().CapMax.DoAdd<ConfigNode>(out outNode, cfg =>
                 {
                 },
                 cfg =>
@@ -165,7 +165,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     cfg.PmSystemId = importing.Guid;
                     cfg.PmSystemName = importing.Name;
                 });
-            var res = result.AddChild((importing, resNode, ImportResult.New, null));
+            var res = result.AddChild((importing, resNode, ImportResult.Imported, null));
             // For a new system the imported Used flag decides whether children may be used, in
             // place of the stored IsEnabled used above.
             var usedParent1 = importing.Used;
@@ -175,7 +175,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 // with the same port defaults and Error marking as above.
                 foreach (var tc in importing.Tcs)
                 {
-                    var element = EditCapMaxElement(outNode.Data, ApplicationTypes.MototrboDraAnalogTrunkController).Add(cfg => { },
+                    var element = EditCapMaxElement(outNode.Data, ApplicationTypes.MAX_SystemTrunkController).Add(cfg => { },
                         cfg =>
                         {
                             cfg.Name = tc.Name ?? NextHelper.GenerateMAXElementName(cfg);
@@ -184,7 +184,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                             cfg.Used = usedParent1 ? tc.Used ?? true : false;
                         });
 
-                    res.AddChild((tc, element, tc.Port == null ? ImportResult.Error : ImportResult.New, null));
+                    res.AddChild((tc, element, tc.Port == null ? ImportResult.ImportedWithDefValues : ImportResult.Imported, null));
                 }
             }
 
@@ -193,7 +193,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 foreach (var vgw in importing.VoiceGws)
                 {
                     var element = EditCapMaxElement(outNode.Data,
-                        ApplicationTypes.MototrboDraAnalogVoiceRoutingController).Add(cfg => { },
+                        ApplicationTypes.MAX_VoiceGW).Add(cfg => { },
                         cfg =>
                         {
                             cfg.Name = vgw.Name ?? NextHelper.GenerateMAXElementName(cfg);
@@ -202,7 +202,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                             cfg.Used = usedParent1 ? vgw.Used ?? true : false;
                         });
 
-                    res.AddChild((vgw, element, vgw.Port == null ? ImportResult.Error : ImportResult.New, null));
+                    res.AddChild((vgw, element, vgw.Port == null ? ImportResult.ImportedWithDefValues : ImportResult.Imported, null));
                 }
             }
 
@@ -211,7 +211,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 foreach (var dgw in importing.DataGws)
                 {
                     var element = EditCapMaxElement(outNode.Data,
-                        ApplicationTypes.MototrboDraAnalogDataGateway).Add(cfg => { },
+                        ApplicationTypes.MAX_DataGW).Add(cfg => { },
                         cfg =>
                         {
                             cfg.Name = dgw.Name ?? NextHelper.GenerateMAXElementName(cfg);
@@ -220,7 +220,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                             cfg.Used = usedParent1 ? dgw.Used : false;
                         });
 
-                    res.AddChild((dgw, element, ImportResult.New, null));
+                    res.AddChild((dgw, element, ImportResult.Imported, null));
                 }
             }
         }

@@ -112,32 +112,32 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 		public static ActionInfo AddSwiftAgentAi { get; }
 			= CreateAddAi(
-				(n, w) => w.EditSystems().Swift.Add(agent => w.SelectNode(agent, expand: true)),
+				(n, w) => w.EditSystems().Swift.Add(agent => w.SelectNode(agent)),
 				() => Properties.Resources.Instance.Cfg_Cmd_Add_SwiftAgent,
 				IconType.SwiftAgent);
 
 		public static ActionInfo AddWatchPMAi { get; }
 			= CreateAddAi(
-				(n, w) => w.EditSystems().PmWatch.Add(system => w.SelectNode(system, expand: true)),
+				(n, w) => w.EditSystems().PmWatch.Add(system => w.SelectNode(system)),
 				() => Properties.Resources.Instance.Cfg_Cmd_Add_WatchPM,
 				IconType.WatchPmServer);
 
 		public static ActionInfo AddEnterprisePlusPMAi { get; }
 			= CreateAddAi(
-				(n, w) => w.EditSystems().PmEnterprise.Add(system => w.SelectNode(system, expand: true)),
+				(n, w) => w.EditSystems().PmEnterprise.Add(system => w.SelectNode(system)),
 				() => Properties.Resources.Instance.Cfg_Cmd_Add_RalreNexEnterprise,
 				IconType.PmEnterprisePlus);
 
 		public static ActionInfo AddCapMaxAi { get; }
 			= CreateAddAi(
-				(n, w) => w.EditSystems().CapMax.Add(max => w.SelectNode(max, expand: true)),
+				(n, w) => w.EditSystems().CapMax.Add(max => w.SelectNode(max)),
 				() => Properties.Resources.Instance.Cfg_Cmd_Add_CapMax,
 				IconType.CapMax);
 
 		public static ActionInfo AddLcpAi { get; }
 			= CreateAddAi(
 				(n, w) => w.EditSystems().SystemGeneric.Add(
-					generic => w.SelectNode(generic, expand: true),
+					generic => w.SelectNode(generic),
 					x =>
 					{
 						x.Config.SystemType = SystemTypes.LCP;
@@ -150,7 +150,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 		public static ActionInfo AddIPSiteAi { get; }
 			= CreateAddAi(
 				(n, w) => w.EditSystems().SystemGeneric.Add(
-					generic => w.SelectNode(generic, expand: true),
+					generic => w.SelectNode(generic),
 					x =>
 					{
 						x.Config.SystemType = SystemTypes.IPSite;
@@ -163,7 +163,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 		public static ActionInfo AddCapacityPlusAi { get; }
 			= CreateAddAi(
 				(n, w) => w.EditSystems().SystemGeneric.Add(
-					generic => w.SelectNode(generic, expand: true),
+					generic => w.SelectNode(generic),
 					x =>
 					{
 						x.Config.SystemType = SystemTypes.CapacityPlus;
@@ -176,7 +176,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 		public static ActionInfo AddErdmAi { get; }
 			= CreateAddAi(
 				(n, w) => w.EditSystems().SystemGeneric.Add(
-					generic => w.SelectNode(generic, expand: true),
+					generic => w.SelectNode(generic),
 					x =>
 					{
 						x.Config.SystemType = SystemTypes.WatchManager;
@@ -191,7 +191,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 		/// deleted.
 		/// </summary>
 		public static ActionInfo AddSystemGenericSiteAi { get; } = CreateAddAi(
-			(n, w) => w.EditSystemGenericSite(n).Add(site => w.SelectNode(site, expand: true)),
+			(n, w) => w.EditSystemGenericSite(n).Add(site => w.SelectNode(site)),
 			(n, w) => n.Config.IsEnabled == true && !n.MarkedAsDeleted,
 			() => Properties.Resources.Instance.Cfg_Cmd_Add_Site,
 			IconType.SystemGenericSite);
@@ -200,7 +200,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			(n, w) => w.EditSystemGenericPeer(n).Add(peer =>
 			{
 				// Each new peer is given two slots, 0 and 1, at the moment it is created.
-				var node = w.SelectNode(peer, expand: true);
+				var node = w.SelectNode(peer);
 				// EditSlot uses the node that SelectNode returns, so the peer has to be in the
 				// tree before its slots can be added.
 				w.EditSlot(node.Data, 0).Add();
@@ -215,25 +215,25 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         /// adds, they do not check the deleted mark.
         /// </summary>
         public static ActionInfo AddCapMaxRFSiteRouterAi { get; } = CreateAddAi(
-			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.WatchCapMaxRFSiteRouter).Add(element => w.SelectNode(element, expand: true)),
+			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.MAX_RFSiteRouter).Add(element => w.SelectNode(element)),
 			(n, w) => n.Config.IsEnabled == true,
 			() => Properties.Resources.Instance.Cfg_Cmd_Add_RFSite,
 			IconType.SystemGenericSite);
 
 		public static ActionInfo AddSystemTrunkControllerAi { get; } = CreateAddAi(
-			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.WatchSystemTrunkController).Add(site => w.SelectNode(site, expand: true)),
+			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.MAX_SystemTrunkController).Add(site => w.SelectNode(site)),
 			(n, w) => n.Config.IsEnabled == true,
 			() => Properties.Resources.Instance.Cfg_Add_CapMaxTC,
 			IconType.SystemCapMaxSite);
 
 		public static ActionInfo AddCapMaxDataGWAi { get; } = CreateAddAi(
-			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.WatchDRC).Add(site => w.SelectNode(site, expand: true)),
+			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.MAX_DataGW).Add(site => w.SelectNode(site)),
 			(n, w) => n.Config.IsEnabled == true,
 			() => Properties.Resources.Instance.Cfg_Cmd_Add_DataGateway,
 			IconType.SystemDataGateway);
 
 		public static ActionInfo AddCapMaxVoiceGWAi { get; } = CreateAddAi(
-			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.WatchVRC).Add(site => w.SelectNode(site, expand: true)),
+			(n, w) => w.EditCapMaxElement(n, ApplicationTypes.MAX_VoiceGW).Add(site => w.SelectNode(site)),
 			(n, w) => n.Config.IsEnabled == true,
 			() => Properties.Resources.Instance.Cfg_Cmd_Add_VRCGateway,
 			IconType.SystemCapMaxSite);
@@ -242,7 +242,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			(n, w) => w.EditCapMaxPeer(n).Add(site =>
 			{
 				// CapMax peers are also created with the two slots 0 and 1.
-				var node = w.SelectNode(site, expand: true);
+				var node = w.SelectNode(site);
 				w.EditSlot(node.Data, 0).Add();
 				w.EditSlot(node.Data, 1).Add();
 			}), (n, w) => n.Config.IsEnabled == true && !n.MarkedAsDeleted,
@@ -252,7 +252,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 		public static ActionInfo DeleteConfigNodeAi { get; }
 			= CreateAi(
 				(n, w) => w.RemoveNode(n),
-				(n, w) => !n.ViewStates.Contains(ConfigViewState.MarkedAsDeleted),
+				(n, w) => !n.ViewStates.Contains(ConfigViewState.Removed),
 				() => Properties.Resources.Instance.Cfg_Cmd_Remove,
 				IconKeys.Delete,
 				IconKeys.DeleteBW);
@@ -451,9 +451,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 				// Only the first child of the result tree is checked here, because a single record
 				// is imported and produces one top-level result.
-				if (resultTree.Child.Data.Item3 == ImportResult.Added || resultTree.Child.Data.Item3 == ImportResult.Updated)
+				if (resultTree.Child.Data.Item3 == ImportResult.Imported || resultTree.Child.Data.Item3 == ImportResult.ImportedWithDefValues)
 				{
-					w.SelectNode(resultTree.Child.Data.Item2, expand: true);
+					w.SelectNode(resultTree.Child.Data.Item2);
 					w.SaveConfig();
 				}
 
@@ -467,7 +467,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 						Properties.Resources.MessageBox_conflict,
 						0))
 					{
-						w.SelectNode(resultTree.Child.Data.Item2, expand: true);
+						w.SelectNode(resultTree.Child.Data.Item2);
 						w.SaveConfig();
 					}
 					else
@@ -496,7 +496,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 							break;
 					}
 				}
-				else if (resultTree.AllChildren.Values.Any(x => x.Item3 != ImportResult.Added && x.Item3 != ImportResult.Updated))
+				else if (resultTree.AllChildren.Values.Any(x => x.Item3 != ImportResult.Imported && x.Item3 != ImportResult.ImportedWithDefValues))
 				{
 					await TestWindow.Show(Window.GetWindow(w), n.IconType, n.Name, system, resultTree.Root);
 				}
@@ -591,7 +591,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					LoadHealthAliasesResponse response = null;
 					try
 					{
-						response = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync(new LoadHealthAliasesRequest { Config = cfg }, ct);
+						response = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync<LoadHealthAliasesRequest, LoadHealthAliasesResponse>(new LoadHealthAliasesRequest { Config = cfg }, ct);
 					}
 					catch (Exception) { }
 					finally
@@ -648,7 +648,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 					try
 					{
-						var result = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync(request, ct);
+						var result = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync<ImportAliasesRequest, ImportAliasesResponse>(request, ct);
 
 						if (await ImportOkGotoAliasesMessageBox.ShowCompositeConsoleImportOkDialog(
 							Window.GetWindow(widget),
@@ -659,18 +659,18 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 							// The settings window is opened on the Aliases page. If its hamburger
 							// menu has not been created yet, the follow-up navigation waits until
 							// the control has loaded.
-							Windows.ShowWindow(ServerSettingsControl.Instance, Windows.WindowType.Settings, ServerSettingsControl.Instance, Window.GetWindow(widget));
+							Windows.ShowWindow(ServerSettingsControl.Instance, Windows.WindowType.SERVER_SETTINGS, ServerSettingsControl.Instance, Window.GetWindow(widget));
 							ServerSettingsControl.Instance.DataContext = Envr.DefaultNetwork.FirstServer;
 							ServerSettingsControl.Instance.SelectedSetting = ServerSettingsControl.Instance.SettingsCollection
 								.FirstOrDefault(x => x.NavigationTargetType == typeof(AliasesControl));
 
 							if (ServerSettingsControl.Instance.Hamburger != null)
 							{
-								HamburgerMenu_Loaded(null, null);
+								tq(null, null);
 							}
 							else
 							{
-								ServerSettingsControl.Instance.Loaded += HamburgerMenu_Loaded;
+								ServerSettingsControl.Instance.Loaded += tq;
 							}
 
 						}
@@ -717,7 +717,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 					try
 					{
-						var result = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync(request, ct);
+						var result = await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync<ImportAliasesRequest, ImportAliasesResponse>(request, ct);
 
 						if (await ImportOkGotoAliasesMessageBox.ShowCompositeConsoleImportOkDialog(
 							Window.GetWindow(widget),
@@ -725,18 +725,18 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 							Properties.Resources.ImportAliasesMessageBox_details,
 							result.AddedOrUpdatedGroupsCount))
 						{
-							Windows.ShowWindow(ServerSettingsControl.Instance, Windows.WindowType.Settings, ServerSettingsControl.Instance, Window.GetWindow(widget));
+							Windows.ShowWindow(ServerSettingsControl.Instance, Windows.WindowType.SERVER_SETTINGS, ServerSettingsControl.Instance, Window.GetWindow(widget));
 							ServerSettingsControl.Instance.DataContext = Envr.DefaultNetwork.FirstServer;
 							ServerSettingsControl.Instance.SelectedSetting = ServerSettingsControl.Instance.SettingsCollection
 								.FirstOrDefault(x => x.NavigationTargetType == typeof(AliasesControl));
 
 							if (ServerSettingsControl.Instance.Hamburger != null)
 							{
-								HamburgerMenu_Loaded(null, null);
+								tr(null, null);
 							}
 							else
 							{
-								ServerSettingsControl.Instance.Loaded += HamburgerMenu_Loaded;
+								ServerSettingsControl.Instance.Loaded += tr;
 							}
 
 						}
@@ -784,18 +784,18 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 						// Runs the request on the thread pool, then goes through the peers on the
 						// UI thread, because the tree is changed inside the loop.
-						foreach (var peer in (await Task.Run(async () => await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync(request, ct), ct)).Peers)
+						foreach (var peer in (await Task.Run(async () => await Envr.DefaultNetwork.FirstServer.Client.ExecuteCommandAsync<LoadPeersSysGenericRequest, LoadPeersSysGenericResponse>(request, ct), ct)).Peers)
 						{
 							INode<ConfigNode> uiSite;
 							// A site id of 0 never creates a site. Such a peer is placed on a site
 							// with id 0 if one exists, and otherwise goes directly under the
 							// system node.
-							if (peer.SiteId != 0
+							if (peer.islPeerId != 0
 								&& systemNode.AllChildren.Values.Where(x => x.Config is ConfigSystemGenericSite)
-									.All(x => ((ConfigSystemGenericSite)x.Config).SiteId != peer.SiteId))
+									.All(x => ((ConfigSystemGenericSite)x.Config).SiteId != peer.islPeerId))
 							{
 								uiSite = systemNode.AddChild(new ConfigNode(
-									new ConfigSystemGenericSite(cfg.Guid, (ushort)peer.SiteId, NextHelper.GetSiteDefaultName((int)peer.SiteId), DateTimeEx.Now))
+									new ConfigSystemGenericSite(cfg.Guid, (ushort)peer.islPeerId, NextHelper.GetSiteDefaultName((int)peer.islPeerId), DateTimeEx.Now))
 									{
 										IsNew = true,
 										IsEnabled = systemNode.Data.IsEnabled
@@ -803,20 +803,20 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 							}
 							else
 							{
-								uiSite = systemNode.AllChildren.Find(x => x.Config is ConfigSystemGenericSite cfgX && cfgX.SiteId == peer.SiteId);
+								uiSite = systemNode.AllChildren.Find(x => x.Config is ConfigSystemGenericSite cfgX && cfgX.SiteId == peer.islPeerId);
 							}
 
 							uiSite ??= systemNode;
 
 							if (uiSite.AllChildren.Values.Where(x => x.Config is ConfigSystemGenericPeer)
-								.All(x => ((ConfigSystemGenericPeer)x.Config).PeerId != peer.PeerId))
+								.All(x => ((ConfigSystemGenericPeer)x.Config).PeerId != peer.channelPeerId))
 							{
 								// Adding a peer clears the deleted mark on its system and its
 								// site, so the new peer does not sit under a branch that is about
 								// to be deleted.
 								systemNode.Data.MarkedAsDeleted = false;
 								uiSite.Data.MarkedAsDeleted = false;
-								uiSite.AddChild(new ConfigNode(new ConfigSystemGenericPeer(cfg.Guid, (ushort)peer.SiteId, peer.PeerId, NextHelper.GetPeerDefaultName((int)peer.PeerId, (int)peer.SiteId)))
+								uiSite.AddChild(new ConfigNode(new ConfigSystemGenericPeer(cfg.Guid, (ushort)peer.islPeerId, peer.channelPeerId, NextHelper.GetPeerDefaultName((int)peer.channelPeerId, (int)peer.islPeerId)))
 								{
 									IsNew = true,
 									IsEnabled = uiSite.Data.IsEnabled
@@ -834,7 +834,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					return null;
 				},
 				o => CanProcess(o, (n, w) => n.Config.IsEnabled == true && !n.MarkedAsDeleted)),
-			Properties.Resources.Cfg_SysGeneric_LoadPeers,
+			() => Properties.Resources.Cfg_SysGeneric_LoadPeers,
 			0,
 			IconKeys.ImportFromFile,
 			IconKeys.ImportFromFileBW);

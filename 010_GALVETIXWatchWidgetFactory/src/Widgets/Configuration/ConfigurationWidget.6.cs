@@ -275,6 +275,21 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             return Task.FromResult<object>( null );
         };
 
+        /// <summary>
+        /// Runs OpenTestProcessing on a node that is not switched off or marked as deleted, while
+        /// no other test runs.
+        /// </summary>
+        private static GALVETIX.Common.WPF.ViewModel.ActionInfo CreateTestConnectionAi()
+        {
+            return new GALVETIX.Common.WPF.ViewModel.ActionInfo(
+                new AsyncCommand<object>(OpenTestProcessing,
+                    o => CanProcess(o, (n, w) => !w.TestIsRunning && n.IsEnabled != false && !n.MarkedAsDeleted)),
+                () => Properties.Resources.Cfg_Cmd_TestConnection,
+                0,
+                GALVETIX.Common.WPF.Framework.Theming.IconKeys.TestLoop,
+                GALVETIX.Common.WPF.Framework.Theming.IconKeys.TestLoopBW);
+        }
+
         #region AfterAdd
 
         /// <summary>

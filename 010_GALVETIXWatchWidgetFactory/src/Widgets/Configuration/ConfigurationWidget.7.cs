@@ -19,7 +19,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         /// </summary>
         public static async void RevertConfiguration(ConfigurationWidget obj)
         {
-            bool? a = DiscardAllCancelMessageBox.ShowQuestion(Window.GetWindow(obj), new DiscardCancelMessageBox_header().ProvideBinding(), new DiscardCancelMessageBox_text().ProvideBinding());
+            bool? a = DiscardAllCancelMessageBox.ShowQuestion(Window.GetWindow(obj), new DiscardCancelMessageBox_header().ProvideBinding(), new DiscardCancelMessageBox_text().ProvideBinding(), MessageBoxWindowType.Question);
 
             bool b = false;
             // Proceeds only when the dialog returned exactly false; true and null (closed without

@@ -280,8 +280,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                             {
                                 // Конфигурация не изменилась
                                 MessageBox.Show(
-                                    Resources.Cfg_Info_ConfigurationNotChanged, 
-                                    Resources.Cfg_Info_Header,
+                                    Properties.Resources.Cfg_Info_ConfigurationNotChanged, 
+                                    Properties.Resources.Cfg_Info_Header,
                                     MessageBoxButton.OK
                                     );
                             }
@@ -657,7 +657,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         static ActionInfo CreateAiFromConfig(
             Action<ConfigBase, ConfigurationWidget> action,
             string caption,
-            IconType icon)
+            IconType icon = IconType.Unknown)
         {
 
             return new ActionInfo(
@@ -686,7 +686,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             Action<ConfigNode, ConfigurationWidget, ImportConfigEnterpriseRecord> action,
             Func<ConfigNode, ConfigurationWidget, ImportConfigEnterpriseRecord, bool> canDo,
             string caption,
-            IconType icon)
+            IconType icon = IconType.Unknown)
         {
 
             return new ActionInfo(
@@ -715,7 +715,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             Action<ConfigNode, ConfigurationWidget, IList<ImportConfigEnterpriseRecord>> action,
             Func<ConfigNode, ConfigurationWidget, IList<ImportConfigEnterpriseRecord>, bool> canDo,
             string caption,
-            IconType icon)
+            IconType icon = IconType.Unknown)
         {
 
             return new ActionInfo(

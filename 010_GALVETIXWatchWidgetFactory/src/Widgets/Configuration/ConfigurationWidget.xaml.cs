@@ -390,7 +390,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
         private void OnServerRemoved(IMonitoringObject obj)
         {
-            this.SetTree(new ConfigSystemTree(null));
+            this.SetTree(new ConfigSystemTree((ConfigServer)null));
         }
 
         private async Task<bool> OnSelectedNodeChanged(

@@ -410,7 +410,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 			nameof(UnlicensedItems), typeof(ObservableCollection<IMonitoringObject>), typeof(DashboardWidget),
 			new PropertyMetadata(new ObservableCollection<IMonitoringObject>()));
 		public static readonly DependencyProperty WorstSelectedMonObjChildrenAlarmProperty = DependencyProperty.Register(
-			nameof(WorstSelectedMonObjChildrenAlarm), typeof(SeverityType), typeof(DashboardWidget), new PropertyMetadata(SeverityType.OK));
+			nameof(WorstSelectedMonObjChildrenAlarm), typeof(SeverityType), typeof(DashboardWidget), new PropertyMetadata(SeverityType.Unset));
 		public static readonly DependencyProperty LastUpdateDeltaProperty = DependencyProperty.Register(
 			nameof(LastUpdateDelta), typeof(int?), typeof(DashboardWidget), new PropertyMetadata());
 		public static readonly DependencyProperty ReloadingDelayActiveProperty = DependencyProperty.Register(
@@ -518,7 +518,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 		private void OnOpenSettings(object obj)
 		{
 			GALVETIX.Watch.UI.WPF.Services.Windows.ShowServerSettingsWindow(ServerSettingsControl.Instance,
-				GALVETIX.Watch.UI.WPF.Services.Windows.WindowType.SettingsRange,
+				GALVETIX.Watch.UI.WPF.Services.Windows.WindowType.SERVER_SETTINGS,
 				ServerSettingsControl.Instance, Window.GetWindow(this));
 
 			ServerSettingsControl.Instance.DataContext = FindServer(SelectedSystem);
@@ -578,16 +578,16 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 			{
 				switch (type)
 				{
-					case ExportExtensionType.Pdf:
-					case ExportExtensionType.Html:
-					case ExportExtensionType.Rtf:
-					case ExportExtensionType.Xlsx:
+					case ExportExtensionType.pdf:
+					case ExportExtensionType.html:
+					case ExportExtensionType.rtf:
+					case ExportExtensionType.xlsx:
 						return (m_grid?.IsVisible ?? false) || (m_perSitesTreeMap?.IsVisible ?? false);
 
-					case ExportExtensionType.Csv:
+					case ExportExtensionType.csv:
 						return m_grid?.IsVisible ?? false;
 
-					case ExportExtensionType.Png:
+					case ExportExtensionType.png:
 						return m_perSitesTreeMap?.IsVisible ?? false;
 
 					default: throw new ArgumentOutOfRangeException();
@@ -626,19 +626,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 
 				switch (type)
 				{
-					case ExportExtensionType.Png:
+					case ExportExtensionType.png:
 					{
 						res.AddFe(true, null, true, null, false, m_perSitesTreeMap);
 						res.Report.ExportToImage(fileName, System.Drawing.Imaging.ImageFormat.Png);
 						break;
 					}
-					case ExportExtensionType.Csv:
+					case ExportExtensionType.csv:
 					{
 						res.AddGrid(m_grid, null, null, true, null, false, true);
 						res.Report.ExportToCsv(fileName, new CsvExportOptions(",", Encoding.UTF8));
 						break;
 					}
-					case ExportExtensionType.Pdf:
+					case ExportExtensionType.pdf:
 					{
 						// Document formats include only the parts visible now, the site tree map
 						// first and then the grid.
@@ -649,7 +649,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 						res.Report.ExportToPdf(fileName);
 						break;
 					}
-					case ExportExtensionType.Html:
+					case ExportExtensionType.html:
 					{
 						if (m_perSitesTreeMap?.IsVisible ?? false)
 							res.AddFe(true, null, true, null, false, m_perSitesTreeMap);
@@ -658,7 +658,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 						res.Report.ExportToHtml(fileName);
 						break;
 					}
-					case ExportExtensionType.Rtf:
+					case ExportExtensionType.rtf:
 					{
 						if (m_perSitesTreeMap?.IsVisible ?? false)
 							res.AddFe(true, null, true, null, false, m_perSitesTreeMap);
@@ -667,7 +667,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 						res.Report.ExportToRtf(fileName);
 						break;
 					}
-					case ExportExtensionType.Xlsx:
+					case ExportExtensionType.xlsx:
 					{
 						if (m_perSitesTreeMap?.IsVisible ?? false)
 							res.AddFe(true, null, true, null, false, m_perSitesTreeMap);
@@ -1235,10 +1235,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
 			WorstSelectedMonObjChildrenAlarm =
 				UnlicensedItems.Any() ? SeverityType.Critical // red, ocurred critical
 				: MajorItems.Any() ? SeverityType.Critical // red, ocurred crititcal
-				: RedundantItems.Any() ? SeverityType.Warning // yellow, ocurred warning
-				: MinorItems.Any() ? SeverityType.Warning // yellow, ocurred warning
-				: InformationItems.Any() ? SeverityType.Indeterminate // light blue
-				: SeverityType.OK;
+				: RedundantItems.Any() ? SeverityType.Minor // yellow, ocurred warning
+				: MinorItems.Any() ? SeverityType.Minor // yellow, ocurred warning
+				: InformationItems.Any() ? SeverityType.Information // light blue
+				: SeverityType.Unset;
 		}
 
 		private DeviceServerWatch FindServer(IMonitoringObject monObj)

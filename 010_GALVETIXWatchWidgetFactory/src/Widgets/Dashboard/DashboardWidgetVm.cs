@@ -432,15 +432,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
             {
                 switch ((DeviceType)value)
                 {
-                    case DeviceType.WaveRouter:
+                    case DeviceType.WaveDevice:
                         return GlobalThemeHelper.Instance.CurrentTheme["Icon_Watch_waveDevice"];
                     case DeviceType.DataGw:
                         return GlobalThemeHelper.Instance.CurrentTheme["Icon_Watch_DataGw"];
                     case DeviceType.Application:
                         return GlobalThemeHelper.Instance.CurrentTheme["Icon_Watch_Application"];
-                    case DeviceType.Dispatcher:
-                    case DeviceType.Ras1:
-                    case DeviceType.Ras2:
+                    case DeviceType.Radio:
+                    case DeviceType.CmbProxyRadio:
+                    case DeviceType.VirtualId:
                         return GlobalThemeHelper.Instance.CurrentTheme["Icon_Watch_Radio_simple"];
                     case DeviceType.Unknown:
                     default:

@@ -187,19 +187,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 
             if (widget is GALVETIX.Watch.WidgetFactory.Widgets.MapView.MonitoringMapWidget)
             {
-                ContextMenuViewType = ContextMenuViewType.MapRoot;
+                ContextMenuViewType = ContextMenuViewType.Map;
             }
             else if (widget is HierarchyViewWidget || widget is GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView.MultiChannelViewWidget)
             {
-                ContextMenuViewType = ContextMenuViewType.HierarchyRoot;
+                ContextMenuViewType = ContextMenuViewType.MCV;
             }
             else if (widget is GALVETIX.Watch.WidgetFactory.Widgets.TopologyView.TopologyViewWidget)
             {
-                ContextMenuViewType = ContextMenuViewType.TopologyRoot;
+                ContextMenuViewType = ContextMenuViewType.Topology;
             }
             else if (widget is GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget.DiagMototrboPeersWidget)
             {
-                ContextMenuViewType = ContextMenuViewType.OtaRoot;
+                ContextMenuViewType = ContextMenuViewType.DiagMototrboPeers;
             }
             else if (widget is GALVETIX.Watch.WidgetFactory.Widgets.Dummy.DummyRepeaterWidget
                   || widget is GALVETIX.Watch.WidgetFactory.Widgets.Dummy.DummyWidget
@@ -581,7 +581,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         private async void OnConnectCmd(object arg)
         {
             // Any open AddServer window is closed first, so the fixer does not run alongside it.
-            if (WindowHelper.TryGetWindowByKey(WindowType.AddServer, out var wnd))
+            if (WindowHelper.TryGetWindowByKey(WindowType.SERVER_CONNECT, out var wnd))
             {
                 wnd.Close();
             }
@@ -610,7 +610,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
             AddMenuItem(SwitchViewMenu, new ActionInfo(CommandHelper.Instance.NewCmd(o =>
             {
                 ShowBlueprintEditor();
-            }), () => GALVETIX.Watch.UI.WPF.Properties.Resources.Instance.txtAddNew, (int)ImageIndices.None, null, null, null));
+            }), () => GALVETIX.Watch.UI.WPF.Properties.Resources.Instance.txtAddNew, 0, null, null, null));
             AddMenuItem(SwitchViewMenu, CreateBlueprintVm(s_defaultBlueprint));
             foreach (var item in Envr.TreeBlueprints.GetAll())
             {
@@ -632,7 +632,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 
         private void ShowTreeConfig()
         {
-            ShowWindow(new ObjectTreeConfigControl(), WindowType.AddPlugin, this, Window.GetWindow(this));
+            ShowWindow(new ObjectTreeConfigControl(), WindowType.BLUEPRTINS_EDIT, this, Window.GetWindow(this));
         }
 
         public ICommand ExpandAllCmd { get; private set; }
@@ -893,7 +893,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
             if (value != null)
             {
                 SetAsSelected(value);
-                await ApplyBlueprintCmd(this).ExecuteAsync();
+                await ApplyBlueprintCmd(this).ExecuteAsync(null);
                 SubscribeOnBlueprint(value);
             }
         }
@@ -1052,7 +1052,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         }
         private void blueprint_Changed(object sender, EventArgs e)
         {
-            ApplyBlueprintCmd(this).ExecuteAsync().NoWarning();
+            ApplyBlueprintCmd(this).ExecuteAsync(null).NoWarning();
         }
 
         private void xtree_IsCheckedChanged(object sender, NodeTreeCheckEventArgs<IMonitoringObject> e)
@@ -1134,7 +1134,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
             var vm = new ActionInfoEditRemove(new ActionInfo(CommandHelper.Instance.NewCmd(x =>
             {
                 SelectedBlueprint = item;
-            }), item.Name, (int) ImageIndices.None, null, item, null));
+            }), item.Name, 0, null, item, null));
 
             vm.IsReadOnly = item.IsReadOnly;
             if (!item.IsReadOnly)

@@ -150,7 +150,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
                     n.IsCheckedPropertyRefresh();
                 }
 
-                Helper.SetIsCheckedByLeafValues(t.Root, true, GALVETIX.Watch.UI.WPF.Network.Predicates.IsCheckboxEnabled);
+                GALVETIX.Tree.Model.Helper.SetIsCheckedByLeafValues(t.Root, true, GALVETIX.Watch.UI.WPF.Network.Predicates.IsCheckboxEnabled);
             }, false);
         }
 

@@ -135,7 +135,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 SetValue(IsDeviceRepeaterProperty, true);
                 SetValue(DeviceRepeaterProperty, repeater);
 
-                Envr.Data2.SubscribeAndLoad(repeater.Data.Wid, this, EngineObjectTopicType.Channels);
+                Envr.Data2.SubscribeAndLoad(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels);
 
                 // Detach before attaching so repeated calls, such as the re-run after
                 // reconnecting, leave exactly one handler on each collection.
@@ -152,7 +152,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
                 // RDAC counts as unsupported when monitoring is on but the control info is missing
                 // or the repeater is OutOfService.
-                NoRDACSupport = repeater.SystemData.Info.Level != MonitoringLevel.Off && (repeater.ControlInfo == null || repeater.ControlInfo.State == Watch.Objects.EngineMirroredObjects.RepeaterOperationStates.OutOfService);
+                NoRDACSupport = repeater.SystemData.Info.Level != MonitoringLevel.Off && (repeater.ControlInfo == null || repeater.ControlInfo.State == Watch.Objects.EngineMirroredObjects.RepeaterOperationStates.Unset);
 
                 SetValue(ExistsChannelsDataProperty, repeater.Channels.Any());
                 // ExistsAlarmsData was reset to false above, so NoData is true at this point until
@@ -170,7 +170,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 {
                     SetValue(IsDeviceRoIPGatewaySwiftAgentProperty, true);
                     SetValue(DeviceRoIPGatewaySwiftAgentProperty, agent);
-                    Envr.Data2.SubscribeAndLoad(swiftAgent.Wid, this, RoIPGatewayTopicType.Channels);
+                    Envr.Data2.SubscribeAndLoad(swiftAgent.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicSwiftChannel);
 
                     agent.Channels.CollectionChanged += ChannelsOnCollectionChanged;
 
@@ -207,7 +207,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
             if (obj is DeviceRepeater repeater)
             {
-                Envr.Data2.Unsubscribe(repeater.Data.Wid, this, EngineObjectTopicType.Channels);
+                Envr.Data2.Unsubscribe(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels);
 
                 repeater.Alarms.CollectionChanged -= AlarmsOnCollectionChanged;
                 repeater.Channels.CollectionChanged -= ChannelsOnCollectionChanged;
@@ -215,7 +215,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             else if (obj is DeviceRoIPGatewaySwiftAgent agent)
             {
                 if (agent.Data is Watch.Objects.Rest.Data.RoIPSwiftAgent swiftAgent)
-                    Envr.Data2.Unsubscribe(swiftAgent.Wid, this, RoIPGatewayTopicType.Channels);
+                    Envr.Data2.Unsubscribe(swiftAgent.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicSwiftChannel);
             }
         }
 
@@ -573,7 +573,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             // On every Loaded the left tree gets a fresh read-only standard view built for the
             // Mototrbo application type.
             GetLeftTreeWidget().LoadedBlueprint = new TreeBlueprint("<Standard View>",
-                LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.Mototrbo))
+                LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.PeerLevel))
             { IsReadOnly = true };
         }
 
@@ -756,7 +756,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                             // subscription added here.
                             if (oldVm is { IsDeviceMototrboPeer: true })
                             {
-                                Envr.Data2.Subscribe(p.Data.Wid, this, EngineObjectTopicType.Information);
+                                Envr.Data2.Subscribe(p.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterDiagnosticData);
                             }
                             break;
                         }
@@ -929,13 +929,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 role.AllowPrinting = false;
                 printRole.AllowPrinting = role.Visible;
 
-                reportBldr.AddGrid(Grid,
-                    contentWidth: null,
-                    gridName: null,
-                    printTitleHeaders: true,
-                    title: null,
-                    showRowHeaders: false,
-                    customButtonsVisible: false);
+                reportBldr.AddGrid(Grid);
 
                 var rpt = reportBldr.Report;
                 rpt.ShowPages = false;
@@ -1028,13 +1022,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 role.AllowPrinting = false;
                 printRole.AllowPrinting = role.Visible;
 
-                reportBldr.AddGrid(Grid,
-                    contentWidth: null,
-                    gridName: null,
-                    printTitleHeaders: true,
-                    title: null,
-                    showRowHeaders: false,
-                    customButtonsVisible: false);
+                reportBldr.AddGrid(Grid);
 
                 var filename = sfd.FileName;
 
@@ -1043,19 +1031,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
                 switch (extType)
                 {
-                    case ExportExtensionType.Pdf:
+                    case ExportExtensionType.pdf:
                         rpt.ExportToPdf(filename);
                         break;
-                    case ExportExtensionType.Png:
+                    case ExportExtensionType.png:
                         rpt.ExportToImage(filename, ImageFormat.Png);
                         break;
-                    case ExportExtensionType.Xlsx:
+                    case ExportExtensionType.xlsx:
                         rpt.ExportToXlsx(filename);
                         break;
-                    case ExportExtensionType.Rtf:
+                    case ExportExtensionType.rtf:
                         rpt.ExportToRtf(filename);
                         break;
-                    case ExportExtensionType.Csv:
+                    case ExportExtensionType.csv:
                         // CSV uses a comma separator and UTF-8.
                         rpt.ExportToCsv(filename, new CsvExportOptions(",", Encoding.UTF8));
                         break;
@@ -1131,13 +1119,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 var channels = Template?.FindName("RdacChannels", this) as XGridControl;
 
                 if (channels != null)
-                    reportBldr.AddGrid(channels,
-                        contentWidth: null,
-                        gridName: null,
-                        printTitleHeaders: true,
-                        title: null,
-                        showRowHeaders: false,
-                        customButtonsVisible: false);
+                    reportBldr.AddGrid(channels);
             }
 
             if (SelectedItem.IsDeviceRoIPGatewaySwiftAgent && ExistsPinsData)
@@ -1148,13 +1130,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 var channels = Template?.FindName("SwiftAgentChannels", this) as XGridControl;
 
                 if (channels != null)
-                    reportBldr.AddGrid(channels,
-                        contentWidth: null,
-                        gridName: null,
-                        printTitleHeaders: true,
-                        title: null,
-                        showRowHeaders: false,
-                        customButtonsVisible: false);
+                    reportBldr.AddGrid(channels);
             }
 
             var filename = sfd.FileName;
@@ -1163,9 +1139,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             rpt.ShowPages = false;
 
             // Only PDF and PNG produce a file here.
-            if (extType == ExportExtensionType.Pdf)
+            if (extType == ExportExtensionType.pdf)
                 rpt.ExportToPdf(filename);
-            if (extType == ExportExtensionType.Png)
+            if (extType == ExportExtensionType.png)
                 rpt.ExportToImage(filename, ImageFormat.Png);
 
             OpenSaveFileDialog(filename);
@@ -1229,15 +1205,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             MajorCount = Items.Where(el =>
                 el.MonitoringObject.State?.Alarms != null &&
                 el.MonitoringObject.State.Alarms.Any()).
-                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.High);
+                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.Major);
             MinorCount = Items.Where(el =>
                   el.MonitoringObject.State?.Alarms != null &&
                 el.MonitoringObject.State.Alarms.Any()).
-                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.Medium);
+                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.Minor);
             InformationalCount = Items.Where(el =>
                   el.MonitoringObject.State?.Alarms != null &&
                 el.MonitoringObject.State.Alarms.Any()).
-                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.Low);
+                Count(el => el.MonitoringObject.State.Alarms.First().Severity == Watch.Objects.Rest.Data.Parts.SeverityType.Information);
 
             DisconnectedCount = Items.Count(el => el.MonitoringObject.State == null || el.MonitoringObject.State.ClientStatus != Watch.Objects.Rest.Data.Parts.ConnectionStatus.Connected);
             // && binds tighter than ||, so this counts items whose State is null, plus items that
@@ -1258,7 +1234,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                     || 
                     el.SystemData.Info.Level == MonitoringLevel.Off
                     ||
-                    el.ControlInfo.State != Watch.Objects.EngineMirroredObjects.RepeaterOperationStates.OutOfService));
+                    el.ControlInfo.State != Watch.Objects.EngineMirroredObjects.RepeaterOperationStates.Unset));
 
             // If the active severity filter's bucket has just dropped to zero, the grid filter is
             // removed and the "all rows" button is checked, so the list does not stay empty.
@@ -1312,7 +1288,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             {
                 Items.Add(new MonitoringObjectVm(el));
                 StartListenStateEvents(el);
-                Envr.Data2.Subscribe(el.Data.Wid, this, EngineObjectTopicType.Information);
+                Envr.Data2.Subscribe(el.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterDiagnosticData);
             }
 
             foreach (var el in v.Peers)
@@ -1339,7 +1315,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
             foreach (var item in items)
             {
-                Envr.Data2.Unsubscribe(item.MonitoringObject.Data.Wid, this, EngineObjectTopicType.Information);
+                Envr.Data2.Unsubscribe(item.MonitoringObject.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterDiagnosticData);
                 StopListenStateEvents(item);
                 invalidateSelection |= Items.Remove(item);
             }
@@ -1354,7 +1330,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
             foreach (var item in items)
             {
-                Envr.Data2.Unsubscribe(item.Data.Wid, this, EngineObjectTopicType.Information);
+                Envr.Data2.Unsubscribe(item.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterDiagnosticData);
                 StopListenStateEvents(item);
                 // An object with no row makes this Remove(null), which returns false and leaves
                 // the selection untouched.
@@ -1525,9 +1501,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
                 for (int i = 0; i < 100; i++)
                     SelectedItem.DeviceRepeater.Alarms.Add(new(
-                        Watch.Objects.WatchEventType.MototrboTypeSubscribedConvCap,
-                        Watch.Objects.Rest.Data.Parts.SeverityType.Medium,
-                        Watch.Objects.Rest.Data.Parts.StateType.Active));
+                        Watch.Objects.WatchEventType.TxAlarm,
+                        Watch.Objects.Rest.Data.Parts.SeverityType.Minor,
+                        Watch.Objects.Rest.Data.Parts.StateType.Detected));
             }
         }
     }

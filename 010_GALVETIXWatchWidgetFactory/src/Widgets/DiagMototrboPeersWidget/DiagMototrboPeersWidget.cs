@@ -430,12 +430,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 // with no control info is NotAvailable, not Disabled.
                 if (repeater.SystemData.Info.Level == MonitoringLevel.Off ||
                     repeater.ControlInfo == null ||
-                    repeater.ControlInfo.State == RepeaterOperationStates.NoData)
+                    repeater.ControlInfo.State == RepeaterOperationStates.Unset)
                 {
                     status = RdacAlarmStatus.NotAvailable;
                 }
                 else if (repeater.ControlInfo != null &&
-                         repeater.ControlInfo.State.HasFlag(RepeaterOperationStates.Disable))
+                         repeater.ControlInfo.State.HasFlag(RepeaterOperationStates.Disabled))
                 {
                     status = RdacAlarmStatus.Disabled;
                 }
@@ -449,13 +449,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                     // here leave the status at its initial Normal.
                     switch (repeater.State.Alarms[0].Severity)
                     {
-                        case SeverityType.CriticalCleared:
+                        case SeverityType.Major:
                             status = RdacAlarmStatus.Major;
                             break;
-                        case SeverityType.Clear:
+                        case SeverityType.Information:
                             status = RdacAlarmStatus.Information;
                             break;
-                        case SeverityType.Warning:
+                        case SeverityType.Minor:
                             status = RdacAlarmStatus.Minor;
                             break;
                     }
@@ -592,16 +592,16 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 Port = data.Port;
                 IPAddress = !string.IsNullOrWhiteSpace(data.Hostname) ? data.Hostname : Resources.NA2;
 
-                if (data.Subtype == PeerType.Converge)
+                if (data.Subtype == PeerType.Watch)
                 {
                     Role = DeviceRole.Watch;
                 }
 
                 // This test runs after the Converge test and can overwrite its Watch role. A peer
-                // not in AutoRestart MNIS status is treated as MNIS whatever its subtype; only
+                // with an MNIS status set is treated as MNIS whatever its subtype; only
                 // other peers read health data, whose product type may replace the role again.
-                if (data.Subtype == PeerType.NwkMgr ||
-                    data.MnisStatus != MnisStatus.AutoRestart)
+                if (data.Subtype == PeerType.Mnis ||
+                    data.MnisStatus != MnisStatusTypes.UnsetValue)
                 {
                     Role = DeviceRole.MNIS;
                 }

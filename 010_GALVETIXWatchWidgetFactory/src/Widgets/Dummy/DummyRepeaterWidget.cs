@@ -144,7 +144,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dummy
 			TestText = Xml_Helper.GetValueStr(propertiesNode, "TestText");
 			// ViewType is read back as an int and cast to ViewTypes, so stored values depend on
 			// the enum's numbering.
-			ViewType = (ViewTypes) Xml_Helper.GetSimpleValueInt(propertiesNode, "ViewType");
+			ViewType = (ViewTypes) Xml_Helper.GetSimpleValueInt(propertiesNode, "ViewType", 0);
 			// Always reports success.
 			return true;
 		}

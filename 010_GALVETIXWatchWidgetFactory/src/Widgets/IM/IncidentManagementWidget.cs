@@ -242,7 +242,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		{
 			Incident = new IncidentIMInfoVM
 			{
-				DeviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer
+				DeviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer
 			};
 			// The panel's assign-to-me button opens the assign dialog via AssignToCmd, not
 			// AssignToMeCmd.
@@ -366,7 +366,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 				return;
 			}
 			FilterModel contextFilter = GetContextFilter();
-			SetValue(FilterProperty, new FilterIncidentViewModel(contextFilter, GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.TreeData));
+			SetValue(FilterProperty, new FilterIncidentViewModel(contextFilter, GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.TreeData));
 			if (m_filterControl != null)
 			{
 				m_filterControl.Content = Filter;
@@ -394,8 +394,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 				((FilterViewModel)Filter).Model.StatusesSlaParams.Changed += FilterChanged;
 				((FilterViewModel)Filter).Model.SystemAndPeerLevelParams.Changed += FilterChanged;
 			}
-			GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
-			GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.Changed += new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
+			GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
+			GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.Changed += new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerConnected, OnServerConnected);
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerDisconnected, OnServerDisconnected);
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerRemoved, OnServerRemoved);
@@ -404,11 +404,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			Mediator.Instance.RegisterHandler<IMonitoringObject>(EventNames.ServerRemoved, OnServerRemoved);
 			// Brings the widget into line with the current first server: load if connected, detach
 			// if not, and clear the list when there is no server.
-			if (GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer != null && GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer.State.ClientStatus == ConnectionStatus.Connected)
+			if (GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer != null && GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer.State.ClientStatus == ConnectionStatus.Connected)
 			{
-				OnServerConnected(GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer);
+				OnServerConnected(GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer);
 			}
-			else if (GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer != null && GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer.State.ClientStatus != ConnectionStatus.Connected)
+			else if (GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer != null && GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				OnServerDisconnected(null);
 			}
@@ -438,10 +438,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		public override void OnHide2()
 		{
 			base.OnHide2();
-			GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
+			GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
 			if (((FilterViewModel)Filter)?.Model != null)
 			{
-				GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
+				GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.Changed -= new EventHandler<NetworkChangedEventArgs>(DefaultNetworkChanged);
 				((FilterViewModel)Filter).Model.CategoryIMParams.Changed -= FilterChanged;
 				((FilterViewModel)Filter).Model.StatusesParams.Changed -= FilterChanged;
 				((FilterViewModel)Filter).Model.StatusesSlaParams.Changed -= FilterChanged;
@@ -480,7 +480,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		/// </summary>
 		private Predicate<INode<IncidentTreeViewItemViewModel>> GetFilter()
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch == null || Filter == null)
 			{
 				return null;
@@ -552,11 +552,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void OpenEmailSettingsCmdExec(object obj)
 		{
-			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (server != null)
 			{
 				EmailSettingsControl content = new EmailSettingsControl(server.GetDataNode());
-				Windows.ShowWindow(content, WindowType.InfrastructureNotification, content, Window.GetWindow(this), delegate
+				Windows.ShowWindow(content, WindowType.EMAIL_SETTINGS, content, Window.GetWindow(this), delegate
 				{
 				});
 			}
@@ -587,11 +587,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		{
 			if (SelectedItem != null)
 			{
-				ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+				ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 				if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) != null && deviceServerWatch.State.ClientStatus == ConnectionStatus.Connected)
 				{
 					SelectedItem.LoginOwnerUser = deviceServerWatch.Client.User.Account.Login;
-					SelectedItem.Status = IncidentStatus.Open;
+					SelectedItem.Status = IncidentStatus.InWork;
 					IncidentEditRequest request = new IncidentEditRequest(SelectedItem, null, SelectedItem.LoginOwnerUser);
 					deviceServerWatch.Client.ExecuteAsyncCommand<IncidentEditRequest, IncidentEditResponse>(request, delegate
 					{
@@ -606,7 +606,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
@@ -615,7 +615,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			// owned by the current user.
 			if (SelectedItem.Status != IncidentStatus.Closed)
 			{
-				if (SelectedItem.Status != IncidentStatus.Open || !(SelectedItem.LoginOwnerUser == deviceServerWatch.Client.User.Account.Login))
+				if (SelectedItem.Status != IncidentStatus.InWork || !(SelectedItem.LoginOwnerUser == deviceServerWatch.Client.User.Account.Login))
 				{
 					return m_canWorkflow;
 				}
@@ -655,7 +655,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
@@ -663,7 +663,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			Account account = deviceServerWatch.Client.User.Account;
 			// Reject and close are allowed only when the current user owns the incident and it is
 			// New, Open or InProgress, and no workflow dialog is open.
-			if (((SelectedItem.Status != IncidentStatus.New || !(SelectedItem.LoginOwnerUser == account.Login)) && ((SelectedItem.Status != IncidentStatus.Open || !(SelectedItem.LoginOwnerUser == account.Login)) && (SelectedItem.Status != IncidentStatus.InProgress || !(SelectedItem.LoginOwnerUser == account.Login)))) || !m_canWorkflow)
+			if (((SelectedItem.Status != IncidentStatus.New || !(SelectedItem.LoginOwnerUser == account.Login)) && ((SelectedItem.Status != IncidentStatus.InWork || !(SelectedItem.LoginOwnerUser == account.Login)) && (SelectedItem.Status != IncidentStatus.Pending || !(SelectedItem.LoginOwnerUser == account.Login)))) || !m_canWorkflow)
 			{
 				return false;
 			}
@@ -687,7 +687,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			if (SelectedItem != null)
 			{
 				m_canWorkflow = false;
-				Workflow(IncidentStatus.InProgress, SelectedItem);
+				Workflow(IncidentStatus.Pending, SelectedItem);
 			}
 		}
 
@@ -697,7 +697,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
@@ -705,7 +705,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			Account account = deviceServerWatch.Client.User.Account;
 			// Defer allows a New incident that is unowned or owned by the user, or an Open one
 			// owned by the user.
-			if (((SelectedItem.Status != IncidentStatus.New || (!(SelectedItem.LoginOwnerUser == account.Login) && !string.IsNullOrWhiteSpace(SelectedItem.LoginOwnerUser))) && (SelectedItem.Status != IncidentStatus.Open || SelectedItem.LoginOwnerUser != account.Login)) || !m_canWorkflow)
+			if (((SelectedItem.Status != IncidentStatus.New || (!(SelectedItem.LoginOwnerUser == account.Login) && !string.IsNullOrWhiteSpace(SelectedItem.LoginOwnerUser))) && (SelectedItem.Status != IncidentStatus.InWork || SelectedItem.LoginOwnerUser != account.Login)) || !m_canWorkflow)
 			{
 				return false;
 			}
@@ -739,13 +739,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
 			}
 			Account account = deviceServerWatch.Client.User.Account;
-			if (((SelectedItem.Status != IncidentStatus.New || !(SelectedItem.LoginOwnerUser == account.Login)) && ((SelectedItem.Status != IncidentStatus.Open || !(SelectedItem.LoginOwnerUser == account.Login)) && (SelectedItem.Status != IncidentStatus.InProgress || !(SelectedItem.LoginOwnerUser == account.Login)))) || !m_canWorkflow)
+			if (((SelectedItem.Status != IncidentStatus.New || !(SelectedItem.LoginOwnerUser == account.Login)) && ((SelectedItem.Status != IncidentStatus.InWork || !(SelectedItem.LoginOwnerUser == account.Login)) && (SelectedItem.Status != IncidentStatus.Pending || !(SelectedItem.LoginOwnerUser == account.Login)))) || !m_canWorkflow)
 			{
 				return false;
 			}
@@ -779,7 +779,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
@@ -797,7 +797,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		/// </summary>
 		private void Workflow(IncidentStatus? status, IncidentRecord incident)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return;
@@ -816,7 +816,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			binding.Converter = new ResourceFormatStringConverter();
 			// The incident's display id is formatted into the localized window title.
 			binding.ConverterParameter = incident.IdStr;
-			Windows.ShowWindow(contentControl, WindowType.IMWorkflow, contentControl, Window.GetWindow(this), null, delegate(object sender, EventArgs args)
+			Windows.ShowWindow(contentControl, WindowType.WORKFLOW_INCIDENT, contentControl, Window.GetWindow(this), null, delegate(object sender, EventArgs args)
 			{
 				if (status.HasValue)
 				{
@@ -843,7 +843,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void EditCmdExec(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch == null)
 			{
 				return;
@@ -860,7 +860,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			Binding binding = new Properties.Bindings.txtEditIncident().ProvideBinding();
 			binding.Converter = new ResourceFormatStringConverter();
 			binding.ConverterParameter = SelectedItem.IdStr;
-			Windows.ShowWindow(contentControl, WindowType.IMEdit, contentControl, Window.GetWindow(this), null, delegate
+			Windows.ShowWindow(contentControl, WindowType.EDIT_INCIDENT, contentControl, Window.GetWindow(this), null, delegate
 			{
 				m_canEdit = true;
 			}, binding);
@@ -868,7 +868,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanEditCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null)
 			{
 				return false;
@@ -903,7 +903,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanReloadCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (SelectedItem != null && deviceServerWatch != null)
 			{
 				return deviceServerWatch.State.ClientStatus == ConnectionStatus.Connected;
@@ -925,7 +925,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void AssignToCmdExec(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch == null)
 			{
 				return;
@@ -939,7 +939,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 				Content = incidentIMAssignVM
 			};
 			m_windows.Add(incidentIMAssignVM, contentControl);
-			Windows.ShowWindow(contentControl, WindowType.IMWorkflow, contentControl, Window.GetWindow(this), null, delegate
+			Windows.ShowWindow(contentControl, WindowType.WORKFLOW_INCIDENT, contentControl, Window.GetWindow(this), null, delegate
 			{
 				m_canAssign = true;
 			}, new Properties.Bindings.txtWorkflow().ProvideBinding());
@@ -947,7 +947,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanAssignToCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (SelectedItem != null && deviceServerWatch != null && deviceServerWatch.State.ClientStatus == ConnectionStatus.Connected && SelectedItem.Status != IncidentStatus.Closed)
 			{
 				return m_canAssign;
@@ -969,7 +969,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void AssignToMeCmdExec(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch != null)
 			{
 				SelectedItem.LoginOwnerUser = deviceServerWatch.Client.User.Account.Login;
@@ -986,7 +986,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (((deviceServerWatch != null) ? deviceServerWatch.Client?.User?.Account : null) == null || deviceServerWatch.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return false;
@@ -1020,7 +1020,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanOpenSettingsCmd(object arg)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch != null)
 			{
 				return deviceServerWatch.State.ClientStatus == ConnectionStatus.Connected;
@@ -1030,7 +1030,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void OnOpenSettingsCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch == null)
 			{
 				MessageBoxCustomWindow.ShowCompositeConsoleDialog(Application.Current.MainWindow, Properties.Resources.Error2, new Exception(Properties.Resources.ServerNotFound));
@@ -1059,7 +1059,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanArchiveCmd(object arg)
 		{
-			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (server != null && server.State.ClientStatus == ConnectionStatus.Connected && SelectedItem != null && Incident != null)
 			{
 				IncidentIMInfoVM incidentIMInfoVM = Incident;
@@ -1074,7 +1074,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void OnArchiveCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (server?.Client?.User?.Account == null || server.State.ClientStatus != ConnectionStatus.Connected)
 			{
 				return;
@@ -1102,7 +1102,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private bool CanArchiveAllCmd(object arg)
 		{
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch != null)
 			{
 				StateInfo state = deviceServerWatch.State;
@@ -1126,7 +1126,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 
 		private void OnArchiveAllCmd(object obj)
 		{
-			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (server == null)
 			{
 				MessageBoxCustomWindow.ShowCompositeConsoleDialog(Application.Current.MainWindow, Properties.Resources.Error2, new Exception(Properties.Resources.ServerNotFound));
@@ -1183,7 +1183,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 						}
 						// If the selected node was archived, the selection is cleared so the panel
 						// no longer shows it.
-						if (!Items.Contains(SelectedItemVm))
+						if (!Items.Contains(SelectedItemVm?.Data))
 						{
 							SetValue(SelectedItemVmProperty, null);
 						}
@@ -1229,7 +1229,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				if (SelectedItem != null)
 				{
-					ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+					ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 					if (deviceServerWatch != null && deviceServerWatch.State.ClientStatus == ConnectionStatus.Connected)
 					{
 						IncidentIMRequest request = new IncidentIMRequest
@@ -1249,7 +1249,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		private void UpdateincidentInfo()
 		{
 			SetCurrentValue(LoadingSelectedItemProperty, true);
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch != null)
 			{
 				IncidentIMRequest request = new IncidentIMRequest
@@ -1285,7 +1285,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return;
 			}
-			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer;
+			ServerWatch.DeviceServerWatch deviceServerWatch = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (deviceServerWatch == null)
 			{
 				return;
@@ -1321,7 +1321,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		/// </summary>
 		private void ClientOnIncidentImChanged(object sender, IncidentChangedEventArgs e)
 		{
-			if (GALVETIX.Watch.UI.WPF.Network.Objects.Network.Envr.DefaultNetwork.FirstServer == null)
+			if (GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer == null)
 			{
 				return;
 			}

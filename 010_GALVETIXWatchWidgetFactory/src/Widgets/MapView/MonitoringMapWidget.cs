@@ -411,7 +411,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
             {
               // Tier1/2/3 systems and SwiftAgent gateways have no sites to split by, so site view
               // groups their data by system.
-              if (xxx is SystemObject {Info: {Type: WatchSystemType.Tier1 or WatchSystemType.Tier2 or WatchSystemType.Tier3}} or DeviceRoIPGatewaySwiftAgent)
+              if (xxx is SystemObject {Info: {Type: WatchSystemType.IPSite or WatchSystemType.CapacityPlus or WatchSystemType.ERDM}} or DeviceRoIPGatewaySwiftAgent)
               {
                 systemObj = xxx;
               }
@@ -540,7 +540,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         {
           if (RssiRendererTx.MapObjects.All(x => x.RssiRects.Count == 0))
           {
-            m_infoControl.Text = Resources.Map_NoDataToView;
+            m_infoControl.Text = Properties.Resources.Map_NoDataToView;
             m_infoControl.ShowCloseButton = true;
             m_infoControl.ShowLink = false;
             return;
@@ -556,7 +556,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           var server = FindFirstServer();
           if (server != null)
           {
-            m_infoControl.Text = string.Format(Resources.Map_dataLicense, server.State.Name, m_licenseLimitation.Value);
+            m_infoControl.Text = string.Format(Properties.Resources.Map_dataLicense, server.State.Name, m_licenseLimitation.Value);
           }
         }
         else
@@ -630,7 +630,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       get => m_rssiRenderer;
       private set
       {
-        if (SetNotifyField(ref m_rssiRenderer, value))
+        if (SetField(ref m_rssiRenderer, value))
         {
           if (m_rssiRenderer != null)
           {
@@ -650,7 +650,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       get => m_rssiRendererTx;
       private set
       {
-        if (SetNotifyField(ref m_rssiRendererTx, value))
+        if (SetField(ref m_rssiRendererTx, value))
         {
           if (m_rssiRendererTx != null)
           {
@@ -1523,7 +1523,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           MapConfigCollection.Current = origConfig;
         })
         {Config = new MapConfig().Update(origConfig)},
-        Windows.WindowType.MapConfigEdit,
+        Windows.WindowType.MAP_EDIT_MAP,
         EditMapConfigCmd,
         Window.GetWindow(this),
         null,
@@ -1540,7 +1540,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
 
     private void OnManageMapsCmd(object obj)
     {
-      Windows.ShowWindow(OptionsControl.Instance, Windows.WindowType.Options, OptionsControl.Instance, Window.GetWindow(this));
+      Windows.ShowWindow(OptionsControl.Instance, Windows.WindowType.OPTIONS, OptionsControl.Instance, Window.GetWindow(this));
       OptionsControl.Instance.SelectedMenuItem = OptionsControl.Instance.ItemsCollection.FirstOrDefault(x => x.NavigationTargetType == typeof(MapListControl));
     }
 
@@ -1554,13 +1554,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       var br = m_mapControl.Map.PointToGeo(m_mapControl.ActualWidth, m_mapControl.ActualHeight);
       var downloader = new BulkDownloaderControlUi(m_mapControl.Map, tl, br, () =>
         {
-          GALVETIX.Controls.MessageBoxWin.Show(string.Empty, GALVETIX.Map.Wpf.Properties.Resources.txtBulkLoad_StopDownloading);
+          GALVETIX.Controls.MessageBoxWin.Show(string.Empty, GALVETIX.Map.Wpf.Properties.Resources.txtBulkLoad_StopDownloading, GALVETIX.Controls.NS_MessageBoxButtons.OK, GALVETIX.Controls.NS_MessageBoxIcon.Exclamation, null);
         },
         () =>
         {
-          GALVETIX.Controls.MessageBoxWin.Show(string.Empty, GALVETIX.Map.Wpf.Properties.Resources.txtBulkLoad_ManyTiles);
+          GALVETIX.Controls.MessageBoxWin.Show(string.Empty, GALVETIX.Map.Wpf.Properties.Resources.txtBulkLoad_ManyTiles, GALVETIX.Controls.NS_MessageBoxButtons.OK, GALVETIX.Controls.NS_MessageBoxIcon.Exclamation, null);
         });
-      Windows.ShowWindow(downloader, Windows.WindowType.BulkDownloading, DownloadTilesCmd, Window.GetWindow(this), (sender, args) => downloader.Window_Closing(sender, args), null, new GALVETIX.Map.Wpf.Properties.Bindings.txtBulkLoad_Title().ProvideBinding());
+      Windows.ShowWindow(downloader, Windows.WindowType.MAP_DOWNLOAD_TILES, DownloadTilesCmd, Window.GetWindow(this), (sender, args) => downloader.Window_Closing(sender, args), null, new GALVETIX.Map.Wpf.Properties.Bindings.txtBulkLoad_Title().ProvideBinding());
     }
 
     #endregion
@@ -1582,7 +1582,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           Filter =
             "CSV (Comma-separated values)|*.csv|" +
             "KML (Keyhole Markup Language)|*.kml;*.kmz",
-          FileName = System.IO.Path.GetInvalidFileNameChars().Aggregate(Resources.txtPrintMap, (current, c) => current.Replace(c, ' ')),
+          FileName = System.IO.Path.GetInvalidFileNameChars().Aggregate(Properties.Resources.txtPrintMap, (current, c) => current.Replace(c, ' ')),
         };
         var parent = Window.GetWindow(this);
         // ShowDialog returns a nullable bool. Cancel gives false, and no file is written.
@@ -1695,7 +1695,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       // The polygon size comes from the symbol size at the map's current zoom, so the export
       // matches what is drawn now, not the size that was requested.
       var symbolSizeInMeters = SelectedRenderer.FindSymbolSizeForCurrentZoom(m_mapControl.Map);
-      double offsetDegrees = symbolSizeInMeters.GetOffsetDegrees();
+      double offsetDegrees = RssiRectExt.GetOffsetDegrees(symbolSizeInMeters);
       using (var xmlWriter = XmlWriter.Create(file, new XmlWriterSettings() {Async = true, NewLineOnAttributes = true, Indent = true}))
       {
         await xmlWriter.WriteStartElementAsync(null, "kml", "http://www.opengis.net/kml/2.2");
@@ -1750,7 +1750,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           await xmlWriter.WriteStringAsync($"{Properties.Resources.Instance.txt_RssiTooltip_rssi}: {rect.AvgRssi:F3}\n");
           await xmlWriter.WriteStringAsync($"{Properties.Resources.Instance.txt_RssiTooltip_counts}: {rect.Count}\n");
 
-          var areaInMeters = rect.Latitude.GetSizeInMeters(symbolSizeInMeters);
+          var areaInMeters = RssiRectExt.GetSizeInMeters(rect.Latitude, symbolSizeInMeters);
           await xmlWriter.WriteStringAsync($"{Properties.Resources.Instance.txt_RssiTooltip_area}: {areaInMeters.Width:F0}*{areaInMeters.Height:F0}\n");
           await xmlWriter.WriteEndElementAsync();
           await xmlWriter.WriteStartElementAsync(null, "altitudeMode", null);
@@ -1822,7 +1822,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       var filter = m_lastLoadedRssiFilter ?? GetContextFilter();
       var report = new WatchReportBuilder
       {
-        Title = Resources.txtPrintMap,
+        Title = Properties.Resources.txtPrintMap,
         ReportSettings = BaseChartControl.ReportSettings,
         Filter = filter,
         ShowSubscribersSource = true,
@@ -1906,7 +1906,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       {
         var dockContainer = WatchWidget.FindAncestor<GALVETIX.AppFramework.UICore.Widgets.WidgetDockContainer>(this);
         WatchWidget.FindChild<DeviceExplorer.HierarchyViewWidget>(dockContainer).LoadedBlueprint =
-          new TreeBlueprint("<Standard View>", GALVETIX.Watch.UI.WPF.Network.LogicTree.LogicTree.CreateLtForView(ApplicationType.Watch)) {IsReadOnly = true};
+          new TreeBlueprint("<Standard View>", GALVETIX.Watch.UI.WPF.Network.LogicTree.LogicTree.CreateLtForView(ApplicationType.ChannelLevel)) {IsReadOnly = true};
       };
       // Detached in OnWidgetDeleted. Otherwise the network would keep the widget alive.
       Envr.DefaultNetwork.Changed += DefaultNetworkOnChanged;
@@ -1942,7 +1942,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       render.AddCustomContent(m_objectsRenderer);
       render.AddCustomContent(m_labelRenderer);
       // Only RssiRenderer is announced here. Its Tx counterpart raises its own change through
-      // SetNotifyField.
+      // SetField.
       OnPropertyChanged(nameof(RssiRenderer));
     }
 
@@ -2328,7 +2328,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         // time range of the loaded data and offers the link instead of the normal status.
         if (current.SerializeXml("filter") != lastFilterXml)
         {
-          m_infoControl.Text = Resources.MonitoringMapRssiData + " " + m_lastLoadedRssiFilter.TimeParams.Range?.ToString().Replace(Environment.NewLine, " ");
+          m_infoControl.Text = Properties.Resources.MonitoringMapRssiData + " " + m_lastLoadedRssiFilter.TimeParams.Range?.ToString().Replace(Environment.NewLine, " ");
           m_infoControl.ShowCloseButton = true;
           m_infoControl.ShowLink = true;
           return;
@@ -2434,7 +2434,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.SelectObject);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.SelectObject);
     }
 
     private void SetLocationMediatorAction(IMonitoringObject monObj)
@@ -2445,7 +2445,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.BeginEditMap);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.BeginEditMap);
     }
 
     private void RemoveLocationMediatorAction(IMonitoringObject monObj)
@@ -2456,7 +2456,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.SelectObject);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.SelectObject);
     }
 
     private void RemoveRegion((bool, IMonitoringObject, IRegion) tuple)
@@ -2467,7 +2467,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.SelectObject);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.SelectObject);
     }
 
     private void SetPolylineRegion((bool, IMonitoringObject, IPolylineRegion) tuple)
@@ -2478,7 +2478,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.BeginEditMap);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.BeginEditMap);
     }
 
     private void SetCircleRegion((bool, IMonitoringObject, ICircleRegion) tuple)
@@ -2489,7 +2489,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         return;
       }
 
-      Notifications.Show(() => this, Resources.Error2, Resources.BeginEditMap);
+      Notifications.Show(() => this, Properties.Resources.Error2, Properties.Resources.BeginEditMap);
     }
 
     #endregion
@@ -2676,7 +2676,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       // objects that were never loaded.
       if (RssiRenderer.HasData && RssiRenderer.HasNotLoadedObjects && RssiRendererTx.HasData && RssiRendererTx.HasNotLoadedObjects)
       {
-        m_infoControl.Text = Resources.Map_ObjectNoData;
+        m_infoControl.Text = Properties.Resources.Map_ObjectNoData;
         m_infoControl.ShowCloseButton = true;
         m_infoControl.ShowLink = true;
       }

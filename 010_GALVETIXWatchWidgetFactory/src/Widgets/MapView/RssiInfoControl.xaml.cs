@@ -120,7 +120,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         /// </summary>
         private void OnOpenSettingsCmd(object obj)
         {
-            WindowServices.ShowWindow(ServerSettingsControl.Instance, WindowServices.WindowType.Document, ServerSettingsControl.Instance, Window.GetWindow(this));
+            WindowServices.ShowWindow(ServerSettingsControl.Instance, WindowServices.WindowType.SERVER_SETTINGS, ServerSettingsControl.Instance, Window.GetWindow(this));
 
             ServerSettingsControl.Instance.DataContext = this.Server;
             ServerSettingsControl.Instance.SelectItem(ServerSettingsControl.Instance.RangesItem);

@@ -65,7 +65,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 			= DependencyProperty.Register("TestCmd", typeof(ICommand), typeof(MultiChannelViewWidget), new PropertyMetadata(null));
 
 		public static readonly DependencyProperty DurationFormatProperty 
-			= DependencyProperty.Register("DurationFormat", typeof(DurationFormat), typeof(MultiChannelViewWidget), new PropertyMetadata(DurationFormat.Automatic));
+			= DependencyProperty.Register("DurationFormat", typeof(DurationFormat), typeof(MultiChannelViewWidget), new PropertyMetadata(DurationFormat.None));
 
 		/// <summary>
 		/// Every instance is added to WidgetRepository.Default here and nothing in this class
@@ -127,18 +127,18 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 			// потому что при загрузке расширения фильтр вздается позже, чем вызывается OnApplyTemplate.
 			
 			FilterModel filter = GetContextFilter();
-			// Any non-preset time mode is forced to the 24-hour preset with 15-minute columns,
+			// Any non-preset time mode is forced to the last-24-hours preset,
 			// because the window length and caption below are read from Preset.
-			if (filter.TimeParams.Type != TimeParamsType.Preset)
+			if (filter.TimeParams.Type != TimeParamsType.Presets)
 			{
-				filter.TimeParams.Preset = new TimePresetsParams(RelativeTimePreset.Hours24Columns15Min, DateTimeEx.Now);
-				filter.TimeParams.Type = TimeParamsType.Preset;
+				filter.TimeParams.Preset = new TimePresetsParams(RelativeTimePreset.Last24Hours, DateTimeEx.Now);
+				filter.TimeParams.Type = TimeParamsType.Presets;
 			}
 
 			DeviceServerWatch server = Envr.DefaultNetwork.FirstServer;
 			if (server?.Client != null)
 			{
-				SetCurrentValue(DurationFormatProperty, server.Client.DurationFormat ?? DurationFormat.MilliSeconds);
+				SetCurrentValue(DurationFormatProperty, server.Client.DurationFormat ?? DurationFormat.Milliseconds1);
 			}
 			
 			// Subscribe first calls Unsubscribe, so repeated show calls do not stack duplicate
@@ -353,7 +353,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 				return;
 			}
 
-			SetCurrentValue(DurationFormatProperty, server.Client?.DurationFormat ?? DurationFormat.MilliSeconds);
+			SetCurrentValue(DurationFormatProperty, server.Client?.DurationFormat ?? DurationFormat.Milliseconds1);
 			m_filterVm.SetTagsFilter(server);
 			// m_radios stays null until this load finishes, and the subscriber predicates built in
 			// FilterChanged read it when they run.
@@ -416,7 +416,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 			// sources pass.
 			if (filter.OptionsCallSourceParams.ShowOnlyCallsReceivedFromRadio)
 			{
-				filters.AddPredicate(x => x.RcmSource == RCMCallSources.Air);
+				filters.AddPredicate(x => x.RcmSource == RCMCallSources.Radio);
 			}
 
 			// The same filter delegate is given to both the grid and the feed list, so both always

@@ -763,7 +763,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
             UnsubscribeEvents();
             var container = FindAncestor<WidgetDockContainer>(this);
             m_hierarchy = FindChild<HierarchyViewWidget>(container);
-            m_hierarchy.LoadedBlueprint = new TreeBlueprint("<Standard View>", LogicTree.CreateLtForView(ApplicationType.CommonMonitoring)) { IsReadOnly = true };
+            m_hierarchy.LoadedBlueprint = new TreeBlueprint("<Standard View>", LogicTree.CreateLtForView(ApplicationType.ChannelLevel)) { IsReadOnly = true };
             SubscribeEvents();
             ApplyCurrentLayout();
         }

@@ -166,7 +166,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
         /// changes.
         /// </summary>
         [JsonIgnore]
-        public EventHandler<(HealthPeerData old, HealthPeerData newHealth)> HealthPeerDataChangedEvent;
+        public EventHandler<(HealthPeerData oldValue, HealthPeerData newValue)> HealthPeerDataChangedEvent;
         /// <summary>
         /// peer health data
         /// </summary>

@@ -7,6 +7,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Media;
+using GALVETIX.Watch.UI.WPF.Auxillary;
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.FeedListBox.SelectionAnimation
 {

@@ -47,7 +47,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Commands.Repeater
       ct.ThrowIfCancellationRequested();
       return new Task(() =>
       {
-        UI.Run(async () =>
+        GALVETIX.Watch.UI.WPF.Framework.UI.Run(async () =>
         {
           // Waits for the widget to finish loading before touching Items, since the command may be
           // queued before the template exists.

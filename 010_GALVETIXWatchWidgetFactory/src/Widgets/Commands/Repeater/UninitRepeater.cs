@@ -44,7 +44,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Commands.Repeater
       {
         // Every step runs on the dispatcher, because the slots and dependency properties belong to
         // the UI thread.
-        UI.Run(() =>
+        GALVETIX.Watch.UI.WPF.Framework.UI.Run(() =>
         {
           // Requires the template to be applied, since the slots are found there.
           m_widget.Slot1.Reset();

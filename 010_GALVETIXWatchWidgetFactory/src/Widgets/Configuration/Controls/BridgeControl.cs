@@ -108,7 +108,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
                      (second, first) => first.Equals(second.Item1),
                      @new =>
                      {
-                        if (@new.AppType == HealthAppType.Pm)
+                        if (@new.AppType == HealthAppType.WatchPerformanceMonitor)
                            sender.PmsView.Add(Tuple.Create(@new));
                      }, old =>
                      {
@@ -312,7 +312,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
             {
                // The saved SystemType must match the type of the reported system after conversion.
                // Otherwise the endpoint checks are skipped.
-               if (MergedItem.ConvertSystemType(SelectedSystem.Item1.Type) != SystemType)
+               if (GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient.Extensions.Convert(SelectedSystem.Item1.Type) != SystemType)
                   LinkStatus = LinkStatus.Error_SystemTypeMismatch;
                else
                   switch (SelectedSystem.Item1)

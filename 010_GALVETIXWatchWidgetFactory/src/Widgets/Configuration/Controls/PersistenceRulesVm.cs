@@ -201,10 +201,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
 
       Windows.ShowWindow(
         control,
-        Windows.WindowType.Dialog,
+        Windows.WindowType.ADDCALLPARTY,
         control,
         m_parentWindow,
-        window: model.IsRange
+        title: model.IsRange
           ? new Cfg_AddCallContactRange().ProvideBinding()
           : new Cfg_AddCallContact().ProvideBinding()
       );

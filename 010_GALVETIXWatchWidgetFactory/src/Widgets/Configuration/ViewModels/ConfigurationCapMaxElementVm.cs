@@ -61,7 +61,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
             }
         }
 
-        public bool IsRfSite => this.Config.SystemType == ApplicationTypes.MOTOTRBO_T_RF_MASTERLINK;
+        public bool IsRfSite => this.Config.SystemType == ApplicationTypes.MAX_RFSiteRouter;
 
 
         #endregion

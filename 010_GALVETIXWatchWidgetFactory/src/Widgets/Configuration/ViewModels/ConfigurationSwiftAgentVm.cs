@@ -64,8 +64,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels {
 
         public ConfigurationSwiftAgentVm(ConfigNode node, ConfigurationWidget widget) : base(node, widget) {
             AudioCodecs.Clear();
-            AudioCodecs.Add(AudioCodecValues.MU_LAW); // 0
-            AudioCodecs.Add(AudioCodecValues.ADPCM_IMA); // 1
+            AudioCodecs.Add(AudioCodecValues.PCM_8k_16); // 0
+            AudioCodecs.Add(AudioCodecValues.PCM_8k_8); // 1
         }
 
         public override void Show() {

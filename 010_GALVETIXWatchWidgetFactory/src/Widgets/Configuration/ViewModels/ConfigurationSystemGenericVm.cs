@@ -10,6 +10,7 @@ using Microsoft.Win32;
 using GALVETIX.Common.WPF.Framework.Commands;
 using GALVETIX.Shared.Logic.Utils;
 using GALVETIX.Shared.Status;
+using GALVETIX.Shared.Element;
 using GALVETIX.Shared.Status.RuleFilter;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient;
 using GALVETIX.Watch.Objects.Config.Health;
@@ -819,7 +820,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
       // Only one edit form is tracked at a time. ModelOnApply closes the window of the form stored
       // last.
       this.m_control = control;
-      Windows.ShowWindow(control, Windows.WindowType.Undefined, control, Window.GetWindow(this.Widget), null, null, model.IsNew ? new Cfg_AddPrivacyKey().ProvideBinding() : new Cfg_EditPrivacyKey().ProvideBinding());
+      Windows.ShowWindow(control, Windows.WindowType.ADDKEYINFO, control, Window.GetWindow(this.Widget), null, null, model.IsNew ? new Cfg_AddPrivacyKey().ProvideBinding() : new Cfg_EditPrivacyKey().ProvideBinding());
     }
 
     private void ModelOnApply(object sender, EventArgs e)

@@ -242,7 +242,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
 
             Windows.ShowWindow(
                 control,
-                Windows.WindowType.Modeless,
+                Windows.WindowType.ADDCALLPARTY,
                 control,
                 Window.GetWindow(m_widget),
                 null,

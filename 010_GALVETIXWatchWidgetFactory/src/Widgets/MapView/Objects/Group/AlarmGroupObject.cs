@@ -76,7 +76,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
 
                 if (count > 99)
                 {
-                    if (GlyphSize == GlyphSize.Size32 || GlyphSize == GlyphSize.Size48)
+                    if (GlyphSize == GlyphSize.s32 || GlyphSize == GlyphSize.s48)
                         return "99+";
 
                     return "99";
@@ -99,10 +99,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             {
                 switch (GlyphSize)
                 {
-                    case GlyphSize.Size32:
-                    case GlyphSize.Size24:
+                    case GlyphSize.s32:
+                    case GlyphSize.s24:
                         return 2;
-                    case GlyphSize.Size48:
+                    case GlyphSize.s48:
                         return 6;
                     default:
                         return 0;
@@ -121,12 +121,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             {
                 switch (GlyphSize)
                 {
-                    case GlyphSize.Size16:
+                    case GlyphSize.s16:
                         return 1;
-                    case GlyphSize.Size24:
-                    case GlyphSize.Size32:
+                    case GlyphSize.s24:
+                    case GlyphSize.s32:
                         return 4;
-                    case GlyphSize.Size48:
+                    case GlyphSize.s48:
                         return 8;
                     default:
                         return 0;
@@ -149,19 +149,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
                 {
                     switch (value)
                     {
-                        case GlyphSize.Size16:
+                        case GlyphSize.s16:
                             PredefinedWidth = 16;
                             PredefinedHeight = 18;
                             break;
-                        case GlyphSize.Size24:
+                        case GlyphSize.s24:
                             PredefinedWidth = 24;
                             PredefinedHeight = 29;
                             break;
-                        case GlyphSize.Size32:
+                        case GlyphSize.s32:
                             PredefinedWidth = 32;
                             PredefinedHeight = 37;
                             break;
-                        case GlyphSize.Size48:
+                        case GlyphSize.s48:
                             PredefinedWidth = 48;
                             PredefinedHeight = 53;
                             break;
@@ -194,9 +194,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
         /// </summary>
         public bool IsUnknown => m_objects.Any(x => (x.Object.State.ClientStatus != ConnectionStatus.Connected));
 
-        public bool IsMinor => m_objects.Any(o => o.Object.State.WorstAlarm != null && o.Object.State.WorstAlarm.Severity == SeverityType.MINOR);
+        public bool IsMinor => m_objects.Any(o => o.Object.State.WorstAlarm != null && o.Object.State.WorstAlarm.Severity == SeverityType.Minor);
 
-        public bool IsMajor => m_objects.Any(o => o.Object.State.WorstAlarm != null && o.Object.State.WorstAlarm.Severity == SeverityType.MAJOR);
+        public bool IsMajor => m_objects.Any(o => o.Object.State.WorstAlarm != null && o.Object.State.WorstAlarm.Severity == SeverityType.Major);
 
         /// <summary>
         /// Max over nullable severities skips nulls; with no alarms at all the result falls back to
@@ -397,8 +397,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
                 // One device can be counted both as unknown and as minor or major, so ok can go
                 // below the real number of normal devices, even negative.
                 if (obj.Object.State.ClientStatus != ConnectionStatus.Connected) unknown++;
-                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.MINOR) minor++;
-                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.MAJOR) major++;
+                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Minor) minor++;
+                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Major) major++;
             }
 
             var ok = Objects.Count - unknown - minor - major;

@@ -631,15 +631,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Renderers.RssiRenderer
                     m_lastDrawn = GroupByColor(data, currentSymbolSize, geoRegion, out m_lastPseudoVisible);
                 }
 
-                foreach (var obj in m_lastDrawn)
+                foreach (var drawn in m_lastDrawn)
                 {
                     if (OldStyleRender)
                     {
-                        DrawRectOldStyle(obj.rect, RangeSet, mapRender, drawingContext);
+                        DrawRectOldStyle(drawn.rect, RangeSet, mapRender, drawingContext);
                     }
                     else
                     {
-                        DrawRectWithAlpha(obj.rect, obj.obj.Color, obj.obj.MinRssi, obj.obj.MaxRssi, mapRender, drawingContext);
+                        DrawRectWithAlpha(drawn.rect, drawn.obj.Color, drawn.obj.MinRssi, drawn.obj.MaxRssi, mapRender, drawingContext);
                     }
 
                     drawnRectCount++;
