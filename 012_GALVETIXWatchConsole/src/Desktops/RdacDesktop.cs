@@ -26,7 +26,7 @@ namespace GALVETIX.Watch.Console.Desktops
             var deviceHierarchyView = new DeviceHierarchyViewWidget
             {
                 LoadedBlueprint = new TreeBlueprint(
-                    Properties.Resources.txtStandartView2, LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.Dashboard))
+                    Properties.Resources.txtStandartView2, LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.ChannelLevel))
                 {
                     IsReadOnly = true
                 },

@@ -2039,8 +2039,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       base.OnApplyTemplate();
       var filterPresenter = Template?.FindName("filter", this) as System.Windows.Controls.ContentControl;
       m_filterMapViewModel = new FilterMapViewModel(GetContextFilter());
-      m_filterMapViewModel.Model.StructureModelType = ApplicationType.Map;
-      m_filterMapViewModel.Model.ObjectParams.AppType = ApplicationType.Map;
+      m_filterMapViewModel.Model.StructureModelType = ApplicationType.Objects;
+      m_filterMapViewModel.Model.ObjectParams.AppType = ApplicationType.Objects;
       m_filterMapViewModel.Model.ObjectParams = m_filterMapViewModel.Model.ObjectParams;
       m_filterMapViewModel.LoadRssiCmd = LoadRssiCmd;
       if (filterPresenter != null)

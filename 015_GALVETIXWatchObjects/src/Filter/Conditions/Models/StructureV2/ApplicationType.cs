@@ -13,8 +13,5 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.StructureV2
         Objects,
         SystemAndPeerLevel,
         CapacityMax,
-        Dashboard,
-        MultiChannelView,
-        Map,
     }
 }
