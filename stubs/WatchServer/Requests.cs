@@ -51,6 +51,7 @@ using GALVETIX.Watch.Objects.Commands.Reports.ReportIncidents;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportNotification;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportQueued;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportRSSINoise;
+using GALVETIX.Watch.Objects.Commands.Reports.ReportRCMMessages;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportTextMessages;
 using GALVETIX.Watch.Objects.Commands.Reports.StatusEvents;
 using GALVETIX.Watch.Objects.Commands.Server;
@@ -204,6 +205,7 @@ namespace WatchServer
             route<ReportRSSINoiseRequest, ReportRSSINoiseResponse>(load);
             route<ReportStatusEventRequest, ReportStatusEventResponse>(load);
             route<ReportTextMessagesRequest, ReportTextMessagesResponse>(load);
+            route<ReportRCMMessagesRequest, ReportRCMMessagesResponse>(load);
             routeReports();
         }
 
