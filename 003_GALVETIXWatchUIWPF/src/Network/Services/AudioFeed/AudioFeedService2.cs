@@ -122,8 +122,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
             public int RefCount { get; set; }
 
             /// <summary>
-            /// The setter raises PropertyChanged only; IsActiveChanged is raised only from
-            /// OnIsActiveChanged.
+            /// A change raises PropertyChanged and IsActiveChanged, which the switcher and the voice
+            /// control listen to.
             /// </summary>
             public bool IsActive
             {
@@ -133,7 +133,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                     if (value != m_isActive)
                     {
                         m_isActive = value;
-                        OnPropertyChanged();
+                        OnIsActiveChanged();
                     }
                 }
             }
@@ -173,14 +173,17 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                         throw new Exception($"No registration from server {m_api.RemoteEndPoint}");
                     m_audioClient.Bind(remoteEp);
                     m_decoder = AudioCodecInfo.Ambe.GetDecoder();
+                    // Turning active first lets the switcher stop the other feeds, whose Stop
+                    // closes the shared player, before this feed opens it.
+                    IsActive = true;
                     m_player.Open();
                     // Volume is reset to 50 on every start, overriding any earlier setting on the
                     // shared player.
                     m_player.Volume = 50;
-                    IsActive = true;
                 }
                 catch (Exception ex)
                 {
+                    IsActive = false;
                     m_audioClient?.Dispose();
                     m_audioClient = null;
                     m_logger?.LogException(ex);
