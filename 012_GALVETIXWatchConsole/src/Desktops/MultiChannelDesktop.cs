@@ -21,8 +21,8 @@ namespace GALVETIX.Watch.Console.Desktops
                 IsDeserialized = true,
             };
 
-            // Unlike the other desktops, this tree uses the MultiChannelView logic tree instead of
-            // Dashboard, so the set of nodes shown can differ.
+            // The tree goes down to the channels (repeater slots), the level whose message feeds the
+            // multi-channel view shows.
             var deviceHierarchyView = new DeviceHierarchyViewWidget
             {
                 LoadedBlueprint = new TreeBlueprint(

@@ -21,8 +21,8 @@ namespace GALVETIX.Watch.Console.Desktops
                 IsDeserialized = true,
             };
 
-            // The tree is built the same way as on the topology and map desktops, using the
-            // Dashboard logic tree.
+            // The tree is built the same way as on the topology and map desktops, down to the
+            // channel level; the health widget narrows it to the peer level when it loads.
             var deviceHierarchyView = new DeviceHierarchyViewWidget
             {
                 LoadedBlueprint = new TreeBlueprint(

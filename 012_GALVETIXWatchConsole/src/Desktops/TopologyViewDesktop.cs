@@ -22,7 +22,7 @@ namespace GALVETIX.Watch.Console.Desktops
                 IsDeserialized = true,
             };
 
-            // The tree uses the standard view blueprint with the Dashboard logic tree, and is
+            // The tree uses the standard view blueprint down to the channel level, and is
             // read-only so users cannot edit the hierarchy here.
             var deviceHierarchyView = new DeviceHierarchyViewWidget
             {

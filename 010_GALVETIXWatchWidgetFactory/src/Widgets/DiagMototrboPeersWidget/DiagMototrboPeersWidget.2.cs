@@ -135,7 +135,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 SetValue(IsDeviceRepeaterProperty, true);
                 SetValue(DeviceRepeaterProperty, repeater);
 
-                Envr.Data2.SubscribeAndLoad(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels);
+                Envr.Data2.SubscribeAndLoad(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels | Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterAlarms);
 
                 // Detach before attaching so repeated calls, such as the re-run after
                 // reconnecting, leave exactly one handler on each collection.
@@ -207,7 +207,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
             if (obj is DeviceRepeater repeater)
             {
-                Envr.Data2.Unsubscribe(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels);
+                Envr.Data2.Unsubscribe(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels | Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterAlarms);
 
                 repeater.Alarms.CollectionChanged -= AlarmsOnCollectionChanged;
                 repeater.Channels.CollectionChanged -= ChannelsOnCollectionChanged;
@@ -570,8 +570,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
 
         private void OnLoad(object sender, RoutedEventArgs e)
         {
-            // On every Loaded the left tree gets a fresh read-only standard view built for the
-            // Mototrbo application type.
+            // On every Loaded the left tree gets a fresh read-only standard view built down to the
+            // peer level.
             GetLeftTreeWidget().LoadedBlueprint = new TreeBlueprint("<Standard View>",
                 LogicTree.CreateLtForView(Watch.Objects.Filter.Conditions.Models.StructureV2.ApplicationType.PeerLevel))
             { IsReadOnly = true };
@@ -1490,7 +1490,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
         public static readonly DependencyProperty TestFillAlarmsCmdProperty = DependencyProperty.Register("TestFillAlarmsCmd", typeof(ICommand), typeof(DiagMototrboPeersWidget), new PropertyMetadata(null));
 
         /// <summary>
-        /// Replaces the selected repeater's alarms with 100 active Medium alarms. A selection must
+        /// Replaces the selected repeater's alarms with 100 detected Minor alarms. A selection must
         /// exist.
         /// </summary>
         private void OnTestFillAlarmsCmd(object obj)

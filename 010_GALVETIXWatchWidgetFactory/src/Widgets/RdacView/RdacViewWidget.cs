@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows;
+using System.Windows.Data;
 using System.Windows.Input;
 using GALVETIX.AppFramework.UICore;
 using GALVETIX.Common.WPF.Framework.Commands;
@@ -85,6 +86,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView
 		/// </summary>
 		public RdacViewWidget()
 		{
+			// The filtered view is over all MOTOTRBO devices; it must exist before the filter is set.
+			AllDevices = new AddRangeObservableCollection<DeviceMototrboPeer>();
+			m_itemsView = CollectionViewSource.GetDefaultView(AllDevices);
+
 			// Sets the view filter directly, because the property-changed callback does not fire
 			// for the default value.
 			OnIsSoftwarePeersVisibleProperty(false, true);
@@ -95,7 +100,6 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView
 
 			WidgetRepository.Default.Items.Add(this);
 
-			AllDevices = new AddRangeObservableCollection<DeviceMototrboPeer>();
 			RepeatersAndApps = new AddRangeObservableCollection<DeviceRepeater>();
 			RoIPGateways = new AddRangeObservableCollection<DeviceRoIPGatewaySwiftAgent>();
 		}
