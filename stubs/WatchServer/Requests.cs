@@ -58,6 +58,7 @@ using GALVETIX.Watch.Objects.Commands.Server;
 using GALVETIX.Watch.Objects.EngineMirroredObjects.Network;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative;
 using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
@@ -536,10 +537,21 @@ namespace WatchServer
             {
                 return fail(c, "No object " + request.Key + " in the device tree");
             }
-            var period = new TimePresetsParams(request.TimePreset, DateTimeEx.Now).Range;
+            // The maintenance presets count forward from now, which TimePresetsParams (ranges up to now) does not do.
+            var now = DateTimeEx.Now;
+            var end = request.TimePreset switch
+            {
+                RelativeTimePreset.AfterCurrentTime05Minutes => now + TimeSpan.FromMinutes(5),
+                RelativeTimePreset.AfterCurrentTime01Hour => now + TimeSpan.FromHours(1),
+                RelativeTimePreset.AfterCurrentTime01Day => now.AddDays(1),
+                RelativeTimePreset.AfterCurrentTime01Week => now.AddDays(7),
+                RelativeTimePreset.AfterCurrentTime01Month => now.AddMonths(1),
+                RelativeTimePreset.AfterCurrentTime01Year => now.AddYears(1),
+                _ => now,
+            };
             foreach (var state in (request.IncludeChildren ? ServerData.Nodes(node) : new[] { node }).Select(n => (n.Data as IDataWithState)?.State).Where(s => s != null))
             {
-                state.MaintenanceModeEndTime = request.Value ? DateTimeEx.Now + (period.End - period.Begin) : (DateTimeEx?)null;
+                state.MaintenanceModeEndTime = request.Value ? end : (DateTimeEx?)null;
             }
             return c.Response;
         }
@@ -651,10 +663,11 @@ namespace WatchServer
             {
                 for (var i = 0; i < frames.Count; i++)
                 {
+                    // One frame each 20 ms, the first after the client has its answer and its decoder
+                    Thread.Sleep(20);
                     var packet = new byte[] { 0x80, 120, (byte)(i >> 8), (byte)i, (byte)(i * 160 >> 24), (byte)(i * 160 >> 16), (byte)(i * 160 >> 8), (byte)(i * 160), 0, 0, 0, (byte)session }
                         .Concat(frames[i]).ToArray();
                     try { udp.Send(packet, packet.Length, client); } catch (ObjectDisposedException) { return; }
-                    Thread.Sleep(20);
                 }
             }) { IsBackground = true }.Start();
             return new RegisterSlotAudioClientResponse { SessionID = session, RemotePort = (ushort)((IPEndPoint)udp.Client.LocalEndPoint).Port };

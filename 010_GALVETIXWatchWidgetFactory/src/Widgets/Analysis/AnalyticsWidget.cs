@@ -353,7 +353,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 
 		/// <summary>
 		/// Unregister before registering so that repeated shows never leave duplicate handlers on
-		/// the mediator. RadioTagsChanged is unregistered here but not registered again.
+		/// the mediator.
 		/// </summary>
 		public override void OnShow2()
 		{
@@ -362,8 +362,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerConnected, OnServerConnected);
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerDisconnected, OnServerDisconnected);
 			Mediator.Instance.UnregisterHandler<IMonitoringObject>(EventNames.ServerRemoved, OnServerRemoved);
-			Mediator.Instance.UnregisterHandler<RadioTagsChangedEventArgs>(EventNames.RadioTagsChanged, ClientOnRadioTagsChanged);
 
+			Mediator.Instance.RegisterHandler<RadioTagsChangedEventArgs>(EventNames.RadioTagsChanged, ClientOnRadioTagsChanged);
 			Mediator.Instance.RegisterHandler<IMonitoringObject>(EventNames.ServerConnected, OnServerConnected);
 			Mediator.Instance.RegisterHandler<IMonitoringObject>(EventNames.ServerDisconnected, OnServerDisconnected);
 			Mediator.Instance.RegisterHandler<IMonitoringObject>(EventNames.ServerRemoved, OnServerRemoved);

@@ -227,9 +227,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 // FirstOrDefault gives null when a priority is missing from the reply, and
                 // SlaEditVM would then fail reading the null record.
                 ModelP0 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Critical));
-                ModelP1 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Low));
+                // P0..P3 run from Critical to Low, as SlaRecord.DefaultP0..DefaultP3 that ResetCmd loads.
+                ModelP1 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.High));
                 ModelP2 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Moderate));
-                ModelP3 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.High));
+                ModelP3 = new SlaEditVM(m_items.FirstOrDefault(el => el.Priority == IncidentPriority.Low));
 
             });
         }

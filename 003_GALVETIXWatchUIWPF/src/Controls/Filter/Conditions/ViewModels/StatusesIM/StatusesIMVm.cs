@@ -51,9 +51,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StatusesIM
                 //Fixed,Completed,Cancelled,Open,Closed 
                 if (!reportFilter)
                 {
-                    Values.Add(new CollapsedItem(FilterIMStatuses.SlaOpen));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.SlaCancelled));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.SlaClosed));
+                    // The incident list's SLA choices are those StatusesParams.Passed tells apart.
+                    Values.Add(new CollapsedItem(FilterIMStatuses.SLAAll));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.SLAtRisk));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.SLABreached));
                 }
                 else if (reportFilter)
                 {
@@ -69,12 +70,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StatusesIM
                 //All,Open,HighPriority,NewComment,ValueChange,Annotated,Closed,InWork
                 if (!reportFilter)
                 {
+                    // The incident list's status choices are those StatusesParams.Passed tells apart.
                     Values.Add(new CollapsedItem(FilterIMStatuses.All));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.HighPriority));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.InWork));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.Open));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.NewComment));
-                    Values.Add(new CollapsedItem(FilterIMStatuses.ValueChange));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.MyOpenIncidents));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.PendingAssignment));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.PendingFirstReaction));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.PendingResolution));
+                    Values.Add(new CollapsedItem(FilterIMStatuses.Deferred));
                     Values.Add(new CollapsedItem(FilterIMStatuses.Closed));
                 }
                 else if (reportFilter)
@@ -243,11 +245,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StatusesIM
                 //ошибка - значит выбираем самый базовый статус
                 if (this.SelectedValue == null)
                 {
-                    // If the stored status is not in the current list, falls back to SlaOpen for
-                    // SLA or All otherwise; for the SLA report-less list this finds SlaOpen, so
-                    // the fallback is only null when neither item is offered.
+                    // If the stored status is not in the current list, falls back to SLAAll for
+                    // SLA or All otherwise; both lists offer their fallback, so it is never null.
                     this.SelectedValue = IsSla ? 
-                        this.Values.FirstOrDefault(el => (FilterIMStatuses)el.Item == FilterIMStatuses.SlaOpen):
+                        this.Values.FirstOrDefault(el => (FilterIMStatuses)el.Item == FilterIMStatuses.SLAAll):
                         this.Values.FirstOrDefault(el => (FilterIMStatuses)el.Item == FilterIMStatuses.All);
                 }
             }
