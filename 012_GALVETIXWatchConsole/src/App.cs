@@ -459,7 +459,9 @@ namespace GALVETIX.Watch.Console
 					return Task.FromResult<object?>(Task.FromResult<object?>(null));
 				}, o =>
 				{
-					DeviceServerWatch? server = o as DeviceServerWatch;
+					// The incident notice runs it without a parameter; then the first server, whose
+					// incidents the incident desktop shows, must be active.
+					DeviceServerWatch? server = o as DeviceServerWatch ?? Envr.DefaultNetwork.FirstServer;
 					return server != null && server.State.IsActive;
 				}), () => GALVETIX.Watch.Console.Properties.Resources.cmd_ShowIncident, 
 				0); 

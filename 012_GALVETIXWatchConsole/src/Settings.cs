@@ -22,6 +22,9 @@ public static class Settings
     public static ILogger Logger { get; private set; } = new LoggerDebug { LoggingLevel = LogSeverity.None };
     public static void InitLogger(ILogger logger)
     {
+        // The level Load read from the config goes to the logger that replaces the start-up one.
+        if (Config != null)
+            logger.LoggingLevel = Config.OutputLogSeverity;
         Logger = logger;
     }
 
