@@ -33,6 +33,8 @@ using GALVETIX.Watch.WidgetFactory.Controls.IM;
 using GALVETIX.Watch.WidgetFactory.Controls.IM.Tree;
 using GALVETIX.Watch.WidgetFactory.Controls.Notification;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
+// 010 holds an older IncidentIMInfoVM too; the widget uses 003's fuller one
+using IncidentIMInfoVM = GALVETIX.Watch.UI.WPF.Controls.IM.IncidentIMInfoVM;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
