@@ -58,7 +58,8 @@ namespace WatchServer
     /// it: its top node is the server itself, whose children the client merges under its server
     /// object), the topic data of the tree's objects, the events to push, what load requests answer
     /// (Responses, by 015 response class; an array for a subscription's pushed items) and the
-    /// records that lists and reports are made of (Records, by record class).
+    /// records that lists and reports are made of (Records, by record class; its LogRecord calls
+    /// are also pushed live, see Connection.pushEvents).
     /// </summary>
     internal class ServerData
     {

@@ -376,6 +376,30 @@ namespace WatchServer
                 {
                     send(e.GetPayload(), 0, e.Event, encrypted);
                 }
+                // The data file's calls go live once, as the bunch the client's message path reads,
+                // 2 s later: the console asks for its device tree (whose slots the calls go on) only
+                // after saying it is ready, and drops calls of channels it does not know yet.
+                new Thread(() =>
+                {
+                    Thread.Sleep(2000);
+                    try { Push(CommandEnum.EVENT_SYSTEM_MESSAGE_BUNCH, writeLiveRecords); } catch (Exception) { /* The client has gone. */ }
+                }) { IsBackground = true }.Start();
+            }
+
+            /// <summary>
+            /// The data file's call records, stamped anew one after the other so that the last ends
+            /// now: the client takes only calls of a channel that follow each other and have ended.
+            /// </summary>
+            private void writeLiveRecords(BinaryWriter writer)
+            {
+                var records = m_server.records<LogRecord>().OrderBy(r => r.Start).Select(r => new LogRecord().Update(r)).ToList();
+                var end = DateTimeEx.Now;
+                for (var i = records.Count - 1; i >= 0; i--)
+                {
+                    records[i].Start = end = end - (records[i].Duration ?? TimeSpan.Zero);
+                }
+                writer.Write(records.Count);
+                records.ForEach(r => r.Serialize(writer));
             }
 
             /// <summary>

@@ -88,10 +88,10 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.Equal("operator@localhost", m_client.User.Account.Email);
             Assert.Equal(-130d, m_client.MinRssi.Value);
             // The data file's tree, topped by the server itself (the console merges the reply's
-            // children under its server object): one system with two repeaters, in the states the
-            // file gives, and none licensed (the stand-in has no licence).
+            // children under its server object): one system with two repeaters of two slots each,
+            // in the states the file gives, and none licensed (the stand-in has no licence).
             var tree = JsonSerializer.ReadDtoTree(m_client.LoadDevices());
-            Assert.Equal(4, tree.Count);
+            Assert.Equal(8, tree.Count);
             Assert.Equal(WatchKey.ServerWatch, tree.Data.Wid);
             var repeaters = tree.Items[0].Items.Select(n => ((IDataWithState)n.Data).State).ToList();
             Assert.Equal(ConnectionStatus.Connected, repeaters[0].ClientStatus);
@@ -148,6 +148,26 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.True(received.Task.Wait(TimeSpan.FromSeconds(10)));
             Assert.Equal("Database maintenance", received.Task.Result.Caption);
             Assert.Equal(10, received.Task.Result.MaxProgress);
+        }
+
+        [Fact]
+        public void PushedMessageBunch_BringsTheDataFilesCalls_EndingNow_OnTheTreesSlots()
+        {
+            var received = new TaskCompletionSource<SystemMessageBunchEventArgs>();
+            m_client.SystemMessageBunchReceived += (s, e) => received.TrySetResult(e);
+            connect("operator", "operator");
+            var slots = JsonSerializer.ReadDtoTree(m_client.LoadDevices()).Items[0].Items
+                .SelectMany(r => r.Items.Select(s => (((MototrboRepeater)r.Data).PeerId, ((RepeaterSlot)s.Data).Id))).ToList();
+
+            m_client.SendReadyForEvents();
+
+            Assert.True(received.Task.Wait(TimeSpan.FromSeconds(10)));
+            var calls = received.Task.Result.Items;
+            Assert.Equal(8, calls.Count);
+            // Back to back, the last ending now, so the live view takes them all.
+            Assert.InRange((DateTimeEx.Now - calls.Last().Finish.Value).TotalSeconds, 0, 5);
+            Assert.All(calls.Zip(calls.Skip(1), (a, b) => b.Start - a.Finish.Value), gap => Assert.True(gap >= TimeSpan.Zero));
+            Assert.All(calls, c => Assert.Contains(((int)c.PeerId, (int)c.SlotId), slots));
         }
     }
 
