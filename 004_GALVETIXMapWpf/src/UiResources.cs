@@ -24,12 +24,13 @@ namespace GALVETIX.Map.Wpf
         #region IResources Members
 
         /// <summary>
-        /// The map library's views are UserControls and Windows that load their own XAML, so it
-        /// ships no shared resource dictionary to merge.
+        /// The map library's views are mostly UserControls and Windows that load their own XAML; the
+        /// lookless BulkDownloaderControlUi gets its template from the dictionary listed here (the
+        /// project compiles its XAML under its src/ path).
         /// </summary>
         public IEnumerable<string> Enumerate()
         {
-            yield break;
+            yield return @"src/UI/Controls/BulkDownloaderControlUi.xaml";
         }
 
         #endregion
