@@ -1,7 +1,7 @@
 // Stand-in for the OAuth sign-in services of the mail providers (Google, Microsoft), which can't be reached here.
 // The real services sign the user in on the provider's web page and issue an access token for the mailbox; this one
-// checks what the provider would check and issues the token itself: the provider, the client id, the mailbox, the scope
-// of the mail direction and an expiry, signed with HMAC-SHA256 under the client's secret.
+// checks what the provider would check and issues the token itself: the provider, the client id, the mailbox, the mail
+// direction and an expiry, signed with HMAC-SHA256 under the client's secret.
 // It is compiled into 001 (GALVETIX.csproj links this file).
 using System;
 using System.Security.Cryptography;
@@ -24,8 +24,7 @@ namespace GALVETIX.Shared.Notifications.OAuth
 			if (string.IsNullOrEmpty(email) || !email.Contains("@"))
 				throw new ArgumentException("The mailbox address is not valid.", nameof(email));
 
-			var scope = direction == EmailDirection.Outgoing ? "smtp" : "imap pop";
-			var claims = Encoding.UTF8.GetBytes($"{provider}|{clientId}|{email}|{scope}|{DateTime.UtcNow.AddHours(1):o}");
+			var claims = Encoding.UTF8.GetBytes($"{provider}|{clientId}|{email}|{direction}|{DateTime.UtcNow.AddHours(1):o}");
 			using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(string.IsNullOrEmpty(secretKey) ? clientId : secretKey)))
 				return Task.FromResult(Convert.ToBase64String(claims) + "." + Convert.ToBase64String(hmac.ComputeHash(claims)));
 		}

@@ -20,7 +20,7 @@ namespace GALVETIX.Watch.Console.Desktops
             // flag.
             var mapView = new MonitoringMapWidget();
 
-            // The tree uses the Dashboard logic tree, the same as on the topology and health
+            // The tree goes down to the channel level, the same as on the topology and health
             // desktops.
             var deviceHierarchyView = new DeviceHierarchyViewWidget
             {

@@ -1,11 +1,10 @@
 namespace GALVETIX.Shared.Notifications
 {
 	/// <summary>
-	/// Side of the mail connection that an OAuth token is asked for: sending (SMTP) or receiving (POP3/IMAP).
+	/// Side of the mail connection that an OAuth token is asked for; the settings' sign-in asks as the sending (SMTP) side.
 	/// </summary>
 	public enum EmailDirection
 	{
-		Incoming = 0,
 		Outgoing = 1
 	}
 }

@@ -568,8 +568,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         }
 
         /// <summary>
-        /// Handles both CapMax trunking and radio channel types. The tag family is chosen from the
-        /// system type in Info rather than from DataType.
+        /// Handles both CapMax and generic systems. The tag family is chosen from the system type in
+        /// Info rather than from DataType.
         /// </summary>
         private class SystemWatchProvider : TagProvider
         {

@@ -8,30 +8,21 @@ using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportRCMMessages;
 using GALVETIX.Watch.Objects.Filter;
-using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages;
-using GALVETIX.Watch.Objects.NotifyMessages;
 using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.UI.WPF.Reports.Common.Command;
-using GALVETIX.Watch.UI.WPF.Framework;
-using GALVETIX.Watch.UI.WPF.Controls.Filter;
-
-using GALVETIX.Watch.UI.WPF.Reports.Common.Helpers;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
 {
     /// <summary>
-    /// Requests the RCM message log and fills the shared log records view.
+    /// Requests the RCM message log and fills the shared log records view, as
+    /// ReportTextMessagesCommand does for text messages.
     /// </summary>
     public class ReportRCMMessagesCommand : ReportCommand
     {
         private LogRecordsReportControl m_model;
 
-        public ReportRCMMessagesCommand(Client client,
-                                                FilterModel target,
-                                                LogRecordsReportControl model,
-                                                Action onCommandStartDelegate,
-                                                Action<bool, bool> onCommandSuccessDelegate,
-                                                Action<string> commandFailDelegate)
+        public ReportRCMMessagesCommand(Client client, FilterModel target, LogRecordsReportControl model,
+                                        Action onCommandStartDelegate, Action<bool, bool> onCommandSuccessDelegate, Action<string> commandFailDelegate)
             : base(client, target, onCommandStartDelegate, onCommandSuccessDelegate, commandFailDelegate)
         {
             m_model = model;
@@ -40,7 +31,6 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
         public override void Execute()
         {
             base.Execute();
-            
             m_request = new ReportRCMMessagesRequest { Params = m_target };
             m_client.ExecuteAsyncCommand<ReportRCMMessagesRequest, ReportRCMMessagesResponse>((ReportRCMMessagesRequest)m_request, callback);
         }
@@ -49,20 +39,14 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
         {
             Framework.UI.PostNormal(() =>
                 {
-                    // Both the transport success flag and a server result code of OK are required
-                    // before the records are shown.
                     if (response.Success && response.Result == ServerResultCodes.SuccessCode)
                     {
                         m_model.Data = new ObservableCollection<LogRecord>(response.LogRecords);
                         m_model.IsDataAvailable = m_model.Data.Any();
-                        // Passes whether any rows arrived and whether the server truncated the
-                        // result at its item limit.
-                        m_onSuccess?.Invoke(m_model.Data != null && m_model.Data.Any(), response.IsItemsLimitExceeded);
+                        m_onSuccess?.Invoke(m_model.Data.Any(), response.IsItemsLimitExceeded);
                     }
                     else
                     {
-                        // Clearing the data on failure keeps stale rows from an earlier run off
-                        // screen.
                         m_model.Data = null;
                         m_onFail?.Invoke(response.ErrorText);
                     }

@@ -1,35 +1,17 @@
-using System.Windows;
-using DevExpress.Data.Mask;
-using DevExpress.Xpf.Charts;
-using DevExpress.Xpf.Printing;
-using DevExpress.XtraPrinting.Export;
-
 using GALVETIX.Watch.ClientAPI;
-using GALVETIX.Watch.Objects;
-using GALVETIX.Watch.Objects.Commands.Reports.ReportRCMMessages;
-using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Messages;
-using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
-using GALVETIX.Watch.UI.WPF.Controls;
-using GALVETIX.Watch.UI.WPF.Controls.Filter;
-using GALVETIX.Watch.UI.WPF.Framework;
-using GALVETIX.Watch.UI.WPF.Reports.Common;
 using GALVETIX.Watch.Objects.NotifyMessages;
-
+using GALVETIX.Watch.UI.WPF.Controls.Filter;
+using GALVETIX.Watch.UI.WPF.Reports.Common;
 
 namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
 {
     /// <summary>
-    /// RCM message report that reuses the generic log records view, restricted to RCM
-    /// notifications.
+    /// RCM message report: the text messages report's filter and log records view, restricted to
+    /// RCM notifications.
     /// </summary>
     public class ReportRCMMessagesControl : LogRecordsReportControl
     {
-        public ReportRCMMessagesControl()
-            : base()
-        {
-        }
-
         public override void SetFilter(FilterAnalyticsViewModel filter)
         {
             base.SetFilter(filter);
@@ -38,8 +20,6 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
             filter.ShowSubscribersTarget = true;
             filter.ShowWorkHours = true;
             filter.ShowRssiLevel = true;
-            // Called after the Show flags are set, so reset availability reflects the sections
-            // enabled above.
             filter.SetCanReset();
         }
 
@@ -47,12 +27,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportRCMMessages
         {
             base.RunCommand(client);
             var param = TargetParams;
-            // The filter snapshot is taken before the message type restriction is added, so the
-            // displayed filter does not show it.
+            // The displayed filter is taken before the request is restricted to RCM notifications.
             ActualFilter = new FilterAnalyticsViewModel(param, null);
-            // Forces the request to RCM notifications regardless of what the user filter held.
             param.MessagesParams = new MessageTypesParams(NotifyClass.RCM, false);
-                
             CurrentCommand = new ReportRCMMessagesCommand(client, param, this, OnStart, OnComplete, OnError);
             CurrentCommand.Execute();
         }

@@ -74,7 +74,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
         }
 
         /// <summary>
-        /// A requested status overrides the model's status. Opened and Closing assign the incident
+        /// A requested status overrides the model's status. InWork and Pending assign the incident
         /// to the current account. New clears the owner and selects the placeholder user.
         /// </summary>
         protected override void FromModelToUi(IncidentRecord source)

@@ -17,13 +17,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         public ConfigurationCommandControl(ActionInfo action, ConfigNode node)
         {
             m_node = node;
-            Action = action;
             Command = action.Cmd;
             Content = action.Text;
             Loaded += OnLoaded;
         }
-
-        public ActionInfo Action { get; private set; }
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
@@ -32,14 +29,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         }
 
         /// <summary>
-        /// Drops the ties to the action and the node, so the old item can be let go.
+        /// Drops the command and its (node, widget) parameter, so the old item can be let go.
         /// </summary>
         public void Clear()
         {
             Loaded -= OnLoaded;
             Command = null;
             CommandParameter = null;
-            Action = null;
         }
     }
 }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using GALVETIX.Common.WPF.ViewModel;
 using GALVETIX.Watch.Objects.Config.Base;
+using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax;
+using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.UI.WPF.Controls.Configuration;
 using GALVETIX.Watch.UI.WPF.Network.WatchContextMenu;
 
@@ -24,7 +26,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             var list = new List<Control>();
             foreach (var ai in GetActions(node))
             {
-                list.Add(new BaseMenuDataItem(ai) { CommandParameter = (node, widget) });
+                // The delete entry takes the delete item's look, as in the monitored objects' menus.
+                var item = ai == ConfigurationWidget.DeleteConfigNodeAi ? new DeleteMenuDataItem(ai) : new BaseMenuDataItem(ai);
+                item.CommandParameter = (node, widget);
+                list.Add(item);
             }
             return list;
         }
@@ -61,6 +66,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     yield return ConfigurationWidget.AddSystemGenericSiteAi;
                     yield return ConfigurationWidget.AddSystemGenericPeerAi;
                     yield return ConfigurationWidget.LoadPeers;
+                    yield return ConfigurationWidget.TestConnectionAi;
                     break;
                 case ConfigType.SystemGenericSite:
                     yield return ConfigurationWidget.AddSystemGenericPeerAi;
@@ -72,7 +78,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     yield return ConfigurationWidget.AddCapMaxVoiceGWAi;
                     break;
                 case ConfigType.CapMaxElement:
-                    yield return ConfigurationWidget.AddCapMaxPeerAi;
+                    // Only RF site routers own peers.
+                    if (((ConfigCapMaxElement)node.Config).SystemType == ApplicationTypes.MAX_RFSiteRouter)
+                        yield return ConfigurationWidget.AddCapMaxPeerAi;
                     break;
                 case ConfigType.HealthSystem:
                     yield return ConfigurationWidget.TestConnectionAi;

@@ -142,7 +142,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					}
 				}
 			}
-			// Only CapMax elements of the CapMaxConnect type own peers that take their site id.
+			// Only CapMax elements of the RF site router type own peers that take their site id.
 			if (node?.Data?.Config is ConfigCapMaxElement conn && conn.SystemType == ApplicationTypes.MAX_RFSiteRouter)
 			{
 				foreach (var childNode in node.Children)
@@ -380,7 +380,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 			}
 
 			// Same host, port and used state but a different type is a type conflict. A new system
-			// is still added, but it is marked WrongType and linked to the conflicting config.
+			// is still added, but it is marked Conflict and linked to the conflicting config.
 			var existGenericWrongType = GenericSystems.FirstOrDefault(x =>
 				x.Config.HostName == generic.Hostname &&
 				x.Config.Port == generic.Port &&

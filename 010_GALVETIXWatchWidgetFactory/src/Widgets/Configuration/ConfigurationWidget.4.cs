@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
     {
         /// <summary>
         /// Imports one trunked radio system from health data into the configuration and records
-        /// each item under result as Old (already present), New (added) or Error (added with a
+        /// each item under result as Skipped (already present), Imported (added) or ImportedWithDefValues (added with a
         /// defaulted port).
         /// </summary>
         private void ProcessCapMax(ConfigHealthSystem configHealthSystem, Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax.CapMax importing,
@@ -67,7 +67,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                         if (node != null)
                         {
                             resSys.AddChild((tc, node.Data.Config, ImportResult.Skipped, null));
-                            // Matched children are recorded as Old and left unchanged; names and
+                            // Matched children are recorded as Skipped and left unchanged; names and
                             // other fields from the import are not applied.
                             continue;
                         }
@@ -78,12 +78,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                 c.Name = tc.Name ?? NextHelper.GenerateMAXElementName(c);
                                 c.HostName = tc.Hostname;
                                 // A controller imported without a port gets 50015 but is still
-                                // recorded as Error so the defaulted value stays visible.
+                                // recorded as ImportedWithDefValues so the defaulted value stays visible.
                                 c.Port = tc.Port ?? 50015;
                                 c.Used = usedParent ? tc.Used ?? true : false;
                             });
 
-                        // The element is recorded whether or not the port was given; Error marks
+                        // The element is recorded whether or not the port was given; ImportedWithDefValues marks
                         // only the missing port, not a failed add.
                         resSys.AddChild((tc, element, tc.Port == null ? ImportResult.ImportedWithDefValues : ImportResult.Imported, null));
                     }
@@ -107,7 +107,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                 c.Name = vrc.Name ?? NextHelper.GenerateMAXElementName(c);
                                 c.HostName = vrc.Hostname;
                                 // A voice gateway imported without a port gets 56000 and is
-                                // recorded as Error, as for trunk controllers.
+                                // recorded as ImportedWithDefValues, as for trunk controllers.
                                 c.Port = vrc.Port ?? 56000;
                                 c.Used = usedParent ? vrc.Used ?? true : false;
                             });
@@ -121,7 +121,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     foreach (var dgw in importing.DataGws)
                     {
                         // Data gateway ports and Used flags are compared directly, with no
-                        // defaulting, and the gateway is always recorded as New when added.
+                        // defaulting, and the gateway is always recorded as Imported when added.
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxDgw z && z.HostName == dgw.HostName && z.Port == dgw.Port
                                                                      && z.Used == dgw.Used);
                         if (node != null)
@@ -172,7 +172,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             if (importing.Tcs != null)
             {
                 // Nothing exists yet under a new system, so every child is added without matching,
-                // with the same port defaults and Error marking as above.
+                // with the same port defaults and ImportedWithDefValues marking as above.
                 foreach (var tc in importing.Tcs)
                 {
                     var element = EditCapMaxElement(outNode.Data, ApplicationTypes.MAX_SystemTrunkController).Add(cfg => { },

@@ -580,7 +580,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 
         private async void OnConnectCmd(object arg)
         {
-            // Any open AddServer window is closed first, so the fixer does not run alongside it.
+            // Any open server-connect window is closed first, so the fixer does not run alongside it.
             if (WindowHelper.TryGetWindowByKey(WindowType.SERVER_CONNECT, out var wnd))
             {
                 wnd.Close();

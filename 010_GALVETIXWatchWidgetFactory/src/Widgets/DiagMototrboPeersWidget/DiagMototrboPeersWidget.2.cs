@@ -1200,7 +1200,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             if (Items == null) return;
 
             // Each item is classified by its first alarm only, so it falls into at most one of
-            // Major, Minor and Informational. An item with alarms [Medium, High] counts as Minor,
+            // Major, Minor and Informational. An item with alarms [Minor, Major] counts as Minor,
             // not Major. Items with a null State or null Alarms are left out of all three.
             MajorCount = Items.Where(el =>
                 el.MonitoringObject.State?.Alarms != null &&

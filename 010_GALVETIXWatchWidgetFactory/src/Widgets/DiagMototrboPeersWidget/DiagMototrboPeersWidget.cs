@@ -597,7 +597,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                     Role = DeviceRole.Watch;
                 }
 
-                // This test runs after the Converge test and can overwrite its Watch role. A peer
+                // This test runs after the Watch test and can overwrite its Watch role. A peer
                 // with an MNIS status set is treated as MNIS whatever its subtype; only
                 // other peers read health data, whose product type may replace the role again.
                 if (data.Subtype == PeerType.Mnis ||

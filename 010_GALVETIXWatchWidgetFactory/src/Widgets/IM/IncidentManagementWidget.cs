@@ -582,7 +582,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		}
 
 		/// <summary>
-		/// Takes ownership of the incident and sets it Open locally before sending; the change is
+		/// Takes ownership of the incident and sets it InWork locally before sending; the change is
 		/// visible at once whatever the server replies.
 		/// </summary>
 		private void StartCmdExec(object obj)
@@ -613,7 +613,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				return false;
 			}
-			// Start is offered for any status but Closed, except an incident already Open and
+			// Start is offered for any status but Closed, except an incident already InWork and
 			// owned by the current user.
 			if (SelectedItem.Status != IncidentStatus.Closed)
 			{
@@ -664,7 +664,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			}
 			Account account = deviceServerWatch.Client.User.Account;
 			// Reject and close are allowed only when the current user owns the incident and it is
-			// New, Open or InProgress, and no workflow dialog is open.
+			// New, InWork or Pending, and no workflow dialog is open.
 			if (((SelectedItem.Status != IncidentStatus.New || !(SelectedItem.LoginOwnerUser == account.Login)) && ((SelectedItem.Status != IncidentStatus.InWork || !(SelectedItem.LoginOwnerUser == account.Login)) && (SelectedItem.Status != IncidentStatus.Pending || !(SelectedItem.LoginOwnerUser == account.Login)))) || !m_canWorkflow)
 			{
 				return false;
@@ -705,7 +705,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 				return false;
 			}
 			Account account = deviceServerWatch.Client.User.Account;
-			// Defer allows a New incident that is unowned or owned by the user, or an Open one
+			// Defer allows a New incident that is unowned or owned by the user, or an InWork one
 			// owned by the user.
 			if (((SelectedItem.Status != IncidentStatus.New || (!(SelectedItem.LoginOwnerUser == account.Login) && !string.IsNullOrWhiteSpace(SelectedItem.LoginOwnerUser))) && (SelectedItem.Status != IncidentStatus.InWork || SelectedItem.LoginOwnerUser != account.Login)) || !m_canWorkflow)
 			{

@@ -409,7 +409,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           {
             if (TryGetSystemKey(rssiData.Key, out var systemKey) && TryGetObject(systemKey, out var xxx))
             {
-              // Tier1/2/3 systems and SwiftAgent gateways have no sites to split by, so site view
+              // IP Site, Capacity Plus and ERDM systems and SwiftAgent gateways have no sites to split by, so site view
               // groups their data by system.
               if (xxx is SystemObject {Info: {Type: WatchSystemType.IPSite or WatchSystemType.CapacityPlus or WatchSystemType.ERDM}} or DeviceRoIPGatewaySwiftAgent)
               {

@@ -5,13 +5,11 @@ using System.Text;
 namespace GALVETIX.Shared.Logic.Utils
 {
 	/// <summary>
-	/// What ReadRow does with an empty line: Keep returns it as a row with no columns, Ignore
-	/// skips it.
+	/// What ReadRow does with an empty line: Keep returns it as a row with no columns.
 	/// </summary>
 	public enum EmptyLineBehavior
 	{
-		Keep,
-		Ignore
+		Keep
 	}
 
 	/// <summary>
@@ -22,12 +20,10 @@ namespace GALVETIX.Shared.Logic.Utils
 	{
 		private const char c_delimiter = ',';
 		private const char c_quote = '"';
-		private readonly EmptyLineBehavior m_emptyLineBehavior;
 
 		public CsvFileReader(string path, EmptyLineBehavior emptyLineBehavior)
 			: base(path, Encoding.UTF8)
 		{
-			m_emptyLineBehavior = emptyLineBehavior;
 		}
 
 		/// <summary>
@@ -36,15 +32,9 @@ namespace GALVETIX.Shared.Logic.Utils
 		public bool ReadRow(List<string> columns)
 		{
 			columns.Clear();
-			string line;
-			do
-			{
-				line = ReadLine();
-				if (line == null)
-					return false;
-			}
-			while (line.Length == 0 && m_emptyLineBehavior == EmptyLineBehavior.Ignore);
-
+			var line = ReadLine();
+			if (line == null)
+				return false;
 			if (line.Length == 0)
 				return true;
 

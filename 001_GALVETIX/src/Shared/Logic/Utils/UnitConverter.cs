@@ -1,10 +1,10 @@
 namespace GALVETIX.Shared.Logic.Utils
 {
 	/// <summary>
-	/// The units that distances and speeds are shown in, as the map's measurement system sets them.
+	/// The unit system the map's measurement setting last chose.
 	/// </summary>
 	public static class UnitConverter
 	{
-		public static UnitTypes CurrentUnit { get; set; } = UnitTypes.Metric;
+		public static UnitTypes CurrentUnit { get; set; }
 	}
 }
