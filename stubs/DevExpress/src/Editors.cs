@@ -58,8 +58,14 @@ namespace DevExpress.Xpf.Editors
             set { SetValue(IsReadOnlyProperty, value); }
         }
 
-        /// <summary>The inner element that does the editing (from the template).</summary>
+        /// <summary>The inner element that does the editing: the template's PART_Editor.</summary>
         public FrameworkElement EditCore { get; protected set; }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            EditCore = GetTemplateChild("PART_Editor") as FrameworkElement;
+        }
 
         public event EditValueChangedEventHandler EditValueChanged;
 
@@ -92,6 +98,11 @@ namespace DevExpress.Xpf.Editors
 
     public class TextEdit : TextEditBase
     {
+        static TextEdit()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TextEdit), new FrameworkPropertyMetadata(typeof(TextEdit)));
+        }
+
         public static readonly DependencyProperty MaskProperty =
             DependencyProperty.Register("Mask", typeof(string), typeof(TextEdit), new PropertyMetadata(string.Empty));
 
@@ -111,7 +122,8 @@ namespace DevExpress.Xpf.Editors
         }
     }
 
-    /// <summary>A password editor: Password is its EditValue as text.</summary>
+    /// <summary>A password editor: Password is its EditValue as text, and what the template's PasswordBox (PART_Editor)
+    /// holds.</summary>
     public class PasswordBoxEdit : TextEditBase
     {
         public static readonly DependencyProperty PasswordProperty =
@@ -122,7 +134,24 @@ namespace DevExpress.Xpf.Editors
                         var edit = (PasswordBoxEdit)d;
                         if (!Equals(edit.EditValue as string, e.NewValue as string))
                             edit.EditValue = e.NewValue;
+                        edit.ShowPassword();
                     }));
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (EditCore is PasswordBox box)
+            {
+                ShowPassword();
+                box.PasswordChanged += (s, e) => Password = box.Password;
+            }
+        }
+
+        private void ShowPassword()
+        {
+            if (EditCore is PasswordBox box && box.Password != (Password ?? string.Empty))
+                box.Password = Password ?? string.Empty;
+        }
 
         public string Password
         {
@@ -193,6 +222,11 @@ namespace DevExpress.Xpf.Editors.DateNavigator
 
     public class DateNavigator : Control
     {
+        static DateNavigator()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DateNavigator), new FrameworkPropertyMetadata(typeof(DateNavigator)));
+        }
+
         public static readonly DependencyProperty IsMultiSelectProperty =
             DependencyProperty.Register("IsMultiSelect", typeof(bool), typeof(DateNavigator), new PropertyMetadata(false));
 

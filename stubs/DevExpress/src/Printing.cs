@@ -6,6 +6,10 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Markup;
+using System.Windows.Media.Imaging;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
@@ -82,7 +86,7 @@ namespace DevExpress.Xpf.Printing
         {
             if (!m_created)
                 CreateDocument();
-            return PrintHelper.ShowPreviewWindow(owner, this);
+            return PrintHelper.ShowPreviewWindow(owner, CreateReport());
         }
 
         public void ExportToCsv(string path, CsvExportOptions options)
@@ -112,19 +116,56 @@ namespace DevExpress.Xpf.Printing
             File.WriteAllText(path, html.ToString(), Encoding.UTF8);
         }
 
+        /// <summary>The document as a report: a table of the control's headers over a table row a printed row.</summary>
+        private XtraReport CreateReport()
+        {
+            var headers = m_control.GetPrintHeaders();
+            var report = new XtraReport { Landscape = Landscape, Margins = Margins };
+            var width = (report.PageWidth - Margins.Left - Margins.Right) / (float)Math.Max(1, headers.Count);
+            var detailReport = new DetailReportBand { DataSource = m_control.GetPrintRows().ToList() };
+            XRTable Table(Func<int, XRTableCell> cell)
+            {
+                var table = new XRTable { Borders = BorderSide.All };
+                var row = new XRTableRow();
+                for (int i = 0; i < headers.Count; i++)
+                {
+                    var c = cell(i);
+                    c.WidthF = width;
+                    row.Cells.Add(c);
+                }
+                table.Rows.Add(row);
+                table.AdjustSize();
+                return table;
+            }
+            var header = new GroupHeaderBand { RepeatEveryPage = true };
+            header.Controls.Add(Table(i => new XRTableCell { Text = headers[i], BackColor = System.Drawing.Color.FromArgb(243, 243, 243) }));
+            var detail = new DetailBand();
+            detail.Controls.Add(Table(i =>
+            {
+                var cell = new XRTableCell();
+                cell.BeforePrint += (s, e) => cell.Text = (detailReport.GetCurrentRow() as IList<string>)?[i];
+                return cell;
+            }));
+            detailReport.Bands.AddRange(new Band[] { header, detail });
+            report.Bands.Add(detailReport);
+            return report;
+        }
+
         public void ExportToPdf(string path)
         {
-            throw new NotSupportedException("PDF export needs the DevExpress printing engine, which the stand-in does not have.");
+            CreateReport().ExportToPdf(path);
         }
 
         public void ExportToRtf(string path)
         {
-            throw new NotSupportedException("RTF export needs the DevExpress printing engine, which the stand-in does not have.");
+            CreateReport().ExportToRtf(path);
         }
 
         public void ExportToXlsx(string path, XlsxExportOptions options)
         {
-            throw new NotSupportedException("XLSX export needs the DevExpress printing engine, which the stand-in does not have.");
+            var report = CreateReport();
+            report.ExportOptions.Xlsx.SheetName = options.SheetName;
+            report.ExportToXlsx(path);
         }
     }
 
@@ -137,12 +178,30 @@ namespace DevExpress.Xpf.Printing
             return ShowPreviewWindow(owner, report);
         }
 
-        internal static Window ShowPreviewWindow(Window owner, object document)
+        /// <summary>A window that shows the report's pages, as images, in a document viewer, whose print button prints
+        /// them through the print dialog.</summary>
+        internal static Window ShowPreviewWindow(Window owner, XtraReport report)
         {
+            var document = new FixedDocument();
+            report?.DrawPages(bitmap =>
+            {
+                var stream = new MemoryStream();
+                bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                var image = new BitmapImage();
+                image.BeginInit();
+                image.StreamSource = stream;
+                image.EndInit();
+                // hundredths of an inch to device-independent pixels (1/96 inch)
+                var page = new FixedPage { Width = report.PageWidth * 0.96, Height = report.PageHeight * 0.96 };
+                page.Children.Add(new System.Windows.Controls.Image { Source = image, Width = page.Width, Height = page.Height });
+                var content = new PageContent();
+                ((IAddChild)content).AddChild(page);
+                document.Pages.Add(content);
+            });
             var window = new Window
             {
                 Title = "Print Preview",
-                DataContext = document,
+                Content = new DocumentViewer { Document = document },
                 Owner = owner,
                 WindowStartupLocation = owner != null ? WindowStartupLocation.CenterOwner : WindowStartupLocation.CenterScreen
             };

@@ -35,7 +35,8 @@ namespace DevExpress.Xpf.WindowsUI
         }
     }
 
-    /// <summary>A side menu of items beside a content area; selecting an item navigates to it.</summary>
+    /// <summary>A side menu of items beside a content area. Each item gets a HamburgerMenuNavigationButton; selecting
+    /// an item, by a click on its button or by SelectedItem, shows its button's page in the content frame.</summary>
     public class HamburgerMenu : ItemsControl
     {
         public static readonly DependencyProperty ContentProperty =
@@ -46,9 +47,16 @@ namespace DevExpress.Xpf.WindowsUI
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                     (d, e) => ((HamburgerMenu)d).OnSelectedItemChanged(e.OldValue)));
 
+        private ISupportNavigationTarget m_shown;
+
         public HamburgerMenu()
         {
-            Loaded += (s, e) => OnLoaded();
+            // a selection made before the buttons existed is shown once they do
+            Loaded += (s, e) =>
+            {
+                OnLoaded();
+                ShowSelectedItem();
+            };
         }
 
         public object Content
@@ -63,28 +71,93 @@ namespace DevExpress.Xpf.WindowsUI
             set { SetValue(SelectedItemProperty, value); }
         }
 
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new HamburgerMenuNavigationButton();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is HamburgerMenuNavigationButton;
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            ((ISelectable)element).IsSelected = Equals(item, SelectedItem);
+        }
+
         protected virtual void OnLoaded()
         {
         }
 
         protected virtual void OnSelectedItemChanged(object oldValue)
         {
-            if (SelectedItem is ISupportNavigationTarget target)
-                NavigateToItemCore(target);
+            if (oldValue != null && ItemContainerGenerator.ContainerFromItem(oldValue) is ISelectable old)
+                old.IsSelected = false;
+            ShowSelectedItem();
         }
 
-        /// <summary>A click on an item selects it.</summary>
+        private void ShowSelectedItem()
+        {
+            if (SelectedItem == null || !(ItemContainerGenerator.ContainerFromItem(SelectedItem) is HamburgerMenuNavigationButton button))
+                return;
+            button.IsSelected = true;
+            if (m_shown != button)
+                NavigateToItemCore(button);
+        }
+
+        internal void OnItemClick(HamburgerMenuNavigationButton button)
+        {
+            ItemClickCore(button);
+            if (m_shown != button)
+                NavigateToItemCore(button);
+        }
+
+        /// <summary>A click on an item's button selects the item.</summary>
         protected virtual void ItemClickCore(ISelectable item)
         {
             item.IsSelected = true;
-            SelectedItem = item;
+            SelectedItem = ItemContainerGenerator.ItemFromContainer((DependencyObject)item);
         }
 
-        /// <summary>Shows the item's target in the content frame.</summary>
+        /// <summary>Shows the button's target in the content frame and selects its item.</summary>
         protected virtual void NavigateToItemCore(ISupportNavigationTarget item)
         {
+            m_shown = item;
             if (Content is NavigationFrame frame)
                 frame.Content = item.NavigationTarget;
+            SelectedItem = ItemContainerGenerator.ItemFromContainer((DependencyObject)item);
+        }
+    }
+
+    /// <summary>The button of a menu item: a click selects the item; its target is a new page of NavigationTargetType.</summary>
+    public class HamburgerMenuNavigationButton : Button, ISelectable, ISupportNavigationTarget
+    {
+        public static readonly DependencyProperty NavigationTargetTypeProperty =
+            DependencyProperty.Register("NavigationTargetType", typeof(System.Type), typeof(HamburgerMenuNavigationButton), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty IsSelectedProperty =
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(HamburgerMenuNavigationButton), new PropertyMetadata(false));
+
+        public System.Type NavigationTargetType
+        {
+            get { return (System.Type)GetValue(NavigationTargetTypeProperty); }
+            set { SetValue(NavigationTargetTypeProperty, value); }
+        }
+
+        public bool IsSelected
+        {
+            get { return (bool)GetValue(IsSelectedProperty); }
+            set { SetValue(IsSelectedProperty, value); }
+        }
+
+        public object NavigationTarget => NavigationTargetType == null ? null : System.Activator.CreateInstance(NavigationTargetType);
+
+        protected override void OnClick()
+        {
+            base.OnClick();
+            (ItemsControl.ItemsControlFromItemContainer(this) as HamburgerMenu)?.OnItemClick(this);
         }
     }
 }
