@@ -2,11 +2,14 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using DevExpress.Diagram.Core;
+using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Diagram.Native;
 
 namespace DevExpress.Diagram.Core
@@ -78,7 +81,12 @@ namespace DevExpress.Xpf.Diagram
     {
         public static readonly DependencyProperty PositionProperty =
             DependencyProperty.Register("Position", typeof(Point), typeof(DiagramItem),
-                new FrameworkPropertyMetadata(new Point(), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(new Point(), FrameworkPropertyMetadataOptions.BindsTwoWayByDefault | FrameworkPropertyMetadataOptions.AffectsParentArrange));
+
+        private static readonly DependencyPropertyKey IsSelectedPropertyKey =
+            DependencyProperty.RegisterReadOnly("IsSelected", typeof(bool), typeof(DiagramItem), new PropertyMetadata(false));
+
+        public static readonly DependencyProperty IsSelectedProperty = IsSelectedPropertyKey.DependencyProperty;
 
         public Point Position
         {
@@ -86,14 +94,21 @@ namespace DevExpress.Xpf.Diagram
             set { SetValue(PositionProperty, value); }
         }
 
-        public bool IsSelected { get; internal set; }
-
-        internal int ZIndex { get; set; }
+        public bool IsSelected
+        {
+            get { return (bool)GetValue(IsSelectedProperty); }
+            internal set { SetValue(IsSelectedPropertyKey, value); }
+        }
     }
 
     /// <summary>A shape showing Content; knows the connectors that start and end at it.</summary>
     public class DiagramContentItem : DiagramItem
     {
+        static DiagramContentItem()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DiagramContentItem), new FrameworkPropertyMetadata(typeof(DiagramContentItem)));
+        }
+
         public static readonly DependencyProperty ContentProperty =
             DependencyProperty.Register("Content", typeof(object), typeof(DiagramContentItem), new PropertyMetadata(null));
 
@@ -141,6 +156,16 @@ namespace DevExpress.Xpf.Diagram
         }
 
         public ConnectorType Type { get; set; } = ConnectorType.RightAngle;
+
+        /// <summary>A line between the centres of its items (drawn where its own Position is the diagram's origin).</summary>
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            if (BeginItem == null || EndItem == null)
+                return;
+            Point Centre(DiagramItem item) => new Point(item.Position.X - Position.X + item.DesiredSize.Width / 2,
+                item.Position.Y - Position.Y + item.DesiredSize.Height / 2);
+            drawingContext.DrawLine(new Pen(Foreground ?? Brushes.Gray, 1), Centre(BeginItem), Centre(EndItem));
+        }
     }
 
     public class DiagramZoomFactorChangedEventArgs : EventArgs
@@ -199,20 +224,37 @@ namespace DevExpress.Xpf.Diagram
         public bool Handled { get; set; }
     }
 
-    /// <summary>A surface of items (shapes and connectors) with zoom, scroll, selection and automatic layouts.</summary>
+    /// <summary>
+    /// A surface of items (shapes and connectors) with zoom, scroll, selection and automatic layouts. Its template's
+    /// LayersHost (PART_LayersHost) shows the items; a click selects a shape (or clears the selection), a drag moves the
+    /// selected shapes.
+    /// </summary>
     public class DiagramControl : Control
     {
         public static readonly DependencyProperty ZoomFactorProperty =
             DependencyProperty.Register("ZoomFactor", typeof(double), typeof(DiagramControl),
-                new PropertyMetadata(1.0, (d, e) => ((DiagramControl)d).ZoomFactorChanged?.Invoke(d,
-                    new DiagramZoomFactorChangedEventArgs((double)e.OldValue, (double)e.NewValue))));
+                new PropertyMetadata(1.0, (d, e) =>
+                {
+                    ((DiagramControl)d).Controller.LayersHost.InvalidateArrange();
+                    ((DiagramControl)d).ZoomFactorChanged?.Invoke(d, new DiagramZoomFactorChangedEventArgs((double)e.OldValue, (double)e.NewValue));
+                }));
 
         private const double ItemSpacing = 120;
         private Point m_scrollOffset;
+        private List<DiagramItem> m_moving;
+        private List<Point> m_movingFrom;
+        private Point m_dragStart;
+        private bool m_moved;
+
+        static DiagramControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DiagramControl), new FrameworkPropertyMetadata(typeof(DiagramControl)));
+        }
 
         public DiagramControl()
         {
             Controller = new DiagramController(this);
+            Items.CollectionChanged += ItemsCollectionChanged;
         }
 
         public ObservableCollection<DiagramItem> Items { get; } = new ObservableCollection<DiagramItem>();
@@ -230,6 +272,100 @@ namespace DevExpress.Xpf.Diagram
         public event EventHandler<DiagramZoomFactorChangedEventArgs> ZoomFactorChanged;
 
         public event EventHandler SelectionChanged;
+
+        /// <summary>Raised as a drag starts (Allow false keeps the shapes in place), goes on and ends.</summary>
+        public event EventHandler<DiagramItemsMovingEventArgs> ItemsMoving;
+
+        /// <summary>Raised before an automatic layout places the shapes; Handled skips it.</summary>
+        public event EventHandler<DiagramCustomLayoutItemsEventArgs> CustomLayoutItems;
+
+        /// <summary>Raised when the items change: Full when they were all replaced (cleared), else Partial.</summary>
+        public event EventHandler<DiagramItemsGeneratedEventArgs> ItemsGenerated;
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            Controller.LayersHost.Children.Clear();
+            Controller.LayersHost = GetTemplateChild("PART_LayersHost") as LayersHost ?? new LayersHost();
+            Controller.LayersHost.Diagram = this;
+            foreach (var item in Items)
+                Controller.LayersHost.Children.Add(item);
+        }
+
+        private void ItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            var children = Controller.LayersHost.Children;
+            if (e.Action == NotifyCollectionChangedAction.Add)
+                foreach (UIElement item in e.NewItems)
+                    children.Add(item);
+            else if (e.Action == NotifyCollectionChangedAction.Remove)
+                foreach (UIElement item in e.OldItems)
+                    children.Remove(item);
+            else
+            {
+                children.Clear();
+                foreach (var item in Items)
+                    children.Add(item);
+            }
+            ItemsGenerated?.Invoke(this, new DiagramItemsGeneratedEventArgs(
+                e.Action == NotifyCollectionChangedAction.Reset ? GenerationKind.Full : GenerationKind.Partial));
+        }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            var item = LayoutHelper.FindLayoutOrVisualParentObject<DiagramContentItem>(e.OriginalSource as DependencyObject);
+            if (item == null || !Items.Contains(item))
+            {
+                ClearSelection();
+                return;
+            }
+            if (!item.IsSelected)
+                SelectItem(item);
+            m_moving = SelectedItems.ToList();
+            m_movingFrom = m_moving.Select(i => i.Position).ToList();
+            m_dragStart = e.GetPosition(this);
+            m_moved = false;
+        }
+
+        /// <summary>A drag starts past the system's drag distance; only then the diagram takes the mouse.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (e.LeftButton != MouseButtonState.Pressed)
+                m_moving = null;
+            if (m_moving == null)
+                return;
+            var shift = e.GetPosition(this) - m_dragStart;
+            if (!m_moved)
+            {
+                if (Math.Abs(shift.X) < SystemParameters.MinimumHorizontalDragDistance && Math.Abs(shift.Y) < SystemParameters.MinimumVerticalDragDistance)
+                    return;
+                var started = new DiagramItemsMovingEventArgs(m_moving.Select(i => new MovingItem(i)), DiagramActionStage.Started);
+                ItemsMoving?.Invoke(this, started);
+                if (!started.Allow)
+                {
+                    m_moving = null;
+                    return;
+                }
+                m_moved = true;
+                CaptureMouse();
+            }
+            shift /= ZoomFactor > 0 ? ZoomFactor : 1;
+            for (int i = 0; i < m_moving.Count; i++)
+                m_moving[i].Position = m_movingFrom[i] + shift;
+            ItemsMoving?.Invoke(this, new DiagramItemsMovingEventArgs(m_moving.Select(i => new MovingItem(i)), DiagramActionStage.Continue));
+        }
+
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            if (m_moving != null && m_moved)
+                ItemsMoving?.Invoke(this, new DiagramItemsMovingEventArgs(m_moving.Select(i => new MovingItem(i)), DiagramActionStage.Finished));
+            m_moving = null;
+            if (IsMouseCaptured)
+                ReleaseMouseCapture();
+        }
 
         public void SelectItem(DiagramItem item)
         {
@@ -252,9 +388,9 @@ namespace DevExpress.Xpf.Diagram
         /// <summary>Puts the items below the others.</summary>
         public void SendItemsToBack(IEnumerable<DiagramItem> items)
         {
-            int z = Items.Count == 0 ? 0 : Items.Min(i => i.ZIndex);
+            int z = Items.Count == 0 ? 0 : Items.Min(i => Panel.GetZIndex(i));
             foreach (var item in items.ToList())
-                item.ZIndex = --z;
+                Panel.SetZIndex(item, --z);
         }
 
         /// <summary>The diagram area in view (diagram coordinates).</summary>
@@ -273,6 +409,7 @@ namespace DevExpress.Xpf.Diagram
             double y = verticalAlignment == VerticalAlignment.Center ? point.Y - view.Height / 2
                 : verticalAlignment == VerticalAlignment.Bottom ? point.Y - view.Height : point.Y;
             m_scrollOffset = new Point(x, y);
+            Controller.LayersHost.InvalidateArrange();
         }
 
         /// <summary>Zooms and scrolls so that all shapes are in view.</summary>
@@ -286,6 +423,7 @@ namespace DevExpress.Xpf.Diagram
             if (ActualWidth > 0 && ActualHeight > 0 && right > left && bottom > top)
                 ZoomFactor = Math.Min(ActualWidth / (right - left), ActualHeight / (bottom - top));
             m_scrollOffset = new Point(left, top);
+            Controller.LayersHost.InvalidateArrange();
         }
 
         private static double ItemWidth(FrameworkElement e) => double.IsNaN(e.Width) ? e.ActualWidth : e.Width;
@@ -320,6 +458,8 @@ namespace DevExpress.Xpf.Diagram
         /// <summary>Places the shapes on a circle.</summary>
         public void ApplyCircularLayout()
         {
+            if (IsLayoutHandled())
+                return;
             var shapes = Items.OfType<DiagramContentItem>().ToList();
             double radius = Math.Max(ItemSpacing, shapes.Count * ItemSpacing / (2 * Math.PI));
             for (int i = 0; i < shapes.Count; i++)
@@ -329,9 +469,19 @@ namespace DevExpress.Xpf.Diagram
             }
         }
 
+        /// <summary>Offers the items to CustomLayoutItems; true when a handler laid them out itself.</summary>
+        private bool IsLayoutHandled()
+        {
+            var e = new DiagramCustomLayoutItemsEventArgs(Items);
+            CustomLayoutItems?.Invoke(this, e);
+            return e.Handled;
+        }
+
         /// <summary>Places shapes in layers by their depth along the connectors (roots first).</summary>
         private void ApplyLayeredLayout(bool horizontal)
         {
+            if (IsLayoutHandled())
+                return;
             var shapes = Items.OfType<DiagramContentItem>().ToList();
             var depth = new Dictionary<DiagramContentItem, int>();
             var queue = new Queue<DiagramContentItem>(shapes.Where(s => s.IncomingConnectors.Count == 0));
@@ -370,6 +520,23 @@ namespace DevExpress.Xpf.Diagram.Native
     /// <summary>The panel that holds the diagram's layers.</summary>
     public class LayersHost : Canvas
     {
+        internal DiagramControl Diagram { get; set; }
+
+        /// <summary>Places each item at its Position, scrolled and zoomed as the diagram is; connectors redraw.</summary>
+        protected override Size ArrangeOverride(Size arrangeSize)
+        {
+            var view = Diagram?.GetViewportBounds() ?? new Rect();
+            double zoom = Diagram != null && Diagram.ZoomFactor > 0 ? Diagram.ZoomFactor : 1;
+            foreach (UIElement child in InternalChildren)
+            {
+                var at = (child as DiagramItem)?.Position ?? new Point();
+                child.RenderTransform = new MatrixTransform(zoom, 0, 0, zoom, (at.X - view.X) * zoom, (at.Y - view.Y) * zoom);
+                if (child is DiagramConnector)
+                    child.InvalidateVisual();
+                child.Arrange(new Rect(child.DesiredSize));
+            }
+            return arrangeSize;
+        }
     }
 
     public class PlatformMouseArgs

@@ -695,6 +695,24 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
             };
 
             m_TopologyDiagram.ZoomFactorChanged += TopologyDiagramZoomFactorChanged;
+
+            // The diagram's events reach the commands that handle them: a double click selects a shape with the shapes
+            // below it, a click on a site's peer focuses the peer.
+            m_TopologyDiagram.ItemsMoving += (sender, e) => MoveItemsCommand.Execute(e);
+            m_TopologyDiagram.CustomLayoutItems += (sender, e) => AutoLayoutCommand.Execute(e);
+            m_TopologyDiagram.ItemsGenerated += (sender, e) => LayoutUpdatedCommand.Execute(e);
+            m_TopologyDiagram.MouseDoubleClick += (sender, e) =>
+            {
+                var item = LayoutHelper.FindLayoutOrVisualParentObject<DiagramContentItem>(e.OriginalSource as DependencyObject);
+                if (item != null)
+                    SelectItemsCommand.Execute(item);
+            };
+            m_TopologyDiagram.AddHandler(MouseLeftButtonUpEvent, new MouseButtonEventHandler((sender, e) =>
+            {
+                if ((e.OriginalSource as FrameworkElement)?.DataContext is TopologyNode tn && tn.Site != null)
+                    FocusPeerCommand.Execute(e);
+            }), true);
+
             var bindBackCol = new Binding
             {
                 Path = new PropertyPath("Background"),
@@ -1123,12 +1141,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
                     newLayout = PossibleLayouts.FirstOrDefault(x => x.Kind == layout.Kind);
                 else
                 {
-                    newLayout = CreateCustomLayout();
+                    // The logic is read twice at start (the desktop layout's, then the widget's own file), so
+                    // the custom layout read first is reused.
+                    newLayout = PossibleLayouts.FirstOrDefault(x => x.IsCustom);
+                    if (newLayout == null)
+                        PossibleLayouts.Insert(0, newLayout = CreateCustomLayout());
                     newLayout.Name = layout.Name;
 
                     newLayout.PositionsByItem = layout.PositionsByItem;
-
-                    PossibleLayouts.Insert(0, newLayout);
                 }
                 if (newLayout != null)
                 {
