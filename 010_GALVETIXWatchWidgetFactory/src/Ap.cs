@@ -135,7 +135,7 @@ namespace GALVETIX.Watch.WidgetFactory
             var contextMenu = contextMenuControl.PopupContent as ItemsControl;
             if (contextMenu != null)
             {
-              CreateItems(contextMenu.Items, obj, hwidget.ContextMenuViewType);
+              CreateItems(contextMenu.Items, obj, hwidget.ContextMenuViewType, contextMenuControl);
             }
           }
         }
@@ -195,7 +195,7 @@ namespace GALVETIX.Watch.WidgetFactory
         ContextMenuViewType widgetType;
         if (TryFindMonObj(contextMenu, null, out obj) && TryFindWidgetType(contextMenu, out widgetType))
         {
-          CreateItems(contextMenu.Items, obj, widgetType);
+          CreateItems(contextMenu.Items, obj, widgetType, contextMenu.PlacementTarget);
           // When no item applies, the popup is collapsed and closed so that an empty menu frame is
           // not shown.
           if (contextMenu.Items.Count == 0)
@@ -252,7 +252,7 @@ namespace GALVETIX.Watch.WidgetFactory
         ContextMenuViewType widgetType;
         if (TryFindMonObj(fe, e, out obj) && TryFindWidgetType(fe, out widgetType))
         {
-          CreateItems(fe.ContextMenu.Items, obj, widgetType);
+          CreateItems(fe.ContextMenu.Items, obj, widgetType, fe);
           if (fe.ContextMenu.Items.Count == 0)
           {
             e.Handled = true;
@@ -294,13 +294,16 @@ namespace GALVETIX.Watch.WidgetFactory
 
     #region helpers
     /// <summary>
-    /// Always replaces the whole collection, so opening the menu again never stacks items.
+    /// Always replaces the whole collection, so opening the menu again never stacks items. Each item
+    /// gets the element the menu was opened on, through which its action finds its window and desktop.
     /// </summary>
-    static void CreateItems(ItemCollection c, IMonitoringObject obj, ContextMenuViewType widgetType)
+    static void CreateItems(ItemCollection c, IMonitoringObject obj, ContextMenuViewType widgetType, DependencyObject host)
     {
       c.Clear();
       foreach (Control item in MonObjectContextMenuConverter.Instance.Convert(obj, widgetType))
       {
+        if (item is BaseMenuDataItem md)
+          md.AssociatedUIObject = host;
         c.Add(item);
       }
     }

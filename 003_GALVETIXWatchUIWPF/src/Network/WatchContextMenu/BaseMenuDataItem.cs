@@ -21,9 +21,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.WatchContextMenu
 {
     public class BaseMenuDataItem : MenuItem
     {
+        /// <summary>
+        /// The element the menu was opened on; it passes down to a group's sub items.
+        /// </summary>
         public static readonly DependencyProperty AssociatedUIObjectProperty =
             DependencyProperty.Register(
-                "AssociatedUIObject", typeof (DependencyObject), typeof (BaseMenuDataItem), new PropertyMetadata());
+                "AssociatedUIObject", typeof (DependencyObject), typeof (BaseMenuDataItem), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.Inherits));
 
         public static readonly DependencyProperty IconModeProperty =
             DependencyProperty.Register("IconMode", typeof(IconMode), typeof(BaseMenuDataItem), new PropertyMetadata(IconMode.Unset));

@@ -231,6 +231,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 					  // so uncommitted input is not left in the editor.
 					  SelectedItem.Hide();
 					  FinishEditing(m_tree.SelectedItem);
+					  RevertConfiguration(this);
 				  }
                   ,
                   o => CanExecuteWhenLocked(o) && HasChanges()
