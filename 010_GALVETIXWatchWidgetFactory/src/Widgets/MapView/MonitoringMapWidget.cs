@@ -2504,6 +2504,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       // this value.
       m_mapControl.Map.Environment.MinZoom = 3;
       m_mapControl.Map.Flags.ShowRuler = false;
+      // Another map chosen in the list (Current takes its settings) is drawn at once.
+      m_mapControl.Map.Invalidate();
 
       if (args != null && args.PropertyName.Equals("ShowGlobalGrid"))
       {

@@ -34,6 +34,7 @@ using GALVETIX.Watch.UI.WPF.Network.Objects;
 using GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch;
 using GALVETIX.Watch.UI.WPF.Network.Objects.Visitors;
 using GALVETIX.Watch.UI.WPF.Network.Services.Messaging;
+using GALVETIX.Watch.WidgetFactory.Controls;
 using GALVETIX.Watch.WidgetFactory.Controls.FeedListBox;
 using GALVETIX.Watch.WidgetFactory.Controls.LiveGrid;
 using GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer;
@@ -88,6 +89,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 			base.OnApplyTemplate();
 			m_feedList = Template.FindName("feedList", this) as FeedListBoxControl;
 			m_feedTable = Template.FindName("feedTable", this) as LiveGridControl;
+			// The voice control plays the selected slot's audio; the feed of the slot left is released.
+			if (m_feedList != null && Template.FindName("voice", this) is OnlineVoiceControl voice)
+			{
+				m_feedList.SelectionChanged += (s, e) =>
+				{
+					voice.Feed?.Dispose();
+					voice.Feed = m_feedList.SelectedFeed == null ? null : Envr.DefaultNetwork.GetOrAddAudioFeed(m_feedList.SelectedFeed.Owner.GetNode());
+				};
+			}
 			// A layout read by DeserializeProperties before the template exists is kept in
 			// m_gridLayout and applied only once the grid is found.
 			if (m_feedTable != null && m_gridLayout != null)

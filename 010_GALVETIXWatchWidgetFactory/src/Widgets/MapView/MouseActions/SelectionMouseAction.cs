@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using GALVETIX.Map.Wpf;
 
 using GALVETIX.Watch.Materials.Infrastructure;
 using GALVETIX.Watch.UI.WPF.Network.Objects;
@@ -75,6 +76,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.MouseActions {
                     }
                     selected = selectable != null;
                 }
+            }
+
+            // A press on no object drags the map: under WATCH_HACK the map control leaves that to
+            // the actions, as SetLocationMouseAction does off its object.
+            if (!selected && InputElement is MapControl mapControl) {
+                mapControl.m_moveStartPoint = mapControl.PointToScreen(point);
+                IsMapMoveEnabled(true, mapControl);
             }
 
             // All work is synchronous; a completed task is returned.

@@ -29,7 +29,17 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
             m_cancelCommand = new CancelAsyncCommand();
         }
 
-        public event EventHandler CanExecuteChanged;
+        private EventHandler m_canExecuteChanged;
+
+        /// <summary>
+        /// Raised by <see cref="RaiseCanExecuteChanged"/> and, as <see cref="ActionCommand{T}"/>'s, whenever WPF asks the
+        /// commands again.
+        /// </summary>
+        public event EventHandler CanExecuteChanged
+        {
+            add { m_canExecuteChanged += value; CommandManager.RequerySuggested += value; }
+            remove { m_canExecuteChanged -= value; CommandManager.RequerySuggested -= value; }
+        }
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -136,7 +146,7 @@ namespace GALVETIX.Common.WPF.Framework.Commands.AsyncCommand
 
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            m_canExecuteChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected void OnPropertyChanged(string propertyName)
