@@ -1168,10 +1168,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
         {
             if (obj is RdacAlarmStatus status && status != RdacAlarmStatus.Normal)
             {
-                // The filter compares the Alarm field with the status name as text, e.g. Major
-                // gives Alarm = "Major". Normal and any non-status argument clear the filter
+                // The filter keeps the rows whose Status (the alarm column) is the given one, e.g.
+                // Major gives Status = Major. Normal and any non-status argument clear the filter
                 // instead.
-                Grid.FilterCriteria = new BinaryOperator("Alarm", status.ToString());
+                Grid.FilterCriteria = new BinaryOperator("Status", status);
             }
             else
             {

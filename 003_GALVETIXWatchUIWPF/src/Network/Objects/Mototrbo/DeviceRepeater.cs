@@ -63,7 +63,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
         public ObservableCollection<IRegion> OutboundRegions { get; } = new ObservableCollection<IRegion>();
 
         public RepeaterDiagnosticInfo Diagnostic { get; set; } = RepeaterDiagnosticInfo.Empty;
-        public ObservableCollection<AlarmData> Alarms { get; } = new ObservableCollection<AlarmData>();
+        /// <summary>
+        /// The state's alarms: what the alarms topic loads lands where the alarm panel, the status
+        /// and the counters read.
+        /// </summary>
+        public ObservableCollection<AlarmData> Alarms => State.Alarms;
 
         public ObservableCollection<MototrboChannel> Channels { get; } = new ObservableCollection<MototrboChannel>();
 

@@ -20,7 +20,7 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Statuses
 		public StatusesParams(bool isSla)
 		{
 			this.IsSla = isSla;
-			this.SelectedStatus = this.IsSla ? FilterIMStatuses.All : FilterIMStatuses.MyOpenIncidents;
+			this.SelectedStatus = this.IsSla ? FilterIMStatuses.SLAAll : FilterIMStatuses.MyOpenIncidents;
 		}
 
 		/// <summary>
@@ -42,11 +42,11 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Statuses
 		}
 
 		/// <summary>
-		/// Matches the constructor defaults: SLA filters show All, the others MyOpenIncidents.
+		/// Matches the constructor defaults: SLA filters show SLAAll, the others MyOpenIncidents.
 		/// </summary>
 		public override void ResetValues()
 		{
-			this.SelectedStatus = this.IsSla ? FilterIMStatuses.All : FilterIMStatuses.MyOpenIncidents;
+			this.SelectedStatus = this.IsSla ? FilterIMStatuses.SLAAll : FilterIMStatuses.MyOpenIncidents;
 		}
 
 		public override ModelItemType GetObjType()
