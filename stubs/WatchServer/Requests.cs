@@ -64,6 +64,11 @@ using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Helper;
+using GALVETIX.Shared.Smtp;
+using GALVETIX.Watch.Objects.Config;
+using MailKit.Net.Smtp;
+using MailKit.Security;
+using MimeKit;
 
 namespace WatchServer
 {
@@ -131,15 +136,12 @@ namespace WatchServer
 
             // Accounts, users and bans
             route<GetAccountsRequest, GetAccountsResponse>(load);
-            route<GetAccountsExtendedRequest, GetAccountsExtendedResponse>(c => new GetAccountsExtendedResponse
-            {
-                Items = records<Account>().Select(a => new AccountExtendedInfo(a, records<AccountOperationInfo>().Where(o => o.Target == a.Guid))).ToList(),
-            });
+            route<GetAccountsExtendedRequest, GetAccountsExtendedResponse>(c => new GetAccountsExtendedResponse { Items = extendedAccounts() });
             route<GetUsersRequest, GetUsersResponse>(c => new GetUsersResponse { Users = m_users.Values.ToList() });
-            route<AccountAddRequest, AccountAddResponse>(save(exists: false));
-            route<AccountEditRequest, AccountEditResponse>(save(exists: true));
-            route<BanAccountRequest, BanAccountResponse>(c => ban(c, ((BanAccountRequest)c.Request).Target, AccountOp.Ban, ((BanAccountRequest)c.Request).Ban));
-            route<RemoveBanRequest, RemoveBanResponse>(c => ban(c, ((RemoveBanRequest)c.Request).Target, AccountOp.Unban, null));
+            route<AccountAddRequest, AccountAddResponse>(c => accountsChanged(save(exists: false)(c)));
+            route<AccountEditRequest, AccountEditResponse>(c => accountsChanged(editAccount(c)));
+            route<BanAccountRequest, BanAccountResponse>(c => accountsChanged(ban(c, ((BanAccountRequest)c.Request).Target, AccountOp.Ban, ((BanAccountRequest)c.Request).Ban)));
+            route<RemoveBanRequest, RemoveBanResponse>(c => accountsChanged(ban(c, ((RemoveBanRequest)c.Request).Target, AccountOp.Unban, null)));
             route<ForgetAllDevicesRequest, ForgetAllDevicesResponse>(forgetDevices);
 
             // Aliases, tags and ranges
@@ -158,7 +160,13 @@ namespace WatchServer
 
             // E-mail, notification presets, incidents, detection rules and SLA
             route<EmailSettingsLoadRequest, EmailSettingsLoadResponse>(load);
-            route<EmailSettingsEditRequest, EmailSettingsEditResponse>(save(typeof(EmailSettingsLoadResponse)));
+            route<EmailSettingsEditRequest, EmailSettingsEditResponse>(c =>
+            {
+                // The page sends one side; the answer holds both, as now stored.
+                save(typeof(EmailSettingsLoadResponse))(c);
+                var settings = (EmailSettingsLoadResponse)stored(typeof(EmailSettingsLoadResponse));
+                return new EmailSettingsEditResponse { ConfigEmail = settings.ConfigEmail, ConfigEmailIncoming = settings.ConfigEmailIncoming };
+            });
             route<EmailGroupLoadRequest, EmailGroupLoadResponse>(load);
             route<EmailGroupEditRequest, EmailGroupEditResponse>(save());
             route<PresetLoadRequest, PresetLoadResponse>(load);
@@ -168,7 +176,7 @@ namespace WatchServer
             route<NotificationRecordEditRequest, NotificationRecordEditResponse>(editNotification);
             route<IncidentRecordsRequest, IncidentRecordsResponse>(load);
             route<IncidentIMRequest, IncidentIMResponse>(incident);
-            route<IncidentEditRequest, IncidentEditResponse>(save(exists: true));
+            route<IncidentEditRequest, IncidentEditResponse>(editIncident);
             route<IncidentArchiveRequest, IncidentArchiveResponse>(archive);
             route<DetectionRulesRequest, DetectionRulesResponse>(load);
             route<DetectionRuleAddOrUpdateRequest, DetectionRuleAddOrUpdateResponse>(save());
@@ -267,8 +275,9 @@ namespace WatchServer
 
         /// <summary>
         /// A save: each item the request carries replaces the record with its key (Guid, else Id)
-        /// or is added; "Remove" ids go; any other value replaces the member of its class in the
-        /// target's stored answer. Members the response shares with the request echo it.
+        /// or is added, a new one (Id 0) under the next free Id; an item sent as deleted and "Remove"
+        /// ids go; any other value replaces the member of its class in the target's stored answer.
+        /// Members the response shares with the request echo it.
         /// </summary>
         private Func<Call, ResponseBase> save(Type target = null, bool? exists = null)
         {
@@ -284,6 +293,10 @@ namespace WatchServer
                     {
                         foreach (var item in elementType != null ? (IEnumerable)value : new[] { value })
                         {
+                            if (Equals(Member.Key(item), 0))
+                            {
+                                Member.Of(item.GetType()).First(m => m.Name == "Id").Set(item, items.Cast<object>().Select(x => (int)Member.Key(x)).DefaultIfEmpty().Max() + 1);
+                            }
                             var index = items.Cast<object>().ToList().FindIndex(x => Equals(Member.Key(x), Member.Key(item)));
                             if (exists == true && index < 0)
                             {
@@ -293,7 +306,11 @@ namespace WatchServer
                             {
                                 return fail(c, $"{item.GetType().Name} {Member.Key(item)} exists already");
                             }
-                            if (index < 0) items.Add(item); else items[index] = item;
+                            if (Member.Of(item.GetType()).FirstOrDefault(m => m.Name == "IsDeleted")?.Get(item) is true)
+                            {
+                                if (index >= 0) items.RemoveAt(index);
+                            }
+                            else if (index < 0) items.Add(item); else items[index] = item;
                         }
                         foreach (var item in items.Cast<object>().Where(x => remove?.Contains((int)Member.Key(x)) == true).ToList())
                         {
@@ -416,6 +433,59 @@ namespace WatchServer
             return c.Response;
         }
 
+        /// <summary>
+        /// An edit changes what its options name: the password hash only when it was changed (the
+        /// lists carry a placeholder for it); a delete takes the account off the list.
+        /// </summary>
+        private ResponseBase editAccount(Call c)
+        {
+            var request = (AccountEditRequest)c.Request;
+            var accounts = m_records[typeof(Account)];
+            var stored = records<Account>().FirstOrDefault(a => a.Guid == request.Account.Guid);
+            if (stored == null)
+            {
+                return fail(c, "There is no account " + request.Account.Login);
+            }
+            if (request.Options.HasFlag(AccountUpdateOptions.IsDeleted))
+            {
+                accounts.Remove(stored);
+                return c.Response;
+            }
+            if (!request.Options.HasFlag(AccountUpdateOptions.PasswordChanged))
+            {
+                request.Account.PasswordHash = stored.PasswordHash;
+                request.Account.EncryptedMobilePassword = stored.EncryptedMobilePassword;
+            }
+            accounts[accounts.IndexOf(stored)] = request.Account;
+            return c.Response;
+        }
+
+        private List<AccountExtendedInfo> extendedAccounts()
+        {
+            return records<Account>().Select(a => new AccountExtendedInfo(a, records<AccountOperationInfo>().Where(o => o.Target == a.Guid))).ToList();
+        }
+
+        /// <summary>
+        /// After a change to the accounts each signed-in console gets the new list: the accounts
+        /// page reloads on it.
+        /// </summary>
+        private ResponseBase accountsChanged(ResponseBase response)
+        {
+            if (response.Success)
+            {
+                push(CommandEnum.EVENT_ACCOUNTS_CHANGED, new AccountsChangedEventArgs(extendedAccounts()).Serialize);
+            }
+            return response;
+        }
+
+        private void push(CommandEnum e, Action<BinaryWriter> write)
+        {
+            foreach (var connection in connections().Where(x => m_users.ContainsKey(x.SessionId)))
+            {
+                connection.Push(e, write);
+            }
+        }
+
         private ResponseBase importAliases(Call c)
         {
             var request = (ImportAliasesRequest)c.Request;
@@ -449,18 +519,32 @@ namespace WatchServer
             return response;
         }
 
+        /// <summary>
+        /// Sends the test mail through the SMTP server of the request's settings; its error is the
+        /// answer's.
+        /// </summary>
         private ResponseBase testMessage(Call c)
         {
             var request = (SendTestMessageRequest)c.Request;
-            var response = (SendTestMessageResponse)c.Response;
-            // The stand-in commands no mail server: a usable setting is all it checks.
-            if (request.ConfigEmail?.Enabled != true || string.IsNullOrEmpty(request.ConfigEmail.SmtpServer) || string.IsNullOrEmpty(request.Email))
+            var config = request.ConfigEmail ?? new ConfigEmail();
+            try
             {
-                response.ErrorMessage = "E-mail is not enabled, or has no server or recipient";
-                return fail(c, response.ErrorMessage);
+                using (var smtp = new SmtpClient())
+                {
+                    smtp.Connect(config.SmtpServer, config.SmtpPort, config.SmtpEcrypt == SmtpEncrypt.TLS ? SecureSocketOptions.SslOnConnect
+                        : config.SmtpEcrypt == SmtpEncrypt.STARTTLS ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
+                    if (!string.IsNullOrEmpty(config.SmtpLogin)) smtp.Authenticate(config.SmtpLogin, config.SmtpPassword);
+                    smtp.Send(new MimeMessage(new[] { MailboxAddress.Parse(config.Sender) }, new[] { MailboxAddress.Parse(request.Email) }, "Test message",
+                        new TextPart("plain") { Text = "Test message from the monitoring server" }));
+                    smtp.Disconnect(true);
+                }
             }
-            Console.WriteLine("{0}: test message to {1} through {2}", c.Account.Login, request.Email, request.ConfigEmail.SmtpServer);
-            return response;
+            catch (Exception ex)
+            {
+                ((SendTestMessageResponse)c.Response).ErrorMessage = ex.Message;
+                return fail(c, ex.Message);
+            }
+            return c.Response;
         }
 
         /// <summary>
@@ -516,6 +600,33 @@ namespace WatchServer
                 return fail(c, "There is no incident " + guid);
             }
             ((IncidentIMResponse)c.Response).Source = record;
+            return c.Response;
+        }
+
+        /// <summary>
+        /// An edit replaces the incident, adds the change and its comment to the stored history,
+        /// stamps its edit (and close) time and goes to every signed-in console.
+        /// </summary>
+        private ResponseBase editIncident(Call c)
+        {
+            var request = (IncidentEditRequest)c.Request;
+            var incidents = m_records[typeof(IncidentRecord)];
+            var old = records<IncidentRecord>().FirstOrDefault(x => x.Guid == request.Incident.Guid);
+            if (old == null)
+            {
+                return fail(c, "There is no incident " + request.Incident.Guid);
+            }
+            var incident = request.Incident;
+            var now = DateTimeEx.Now;
+            incident.EditDateTime = now;
+            incident.CloseDateTime = incident.Status == IncidentStatus.Closed ? old.CloseDateTime ?? now : (DateTimeEx?)null;
+            incident.History = old.History.Append(new IncidentChangeLogRecord(old, incident, request.Comment, request.UserLogin)
+            {
+                Id = records<IncidentRecord>().SelectMany(x => x.History).Select(x => x.Id).DefaultIfEmpty().Max() + 1,
+                CreationDateTime = now,
+            }).ToList();
+            incidents[incidents.IndexOf(old)] = incident;
+            push(CommandEnum.EVENT_INCIDENT_CHANGED, new IncidentChangedEventArgs(incident).Serialize);
             return c.Response;
         }
 

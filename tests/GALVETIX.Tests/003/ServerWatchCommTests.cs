@@ -43,11 +43,12 @@ namespace GALVETIX.Tests.WatchUI
             Assert.Equal(ConnectionStatus.Connected, m_comm.State.ClientStatus);
 
             // DeviceServerWatch.UpdateHierarchy takes the top node as the server itself and merges
-            // its children under the server: here the data file's system and its two repeaters.
+            // its children under the server: here the data file's IP site and its two repeaters
+            // (then its Capacity Max system).
             var tree = await m_comm.LoadHierarchy(CancellationToken.None);
             Assert.IsType<GALVETIX.Watch.Objects.Rest.Data.ServerWatch>(tree.Data);
             Assert.Equal(WatchKey.ServerWatch, tree.Data.Wid);
-            var system = Assert.Single(tree.Items);
+            var system = tree.Items[0];
             Assert.Equal("IP Site North", ((IDataWithState)system.Data).State.Name);
             Assert.Equal(new[] { ConnectionStatus.Connected, ConnectionStatus.Disconnected }, system.Items.Select(n => ((IDataWithState)n.Data).State.ClientStatus).ToArray());
         }

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Linq;
+using System.Text;
 using System.Threading.Tasks;
 using GALVETIX.Shared.Network;
 using GALVETIX.Shared.Network.Client;
@@ -14,6 +15,8 @@ using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Commands.AuthServer;
+using GALVETIX.Watch.Objects.Commands.Notifications;
+using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByGroup;
 using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
@@ -26,8 +29,9 @@ using Xunit;
 namespace GALVETIX.Tests.ClientAPI
 {
     /// <summary>
-    /// The WatchServer stand-in, started on a free port with the data files shipped beside it
-    /// (accounts operator/operator and supervisor/supervisor); stopped on Dispose.
+    /// The WatchServer stand-in, started as the README starts it: from its own output folder, on a
+    /// free port, with the data files shipped beside it (accounts operator/operator and
+    /// supervisor/supervisor); stopped on Dispose.
     /// </summary>
     public sealed class WatchServerProcess : IDisposable
     {
@@ -41,7 +45,12 @@ namespace GALVETIX.Tests.ClientAPI
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
 
-            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(WatchServerProcess).Assembly.CodeBase).LocalPath), "WatchServer.exe");
+            // The tests' folder is .build/SLOT/bin/GALVETIX.Tests/CONFIG/TFM, the stand-in's beside it;
+            // without a slot it is tests/GALVETIX.Tests/bin/CONFIG/TFM, the stand-in's stubs/WatchServer/bin/CONFIG/TFM.
+            var tests = Path.GetDirectoryName(new Uri(typeof(WatchServerProcess).Assembly.CodeBase).LocalPath);
+            var build = Path.Combine(Path.GetFileName(Path.GetDirectoryName(tests)), Path.GetFileName(tests));
+            string exe = new[] { Path.Combine(tests, "../../../WatchServer", build), Path.Combine(tests, "../../../../../stubs/WatchServer/bin", build) }
+                .Select(folder => Path.GetFullPath(Path.Combine(folder, "WatchServer.exe"))).First(File.Exists);
             bool mono = Type.GetType("Mono.Runtime") != null;
             m_server = Process.Start(new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + Port)
             {
@@ -88,10 +97,10 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.Equal("operator@localhost", m_client.User.Account.Email);
             Assert.Equal(-130d, m_client.MinRssi.Value);
             // The data file's tree, topped by the server itself (the console merges the reply's
-            // children under its server object): one system with two repeaters of two slots each,
-            // in the states the file gives, and none licensed (the stand-in has no licence).
+            // children under its server object): an IP site with two repeaters of two slots each,
+            // in the states the file gives, and a Capacity Max system; none licensed (the stand-in has no licence).
             var tree = JsonSerializer.ReadDtoTree(m_client.LoadDevices());
-            Assert.Equal(8, tree.Count);
+            Assert.Equal(9, tree.Count);
             Assert.Equal(WatchKey.ServerWatch, tree.Data.Wid);
             var repeaters = tree.Items[0].Items.Select(n => ((IDataWithState)n.Data).State).ToList();
             Assert.Equal(ConnectionStatus.Connected, repeaters[0].ClientStatus);
@@ -126,6 +135,48 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.Equal(TimeSpan.FromSeconds(45), all[0].TotalVoiceUsage);
             var second = Assert.Single(report(new DateTimeEx(2026, 1, 21), new DateTimeEx(2026, 1, 23)).Items);
             Assert.Equal(1, second.TotalVoiceCalls);
+        }
+
+        [Fact]
+        public void TestMessage_GoesThroughTheSettingsSmtpServer()
+        {
+            // An SMTP server on 127.0.0.1 that takes one mail and keeps the lines it is sent.
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var received = Task.Run(() =>
+            {
+                var lines = new List<string>();
+                using (var tcp = listener.AcceptTcpClient())
+                using (var reader = new StreamReader(tcp.GetStream(), Encoding.ASCII))
+                using (var writer = new StreamWriter(tcp.GetStream(), Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true })
+                {
+                    writer.WriteLine("220 ready");
+                    for (string line; (line = reader.ReadLine()) != null && line != "QUIT";)
+                    {
+                        lines.Add(line);
+                        if (line == "DATA")
+                        {
+                            writer.WriteLine("354 go on");
+                            while ((line = reader.ReadLine()) != ".") lines.Add(line);
+                        }
+                        writer.WriteLine("250 ok");
+                    }
+                    writer.WriteLine("221 bye");
+                }
+                return lines;
+            });
+            connect("supervisor", "supervisor");
+
+            var response = m_client.ExecuteSyncCommand<SendTestMessageRequest, SendTestMessageResponse>(new SendTestMessageRequest
+            {
+                Email = "engineers@localhost",
+                ConfigEmail = new ConfigEmail { Enabled = true, Sender = "watch@localhost", SmtpServer = "127.0.0.1", SmtpPort = ((IPEndPoint)listener.LocalEndpoint).Port },
+            });
+
+            Assert.True(response.Success, response.ErrorMessage);
+            Assert.True(received.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Contains("RCPT TO:<engineers@localhost>", received.Result);
+            listener.Stop();
         }
 
         [Fact]
