@@ -1,7 +1,9 @@
 // Stand-in for DevExpress WPF charts (not served by a registry): the members this project calls.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -94,6 +96,12 @@ namespace DevExpress.Xpf.Charts
             item.Series = m_series;
         }
 
+        protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnCollectionChanged(e);
+            m_series.Diagram?.Chart?.InvalidateShownPoints();
+        }
+
         public void AddRange(IEnumerable<SeriesPoint> points)
         {
             foreach (var point in points)
@@ -113,12 +121,72 @@ namespace DevExpress.Xpf.Charts
             set { SetValue(DisplayNameProperty, value); }
         }
 
+        public static readonly DependencyProperty DataSourceProperty =
+            DependencyProperty.Register("DataSource", typeof(object), typeof(Series), new PropertyMetadata(null, (d, e) =>
+            {
+                var series = (Series)d;
+                if (e.OldValue is INotifyCollectionChanged oldItems)
+                    oldItems.CollectionChanged -= series.OnDataSourceCollectionChanged;
+                if (e.NewValue is INotifyCollectionChanged newItems)
+                    newItems.CollectionChanged += series.OnDataSourceCollectionChanged;
+                series.LoadDataSource();
+            }));
+
+        private string m_argumentDataMember;
+        private string m_valueDataMember;
+
         public Series()
         {
             Points = new SeriesPointCollection(this);
         }
 
         public SeriesPointCollection Points { get; }
+
+        internal Diagram Diagram { get; set; }
+
+        /// <summary>The items the points are made of (a point an item), read through ArgumentDataMember and ValueDataMember.</summary>
+        public object DataSource
+        {
+            get { return GetValue(DataSourceProperty); }
+            set { SetValue(DataSourceProperty, value); }
+        }
+
+        public string ArgumentDataMember
+        {
+            get { return m_argumentDataMember; }
+            set
+            {
+                m_argumentDataMember = value;
+                LoadDataSource();
+            }
+        }
+
+        public string ValueDataMember
+        {
+            get { return m_valueDataMember; }
+            set
+            {
+                m_valueDataMember = value;
+                LoadDataSource();
+            }
+        }
+
+        private void OnDataSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            LoadDataSource();
+        }
+
+        /// <summary>The points again from DataSource: an item's argument and value are its ArgumentDataMember and
+        /// ValueDataMember properties.</summary>
+        private void LoadDataSource()
+        {
+            if (!(DataSource is IEnumerable items) || ArgumentDataMember == null || ValueDataMember == null)
+                return;
+            Points.Clear();
+            foreach (var item in items)
+                Points.Add(new SeriesPoint(Convert.ToString(DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ArgumentDataMember)),
+                    Convert.ToDouble(DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ValueDataMember))));
+        }
 
         public bool Visible { get; set; } = true;
 
@@ -458,6 +526,16 @@ namespace DevExpress.Xpf.Charts
 
     public class Diagram : ChartElement
     {
+        public Diagram()
+        {
+            Series.CollectionChanged += (s, e) =>
+            {
+                foreach (var series in Series)
+                    series.Diagram = this;
+                Chart?.InvalidateShownPoints();
+            };
+        }
+
         public ObservableCollection<Series> Series { get; } = new ObservableCollection<Series>();
 
         internal ChartControl Chart { get; set; }
@@ -694,9 +772,66 @@ namespace DevExpress.Xpf.Charts
     {
     }
 
+    /// <summary>A point as a chart's default template lists it: its series and point, its share of the largest
+    /// value (the length of its bar) and its colour.</summary>
+    public class ShownPoint
+    {
+        internal ShownPoint(Series series, SeriesPoint point, double share, Brush brush)
+        {
+            Series = series;
+            Point = point;
+            Share = share;
+            Brush = brush;
+        }
+
+        public Series Series { get; }
+        public SeriesPoint Point { get; }
+        public double Share { get; }
+        public Brush Brush { get; }
+    }
+
     /// <summary>A chart: a diagram of series, titles, legends and annotations.</summary>
     public class ChartControl : Control, DevExpress.Xpf.Printing.IPrintableControl
     {
+        private static readonly DependencyPropertyKey ShownPointsKey =
+            DependencyProperty.RegisterReadOnly("ShownPoints", typeof(IList<ShownPoint>), typeof(ChartControl), new PropertyMetadata(null));
+
+        private bool m_shownPointsPending;
+
+        static ChartControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ChartControl), new FrameworkPropertyMetadata(typeof(ChartControl)));
+        }
+
+        /// <summary>What the default template lists: each shown series' points.</summary>
+        public IList<ShownPoint> ShownPoints => (IList<ShownPoint>)GetValue(ShownPointsKey.DependencyProperty);
+
+        /// <summary>ShownPoints are made again once the current changes to the series are done. A point takes its
+        /// own brush, else its series', else the palette's colour for the point (pies) or the series.</summary>
+        internal void InvalidateShownPoints()
+        {
+            if (m_shownPointsPending)
+                return;
+            m_shownPointsPending = true;
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                m_shownPointsPending = false;
+                var series = Diagram?.Series.Where(s => s.Visible).ToList() ?? new List<Series>();
+                var max = series.SelectMany(s => s.Points).Select(p => Math.Abs(p.Value)).DefaultIfEmpty(0).Max();
+                var shown = new List<ShownPoint>();
+                for (int i = 0; i < series.Count; i++)
+                {
+                    for (int j = 0; j < series[i].Points.Count; j++)
+                    {
+                        var point = series[i].Points[j];
+                        var brush = point.Brush ?? series[i].Brush ?? (Palette?.Colors.Count > 0 ? new SolidColorBrush(Palette[series[i] is PieSeries ? j : i]) : null);
+                        shown.Add(new ShownPoint(series[i], point, max > 0 ? Math.Abs(point.Value) / max : 0, brush));
+                    }
+                }
+                SetValue(ShownPointsKey, shown);
+            }));
+        }
+
         IList<string> DevExpress.Xpf.Printing.IPrintableControl.GetPrintHeaders()
         {
             return new List<string> { "Series", "Argument", "Value" };
@@ -714,6 +849,7 @@ namespace DevExpress.Xpf.Charts
                 {
                     if (e.NewValue is Diagram diagram)
                         diagram.Chart = (ChartControl)d;
+                    ((ChartControl)d).InvalidateShownPoints();
                 }));
 
         public Diagram Diagram
@@ -735,9 +871,11 @@ namespace DevExpress.Xpf.Charts
 
         public event EventHandler<AxisScaleChangedEventArgs> AxisScaleChanged;
 
-        /// <summary>The pane and the nearest series point (by argument) under point.</summary>
+        /// <summary>The pane and the series point under point: the one listed there, else the nearest (by argument).</summary>
         public ChartHitInfo CalcHitInfo(Point point)
         {
+            if ((InputHitTest(point) as FrameworkElement)?.DataContext is ShownPoint shown)
+                return new ChartHitInfo(Diagram, (Diagram as XYDiagram2D)?.DefaultPane, shown.Series, shown.Point);
             if (!(Diagram is XYDiagram2D xy))
                 return new ChartHitInfo(Diagram, null, null, null);
             var pane = xy.Panes.FirstOrDefault(p => p.Bounds.Contains(point))

@@ -31,13 +31,21 @@ namespace DevExpress.Xpf.Core
 
     public delegate void TabControlSelectionChangedEventHandler(object sender, TabControlSelectionChangedEventArgs e);
 
-    /// <summary>A tab control: its items are tabs (DXTabItem); one of them is selected.</summary>
+    /// <summary>A tab control: its items are tabs (DXTabItem); one of them is selected (the first, until another is).</summary>
     public class DXTabControl : ItemsControl
     {
         public static readonly DependencyProperty SelectedIndexProperty =
             DependencyProperty.Register("SelectedIndex", typeof(int), typeof(DXTabControl),
                 new FrameworkPropertyMetadata(-1, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
                     (d, e) => ((DXTabControl)d).OnSelectedIndexChanged((int)e.OldValue, (int)e.NewValue)));
+
+        private static readonly DependencyPropertyKey SelectedContainerKey =
+            DependencyProperty.RegisterReadOnly("SelectedContainer", typeof(DXTabItem), typeof(DXTabControl), new PropertyMetadata(null));
+
+        static DXTabControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DXTabControl), new FrameworkPropertyMetadata(typeof(DXTabControl)));
+        }
 
         public int SelectedIndex
         {
@@ -48,15 +56,37 @@ namespace DevExpress.Xpf.Core
         public object SelectedItem => SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null;
 
         /// <summary>The tab that holds the selected item.</summary>
-        public DXTabItem SelectedContainer =>
-            SelectedItem as DXTabItem ?? (SelectedIndex >= 0 ? ItemContainerGenerator.ContainerFromIndex(SelectedIndex) as DXTabItem : null);
+        public DXTabItem SelectedContainer => (DXTabItem)GetValue(SelectedContainerKey.DependencyProperty);
 
         public event TabControlSelectionChangedEventHandler SelectionChanged;
 
+        private DXTabItem ContainerAt(int index)
+        {
+            return index >= 0 && index < Items.Count ? Items[index] as DXTabItem ?? ItemContainerGenerator.ContainerFromIndex(index) as DXTabItem : null;
+        }
+
+        /// <summary>The tab at newIndex is the selected one, the others are not.</summary>
         private void OnSelectedIndexChanged(int oldIndex, int newIndex)
         {
+            for (int i = 0; i < Items.Count; i++)
+                ContainerAt(i)?.SetCurrentValue(DXTabItem.IsSelectedProperty, i == newIndex);
+            SetValue(SelectedContainerKey, ContainerAt(newIndex));
             object oldItem = oldIndex >= 0 && oldIndex < Items.Count ? Items[oldIndex] : null;
             SelectionChanged?.Invoke(this, new TabControlSelectionChangedEventArgs(oldIndex, newIndex, oldItem, SelectedItem));
+        }
+
+        protected override void OnItemsChanged(System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            if (SelectedIndex < 0 && Items.Count > 0)
+                SetCurrentValue(SelectedIndexProperty, 0);
+        }
+
+        protected override void PrepareContainerForItemOverride(DependencyObject element, object item)
+        {
+            base.PrepareContainerForItemOverride(element, item);
+            if (ReferenceEquals(item, SelectedItem))
+                SetValue(SelectedContainerKey, element);
         }
 
         protected override bool IsItemItsOwnContainerOverride(object item)
@@ -70,10 +100,29 @@ namespace DevExpress.Xpf.Core
         }
     }
 
+    /// <summary>A tab: its Header is shown in the tab control's row of tabs, its Content when it is selected; a click
+    /// selects it.</summary>
     public class DXTabItem : HeaderedContentControl
     {
         public static readonly DependencyProperty IsSelectedProperty =
-            DependencyProperty.Register("IsSelected", typeof(bool), typeof(DXTabItem), new PropertyMetadata(false));
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(DXTabItem), new PropertyMetadata(false, (d, e) =>
+            {
+                var tab = (DXTabItem)d;
+                var owner = ItemsControl.ItemsControlFromItemContainer(tab) as DXTabControl ?? tab.Parent as DXTabControl;
+                if ((bool)e.NewValue && owner != null)
+                    owner.SelectedIndex = owner.Items.Contains(tab) ? owner.Items.IndexOf(tab) : owner.ItemContainerGenerator.IndexFromContainer(tab);
+            }));
+
+        static DXTabItem()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(DXTabItem), new FrameworkPropertyMetadata(typeof(DXTabItem)));
+        }
+
+        protected override void OnMouseLeftButtonDown(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            IsSelected = true;
+        }
 
         public bool IsSelected
         {

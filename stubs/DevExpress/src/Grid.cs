@@ -103,6 +103,9 @@ namespace DevExpress.Xpf.Grid
         /// <summary>The binding that gives the cell values (instead of FieldName).</summary>
         public System.Windows.Data.BindingBase Binding { get; set; }
 
+        /// <summary>The template of the column's cells; a cell's DataContext is its EditGridCellData.</summary>
+        public DataTemplate CellTemplate { get; set; }
+
         /// <summary>The header's width as laid out; NaN until the header is measured.</summary>
         public double ActualHeaderWidth { get; internal set; } = double.NaN;
 
@@ -321,6 +324,9 @@ namespace DevExpress.Xpf.Grid
         public object Row { get; set; }
         public RowHandle RowHandle { get; set; }
         public DataViewBase View { get; set; }
+
+        /// <summary>The row's cells, one a shown column.</summary>
+        public IList<EditGridCellData> CellData { get; set; }
     }
 
     public class TreeListRowData : RowData
@@ -335,9 +341,35 @@ namespace DevExpress.Xpf.Grid
         public object Value { get; set; }
     }
 
-    /// <summary>The element that shows one row.</summary>
-    public class RowControl : Control
+    /// <summary>The element that shows one row. A click selects it and goes on to the view and the grid
+    /// (their MouseDown handlers and mouse bindings see it).</summary>
+    public class RowControl : ListViewItem
     {
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            e.Handled = false;
+        }
+
+        protected override void OnMouseRightButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseRightButtonDown(e);
+            e.Handled = false;
+        }
+    }
+
+    /// <summary>The list of a table view's rows (its template part rowPresenterGrid): a RowControl a row.</summary>
+    public class RowsListView : ListView
+    {
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new RowControl();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is RowControl;
+        }
     }
 
     public class ItemsSourceChangedEventArgs : RoutedEventArgs
@@ -363,7 +395,8 @@ namespace DevExpress.Xpf.Grid
 
         public static readonly DependencyProperty CurrentItemProperty =
             DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase),
-                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    (d, e) => d.SetCurrentValue(SelectedItemProperty, e.NewValue)));
 
         public event ItemsSourceChangedEventHandler ItemsSourceChanged;
 
@@ -384,7 +417,8 @@ namespace DevExpress.Xpf.Grid
 
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase),
-                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
+                    (d, e) => d.SetCurrentValue(CurrentItemProperty, e.NewValue)));
 
         private int m_updateLocks;
 
@@ -424,15 +458,46 @@ namespace DevExpress.Xpf.Grid
         {
         }
 
+        /// <summary>The rows ItemsSource gives (a DataTable gives the rows of its default view).</summary>
+        internal IEnumerable ItemsList => ItemsSource is System.ComponentModel.IListSource source ? source.GetList() : ItemsSource as IEnumerable;
+
         /// <summary>The items of ItemsSource, in order.</summary>
-        protected virtual IList<object> SourceItems => (ItemsSource as IEnumerable)?.Cast<object>().ToList() ?? new List<object>();
+        protected virtual IList<object> SourceItems => ItemsList?.Cast<object>().ToList() ?? new List<object>();
     }
 
     /// <summary>A view of a data control (how its rows are shown).</summary>
     public abstract class DataViewBase : Control, DevExpress.Xpf.Printing.IPrintableControl
     {
         public static readonly DependencyProperty TopRowIndexProperty =
-            DependencyProperty.Register("TopRowIndex", typeof(int), typeof(DataViewBase), new PropertyMetadata(0));
+            DependencyProperty.Register("TopRowIndex", typeof(int), typeof(DataViewBase), new PropertyMetadata(0,
+                (d, e) => ((DataViewBase)d).ScrollViewer?.ScrollToVerticalOffset((int)e.NewValue)));
+
+        /// <summary>The list of the rows in the view's template (its part rowPresenterGrid).</summary>
+        protected ItemsControl m_rows;
+
+        protected DataViewBase()
+        {
+            // the rows scroll a row at a time: the top row is the scroll offset
+            AddHandler(ScrollViewer.ScrollChangedEvent, new ScrollChangedEventHandler((s, e) =>
+            {
+                if (e.VerticalChange != 0)
+                    TopRowIndex = (int)e.VerticalOffset;
+            }));
+        }
+
+        internal ScrollViewer ScrollViewer => Core.Native.LayoutTreeHelper.GetVisualChildren(this).OfType<ScrollViewer>().FirstOrDefault();
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            m_rows = GetTemplateChild("rowPresenterGrid") as ItemsControl;
+            RefreshRows();
+        }
+
+        /// <summary>Shows the control's rows and columns again.</summary>
+        internal virtual void RefreshRows()
+        {
+        }
 
         public int TopRowIndex
         {
@@ -499,11 +564,14 @@ namespace DevExpress.Xpf.Grid
             RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo, e.ChangedButton));
         }
 
-        /// <summary>Scrolls so the row is in view: it becomes the top row when above it.</summary>
+        /// <summary>Scrolls so the row is in view: it becomes the top row when above it, the bottom one when below.</summary>
         public void ScrollIntoView(int rowHandle)
         {
+            var shown = (int)(ScrollViewer?.ViewportHeight ?? 0);
             if (rowHandle >= 0 && rowHandle < TopRowIndex)
                 TopRowIndex = rowHandle;
+            else if (shown > 0 && rowHandle >= TopRowIndex + shown)
+                TopRowIndex = rowHandle - shown + 1;
         }
 
         public void ScrollIntoView(object row)
@@ -536,6 +604,8 @@ namespace DevExpress.Xpf.Grid
                 {
                     if (column == null && fe.DataContext is EditGridCellData cell)
                         column = cell.Column;
+                    if (column == null && fe.Tag is ColumnBase cellColumn)
+                        column = cellColumn;
                     if (column == null && fe.DataContext is ColumnBase headerColumn)
                     {
                         column = headerColumn;
@@ -543,6 +613,8 @@ namespace DevExpress.Xpf.Grid
                     }
                     if (fe.DataContext is RowData row && row.RowHandle != null)
                         return row.RowHandle.Value;
+                    if (fe is RowControl rowControl && ItemsControl.ItemsControlFromItemContainer(rowControl) is ItemsControl list)
+                        return list.ItemContainerGenerator.IndexFromContainer(rowControl);
                 }
                 if (!(current is System.Windows.Media.Visual))
                     break;
@@ -558,9 +630,62 @@ namespace DevExpress.Xpf.Grid
     /// <summary>A flat table of rows; a row's handle is its index in the grid's items.</summary>
     public class TableView : GridViewBase
     {
+        static TableView()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TableView), new FrameworkPropertyMetadata(typeof(TableView)));
+        }
+
         public GridControl Grid => DataControl as GridControl;
 
-        protected override IEnumerable<ColumnBase> ViewColumns => Grid?.Columns ?? Enumerable.Empty<ColumnBase>();
+        /// <summary>The grid's columns, then those of its bands.</summary>
+        protected override IEnumerable<ColumnBase> ViewColumns =>
+            Grid?.Columns.Concat(Grid.Bands.SelectMany(b => b.Columns)) ?? Enumerable.Empty<ColumnBase>();
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            if (m_rows is System.Windows.Controls.Primitives.Selector rows)
+                rows.SelectionChanged += OnRowsSelectionChanged;
+        }
+
+        /// <summary>The rows: the grid's items that meet its FilterCriteria; a column a shown column, headed by its
+        /// Header (else its FieldName), its cells the text of the column's Binding (else of its FieldName).</summary>
+        internal override void RefreshRows()
+        {
+            if (!(m_rows is ListView rows) || Grid == null)
+                return;
+            var items = Grid.ItemsList;
+            var view = items is IList list ? new System.Windows.Data.ListCollectionView(list)
+                : items != null ? new System.Windows.Data.CollectionView(items) : null;
+            if (view != null)
+                view.Filter = r => ReferenceEquals(Grid.FilterCriteria, null) || Grid.FilterCriteria.Fit(r);
+            rows.ItemsSource = view;
+            var columns = new GridView();
+            foreach (var column in VisibleColumns)
+            {
+                var cell = new FrameworkElementFactory(typeof(TextBlock));
+                cell.SetBinding(TextBlock.TextProperty, column.Binding ?? new System.Windows.Data.Binding(column.FieldName));
+                cell.SetValue(TagProperty, column);
+                var shown = new GridViewColumn { Width = column.Width.Value, CellTemplate = new DataTemplate { VisualTree = cell } };
+                System.Windows.Data.BindingOperations.SetBinding(shown, GridViewColumn.HeaderProperty,
+                    new System.Windows.Data.Binding("Header") { Source = column, TargetNullValue = column.FieldName });
+                columns.Columns.Add(shown);
+            }
+            rows.View = columns;
+        }
+
+        /// <summary>The grid's SelectedItems follow the rows selected on screen.</summary>
+        private void OnRowsSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (Grid == null || !ReferenceEquals(e.OriginalSource, sender))
+                return;
+            foreach (var item in e.RemovedItems)
+                Grid.SelectedItems.Remove(item);
+            foreach (var item in e.AddedItems)
+                if (!Grid.SelectedItems.Contains(item))
+                    Grid.SelectedItems.Add(item);
+            Grid.RaiseSelectionChanged(((System.Windows.Controls.Primitives.Selector)sender).SelectedIndex);
+        }
 
         public TableViewHitInfo CalcHitInfo(DependencyObject d)
         {
@@ -585,9 +710,17 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty FilterStringProperty =
             DependencyProperty.Register("FilterString", typeof(string), typeof(GridControl), new PropertyMetadata(string.Empty));
 
+        static GridControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(GridControl), new FrameworkPropertyMetadata(typeof(GridControl)));
+        }
+
         public GridControl()
         {
             View = new TableView();
+            ItemsSourceChanged += (s, e) => RefreshData();
+            Columns.CollectionChanged += (s, e) => RefreshData();
+            Bands.CollectionChanged += (s, e) => RefreshData();
         }
 
         public DataViewBase View
@@ -602,8 +735,23 @@ namespace DevExpress.Xpf.Grid
 
         public int VisibleRowCount => SourceItems.Count;
 
+        private DevExpress.Data.Filtering.CriteriaOperator m_filterCriteria;
+
         /// <summary>Rows that don't meet it are not shown.</summary>
-        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
+        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria
+        {
+            get { return m_filterCriteria; }
+            set
+            {
+                m_filterCriteria = value;
+                RefreshData();
+            }
+        }
+
+        public override void RefreshData()
+        {
+            View?.RefreshRows();
+        }
 
         /// <summary>The shown rows: the items of ItemsSource that meet FilterCriteria.</summary>
         protected override IList<object> SourceItems =>
@@ -663,7 +811,12 @@ namespace DevExpress.Xpf.Grid
                 SelectedItems.Add(row);
             SelectedItem = row;
             CurrentItem = row;
-            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(this, rowHandle));
+            RaiseSelectionChanged(rowHandle);
+        }
+
+        internal void RaiseSelectionChanged(int controllerRow)
+        {
+            SelectionChanged?.Invoke(this, new GridSelectionChangedEventArgs(this, controllerRow));
         }
 
         /// <summary>Opens every group row (the stand-in shows no collapsed groups, so there is nothing to open).</summary>
@@ -765,7 +918,17 @@ namespace DevExpress.Xpf.Grid
 
         internal TreeListView View { get; set; }
 
-        public bool IsExpanded { get; set; }
+        private bool m_isExpanded;
+
+        public bool IsExpanded
+        {
+            get { return m_isExpanded; }
+            set
+            {
+                m_isExpanded = value;
+                View?.InvalidateRows();
+            }
+        }
 
         public DefaultBoolean IsExpandButtonVisible { get; set; } = DefaultBoolean.Default;
 
@@ -773,7 +936,11 @@ namespace DevExpress.Xpf.Grid
         internal new bool IsVisible
         {
             get { return m_isVisible; }
-            set { m_isVisible = value; }
+            set
+            {
+                m_isVisible = value;
+                View?.InvalidateRows();
+            }
         }
 
         public bool HasChildren => Nodes.Count > 0;
@@ -829,6 +996,7 @@ namespace DevExpress.Xpf.Grid
             base.InsertItem(index, item);
             item.ParentNode = m_owner;
             SetView(item, View);
+            View?.InvalidateRows();
         }
 
         protected override void SetItem(int index, TreeListNode item)
@@ -836,6 +1004,7 @@ namespace DevExpress.Xpf.Grid
             base.SetItem(index, item);
             item.ParentNode = m_owner;
             SetView(item, View);
+            View?.InvalidateRows();
         }
 
         protected override void RemoveItem(int index)
@@ -844,6 +1013,7 @@ namespace DevExpress.Xpf.Grid
             base.RemoveItem(index);
             item.ParentNode = null;
             SetView(item, null);
+            View?.InvalidateRows();
         }
 
         protected override void ClearItems()
@@ -854,6 +1024,7 @@ namespace DevExpress.Xpf.Grid
                 SetView(item, null);
             }
             base.ClearItems();
+            View?.InvalidateRows();
         }
 
         private static void SetView(TreeListNode node, TreeListView view)
@@ -873,6 +1044,7 @@ namespace DevExpress.Xpf.Grid
                 Items.Add(node);
                 node.Nodes.SortNodes(comparer);
             }
+            View?.InvalidateRows();
         }
     }
 
@@ -965,9 +1137,51 @@ namespace DevExpress.Xpf.Grid
 
         private HashSet<object> m_savedExpanded;
 
+        private bool m_rowsPending;
+
+        static TreeListView()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TreeListView), new FrameworkPropertyMetadata(typeof(TreeListView)));
+        }
+
         public TreeListView()
         {
             Nodes = new TreeListNodeCollection(this);
+        }
+
+        /// <summary>The rows are shown again once the current changes to the nodes are done.</summary>
+        internal void InvalidateRows()
+        {
+            if (m_rowsPending)
+                return;
+            m_rowsPending = true;
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                m_rowsPending = false;
+                RefreshRows();
+            }));
+        }
+
+        /// <summary>A row a shown node, in order: its content in a cell a shown column (the content itself when
+        /// the tree has no columns), indented by its level.</summary>
+        internal override void RefreshRows()
+        {
+            if (m_rows == null)
+                return;
+            var columns = VisibleColumns;
+            var rows = new List<TreeListRowData>();
+            foreach (var node in VisibleNodes())
+            {
+                var row = new TreeListRowData { Node = node, Row = node.Content, View = this, RowHandle = new RowHandle { Value = rows.Count } };
+                row.CellData = columns.Count == 0
+                    ? new List<EditGridCellData> { new EditGridCellData { RowData = row, Value = node.Content } }
+                    : columns.Select(c => new EditGridCellData { RowData = row, Column = c,
+                        Value = string.IsNullOrEmpty(c.FieldName) ? null : DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(node.Content, c.FieldName) }).ToList();
+                rows.Add(row);
+            }
+            var top = TopRowIndex;
+            m_rows.ItemsSource = rows;
+            ScrollViewer?.ScrollToVerticalOffset(top);
         }
 
         public TreeListFilterMode FilterMode
@@ -1115,6 +1329,11 @@ namespace DevExpress.Xpf.Grid
                 }));
 
         private readonly Dictionary<int, DependencyObject> m_rowStates = new Dictionary<int, DependencyObject>();
+
+        static TreeListControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TreeListControl), new FrameworkPropertyMetadata(typeof(TreeListControl)));
+        }
 
         public TreeListControl()
         {

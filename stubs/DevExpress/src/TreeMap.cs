@@ -1,6 +1,8 @@
 // Stand-in for DevExpress WPF tree map and chunk list (not served by a registry): the members this project calls.
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -67,6 +69,11 @@ namespace DevExpress.Xpf.TreeMap
 
     public class TreeMapControl : Control
     {
+        static TreeMapControl()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(TreeMapControl), new FrameworkPropertyMetadata(typeof(TreeMapControl)));
+        }
+
         public static readonly DependencyProperty DataAdapterProperty =
             DependencyProperty.Register("DataAdapter", typeof(TreeMapDataAdapterBase), typeof(TreeMapControl), new PropertyMetadata(null));
 
@@ -74,6 +81,63 @@ namespace DevExpress.Xpf.TreeMap
         {
             get { return (TreeMapDataAdapterBase)GetValue(DataAdapterProperty); }
             set { SetValue(DataAdapterProperty, value); }
+        }
+    }
+}
+
+namespace DevExpress.Xpf.TreeMap.Native
+{
+    /// <summary>Lays its children out as a tree map (the tree map's default template): each takes an area in
+    /// proportion to its Weight, the largest first, halving the longer side of what is left.</summary>
+    public class TreeMapPanel : Panel
+    {
+        public static readonly DependencyProperty WeightProperty =
+            DependencyProperty.RegisterAttached("Weight", typeof(double), typeof(TreeMapPanel),
+                new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.AffectsParentArrange));
+
+        public static double GetWeight(UIElement element)
+        {
+            return (double)element.GetValue(WeightProperty);
+        }
+
+        public static void SetWeight(UIElement element, double value)
+        {
+            element.SetValue(WeightProperty, value);
+        }
+
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            foreach (UIElement child in InternalChildren)
+                child.Measure(availableSize);
+            return new Size(double.IsInfinity(availableSize.Width) ? 0 : availableSize.Width,
+                double.IsInfinity(availableSize.Height) ? 0 : availableSize.Height);
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            Arrange(InternalChildren.Cast<UIElement>().OrderByDescending(GetWeight).ToList(), new Rect(finalSize));
+            return finalSize;
+        }
+
+        private static void Arrange(IList<UIElement> children, Rect area)
+        {
+            if (children.Count == 1)
+                children[0].Arrange(area);
+            if (children.Count < 2)
+                return;
+            double total = children.Sum(GetWeight), first = GetWeight(children[0]);
+            int split = 1;
+            while (split < children.Count - 1 && first + GetWeight(children[split]) <= total / 2)
+                first += GetWeight(children[split++]);
+            var share = total > 0 ? first / total : (double)split / children.Count;
+            var firstArea = area.Width >= area.Height
+                ? new Rect(area.X, area.Y, area.Width * share, area.Height)
+                : new Rect(area.X, area.Y, area.Width, area.Height * share);
+            var restArea = area.Width >= area.Height
+                ? new Rect(firstArea.Right, area.Y, area.Width - firstArea.Width, area.Height)
+                : new Rect(area.X, firstArea.Bottom, area.Width, area.Height - firstArea.Height);
+            Arrange(children.Take(split).ToList(), firstArea);
+            Arrange(children.Skip(split).ToList(), restArea);
         }
     }
 }
