@@ -175,8 +175,13 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 			return true;
 		}
 
+		/// <summary>
+		/// Loads the calls of the period given, again after an error, which selecting it does not retry.
+		/// </summary>
 		private void OnLoadPartyCmd(Object obj)
 		{
+			if (obj is AllChannelsBusyRecord record)
+				LoadPartyAsync(record);
 		}
 
 		public ReportAllChannelsBusyControl()

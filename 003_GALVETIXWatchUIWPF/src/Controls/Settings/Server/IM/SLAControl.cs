@@ -117,7 +117,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         #region Reset
 
         public static readonly DependencyProperty ResetCmdProperty = DependencyProperty.Register("ResetCmd",
-            typeof(System.Windows.Input.ICommand), typeof(DetectionRulesControl), new UIPropertyMetadata(null));
+            typeof(System.Windows.Input.ICommand), typeof(SLAControl), new UIPropertyMetadata(null));
 
         public ICommand ResetCmd
         {
@@ -148,7 +148,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         #region Save
 
         public static readonly DependencyProperty SaveCmdProperty = DependencyProperty.Register("SaveCmd",
-            typeof(System.Windows.Input.ICommand), typeof(DetectionRulesControl), new UIPropertyMetadata(null));
+            typeof(System.Windows.Input.ICommand), typeof(SLAControl), new UIPropertyMetadata(null));
 
         public ICommand SaveCmd
         {
@@ -192,7 +192,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         #region Cancel
 
         public static readonly DependencyProperty CancelCmdProperty = DependencyProperty.Register("CancelCmd",
-            typeof(System.Windows.Input.ICommand), typeof(DetectionRulesControl), new UIPropertyMetadata(null));
+            typeof(System.Windows.Input.ICommand), typeof(SLAControl), new UIPropertyMetadata(null));
 
         public ICommand CancelCmd
         {

@@ -295,7 +295,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 				// Flags are recomputed before the equality check, so setting the same type still
 				// refreshes them.
 				ShowOauthParams = value == Pop3AuthType.OAuth;
-				ShowLoginParams = value == Pop3AuthType.LOGIN;
+				// Every type but OAuth signs in with the login and password (IncomingEmailWrapper.Authenticate).
+				ShowLoginParams = value != Pop3AuthType.OAuth;
 				ShowOauthTenant = SelectedOauthProvider == OAuthProviders.Microsoft && value == Pop3AuthType.OAuth;
 				ShowOauthSecret = SelectedOauthProvider == OAuthProviders.Google && value == Pop3AuthType.OAuth;
 

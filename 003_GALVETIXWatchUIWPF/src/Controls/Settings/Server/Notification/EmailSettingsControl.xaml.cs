@@ -69,6 +69,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             LogInCmd = CommandHelper.Instance.NewCmd(LogInExec, CanLogIn);
             CheckNewEmailsCmd = CommandHelper.Instance.NewCmd(CheckNewEmailsExec, CanCheckNewEmails);
             SendTestMessageCmd = CommandHelper.Instance.NewCmd(SendTestMessageExec, CanSendTestMessage);
+            TestEmailGroupCmd = CommandHelper.Instance.NewCmd(TestEmailGroupCmdExec, CanTestEmailGroupCmd);
         }
 
         /// <summary>
@@ -225,9 +226,36 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 
         public static readonly DependencyProperty TestEmailGroupCmdProperty = DependencyProperty.Register("TestEmailGroupCmd", typeof(ICommand), typeof(EmailSettingsControl), new PropertyMetadata(null));
 
+        /// <summary>
+        /// Sends the test message to each address of the selected group through the outgoing
+        /// settings as typed; the result shows once every address is answered, or at the first error.
+        /// </summary>
         private void TestEmailGroupCmdExec(object obj)
         {
+            SettingsModel.FromUiToModel(true);
+            var left = SelectedEmailGroup.Emails.Count;
+            var failed = false;
+            foreach (var email in SelectedEmailGroup.Emails)
+            {
+                var request = new SendTestMessageRequest() { ConfigEmail = SettingsModel.ConfigEmail, Email = email };
+                Server.Client.ExecuteAsyncCommand<SendTestMessageRequest, SendTestMessageResponse>(request, (sentRequest, response) =>
+                    Framework.UI.PostNormal(() =>
+                    {
+                        if (failed)
+                            return;
+                        failed = !string.IsNullOrWhiteSpace(response.ErrorMessage);
+                        var owner = Window.GetWindow(this) ?? Application.Current.MainWindow;
+                        if (failed)
+                            MessageBoxCustomWindow.ShowCompositeConsoleDialog(owner, Properties.Resources.Instance.txtResultSendingError, new Exception(sentRequest.Email + ": " + response.ErrorMessage));
+                        else if (--left == 0)
+                            MessageBoxCustomWindow.ShowCompositeConsoleDialog(owner, Properties.Resources.Success, Properties.Resources.Instance.txtResultSendingSuccess, MessageBoxWindowType.Information);
+                    }));
+            }
+        }
 
+        private bool CanTestEmailGroupCmd(object obj)
+        {
+            return SettingsModel.EnabledSmtp && SelectedEmailGroup?.Emails?.Count > 0;
         }
 
         public ICommand DeleteEmailGroupCmd

@@ -42,8 +42,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
 
         public ICommand RowDoubleClickCommand { get; set; }
 
+        // The grid's double click passes its current account: none while the grid is empty.
         private bool CanRowDoubleClick(object obj)
-                => true;
+                => obj is AccountDescriptor;
 
         private async void OnRowDoubleClick(object obj)
         {
