@@ -31,7 +31,8 @@ namespace DevExpress.Xpf.Core
 
     public delegate void TabControlSelectionChangedEventHandler(object sender, TabControlSelectionChangedEventArgs e);
 
-    /// <summary>A tab control: its items are tabs (DXTabItem); one of them is selected (the first, until another is).</summary>
+    /// <summary>A tab control: its items are tabs (DXTabItem, or WPF's TabItem); one of them is selected (the first, until
+    /// another is).</summary>
     public class DXTabControl : ItemsControl
     {
         public static readonly DependencyProperty SelectedIndexProperty =
@@ -40,7 +41,7 @@ namespace DevExpress.Xpf.Core
                     (d, e) => ((DXTabControl)d).OnSelectedIndexChanged((int)e.OldValue, (int)e.NewValue)));
 
         private static readonly DependencyPropertyKey SelectedContainerKey =
-            DependencyProperty.RegisterReadOnly("SelectedContainer", typeof(DXTabItem), typeof(DXTabControl), new PropertyMetadata(null));
+            DependencyProperty.RegisterReadOnly("SelectedContainer", typeof(HeaderedContentControl), typeof(DXTabControl), new PropertyMetadata(null));
 
         static DXTabControl()
         {
@@ -56,20 +57,20 @@ namespace DevExpress.Xpf.Core
         public object SelectedItem => SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null;
 
         /// <summary>The tab that holds the selected item.</summary>
-        public DXTabItem SelectedContainer => (DXTabItem)GetValue(SelectedContainerKey.DependencyProperty);
+        public HeaderedContentControl SelectedContainer => (HeaderedContentControl)GetValue(SelectedContainerKey.DependencyProperty);
 
         public event TabControlSelectionChangedEventHandler SelectionChanged;
 
-        private DXTabItem ContainerAt(int index)
+        private HeaderedContentControl ContainerAt(int index)
         {
-            return index >= 0 && index < Items.Count ? Items[index] as DXTabItem ?? ItemContainerGenerator.ContainerFromIndex(index) as DXTabItem : null;
+            return index >= 0 && index < Items.Count ? (Items[index] as DXTabItem ?? Items[index] as TabItem as HeaderedContentControl) ?? ItemContainerGenerator.ContainerFromIndex(index) as HeaderedContentControl : null;
         }
 
         /// <summary>The tab at newIndex is the selected one, the others are not.</summary>
         private void OnSelectedIndexChanged(int oldIndex, int newIndex)
         {
             for (int i = 0; i < Items.Count; i++)
-                ContainerAt(i)?.SetCurrentValue(DXTabItem.IsSelectedProperty, i == newIndex);
+                ContainerAt(i)?.SetCurrentValue(ContainerAt(i) is TabItem ? TabItem.IsSelectedProperty : DXTabItem.IsSelectedProperty, i == newIndex);
             SetValue(SelectedContainerKey, ContainerAt(newIndex));
             object oldItem = oldIndex >= 0 && oldIndex < Items.Count ? Items[oldIndex] : null;
             SelectionChanged?.Invoke(this, new TabControlSelectionChangedEventArgs(oldIndex, newIndex, oldItem, SelectedItem));
@@ -87,11 +88,14 @@ namespace DevExpress.Xpf.Core
             base.PrepareContainerForItemOverride(element, item);
             if (ReferenceEquals(item, SelectedItem))
                 SetValue(SelectedContainerKey, element);
+            // a TabItem outside a TabControl does not select itself: a click on it selects it here
+            if (element is TabItem tab)
+                tab.PreviewMouseLeftButtonDown += (s, e) => SelectedIndex = Items.IndexOf(tab);
         }
 
         protected override bool IsItemItsOwnContainerOverride(object item)
         {
-            return item is DXTabItem;
+            return item is DXTabItem || item is TabItem;
         }
 
         protected override DependencyObject GetContainerForItemOverride()
