@@ -103,7 +103,7 @@ namespace DevExpress.Xpf.Grid
         /// <summary>The binding that gives the cell values (instead of FieldName).</summary>
         public System.Windows.Data.BindingBase Binding { get; set; }
 
-        /// <summary>The template of the column's cells; a cell's DataContext is its EditGridCellData.</summary>
+        /// <summary>The template of the column's cells; a cell's DataContext is its EditGridCellData (in a table view, its value).</summary>
         public DataTemplate CellTemplate { get; set; }
 
         /// <summary>The header's width as laid out; NaN until the header is measured.</summary>
@@ -245,9 +245,10 @@ namespace DevExpress.Xpf.Grid
         public bool InNodeIndent { get; }
     }
 
+    /// <summary>A double click on a row of a view: what lies under it, and the view as Source.</summary>
     public class RowDoubleClickEventArgs : RoutedEventArgs
     {
-        public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo, MouseButton changedButton)
+        public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo, MouseButton changedButton, DataViewBase source) : base(null, source)
         {
             HitInfo = hitInfo;
             ChangedButton = changedButton;
@@ -561,7 +562,7 @@ namespace DevExpress.Xpf.Grid
             GridViewHitInfoBase hitInfo = this is TreeListView
                 ? new TreeListViewHitInfo(handle, column, column == null)
                 : (GridViewHitInfoBase)new TableViewHitInfo(handle, column, inHeader);
-            RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo, e.ChangedButton));
+            RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo, e.ChangedButton, this));
         }
 
         /// <summary>Scrolls so the row is in view: it becomes the top row when above it, the bottom one when below.</summary>
@@ -649,7 +650,8 @@ namespace DevExpress.Xpf.Grid
         }
 
         /// <summary>The rows: the grid's items that meet its FilterCriteria; a column a shown column, headed by its
-        /// Header (else its FieldName), its cells the text of the column's Binding (else of its FieldName).</summary>
+        /// Header (else its FieldName), its cells the text of the column's Binding (else of its FieldName), or that value
+        /// shown by the column's CellTemplate.</summary>
         internal override void RefreshRows()
         {
             if (!(m_rows is ListView rows) || Grid == null)
@@ -663,8 +665,15 @@ namespace DevExpress.Xpf.Grid
             var columns = new GridView();
             foreach (var column in VisibleColumns)
             {
-                var cell = new FrameworkElementFactory(typeof(TextBlock));
-                cell.SetBinding(TextBlock.TextProperty, column.Binding ?? new System.Windows.Data.Binding(column.FieldName));
+                var value = column.Binding ?? new System.Windows.Data.Binding(column.FieldName);
+                var cell = new FrameworkElementFactory(column.CellTemplate == null ? typeof(TextBlock) : typeof(ContentPresenter));
+                if (column.CellTemplate == null)
+                    cell.SetBinding(TextBlock.TextProperty, value);
+                else
+                {
+                    cell.SetBinding(ContentPresenter.ContentProperty, value);
+                    cell.SetValue(ContentPresenter.ContentTemplateProperty, column.CellTemplate);
+                }
                 cell.SetValue(TagProperty, column);
                 var shown = new GridViewColumn { Width = column.Width.Value, CellTemplate = new DataTemplate { VisualTree = cell } };
                 System.Windows.Data.BindingOperations.SetBinding(shown, GridViewColumn.HeaderProperty,
@@ -719,7 +728,15 @@ namespace DevExpress.Xpf.Grid
         {
             View = new TableView();
             ItemsSourceChanged += (s, e) => RefreshData();
-            Columns.CollectionChanged += (s, e) => RefreshData();
+            // the columns are the grid's logical children (a column's Parent is its grid)
+            Columns.CollectionChanged += (s, e) =>
+            {
+                foreach (var column in e.OldItems?.Cast<GridColumn>() ?? Enumerable.Empty<GridColumn>())
+                    RemoveLogicalChild(column);
+                foreach (var column in e.NewItems?.Cast<GridColumn>() ?? Enumerable.Empty<GridColumn>())
+                    AddLogicalChild(column);
+                RefreshData();
+            };
             Bands.CollectionChanged += (s, e) => RefreshData();
         }
 
@@ -730,6 +747,8 @@ namespace DevExpress.Xpf.Grid
         }
 
         public GridColumnCollection Columns { get; } = new GridColumnCollection();
+
+        protected override IEnumerator LogicalChildren => Columns.GetEnumerator();
 
         public ObservableCollection<GridControlBand> Bands { get; } = new ObservableCollection<GridControlBand>();
 

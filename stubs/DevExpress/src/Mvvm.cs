@@ -1,14 +1,16 @@
 // Stand-in for DevExpress MVVM (not served by a registry): the members this project calls.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using System.Windows.Media.Animation;
 using DevExpress.Mvvm.UI.Native;
 
 namespace DevExpress.Mvvm
@@ -216,8 +218,9 @@ namespace DevExpress.Mvvm
 
 namespace DevExpress.Mvvm.UI.Interactivity
 {
-    /// <summary>Attaches to one object: OnAttached when attached, OnDetaching before it leaves.</summary>
-    public abstract class Behavior : DependencyObject
+    /// <summary>Attaches to one object: OnAttached when attached, OnDetaching before it leaves. A Freezable held by
+    /// its object's behaviors, so bindings on it find that object's DataContext, names and ancestors.</summary>
+    public abstract class Behavior : Animatable
     {
         private readonly Type m_associatedType;
 
@@ -256,6 +259,11 @@ namespace DevExpress.Mvvm.UI.Interactivity
         protected virtual void OnDetaching()
         {
         }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return (Freezable)Activator.CreateInstance(GetType());
+        }
     }
 
     public abstract class Behavior<T> : Behavior where T : DependencyObject
@@ -267,39 +275,36 @@ namespace DevExpress.Mvvm.UI.Interactivity
         protected T AssociatedObject => (T)AssociatedObjectBase;
     }
 
-    public sealed class BehaviorCollection : Collection<Behavior>
+    /// <summary>The behaviors of one object: each added one is attached to it, each removed one detached.</summary>
+    public sealed class BehaviorCollection : FreezableCollection<Behavior>
     {
         private readonly DependencyObject m_owner;
+        private readonly List<Behavior> m_attached = new List<Behavior>();
 
         internal BehaviorCollection(DependencyObject owner)
         {
             m_owner = owner;
+            ((INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        protected override void InsertItem(int index, Behavior item)
+        /// <summary>Detaches what left the collection (a Clear tells no items) and attaches what came.</summary>
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            base.InsertItem(index, item);
-            item.Attach(m_owner);
-        }
-
-        protected override void SetItem(int index, Behavior item)
-        {
-            this[index].Detach();
-            base.SetItem(index, item);
-            item.Attach(m_owner);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var behavior in this)
+            foreach (var behavior in m_attached.Where(b => !Contains(b)).ToList())
+            {
+                m_attached.Remove(behavior);
                 behavior.Detach();
-            base.ClearItems();
+            }
+            foreach (var behavior in this.Where(b => !m_attached.Contains(b)).ToList())
+            {
+                m_attached.Add(behavior);
+                behavior.Attach(m_owner);
+            }
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return new BehaviorCollection(null);
         }
     }
 
@@ -331,14 +336,38 @@ namespace DevExpress.Mvvm.UI
         object Convert(object sender, object args);
     }
 
-    /// <summary>Runs Command when the routed Event is raised on the associated object.</summary>
+    /// <summary>Runs Command when the routed Event, or the event named EventName, is raised on the associated
+    /// object.</summary>
     public class EventToCommand : Behavior<DependencyObject>
     {
+        public static readonly DependencyProperty CommandProperty =
+            DependencyProperty.Register("Command", typeof(ICommand), typeof(EventToCommand), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CommandParameterProperty =
+            DependencyProperty.Register("CommandParameter", typeof(object), typeof(EventToCommand), new PropertyMetadata(null));
+
+        private static readonly MethodInfo s_onEvent =
+            typeof(EventToCommand).GetMethod(nameof(OnEvent), BindingFlags.Instance | BindingFlags.NonPublic);
+
+        private EventInfo m_event;
+        private Delegate m_handler;
+
         public RoutedEvent Event { get; set; }
 
-        public ICommand Command { get; set; }
+        /// <summary>The name of an event of the associated object (any event: the handler takes its arguments).</summary>
+        public string EventName { get; set; }
 
-        public object CommandParameter { get; set; }
+        public ICommand Command
+        {
+            get { return (ICommand)GetValue(CommandProperty); }
+            set { SetValue(CommandProperty, value); }
+        }
+
+        public object CommandParameter
+        {
+            get { return GetValue(CommandParameterProperty); }
+            set { SetValue(CommandParameterProperty, value); }
+        }
 
         public bool PassEventArgsToCommand { get; set; }
 
@@ -349,18 +378,34 @@ namespace DevExpress.Mvvm.UI
             base.OnAttached();
             if (Event != null && AssociatedObject is UIElement element)
                 element.AddHandler(Event, new RoutedEventHandler(OnRoutedEvent), true);
+            if (EventName != null)
+            {
+                m_event = AssociatedObject.GetType().GetEvent(EventName);
+                m_handler = Delegate.CreateDelegate(m_event.EventHandlerType, this, s_onEvent);
+                m_event.AddEventHandler(AssociatedObject, m_handler);
+            }
         }
 
         protected override void OnDetaching()
         {
             if (Event != null && AssociatedObject is UIElement element)
                 element.RemoveHandler(Event, new RoutedEventHandler(OnRoutedEvent));
+            if (m_event != null)
+            {
+                m_event.RemoveEventHandler(AssociatedObject, m_handler);
+                m_event = null;
+            }
             base.OnDetaching();
         }
 
         private void OnRoutedEvent(object sender, RoutedEventArgs e)
         {
             Invoke(sender, e);
+        }
+
+        private void OnEvent(object sender, object eventArgs)
+        {
+            Invoke(sender, eventArgs);
         }
 
         protected virtual void Invoke(object sender, object eventArgs)

@@ -1,12 +1,16 @@
 // Stand-in for System.Windows.Interactivity (not served by a registry): the members this project calls.
 using System;
-using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
 using System.Windows;
+using System.Windows.Media.Animation;
 
 namespace System.Windows.Interactivity
 {
-    /// <summary>Attaches to one object: OnAttached when attached, OnDetaching before it leaves.</summary>
-    public abstract class Behavior : DependencyObject
+    /// <summary>Attaches to one object: OnAttached when attached, OnDetaching before it leaves. A Freezable held by
+    /// its object's behaviors, so bindings on it find that object's DataContext, names and ancestors.</summary>
+    public abstract class Behavior : Animatable
     {
         private readonly Type m_associatedType;
         private DependencyObject m_associatedObject;
@@ -46,6 +50,11 @@ namespace System.Windows.Interactivity
         protected virtual void OnDetaching()
         {
         }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return (Freezable)Activator.CreateInstance(GetType());
+        }
     }
 
     public abstract class Behavior<T> : Behavior where T : DependencyObject
@@ -58,39 +67,35 @@ namespace System.Windows.Interactivity
     }
 
     /// <summary>The behaviors of one object: each added one is attached to it, each removed one detached.</summary>
-    public sealed class BehaviorCollection : Collection<Behavior>
+    public sealed class BehaviorCollection : FreezableCollection<Behavior>
     {
         private readonly DependencyObject m_owner;
+        private readonly List<Behavior> m_attached = new List<Behavior>();
 
         internal BehaviorCollection(DependencyObject owner)
         {
             m_owner = owner;
+            ((INotifyCollectionChanged)this).CollectionChanged += OnCollectionChanged;
         }
 
-        protected override void InsertItem(int index, Behavior item)
+        /// <summary>Detaches what left the collection (a Clear tells no items) and attaches what came.</summary>
+        private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            base.InsertItem(index, item);
-            item.Attach(m_owner);
-        }
-
-        protected override void SetItem(int index, Behavior item)
-        {
-            this[index].Detach();
-            base.SetItem(index, item);
-            item.Attach(m_owner);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Detach();
-            base.RemoveItem(index);
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var behavior in this)
+            foreach (var behavior in m_attached.Where(b => !Contains(b)).ToList())
+            {
+                m_attached.Remove(behavior);
                 behavior.Detach();
-            base.ClearItems();
+            }
+            foreach (var behavior in this.Where(b => !m_attached.Contains(b)).ToList())
+            {
+                m_attached.Add(behavior);
+                behavior.Attach(m_owner);
+            }
+        }
+
+        protected override Freezable CreateInstanceCore()
+        {
+            return new BehaviorCollection(null);
         }
     }
 

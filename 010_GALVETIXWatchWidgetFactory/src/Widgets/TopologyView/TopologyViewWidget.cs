@@ -696,22 +696,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
 
             m_TopologyDiagram.ZoomFactorChanged += TopologyDiagramZoomFactorChanged;
 
-            // The diagram's events reach the commands that handle them: a double click selects a shape with the shapes
-            // below it, a click on a site's peer focuses the peer.
-            m_TopologyDiagram.ItemsMoving += (sender, e) => MoveItemsCommand.Execute(e);
-            m_TopologyDiagram.CustomLayoutItems += (sender, e) => AutoLayoutCommand.Execute(e);
-            m_TopologyDiagram.ItemsGenerated += (sender, e) => LayoutUpdatedCommand.Execute(e);
+            // A double click on the diagram selects the shape under it with the shapes below it (the XAML can't hand
+            // the command that shape).
             m_TopologyDiagram.MouseDoubleClick += (sender, e) =>
             {
                 var item = LayoutHelper.FindLayoutOrVisualParentObject<DiagramContentItem>(e.OriginalSource as DependencyObject);
                 if (item != null)
                     SelectItemsCommand.Execute(item);
             };
-            m_TopologyDiagram.AddHandler(MouseLeftButtonUpEvent, new MouseButtonEventHandler((sender, e) =>
-            {
-                if ((e.OriginalSource as FrameworkElement)?.DataContext is TopologyNode tn && tn.Site != null)
-                    FocusPeerCommand.Execute(e);
-            }), true);
 
             var bindBackCol = new Binding
             {

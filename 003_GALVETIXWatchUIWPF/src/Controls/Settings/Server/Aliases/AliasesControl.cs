@@ -894,6 +894,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
                             AllowEditing = DevExpress.Utils.DefaultBoolean.True,
                             AllowColumnFiltering = DevExpress.Utils.DefaultBoolean.False,
                             AllowAutoFilter = false,
+                            CellTemplate = (System.Windows.DataTemplate)m_radiosGrid.FindResource( "AliasTagCellTemplate" ),
                             Binding = new System.Windows.Data.MultiBinding()
                             {
                                 Bindings =
