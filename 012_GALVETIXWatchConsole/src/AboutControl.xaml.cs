@@ -44,6 +44,8 @@ namespace GALVETIX.Watch.Console
             this.VersionText = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             this.AboutText = Properties.Resources.txtAboutFullText;
             this.EnableSaveLogs = true;
+            Loaded += (s, e) => { Settings.Config.SaveLogsEvent += Settings_SaveLogsEvent; Settings.Config.ClearSaveLogsEvent += Settings_ClearSaveLogsEvent; };
+            Unloaded += (s, e) => { Settings.Config.SaveLogsEvent -= Settings_SaveLogsEvent; Settings.Config.ClearSaveLogsEvent -= Settings_ClearSaveLogsEvent; };
         }
 
         public string AboutText
@@ -144,18 +146,23 @@ namespace GALVETIX.Watch.Console
             }
         }
 
+        // The save raises both events from its worker thread, so the progress is set on the
+        // control's own thread, in the order they were raised.
         private void Settings_SaveLogsEvent()
         {
-            // Progress is capped at 7 steps, so extra save events leave it at 7 until it is
-            // cleared.
-            if (SaveLogsProgress < 7) {
-                SaveLogsProgress++;
-            }
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                // Progress is capped at 7 steps, so extra save events leave it at 7 until it is
+                // cleared.
+                if (SaveLogsProgress < 7) {
+                    SaveLogsProgress++;
+                }
+            }));
         }
 
         private void Settings_ClearSaveLogsEvent()
         {
-            SaveLogsProgress = 0;
+            Dispatcher.BeginInvoke(new Action(() => SaveLogsProgress = 0));
         }
 
         public override void OnApplyTemplate()

@@ -133,6 +133,13 @@ internal class Config : ConfigBase
 
     public DateTimeOffset? SaveLogsLastTs { get; set; }
 
+    /// <summary>
+    /// Raised from the save's worker thread: once for each file packed, then the clear when the
+    /// save ends, whether it succeeded or failed.
+    /// </summary>
+    public event Action SaveLogsEvent;
+    public event Action ClearSaveLogsEvent;
+
 
     public void Save()
     {
@@ -208,8 +215,15 @@ internal class Config : ConfigBase
 
         return Task.Run(() =>
         {
-            // This zips the whole AppDataDirectory, which also holds the config and log files.
-            Zip.ZipDirectory(Settings.AppDataDirectory, dst, true);
+            try
+            {
+                // This zips the whole AppDataDirectory, which also holds the config and log files.
+                Zip.ZipDirectory(Settings.AppDataDirectory, dst, true, () => SaveLogsEvent?.Invoke());
+            }
+            finally
+            {
+                ClearSaveLogsEvent?.Invoke();
+            }
         });
     }
 

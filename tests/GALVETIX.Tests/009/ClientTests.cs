@@ -30,7 +30,7 @@ namespace GALVETIX.Tests.ClientAPI
 {
     /// <summary>
     /// The WatchServer stand-in, started as the README starts it: from its own output folder, on a
-    /// free port, with the data files shipped beside it (accounts operator/operator and
+    /// free port (or the one given), with the data files shipped beside it (accounts operator/operator and
     /// supervisor/supervisor); stopped on Dispose.
     /// </summary>
     public sealed class WatchServerProcess : IDisposable
@@ -38,9 +38,9 @@ namespace GALVETIX.Tests.ClientAPI
         readonly Process m_server;
         public readonly int Port;
 
-        public WatchServerProcess()
+        public WatchServerProcess(int port = 0)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
+            var probe = new TcpListener(IPAddress.Loopback, port);
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();

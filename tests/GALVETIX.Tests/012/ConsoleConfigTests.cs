@@ -55,10 +55,17 @@ namespace GALVETIX.Tests.Console
                 File.WriteAllText(Settings.AppLogFile, "2026-01-20 10:00:00.000 [Error] lost the server" + Environment.NewLine);
                 string zip = Path.Combine(m_folder, "logs", "console_logs.zip");
 
-                new Config(new LoggerEmpty()).SaveConsoleLogs(zip).Wait();
+                var config = new Config(new LoggerEmpty());
+                int steps = 0, cleared = 0;
+                config.SaveLogsEvent += () => steps++;
+                config.ClearSaveLogsEvent += () => cleared++;
+                config.SaveConsoleLogs(zip).Wait();
 
+                Assert.Equal(1, cleared);
                 using (var archive = new ZipArchive(File.OpenRead(zip)))
                 {
+                    // one progress step for each file packed
+                    Assert.Equal(archive.Entries.Count, steps);
                     var entry = archive.Entries.Single(e => e.FullName == Path.GetFileName(Settings.AppLogFile));
                     using (var reader = new StreamReader(entry.Open()))
                         Assert.Contains("lost the server", reader.ReadToEnd());

@@ -10,9 +10,9 @@ namespace GALVETIX.Shared.Common
   {
     /// <summary>
     /// Packs every file below the folder, with paths relative to it. An existing zip is replaced
-    /// when overwrite is set; otherwise the files are added to it.
+    /// when overwrite is set; otherwise the files are added to it. fileAdded is called after each file.
     /// </summary>
-    public static void ZipDirectory(string directory, string zipFile, bool overwrite)
+    public static void ZipDirectory(string directory, string zipFile, bool overwrite, System.Action fileAdded = null)
     {
       string root = Path.GetFullPath(directory).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
       using (var stream = new FileStream(zipFile, overwrite ? FileMode.Create : FileMode.OpenOrCreate))
@@ -23,6 +23,7 @@ namespace GALVETIX.Shared.Common
           if (string.Equals(Path.GetFullPath(file), Path.GetFullPath(zipFile), System.StringComparison.OrdinalIgnoreCase))
             continue;
           AddFile(zip, file, file.Substring(root.Length).Replace(Path.DirectorySeparatorChar, '/'));
+          fileAdded?.Invoke();
         }
       }
     }

@@ -385,11 +385,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Controls.ConnectionControl
 
         #region ConnectOnStartup dependency property
 
-        /// <summary>
-        /// Registered under the name "ConnectOnStartupProperty", not "ConnectOnStartup", so XAML or
-        /// bindings that refer to the property by its registered name must use that spelling.
-        /// </summary>
-        public static readonly DependencyProperty ConnectOnStartupProperty = DependencyProperty.Register(nameof(ConnectOnStartupProperty), typeof(bool), typeof(ConnectionControlWatch), new PropertyMetadata(OnConnectOnStartupChanged));
+        public static readonly DependencyProperty ConnectOnStartupProperty = DependencyProperty.Register(nameof(ConnectOnStartup), typeof(bool), typeof(ConnectionControlWatch), new PropertyMetadata(OnConnectOnStartupChanged));
 
         public bool ConnectOnStartup
         {

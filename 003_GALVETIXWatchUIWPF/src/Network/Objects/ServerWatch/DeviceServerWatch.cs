@@ -291,7 +291,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
             if (!m_isStarted) return; //если остановились, то больше пробовать не надо
             if (!ConnectionInfo.RememberPassword) return; //не надо пробовать переподключиться, если пользователь не выбрал галку "сохранять пароль"
             
-            if (State.ClientStatus == ConnectionStatus.Unavailable)
+            // A lost link leaves Unavailable, a failed reconnect Disconnected: both are tried again.
+            if (State.ClientStatus == ConnectionStatus.Unavailable || State.ClientStatus == ConnectionStatus.Disconnected)
             {
                 try
                 {

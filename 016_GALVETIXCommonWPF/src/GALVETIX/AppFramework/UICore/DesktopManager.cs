@@ -314,6 +314,8 @@ namespace GALVETIX.AppFramework.UICore
 
             Func<XmlNode, object[]> ctorParams;
             var ctorNode = Child(element, c_constructorElementName);
+            // the widget type's static constructor registers its reader
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(type.TypeHandle);
             var widget = s_ctorParamsDeserializers.TryGetValue(type, out ctorParams) && ctorNode != null
                 ? (Widget)Activator.CreateInstance(type, ctorParams(ctorNode))
                 : (Widget)Activator.CreateInstance(type);
