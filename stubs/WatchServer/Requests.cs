@@ -26,6 +26,7 @@ using GALVETIX.Watch.Objects.Commands.License;
 using GALVETIX.Watch.Objects.Commands.LiveMonitor.SlotAudioClient;
 using GALVETIX.Watch.Objects.Commands.MonitoringMap;
 using GALVETIX.Watch.Objects.Commands.Notifications;
+using GALVETIX.Watch.Objects.Commands.RDAC;
 using GALVETIX.Watch.Objects.Commands.Ranges;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByGroup;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByRadio;
@@ -64,6 +65,7 @@ using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Helper;
+using GALVETIX.Watch.Objects.TrboSystem.Diagnostics;
 using GALVETIX.Shared.Smtp;
 using GALVETIX.Watch.Objects.Config;
 using MailKit.Net.Smtp;
@@ -133,6 +135,7 @@ namespace WatchServer
             route<MaintenanceModeChangedRequest, MaintenanceModeChangedResponse>(maintenance);
             route<UpdateElementLocationRequest, UpdateElementLocationResponse>(locate);
             route<TestConnectionRequest, TestConnectionResponse>(testConnection);
+            route<RequestRdacCommand, ResponseRdacCommand>(rdac);
 
             // Accounts, users and bans
             route<GetAccountsRequest, GetAccountsResponse>(load);
@@ -677,6 +680,34 @@ namespace WatchServer
                 return fail(c, "No address is known for this location");
             }
             ((UpdateElementLocationResponse)c.Response).Address = place.Address;
+            return c.Response;
+        }
+
+        /// <summary>
+        /// An RDAC command to the repeater of the system, site and peer it names: a write sets the
+        /// repeater's state, power and channel in the device tree, which the client reloads; a
+        /// reload and a reset (the stand-in reboots nothing) change nothing.
+        /// </summary>
+        private ResponseBase rdac(Call c)
+        {
+            var args = ((RequestRdacCommand)c.Request).Args;
+            var repeater = ServerData.Nodes(m_data.DeviceTree).Where(n => (n.Data as SystemGeneric)?.Info.Id == args.Guid).SelectMany(ServerData.Nodes)
+                .Select(n => n.Data).OfType<MototrboRepeater>().FirstOrDefault(r => r.SiteId == args.SiteId && r.PeerId == args.PeerId);
+            var control = repeater?.ControlInfo;
+            if (control == null)
+            {
+                return fail(c, $"No repeater {args.SiteId}.{args.PeerId} with control info in system {args.Guid}");
+            }
+            if (args.CommandType == RdacCommandType.Write)
+            {
+                if (!control.ChannelsList.Any(x => x.ChannelNo == args.Channel))
+                {
+                    return fail(c, "The repeater has no channel " + args.Channel);
+                }
+                control.ChannelNo = args.Channel;
+                control.PWRLevel = args.PWRLevel;
+                control.State = args.State;
+            }
             return c.Response;
         }
 

@@ -4,9 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Media;
 
 namespace DevExpress.Xpf.Charts
@@ -25,10 +27,35 @@ namespace DevExpress.Xpf.Charts
     {
     }
 
+    /// <summary>A title: it shows its Content.</summary>
     public class TitleBase : ChartElement
     {
         public static readonly DependencyProperty ContentProperty =
-            DependencyProperty.Register("Content", typeof(object), typeof(TitleBase), new PropertyMetadata(null));
+            DependencyProperty.Register("Content", typeof(object), typeof(TitleBase),
+                new PropertyMetadata(null, (d, e) => ((TitleBase)d).m_presenter.Content = e.NewValue));
+
+        private readonly ContentPresenter m_presenter = new ContentPresenter();
+
+        public TitleBase()
+        {
+            AddVisualChild(m_presenter);
+        }
+
+        protected override int VisualChildrenCount => 1;
+
+        protected override Visual GetVisualChild(int index) => m_presenter;
+
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            m_presenter.Measure(availableSize);
+            return m_presenter.DesiredSize;
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            m_presenter.Arrange(new Rect(finalSize));
+            return finalSize;
+        }
 
         public object Content
         {
@@ -39,7 +66,11 @@ namespace DevExpress.Xpf.Charts
 
     public class Title : TitleBase
     {
-        public FontWeight FontWeight { get; set; } = FontWeights.Normal;
+        public FontWeight FontWeight
+        {
+            get { return (FontWeight)GetValue(TextElement.FontWeightProperty); }
+            set { SetValue(TextElement.FontWeightProperty, value); }
+        }
     }
 
     public class PaneTitle : TitleBase
@@ -315,9 +346,31 @@ namespace DevExpress.Xpf.Charts
 
         internal Axis Axis { get; set; }
 
-        public object MinValue { get; set; }
+        private object m_minValue;
+        private object m_maxValue;
+
+        public object MinValue
+        {
+            get { return m_minValue; }
+            set
+            {
+                m_minValue = value;
+                Axis?.NotifyChanged();
+            }
+        }
+
         public double SideMarginsValue { get; set; } = double.NaN;
-        public object MaxValue { get; set; }
+
+        public object MaxValue
+        {
+            get { return m_maxValue; }
+            set
+            {
+                m_maxValue = value;
+                Axis?.NotifyChanged();
+            }
+        }
+
         public bool AutoSideMargins { get; set; } = true;
 
         public object ActualMinValue => MinValue ?? Axis?.DataLimit(true);
@@ -339,8 +392,15 @@ namespace DevExpress.Xpf.Charts
         }
     }
 
-    public class Axis : ChartElement
+    /// <summary>An axis: its ranges (the chart's template shows its visual range) and its labels.</summary>
+    public class Axis : ChartElement, INotifyPropertyChanged
     {
+        public static readonly DependencyProperty CustomLabelItemsSourceProperty =
+            DependencyProperty.Register("CustomLabelItemsSource", typeof(IEnumerable), typeof(Axis), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CustomLabelItemTemplateProperty =
+            DependencyProperty.Register("CustomLabelItemTemplate", typeof(DataTemplate), typeof(Axis), new PropertyMetadata(null));
+
         public Axis()
         {
             WholeRange = new Range(this);
@@ -360,6 +420,7 @@ namespace DevExpress.Xpf.Charts
                 m_wholeRange = value;
                 if (value != null)
                     value.Axis = this;
+                NotifyChanged();
             }
         }
 
@@ -371,6 +432,7 @@ namespace DevExpress.Xpf.Charts
                 m_visualRange = value;
                 if (value != null)
                     value.Axis = this;
+                NotifyChanged();
             }
         }
 
@@ -382,8 +444,26 @@ namespace DevExpress.Xpf.Charts
         public AxisLabel Label { get; set; } = new AxisLabel();
         public ManualDateTimeScaleOptions DateTimeScaleOptions { get; set; } = new ManualDateTimeScaleOptions();
         public ContinuousNumericScaleOptions NumericScaleOptions { get; set; } = new ContinuousNumericScaleOptions();
-        public System.Collections.IEnumerable CustomLabelItemsSource { get; set; }
-        public DataTemplate CustomLabelItemTemplate { get; set; }
+
+        public IEnumerable CustomLabelItemsSource
+        {
+            get { return (IEnumerable)GetValue(CustomLabelItemsSourceProperty); }
+            set { SetValue(CustomLabelItemsSourceProperty, value); }
+        }
+
+        public DataTemplate CustomLabelItemTemplate
+        {
+            get { return (DataTemplate)GetValue(CustomLabelItemTemplateProperty); }
+            set { SetValue(CustomLabelItemTemplateProperty, value); }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>The bindings on the axis read it again: its ranges, or the data their limits come from, changed.</summary>
+        internal void NotifyChanged()
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+        }
 
         /// <summary>Whether this is an argument (X) axis.</summary>
         internal virtual bool IsArgumentAxis => false;
@@ -806,8 +886,9 @@ namespace DevExpress.Xpf.Charts
         /// <summary>What the default template lists: each shown series' points.</summary>
         public IList<ShownPoint> ShownPoints => (IList<ShownPoint>)GetValue(ShownPointsKey.DependencyProperty);
 
-        /// <summary>ShownPoints are made again once the current changes to the series are done. A point takes its
-        /// own brush, else its series', else the palette's colour for the point (pies) or the series.</summary>
+        /// <summary>ShownPoints are made again (and the axes, whose data limits may have moved, read again) once the
+        /// current changes to the series are done. A point takes its own brush, else its series', else the palette's
+        /// colour for the point (pies) or the series.</summary>
         internal void InvalidateShownPoints()
         {
             if (m_shownPointsPending)
@@ -829,6 +910,8 @@ namespace DevExpress.Xpf.Charts
                     }
                 }
                 SetValue(ShownPointsKey, shown);
+                (Diagram as XYDiagram2D)?.AxisX?.NotifyChanged();
+                (Diagram as XYDiagram2D)?.AxisY?.NotifyChanged();
             }));
         }
 

@@ -26,6 +26,9 @@ namespace GALVETIX.Tests.DevExpress
             try
             {
                 report.ExportToPdf(Path.Combine(dir, "r.pdf"));
+                // the header's page number info as drawn on the last page
+                var pageInfos = report.Bands.OfType<DetailReportBand>().Single().Bands.First().Controls.SelectMany(c => c.Controls).OfType<XRPageInfo>();
+                Assert.Equal("Page 2 of 2", pageInfos.Last().Text);
                 report.ExportToXlsx(Path.Combine(dir, "r.xlsx"));
                 report.ExportToRtf(Path.Combine(dir, "r.rtf"));
 
@@ -34,13 +37,14 @@ namespace GALVETIX.Tests.DevExpress
                 using (var workbook = new XLWorkbook(Path.Combine(dir, "r.xlsx")))
                 {
                     var sheet = workbook.Worksheet("Calls");
-                    Assert.Equal(52, sheet.LastRowUsed().RowNumber());
-                    Assert.Equal(new[] { "Calls", "Name", "radio 0" }, new[] { 1, 2, 3 }.Select(r => sheet.Cell(r, 1).GetString()));
-                    Assert.Equal("radio 49", sheet.Cell(52, 1).GetString());
+                    Assert.Equal(54, sheet.LastRowUsed().RowNumber());
+                    Assert.Matches(@"^\d\d\.\d\d\.\d{4} \d\d:\d\d:\d\d$", sheet.Cell(1, 1).GetString());
+                    Assert.Equal(new[] { "Calls", "Page 1 of 1", "Name", "radio 0" }, new[] { 2, 3, 4, 5 }.Select(r => sheet.Cell(r, 1).GetString()));
+                    Assert.Equal("radio 49", sheet.Cell(54, 1).GetString());
                 }
                 var rtf = File.ReadAllText(Path.Combine(dir, "r.rtf"));
                 Assert.StartsWith(@"{\rtf1", rtf);
-                Assert.Equal(52, Regex.Matches(rtf, @"\\par\b").Count);
+                Assert.Equal(54, Regex.Matches(rtf, @"\\par\b").Count);
                 Assert.Contains("radio 49", rtf);
             }
             finally

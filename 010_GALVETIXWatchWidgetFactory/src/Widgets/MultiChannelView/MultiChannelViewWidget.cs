@@ -54,6 +54,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 		private XmlElement m_gridLayout;
 		private ContentPresenter m_filterControl;
 		private FilterRealTimeViewModel m_filterVm;
+		private OnlineVoiceControl m_voice;
 		
 		private List<RadioAlias> m_radios;
 		
@@ -89,8 +90,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 			base.OnApplyTemplate();
 			m_feedList = Template.FindName("feedList", this) as FeedListBoxControl;
 			m_feedTable = Template.FindName("feedTable", this) as LiveGridControl;
-			// The voice control plays the selected slot's audio; the feed of the slot left is released.
-			if (m_feedList != null && Template.FindName("voice", this) is OnlineVoiceControl voice)
+			// The voice control plays the selected slot's audio; the feed of the slot left is released,
+			// and so is the feed a former template's voice control held.
+			m_voice?.Feed?.Dispose();
+			m_voice = Template.FindName("voice", this) as OnlineVoiceControl;
+			if (m_feedList != null && m_voice is OnlineVoiceControl voice)
 			{
 				m_feedList.SelectionChanged += (s, e) =>
 				{
@@ -126,6 +130,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 		{
 			base.OnWidgetDeleted();
 			Unsubscribe(GetContextFilter());
+			m_voice?.Feed?.Dispose();
 		}
 
 		public override void OnShow2()
