@@ -14,6 +14,7 @@ using GALVETIX.Time;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Auth.Accounts;
+using GALVETIX.Watch.Objects.Auth.Users;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Commands.AuthServer;
@@ -61,6 +62,7 @@ using GALVETIX.Watch.Objects.Filter;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets.Relative;
 using GALVETIX.Watch.Objects.IM;
+using GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
@@ -153,13 +155,13 @@ namespace WatchServer
             route<LoadRadioTagsRequest, LoadRadioTagsResponse>(load);
             route<UpdateRadioAliasesRequest, UpdateRadioAliasesResponse>(save());
             route<UpdateGroupAliasesRequest, UpdateGroupAliasesResponse>(save());
-            route<UpdateTagsRequest, UpdateTagsResponse>(save());
+            route<UpdateTagsRequest, UpdateTagsResponse>(c => pushed(save()(c), CommandEnum.EVENT_MONITORING_RADIO_TAG_CHANGED, new RadioTagsChangedEventArgs(records<RadioTag>().ToList()).Serialize));
             route<ImportAliasesRequest, ImportAliasesResponse>(importAliases);
             route<LoadHealthAliasesRequest, LoadHealthAliasesResponse>(healthAliases);
             route<LoadPnRangeSetRequest, LoadPnRangeSetResponse>(load);
             route<LoadRssiRangeSetRequest, LoadRssiRangeSetResponse>(load);
-            route<SetPnRangeSetRequest, SetPnRangeSetResponse>(save(typeof(LoadPnRangeSetResponse)));
-            route<SetRssiRangeSetRequest, SetRssiRangeSetResponse>(save(typeof(LoadRssiRangeSetResponse)));
+            route<SetPnRangeSetRequest, SetPnRangeSetResponse>(c => pushed(save(typeof(LoadPnRangeSetResponse))(c), CommandEnum.EVENT_PN_CHANGED, ((SetPnRangeSetRequest)c.Request).RangeSet.Serialize));
+            route<SetRssiRangeSetRequest, SetRssiRangeSetResponse>(c => pushed(save(typeof(LoadRssiRangeSetResponse))(c), CommandEnum.EVENT_RSSI_CHANGED, ((SetRssiRangeSetRequest)c.Request).RangeSet.Serialize));
 
             // E-mail, notification presets, incidents, detection rules and SLA
             route<EmailSettingsLoadRequest, EmailSettingsLoadResponse>(load);
@@ -196,7 +198,7 @@ namespace WatchServer
                 m_configLock = configLockedBy(c) == null ? null : m_configLock;
                 return new UnLockConfigResponse { IsSuccess = m_configLock == null };
             });
-            route<LoadPeersSysGenericRequest, LoadPeersSysGenericResponse>(load);
+            route<LoadPeersSysGenericRequest, LoadPeersSysGenericResponse>(peers);
 
             // Subscriptions
             route<SubscribeDashboardRequest, SubscribeDashboardResponse>(c =>
@@ -257,16 +259,21 @@ namespace WatchServer
 
         /// <summary>
         /// The stored answer, its lists being the records of their class that pass the request's
-        /// filter.
+        /// filter; where the answer tells of an items limit, no more than the filter's quantity.
         /// </summary>
         private ResponseBase load(Call c)
         {
             var response = (ResponseBase)stored(c.Response.GetType());
+            var limit = (c.Request as ReportParamsRequest)?.Params?.QuantityParams;
+            var exceeded = Member.Of(response.GetType()).FirstOrDefault(m => m.Name == "IsItemsLimitExceeded");
             foreach (var member in Member.Of(response.GetType()).Where(m => m.CanSet))
             {
                 if (Member.ElementType(member.Type) is Type type && m_records.TryGetValue(type, out var items))
                 {
-                    member.Set(response, Member.Collection(member.Type, items.Cast<object>().Where(x => passes(x, c.Request))));
+                    var passed = items.Cast<object>().Where(x => passes(x, c.Request)).ToList();
+                    var count = exceeded != null && limit?.IsAuto == false ? (int)limit.Value : passed.Count;
+                    member.Set(response, Member.Collection(member.Type, passed.Take(count)));
+                    exceeded?.Set(response, passed.Count > count);
                 }
                 else if (Member.ElementType(member.Type) != null && !member.Type.IsArray && member.Get(response) == null)
                 {
@@ -334,9 +341,12 @@ namespace WatchServer
         }
 
         /// <summary>
-        /// A record passes a report filter when its first time is in the filter's range, its
-        /// first object key is one of the filter's objects or below one in the device tree, and a
-        /// call's protocol is one of the filter's messages.
+        /// A record passes a report filter when its first time is in the filter's range and work
+        /// hours, its first object key is one of the filter's objects or below one in the device
+        /// tree, a call's protocol is one of the filter's messages and its source and target radios
+        /// the filter's (a GPS report's call has a position), an incident's category, priority and
+        /// owner are the filter's, and a status event's type is not unchecked. The incident report's
+        /// statuses are flag sets that StatusesParams.Passed does not tell apart: not applied.
         /// </summary>
         private bool passes(object record, RequestBase request)
         {
@@ -348,7 +358,8 @@ namespace WatchServer
             var values = Member.Of(record.GetType()).Select(m => m.Get(record)).ToList();
             var range = filter.TimeParams?.GetRange();
             var time = values.OfType<DateTimeEx>().Take(1).ToList();
-            if (range != null && time.Any(t => t < range.Begin || t > range.End))
+            if (range != null && time.Any(t => t < range.Begin || t > range.End)
+                || filter.WorkHoursParams?.IsEnabled == true && time.Any(t => !filter.WorkHoursParams.ContainsPoint(t)))
             {
                 return false;
             }
@@ -358,7 +369,23 @@ namespace WatchServer
             {
                 return false;
             }
-            return !(record is LogRecord call) || filter.MessagesParams == null || filter.MessagesParams.Passed(call.Protocol, call.ProtocolSubType);
+            switch (record)
+            {
+                case LogRecord call:
+                    var radios = records<RadioAlias>().ToList();
+                    return filter.MessagesParams?.Passed(call.Protocol, call.ProtocolSubType) != false
+                        && filter.SubscribersSourceParams?.Passed(radios, call.SourceId) != false
+                        && filter.SubscribersTargetParams?.Passed(radios, call.TargetId) != false
+                        && !(request is ReportGPSDataRequest && (call.GpsLatitude == null || call.GpsLongitude == null));
+                case IncidentRecord incident:
+                    return filter.CategoryIMParams?.Passed(incident.Category, incident.SubCategory) != false
+                        && (filter.PrioritiesParams?.IsEnabled != true || filter.PrioritiesParams.Passed(null, incident))
+                        && filter.OwnerUsersParams?.Passed(null, incident) != false;
+                case StatusEvent status:
+                    return !(filter.StatusEventsParams?.StatusEvents.TryGetValue(status.EventType, out var on) == true && !on);
+                default:
+                    return true;
+            }
         }
 
         /// <summary>
@@ -381,7 +408,7 @@ namespace WatchServer
         {
             var request = (LogoutRequest)c.Request;
             m_sessions.Remove(request.SessionId);
-            m_users.Remove(request.SessionId);
+            if (m_users.Remove(request.SessionId)) usersChanged();
             c.Connection.SessionId = -1;
             return c.Response;
         }
@@ -392,7 +419,11 @@ namespace WatchServer
             if (device != null)
             {
                 (m_devices.TryGetValue(c.Account.Guid, out var devices) ? devices : m_devices[c.Account.Guid] = new HashSet<Guid>()).Add(device.DeviceId);
-                if (m_users.TryGetValue(c.Connection.SessionId, out var user)) user.Device = device;
+                if (m_users.TryGetValue(c.Connection.SessionId, out var user))
+                {
+                    user.Device = device;
+                    push(CommandEnum.EVENT_USER_CHANGED, new UserChangedEventArgs(user).Serialize);
+                }
             }
             return c.Response;
         }
@@ -485,8 +516,18 @@ namespace WatchServer
         {
             foreach (var connection in connections().Where(x => m_users.ContainsKey(x.SessionId)))
             {
-                connection.Push(e, write);
+                try { connection.Push(e, write); } catch (Exception) { /* That console has gone. */ }
             }
+        }
+
+        /// <summary>
+        /// The answer to a save, after which the change goes to every signed-in console (the
+        /// arguments are read in order: the event's after the save).
+        /// </summary>
+        private ResponseBase pushed(ResponseBase response, CommandEnum e, Action<BinaryWriter> write)
+        {
+            push(e, write);
+            return response;
         }
 
         private ResponseBase importAliases(Call c)
@@ -721,6 +762,22 @@ namespace WatchServer
             var state = config == null ? null : (findNode(m_data.DeviceTree, config.Id)?.Data as IDataWithState)?.State;
             ((TestConnectionResponse)c.Response).IsSuccess = state?.ClientStatus == ConnectionStatus.Connected;
             return state?.ClientStatus == ConnectionStatus.Connected ? c.Response : fail(c, "The device does not answer");
+        }
+
+        /// <summary>
+        /// The (site, peer) pairs of the repeaters under the device tree's system that the
+        /// configuration names.
+        /// </summary>
+        private ResponseBase peers(Call c)
+        {
+            var guid = ((LoadPeersSysGenericRequest)c.Request).Cfg?.Guid;
+            var system = ServerData.Nodes(m_data.DeviceTree).FirstOrDefault(n => (n.Data as SystemGeneric)?.Info.Id == guid);
+            if (system == null)
+            {
+                return fail(c, "No system " + guid + " in the device tree");
+            }
+            ((LoadPeersSysGenericResponse)c.Response).Peers = ServerData.Nodes(system).Select(n => n.Data).OfType<MototrboRepeater>().Select(r => ((uint)r.SiteId, (uint)r.PeerId)).ToList();
+            return c.Response;
         }
 
         private string configLockedBy(Call c)

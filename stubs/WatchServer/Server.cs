@@ -14,6 +14,7 @@ using GALVETIX.Watch.Materials.Infrastructure.Helpers;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Auth;
 using GALVETIX.Watch.Objects.Auth.Accounts;
+using GALVETIX.Watch.Objects.Auth.Users;
 using GALVETIX.Watch.Objects.Commands;
 using GALVETIX.Watch.Objects.Commands.Aliasing;
 using GALVETIX.Watch.Objects.Commands.AuthServer;
@@ -118,7 +119,7 @@ namespace WatchServer
             lock (m_sessions)
             {
                 m_sessions.Remove(connection.SessionId);
-                m_users.Remove(connection.SessionId);
+                if (m_users.Remove(connection.SessionId)) usersChanged();
                 m_configLock = m_configLock?.SessionId == connection.SessionId ? null : m_configLock;
             }
         }
@@ -182,7 +183,17 @@ namespace WatchServer
                 new Device(login.DeviceId, login.DeviceType, login.DeviceName), sessionId, default, account.Role));
             connection.SessionId = sessionId;
             Console.WriteLine("{0} signed in from {1} ({2}), session {3}", account.Login, login.DeviceName, login.DeviceType, sessionId);
+            usersChanged();
             return new LoginResponse { Status = LoginStatus.Success, SessionID = sessionId, Profile = account };
+        }
+
+        /// <summary>
+        /// After a sign-in or sign-out each signed-in console gets the sessions: the sessions page
+        /// reloads on it.
+        /// </summary>
+        private void usersChanged()
+        {
+            push(CommandEnum.EVENT_USERS_CHANGED, new UsersChangedEventArgs(m_users.Values).Serialize);
         }
 
         /// <summary>

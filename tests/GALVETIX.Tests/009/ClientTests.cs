@@ -19,6 +19,7 @@ using GALVETIX.Watch.Objects.Commands.Notifications;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByGroup;
 using GALVETIX.Watch.Objects.Filter;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.DateRange;
 using GALVETIX.Watch.Objects.Rest.Data;
@@ -119,13 +120,17 @@ namespace GALVETIX.Tests.ClientAPI
         }
 
         [Fact]
-        public void ActivitiesByGroupReport_CountsTheDataFilesCalls_InTheRange()
+        public void ActivitiesByGroupReport_CountsTheDataFilesCalls_InTheRange_OfTheSourceRadios()
         {
             connect("operator", "operator");
-            ReportActivitiesByGroupResponse report(DateTimeEx from, DateTimeEx to) =>
+            ReportActivitiesByGroupResponse report(DateTimeEx from, DateTimeEx to, uint firstSource = 1, uint lastSource = 16777215) =>
                 m_client.ExecuteSyncCommand<ReportActivitiesByGroupRequest, ReportActivitiesByGroupResponse>(new ReportActivitiesByGroupRequest
                 {
-                    Params = new FilterModel("test", Guid.NewGuid()) { TimeParams = new TimeParams(new DateRangeParams(from, to)) },
+                    Params = new FilterModel("test", Guid.NewGuid())
+                    {
+                        TimeParams = new TimeParams(new DateRangeParams(from, to)),
+                        SubscribersSourceParams = new SubscribersParams(firstSource, lastSource, ApplicationType.Source),
+                    },
                 });
 
             // The file's group calls: "All units" 12 s, 20 s and 13 s (the last on the 21st), "Maintenance" 30 s.
@@ -135,6 +140,9 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.Equal(TimeSpan.FromSeconds(45), all[0].TotalVoiceUsage);
             var second = Assert.Single(report(new DateTimeEx(2026, 1, 21), new DateTimeEx(2026, 1, 23)).Items);
             Assert.Equal(1, second.TotalVoiceCalls);
+            // Patrol 1's (1001) calls only: two of them to "All units".
+            var patrol1 = Assert.Single(report(new DateTimeEx(2026, 1, 19), new DateTimeEx(2026, 1, 23), 1001, 1001).Items);
+            Assert.Equal(2, patrol1.TotalVoiceCalls);
         }
 
         [Fact]
