@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Devices;
+using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
 using GALVETIX.Watch.Objects.Rest.Helper;
@@ -59,6 +61,24 @@ namespace GALVETIX.Tests.Objects
             Assert.Equal(key, read);
             Assert.Equal(key.GetHashCode(), read.GetHashCode());
             Assert.NotEqual(key, key.WithoutSlot);
+        }
+
+        /// <summary>A reloaded tree updates a repeater's control info in place; the health desktop's RDAC panel
+        /// takes its new values from the change it raises.</summary>
+        [Fact]
+        public void RepeaterUpdate_WithOtherControlInfo_RaisesItsChange()
+        {
+            var channels = new List<RepeaterChannelInfo> { new RepeaterChannelInfo { ChannelNo = 1 }, new RepeaterChannelInfo { ChannelNo = 2 } };
+            var repeater = new MototrboRepeater(PeerType.Repeater, new StateInfo("R"), 0, "", 0, 1, 101, 0, true, 0, 0,
+                new RepeaterControlInfo(1, channels, RepeaterOperationStates.Repeat, TransmitPowerLevelValues.PWR_LVL_HIGH, "R"), MonitoringLevel.Full, default);
+            var changed = new List<string>();
+            repeater.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
+
+            repeater.Update(new MototrboRepeater(PeerType.Repeater, new StateInfo("R"), 0, "", 0, 1, 101, 0, true, 0, 0,
+                new RepeaterControlInfo(2, channels, RepeaterOperationStates.Disabled, TransmitPowerLevelValues.PWR_LVL_LOW, "R"), MonitoringLevel.Full, default));
+
+            Assert.Contains(nameof(MototrboRepeater.ControlInfo), changed);
+            Assert.Equal(2, repeater.ControlInfo.ChannelNo);
         }
     }
 }

@@ -232,6 +232,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
             else if(!RepeaterControlInfo.PropertyComparer.Equals(ControlInfo, other.ControlInfo))
             {
                 ControlInfo.Update(other.ControlInfo);
+                OnPropertyChanged(nameof(ControlInfo));
             }
 
             PeerStatus = other.PeerStatus;
