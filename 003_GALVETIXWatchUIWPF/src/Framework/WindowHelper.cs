@@ -143,6 +143,10 @@ namespace GALVETIX.Watch.UI.WPF.Framework
                     s_wnds.Remove(s_wndsInv[wnd]);
                     s_wndsInv.Remove(wnd);
                 }
+
+                // The closed window lets its content go, so a single control (the options or server
+                // settings) can be the content of the next window.
+                wnd.Content = null;
             }
 
             return w;

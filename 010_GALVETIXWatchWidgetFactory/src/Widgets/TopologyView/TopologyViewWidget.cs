@@ -69,6 +69,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
         private ITree<IMonitoringObject> m_tree;
         private string m_SelectedBackground = "FLOATINGTOOLBAR_Themed_Color_First";
         private ListCollectionView m_NewObjects;
+        // the nodes the diagram shows (CreateNodes adds them, RemoveTopologyNode and a whole update drop them): the list of
+        // new objects filters these
+        private readonly System.Collections.ObjectModel.ObservableCollection<TopologyNode> m_TopologyNodes = new System.Collections.ObjectModel.ObservableCollection<TopologyNode>();
         private UIElement m_progressBar;
 
         public TopologyViewWidget()
@@ -79,7 +82,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
 
             // Live filtering on IsNew and IsVisible re-evaluates the list as soon as a node is
             // placed or hidden.
-            m_NewObjects = new ListCollectionView(new System.Collections.ObjectModel.ObservableCollection<TopologyNode>())
+            m_NewObjects = new ListCollectionView(m_TopologyNodes)
             {
                 IsLiveFiltering = true,
                 LiveFilteringProperties = { "IsNew", "IsVisible" },
@@ -852,7 +855,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
             {
                 // whole update
                 if (m_tree != null)
+                {
                     m_TopologyDiagram.Items.Clear();
+                    m_TopologyNodes.Clear();
+                }
 
                 m_tree = tree;
                 if (tree != null)
@@ -950,6 +956,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
             if (tn.ParentLink != null)
                 tn.ParentLink.IsDeleted = true;
             tn.IsDeleted = true;
+            m_TopologyNodes.Remove(tn);
         }
 
         private static int c_c = 0;
@@ -1027,6 +1034,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
                     }
 
                     m_TopologyDiagram.Items.Add(dci);
+                    m_TopologyNodes.Add(node);
                 }
 
                 if (item.Children.Count > 0)
