@@ -24,6 +24,8 @@ using GALVETIX.Watch.Objects.Commands.Reports.ReportActivitiesByRadio;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportAllChannelsBusy;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportDegradationRssi;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportFrequencyUsage;
+using GALVETIX.Watch.Objects.Filter;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils;
 using GALVETIX.Watch.Objects.NotifyMessages;
 using GALVETIX.Watch.Objects.TrboSystem.Usage;
@@ -91,12 +93,15 @@ namespace WatchServer
             });
             route<AnalyticsChannelsUsageRequest, AnalyticsChannelsUsageResponse>(c =>
             {
-                // Per channel and day: the share of the day its calls took, in percent.
+                // Per channel and time frame of the request: the share of the frame in which it had a
+                // call, a fraction as the client's axis shows (1 is 100 %).
                 var response = new AnalyticsChannelsUsageResponse();
                 foreach (var channel in calls(c).GroupBy(x => (x.RepeaterId, x.SiteId, x.PeerId, x.SlotId)))
                 {
-                    response.UsageByChannelMap[new RetrCallKey(channel.Key.RepeaterId, channel.Key.SiteId, channel.Key.PeerId, channel.Key.SlotId)] = channel
-                        .GroupBy(x => day(x.Start)).Select(g => new ValueArgumentPoint(g.Sum(x => length(x).TotalSeconds) / 864, g.Key, channel.First().PeerAlias)).ToList();
+                    var busy = steps(channel.Select(span));
+                    var spans = busy.Zip(busy.Skip(1), (s, next) => (s, next)).Where(x => x.s.Item2 > 0).Select(x => (x.s.Item1, x.next.Item1)).ToList();
+                    response.UsageByChannelMap[new RetrCallKey(channel.Key.RepeaterId, channel.Key.SiteId, channel.Key.PeerId, channel.Key.SlotId)] = frames(c)
+                        .Select(f => new ValueArgumentPoint(share(spans, f, frame(c)), f, channel.First().PeerAlias)).ToList();
                     response.SystemNames[channel.Key.RepeaterId] = channel.First().SystemAlias;
                 }
                 response.AvgUsage = response.UsageByChannelMap.Values.SelectMany(p => p).GroupBy(p => p.Argument)
@@ -105,13 +110,15 @@ namespace WatchServer
             });
             route<AnalyticsDataOverviewRequest, AnalyticsDataOverviewResponse>(c =>
             {
+                // Per time frame of the request: the share of the channels' time the data messages
+                // took, a fraction as the client's axis shows.
                 var data = calls(c).Where(x => x.Protocol != NotifyClass.Voice).ToList();
                 return new AnalyticsDataOverviewResponse
                 {
                     SystemResult = new ChanelLoadingResult
                     {
                         Range = range(c),
-                        Points = data.GroupBy(x => day(x.Start)).Select(g => new ValueArgumentPoint(g.Count(), g.Key, null)).ToList(),
+                        Points = (data.Any() ? frames(c) : new List<DateTimeEx>()).Select(f => new ValueArgumentPoint(share(data.Select(span), f, frame(c)) / channels(c), f, null)).ToList(),
                         Protocols = data.GroupBy(x => x.Protocol).ToDictionary(g => g.Key, g => 100.0 * g.Count() / data.Count),
                     },
                 };
@@ -191,7 +198,13 @@ namespace WatchServer
             route<ReportAllChannelsBusyRequest, ReportAllChannelsBusyResponse>(c =>
                 new ReportAllChannelsBusyResponse { ChannelCount = channels(c), Items = allBusy(c).Select(x => new UnipolarSignalFragment(x.Item1, x.Item2)).ToList() });
             route<ReportAllChannelsBusyPartyRequest, ReportAllChannelsBusyPartyResponse>(c =>
-                new ReportAllChannelsBusyPartyResponse { Items = calls(c).Where(x => allBusy(c).Any(b => x.Start < b.Item2 && end(x) > b.Item1)).ToList() });
+            {
+                // Every call that overlaps the busy period, those begun before it too: the rest of
+                // the filter as for any report, the period by overlap.
+                var period = range(c);
+                var anyTime = new Call { Request = new ReportAllChannelsBusyPartyRequest { Params = new FilterModel(((ReportParamsRequest)c.Request).Params) { TimeParams = new TimeParams() } } };
+                return new ReportAllChannelsBusyPartyResponse { Items = calls(anyTime).Where(x => x.Start < period.End && end(x) > period.Begin).ToList() };
+            });
         }
 
         private List<LogRecord> calls(Call c) => records<LogRecord>().Where(x => passes(x, c.Request)).OrderBy(x => x.Start.Ticks).ToList();
@@ -220,6 +233,20 @@ namespace WatchServer
         private static TimeSpan length(LogRecord call) => end(call) - call.Start;
 
         private static (DateTimeEx, DateTimeEx) span(LogRecord call) => (call.Start, end(call));
+
+        private static TimeSpan frame(Call c) => ((ReportParamsRequest)c.Request).Params.TimeParams.GetTimeframe().GetSpan();
+
+        /// <summary>
+        /// The starts of the request's time frames over its range.
+        /// </summary>
+        private List<DateTimeEx> frames(Call c) =>
+            TimeSeriesBase.GenerateSpans(range(c).Begin, range(c).End, ((ReportParamsRequest)c.Request).Params.TimeParams.GetTimeframe()).ToList();
+
+        /// <summary>
+        /// The spans' time within the frame from the start on, as a share of the frame.
+        /// </summary>
+        private static double share(IEnumerable<(DateTimeEx Start, DateTimeEx End)> spans, DateTimeEx start, TimeSpan frame) => spans
+            .Sum(s => Math.Max(0, ((s.End < start + frame ? s.End : start + frame) - (s.Start > start ? s.Start : start)).Ticks)) / (double)frame.Ticks;
 
         private static DateTimeEx day(DateTimeEx time) => new DateTimeEx(time.LocalDateTime.Date);
 
