@@ -23,6 +23,7 @@ using GALVETIX.Watch.Objects.IM;
 using GALVETIX.Watch.Objects.IM.Detection;
 using GALVETIX.Watch.Objects.NotificationNew;
 using GALVETIX.Watch.Objects.Rest.Data;
+using GALVETIX.Watch.Objects.Rest.Data.Parts;
 
 namespace WatchServer
 {
@@ -198,7 +199,9 @@ namespace WatchServer
 
         /// <summary>
         /// For each requested object: an error when the tree has no such object, else the topic
-        /// items of the data file that the request asks for.
+        /// items of the data file that the request asks for. A place the console sets (SetLocation:
+        /// latitude and longitude, none to take it off the map) becomes the object's, which the
+        /// next device tree load shows.
         /// </summary>
         private DataResponse2 loadData(DataRequest2 request)
         {
@@ -206,12 +209,18 @@ namespace WatchServer
             foreach (var key in request.Keys)
             {
                 var item = new DataResponseItem(key.Wid);
-                if (findNode(m_data.DeviceTree, key.Wid) == null)
+                var node = findNode(m_data.DeviceTree, key.Wid);
+                if (node == null)
                 {
                     item.Error = "No object " + key.Wid + " in the device tree";
                 }
                 else
                 {
+                    if (key.Topics.HasFlag(TopicType.SetLocation) && node.Data is IDataWithState located)
+                    {
+                        located.State.Latitude = (double?)key.Parameters[0];
+                        located.State.Longitude = (double?)key.Parameters[1];
+                    }
                     foreach (var objectData in m_data.Data.Where(d => d.Wid == key.Wid.Guid))
                     {
                         foreach (var topicItem in objectData.Items)
