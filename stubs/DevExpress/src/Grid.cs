@@ -64,6 +64,9 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty WidthProperty =
             DependencyProperty.Register("Width", typeof(GridColumnWidth), typeof(ColumnBase), new PropertyMetadata(new GridColumnWidth(double.NaN)));
 
+        public static readonly DependencyProperty CellTemplateSelectorProperty =
+            DependencyProperty.Register("CellTemplateSelector", typeof(DataTemplateSelector), typeof(ColumnBase), new PropertyMetadata(null));
+
         public string FieldName
         {
             get { return (string)GetValue(FieldNameProperty); }
@@ -106,6 +109,13 @@ namespace DevExpress.Xpf.Grid
         /// <summary>The template of the column's cells; a cell's DataContext is its EditGridCellData (in a table view, its value).</summary>
         public DataTemplate CellTemplate { get; set; }
 
+        /// <summary>Picks a cell's template from its EditGridCellData; when it gives none, CellTemplate draws the cell.</summary>
+        public DataTemplateSelector CellTemplateSelector
+        {
+            get { return (DataTemplateSelector)GetValue(CellTemplateSelectorProperty); }
+            set { SetValue(CellTemplateSelectorProperty, value); }
+        }
+
         /// <summary>The header's width as laid out; NaN until the header is measured.</summary>
         public double ActualHeaderWidth { get; internal set; } = double.NaN;
 
@@ -132,6 +142,19 @@ namespace DevExpress.Xpf.Grid
 
     public class TreeListColumn : ColumnBase
     {
+    }
+
+    /// <summary>The template of a tree list cell (an EditGridCellData): its column's CellTemplateSelector's pick, else its
+    /// column's CellTemplate, else Default.</summary>
+    public class TreeListCellTemplateSelector : DataTemplateSelector
+    {
+        public DataTemplate Default { get; set; }
+
+        public override DataTemplate SelectTemplate(object item, DependencyObject container)
+        {
+            var column = (item as EditGridCellData)?.Column;
+            return column?.CellTemplateSelector?.SelectTemplate(item, container) ?? column?.CellTemplate ?? Default;
+        }
     }
 
     /// <summary>The columns of a grid, also found by field name.</summary>

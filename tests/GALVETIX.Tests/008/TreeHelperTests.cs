@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -125,6 +126,24 @@ namespace GALVETIX.Tests.TreeModel
             Helper.SetIsCheckedByLeafValues(tree.Root, true);
             Assert.Null(a.IsChecked);
             Assert.Null(tree.Root.IsChecked);
+        }
+
+        [Fact]
+        public void CheckedState_WithTheCheckerPredicate_LeavesOutTheNodesItRejects()
+        {
+            // a click as the device tree's checker takes it (its predicate refuses folders and users): A2 is refused
+            var tree = NewSample();
+            Predicate<INode<string>> checkable = n => n.Data != "A2";
+            var a1 = tree.GetTreeDictFirstNode("A1");
+            a1.SetIsCheckedSilently(true);
+            a1.SetIsCheckedUpAndDown(a1.IsChecked, checkable);
+            Assert.True(tree.GetTreeDictFirstNode("A").IsChecked);
+            Assert.Null(tree.Root.IsChecked);
+
+            tree.Root.SetIsCheckedSilently(true);
+            tree.Root.SetIsCheckedUpAndDown(tree.Root.IsChecked, checkable);
+            Assert.True(tree.GetTreeDictFirstNode("B1").IsChecked);
+            Assert.False(tree.GetTreeDictFirstNode("A2").IsChecked);
         }
 
         [Fact]
