@@ -208,15 +208,18 @@ namespace DevExpress.Xpf.Charts
         }
 
         /// <summary>The points again from DataSource: an item's argument and value are its ArgumentDataMember and
-        /// ValueDataMember properties.</summary>
+        /// ValueDataMember properties (a date argument stays a date); a null item (an unfilled slot) gives no point.</summary>
         private void LoadDataSource()
         {
             if (!(DataSource is IEnumerable items) || ArgumentDataMember == null || ValueDataMember == null)
                 return;
             Points.Clear();
-            foreach (var item in items)
-                Points.Add(new SeriesPoint(Convert.ToString(DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ArgumentDataMember)),
-                    Convert.ToDouble(DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ValueDataMember))));
+            foreach (var item in items.Cast<object>().Where(i => i != null))
+            {
+                var argument = DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ArgumentDataMember);
+                var value = Convert.ToDouble(DevExpress.Data.Filtering.CriteriaOperator.PropertyValue(item, ValueDataMember));
+                Points.Add(argument is DateTime date ? new SeriesPoint(date, value) : new SeriesPoint(Convert.ToString(argument), value));
+            }
         }
 
         public bool Visible { get; set; } = true;
@@ -488,7 +491,11 @@ namespace DevExpress.Xpf.Charts
                 case null: return double.NaN;
                 case DateTime d: return d.Ticks;
                 case TimeSpan t: return t.Ticks;
-                default: return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+                case IConvertible _: return Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
+                default:
+                    // a date of the application's own type, through its conversion to DateTime
+                    return DevExpress.Data.Filtering.CriteriaOperator.TryConvertOperator(value, typeof(DateTime), out var date)
+                        ? ((DateTime)date).Ticks : Convert.ToDouble(value, System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }
@@ -587,25 +594,53 @@ namespace DevExpress.Xpf.Charts
         public Thickness BorderThickness { get; set; }
     }
 
-    /// <summary>An area of a diagram that shows series; its bounds are set by layout.</summary>
+    /// <summary>An area of a diagram that shows series; its bounds are where its diagram lays it out.</summary>
     public class Pane : ChartElement
     {
+        private Brush m_domainBrush;
+
         public PaneTitle Title { get; set; }
-        public Brush DomainBrush { get; set; }
+
+        public Brush DomainBrush
+        {
+            get { return m_domainBrush; }
+            set
+            {
+                m_domainBrush = value;
+                Diagram?.InvalidateVisual();
+            }
+        }
+
         public ScrollBarOptions AxisXScrollBarOptions { get; set; } = new ScrollBarOptions();
         public bool? EnableAxisXNavigation { get; set; }
 
-        internal Rect Bounds { get; set; } = Rect.Empty;
+        internal XYDiagram2D Diagram { get; set; }
 
-        /// <summary>The pane's area in the chart (empty until laid out).</summary>
+        internal Rect Bounds => Diagram?.PaneBounds(this) ?? Rect.Empty;
+
+        /// <summary>The pane's area in the chart (empty while the chart does not show its diagram).</summary>
         public Rect GetBounds()
         {
             return Bounds;
         }
     }
 
+    /// <summary>A diagram of series. The chart's template presents it, and it lists the chart's points through the
+    /// template's DiagramPointsTemplate, so the mouse over them reaches the diagram. Its series are its own, or one an
+    /// item of SeriesItemsSource, made by SeriesItemTemplate with the item as its DataContext.</summary>
     public class Diagram : ChartElement
     {
+        public static readonly DependencyProperty SeriesItemsSourceProperty =
+            DependencyProperty.Register("SeriesItemsSource", typeof(IEnumerable), typeof(Diagram),
+                new PropertyMetadata(null, (d, e) => ((Diagram)d).LoadSeriesItems()));
+
+        public static readonly DependencyProperty SeriesItemTemplateProperty =
+            DependencyProperty.Register("SeriesItemTemplate", typeof(DataTemplate), typeof(Diagram),
+                new PropertyMetadata(null, (d, e) => ((Diagram)d).LoadSeriesItems()));
+
+        private readonly ContentPresenter m_presenter = new ContentPresenter();
+        private ChartControl m_chart;
+
         public Diagram()
         {
             Series.CollectionChanged += (s, e) =>
@@ -614,11 +649,62 @@ namespace DevExpress.Xpf.Charts
                     series.Diagram = this;
                 Chart?.InvalidateShownPoints();
             };
+            m_presenter.SetResourceReference(ContentPresenter.ContentTemplateProperty, "DiagramPointsTemplate");
+            AddVisualChild(m_presenter);
         }
 
         public ObservableCollection<Series> Series { get; } = new ObservableCollection<Series>();
 
-        internal ChartControl Chart { get; set; }
+        public IEnumerable SeriesItemsSource
+        {
+            get { return (IEnumerable)GetValue(SeriesItemsSourceProperty); }
+            set { SetValue(SeriesItemsSourceProperty, value); }
+        }
+
+        public DataTemplate SeriesItemTemplate
+        {
+            get { return (DataTemplate)GetValue(SeriesItemTemplateProperty); }
+            set { SetValue(SeriesItemTemplateProperty, value); }
+        }
+
+        internal ChartControl Chart
+        {
+            get { return m_chart; }
+            set
+            {
+                m_chart = value;
+                m_presenter.SetBinding(ContentPresenter.ContentProperty, new System.Windows.Data.Binding("ShownPoints") { Source = value });
+            }
+        }
+
+        private void LoadSeriesItems()
+        {
+            if (SeriesItemTemplate == null)
+                return;
+            Series.Clear();
+            foreach (var item in SeriesItemsSource ?? new object[0])
+            {
+                var series = (Series)SeriesItemTemplate.LoadContent();
+                series.DataContext = item;
+                Series.Add(series);
+            }
+        }
+
+        protected override int VisualChildrenCount => 1;
+
+        protected override Visual GetVisualChild(int index) => m_presenter;
+
+        protected override Size MeasureOverride(Size availableSize)
+        {
+            m_presenter.Measure(availableSize);
+            return m_presenter.DesiredSize;
+        }
+
+        protected override Size ArrangeOverride(Size finalSize)
+        {
+            m_presenter.Arrange(new Rect(finalSize));
+            return finalSize;
+        }
     }
 
     public class SimpleDiagram2D : Diagram
@@ -631,10 +717,19 @@ namespace DevExpress.Xpf.Charts
         private AxisX2D m_axisX;
         private AxisY2D m_axisY;
 
+        private Pane m_defaultPane;
+
         public XYDiagram2D()
         {
             AxisX = new AxisX2D();
             AxisY = new AxisY2D();
+            DefaultPane = new Pane();
+            Panes.CollectionChanged += (s, e) =>
+            {
+                foreach (var pane in Panes)
+                    pane.Diagram = this;
+                InvalidateVisual();
+            };
         }
 
         public AxisX2D AxisX
@@ -662,7 +757,16 @@ namespace DevExpress.Xpf.Charts
         public AxisX2D ActualAxisX => AxisX;
         public AxisY2D ActualAxisY => AxisY;
 
-        public Pane DefaultPane { get; set; } = new Pane();
+        public Pane DefaultPane
+        {
+            get { return m_defaultPane; }
+            set
+            {
+                m_defaultPane = value;
+                value.Diagram = this;
+                InvalidateVisual();
+            }
+        }
 
         public ObservableCollection<Pane> Panes { get; } = new ObservableCollection<Pane>();
 
@@ -672,6 +776,41 @@ namespace DevExpress.Xpf.Charts
 
         private Rect PaneArea => !DefaultPane.Bounds.IsEmpty ? DefaultPane.Bounds
             : new Rect(0, 0, Chart?.ActualWidth ?? 0, Chart?.ActualHeight ?? 0);
+
+        /// <summary>The panes top to bottom: the default pane over the others.</summary>
+        private List<Pane> PaneList => new[] { DefaultPane }.Concat(Panes).ToList();
+
+        /// <summary>A pane's band of the diagram: each pane an equal share of its height.</summary>
+        private Rect LocalBounds(Pane pane, List<Pane> panes)
+        {
+            double height = ActualHeight / panes.Count;
+            return new Rect(0, panes.IndexOf(pane) * height, ActualWidth, height);
+        }
+
+        /// <summary>The pane's area in the chart as the diagram is laid out there (empty while the chart does not show
+        /// the diagram, or the pane is not the diagram's).</summary>
+        internal Rect PaneBounds(Pane pane)
+        {
+            var panes = PaneList;
+            if (Chart == null || !Chart.IsAncestorOf(this) || !panes.Contains(pane))
+                return Rect.Empty;
+            return TransformToAncestor(Chart).TransformBounds(LocalBounds(pane, panes));
+        }
+
+        /// <summary>The pane whose area holds point (in the chart), or null.</summary>
+        internal Pane PaneAt(Point point)
+        {
+            return PaneList.FirstOrDefault(p => p.Bounds.Contains(point));
+        }
+
+        /// <summary>Each pane's band in its DomainBrush (transparent without), under the listed points: the mouse
+        /// anywhere over a pane is over the diagram.</summary>
+        protected override void OnRender(DrawingContext drawingContext)
+        {
+            var panes = PaneList;
+            foreach (var pane in panes)
+                drawingContext.DrawRectangle(pane.DomainBrush ?? Brushes.Transparent, null, LocalBounds(pane, panes));
+        }
 
         /// <summary>Where (argument, value) is drawn: linear over the axes' visual ranges in the pane.</summary>
         public ControlCoordinates DiagramToPoint(object argument, double value, AxisX2D axisX, AxisY2D axisY)
@@ -703,7 +842,7 @@ namespace DevExpress.Xpf.Charts
         /// <summary>The (argument, value) drawn at point: the inverse of DiagramToPoint.</summary>
         public DiagramCoordinates PointToDiagram(Point point)
         {
-            var area = PaneArea;
+            var area = PaneAt(point)?.Bounds ?? PaneArea;
             double xMin = AxisX.ActualVisualRange.ActualMinValueInternal, xMax = AxisX.ActualVisualRange.ActualMaxValueInternal;
             double yMin = AxisY.ActualVisualRange.ActualMinValueInternal, yMax = AxisY.ActualVisualRange.ActualMaxValueInternal;
             double x = area.Width > 0 ? xMin + (point.X - area.Left) / area.Width * (xMax - xMin) : xMin;
@@ -719,6 +858,9 @@ namespace DevExpress.Xpf.Charts
                 var point = Series.SelectMany(s => s.Points).FirstOrDefault(p => p.Argument == text);
                 if (point != null)
                     return point.DateTimeArgument != default(DateTime) ? point.DateTimeArgument.Ticks : point.NumericalArgument;
+                // the argument text of a date point (SeriesPoint(DateTime, value)) that no series holds
+                if (DateTime.TryParseExact(text, "o", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.RoundtripKind, out var date))
+                    return date.Ticks;
             }
             return Axis.ToDouble(argument);
         }
@@ -877,6 +1019,7 @@ namespace DevExpress.Xpf.Charts
             DependencyProperty.RegisterReadOnly("ShownPoints", typeof(IList<ShownPoint>), typeof(ChartControl), new PropertyMetadata(null));
 
         private bool m_shownPointsPending;
+        private Tuple<object, object, object, object> m_scale;
 
         static ChartControl()
         {
@@ -886,9 +1029,9 @@ namespace DevExpress.Xpf.Charts
         /// <summary>What the default template lists: each shown series' points.</summary>
         public IList<ShownPoint> ShownPoints => (IList<ShownPoint>)GetValue(ShownPointsKey.DependencyProperty);
 
-        /// <summary>ShownPoints are made again (and the axes, whose data limits may have moved, read again) once the
-        /// current changes to the series are done. A point takes its own brush, else its series', else the palette's
-        /// colour for the point (pies) or the series.</summary>
+        /// <summary>ShownPoints are made again (and the axes, whose data limits may have moved, read again, and
+        /// AxisScaleChanged raised if their ranges moved) once the current changes to the series are done. A point
+        /// takes its own brush, else its series', else the palette's colour for the point (pies) or the series.</summary>
         internal void InvalidateShownPoints()
         {
             if (m_shownPointsPending)
@@ -910,8 +1053,17 @@ namespace DevExpress.Xpf.Charts
                     }
                 }
                 SetValue(ShownPointsKey, shown);
-                (Diagram as XYDiagram2D)?.AxisX?.NotifyChanged();
-                (Diagram as XYDiagram2D)?.AxisY?.NotifyChanged();
+                var xy = Diagram as XYDiagram2D;
+                xy?.AxisX?.NotifyChanged();
+                xy?.AxisY?.NotifyChanged();
+                // the axes' whole ranges, once points have moved them, are a new scale for AxisScaleChanged
+                var scale = Tuple.Create(xy?.AxisX?.WholeRange.ActualMinValue, xy?.AxisX?.WholeRange.ActualMaxValue,
+                    xy?.AxisY?.WholeRange.ActualMinValue, xy?.AxisY?.WholeRange.ActualMaxValue);
+                if (xy != null && shown.Count > 0 && !scale.Equals(m_scale))
+                {
+                    m_scale = scale;
+                    AxisScaleChanged?.Invoke(this, new AxisScaleChangedEventArgs());
+                }
             }));
         }
 
@@ -957,19 +1109,19 @@ namespace DevExpress.Xpf.Charts
         /// <summary>The pane and the series point under point: the one listed there, else the nearest (by argument).</summary>
         public ChartHitInfo CalcHitInfo(Point point)
         {
+            var xy = Diagram as XYDiagram2D;
+            var pane = xy == null ? null : xy.PaneAt(point) ?? (xy.DefaultPane.Bounds.IsEmpty ? xy.DefaultPane : null);
             if ((InputHitTest(point) as FrameworkElement)?.DataContext is ShownPoint shown)
-                return new ChartHitInfo(Diagram, (Diagram as XYDiagram2D)?.DefaultPane, shown.Series, shown.Point);
-            if (!(Diagram is XYDiagram2D xy))
+                return new ChartHitInfo(Diagram, pane, shown.Series, shown.Point);
+            if (xy == null)
                 return new ChartHitInfo(Diagram, null, null, null);
-            var pane = xy.Panes.FirstOrDefault(p => p.Bounds.Contains(point))
-                       ?? (xy.DefaultPane.Bounds.Contains(point) || xy.DefaultPane.Bounds.IsEmpty ? xy.DefaultPane : null);
             SeriesPoint nearest = null;
             double distance = double.MaxValue;
             foreach (var series in xy.Series.Where(s => s.Visible))
             {
                 foreach (var p in series.Points)
                 {
-                    var at = xy.DiagramToPoint(p.Argument, p.Value, xy.AxisX, xy.AxisY).Point;
+                    var at = xy.DiagramToPoint(p.Argument, p.Value, xy.AxisX, xy.AxisY, series.Pane).Point;
                     var d = (at - point).Length;
                     if (d < distance)
                     {

@@ -68,7 +68,7 @@ namespace DevExpress.Data.Filtering
             return Equals(left, right) ? 0 : 1;
         }
 
-        private static bool TryConvertOperator(object value, Type target, out object result)
+        internal static bool TryConvertOperator(object value, Type target, out object result)
         {
             var op = value.GetType().GetMethods().Concat(target.GetMethods())
                 .FirstOrDefault(m => (m.Name == "op_Implicit" || m.Name == "op_Explicit") && m.ReturnType == target

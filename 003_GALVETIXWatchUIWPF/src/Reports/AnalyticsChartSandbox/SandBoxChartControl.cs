@@ -373,7 +373,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox {
           m_selectQueue?.Enqueue(() => {
             if(arg != DateTime.MinValue) {
               var ticks = TimeFrame.GetSpan().Ticks;
-              var shifted = arg.Ticks - Range.Begin.Ticks;
+              // Both are taken as local time: the axis holds local dates, while DateTimeEx.Ticks are UTC.
+              var shifted = arg.Ticks - Range.Begin.LocalDateTime.Ticks;
               // Snap the hovered time down to the start of its slot, counted from Range.Begin. For
               // example, with a one-hour frame, Range.Begin at 00:00 and the cursor at 02:37, the
               // tick offset divided by one hour gives 2, so the slot starts at 02:00. The long

@@ -232,9 +232,10 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
                 return;
             }
 
-            // While the chart has no data, the X range reports the minimum date. Returning here
-            // leaves m_isInitValues false, so UpdateValues keeps retrying.
-            if (m_diagram.AxisX.WholeRange.ActualMinValue is DateTime &&
+            // While the chart has no data, the X range reports no date or the minimum date (as
+            // UpdateValues checks). Returning here leaves m_isInitValues false, so UpdateValues keeps
+            // retrying.
+            if (!(m_diagram.AxisX.WholeRange.ActualMinValue is DateTime) ||
                 (DateTime)m_diagram.AxisX.WholeRange.ActualMinValue == DateTimeEx.MinValue.LocalDateTime)
             {
                 return;
