@@ -69,15 +69,18 @@ namespace WatchServer
             });
             route<AnalyticsAllChannelsBusyRequest, AnalyticsAllChannelsBusyResponse>(c =>
             {
-                // Per hour: the most calls at once, and the calls begun.
-                var busy = steps(calls(c).Select(span));
-                var hours = calls(c).GroupBy(x => hour(x.Start)).OrderBy(g => g.Key.Ticks)
-                    .Select(g => (g.Key, Max: busy.Where(s => s.Item1 >= g.Key && s.Item1 < g.Key + TimeSpan.FromHours(1)).Select(s => s.Item2).DefaultIfEmpty().Max(), Count: g.Count())).ToList();
+                // Per time frame of the request: the most calls and the most disconnected channels
+                // at once, and the calls begun.
+                var calls = this.calls(c);
+                var busy = steps(calls.Select(span));
+                var down = steps(disconnects(c));
+                var levels = frames(c).Select(f => (Key: f, Max: most(busy, f, frame(c)), Down: most(down, f, frame(c)),
+                    Count: calls.Count(x => x.Start >= f && x.Start < f + frame(c)))).ToList();
                 return new AnalyticsAllChannelsBusyResponse
                 {
                     ChannelCount = channels(c),
-                    Points = hours.Select(h => new ValueArgument2Point { Argument = h.Key, Value = h.Max, Value2 = h.Count }).ToList(),
-                    MaxLevels = hours.Select(h => new MultiValueArgumentPoint(new double[] { channels(c) }) { Argument = h.Key, Value = h.Max }).ToList(),
+                    Points = levels.Select(h => new ValueArgument2Point { Argument = h.Key, Value = h.Max, Value2 = h.Count }).ToList(),
+                    MaxLevels = levels.Select(h => new MultiValueArgumentPoint(new double[] { h.Down }) { Argument = h.Key, Value = h.Max }).ToList(),
                 };
             });
             route<AnalyticsConcurrencyReportRequest, AnalyticsConcurrencyReportResponse>(c =>
@@ -248,8 +251,6 @@ namespace WatchServer
         private static double share(IEnumerable<(DateTimeEx Start, DateTimeEx End)> spans, DateTimeEx start, TimeSpan frame) => spans
             .Sum(s => Math.Max(0, ((s.End < start + frame ? s.End : start + frame) - (s.Start > start ? s.Start : start)).Ticks)) / (double)frame.Ticks;
 
-        private static DateTimeEx day(DateTimeEx time) => new DateTimeEx(time.LocalDateTime.Date);
-
         private static DateTimeEx hour(DateTimeEx time) => new DateTimeEx(time.LocalDateTime.Date.AddHours(time.LocalDateTime.Hour));
 
         /// <summary>
@@ -261,6 +262,13 @@ namespace WatchServer
             return spans.SelectMany(s => new[] { (Time: s.Start, Change: 1), (Time: s.End, Change: -1) }).OrderBy(e => e.Time.Ticks).ThenBy(e => e.Change)
                 .Select(e => Tuple.Create(e.Time, count += e.Change)).ToList();
         }
+
+        /// <summary>
+        /// The most spans going on at once within the frame from the start on, those going on at
+        /// its start too.
+        /// </summary>
+        private static int most(List<Tuple<DateTimeEx, int>> steps, DateTimeEx start, TimeSpan frame) => steps
+            .Where(s => s.Item1 > start && s.Item1 < start + frame).Select(s => s.Item2).Append(steps.LastOrDefault(s => s.Item1 <= start)?.Item2 ?? 0).Max();
 
         private static IEnumerable<ValueArgumentPoint> points(List<Tuple<DateTimeEx, int>> steps) => steps.Select(s => new ValueArgumentPoint(s.Item2, s.Item1, null));
 
@@ -338,12 +346,13 @@ namespace WatchServer
         private static TimeSpan total(IEnumerable<LogRecord> calls) => TimeSpan.FromTicks(calls.Sum(x => length(x).Ticks));
 
         /// <summary>
-        /// Per day: the calls (group and private) and the data messages by kind, of the slot's
-        /// radios (any slot for 0).
+        /// Per time frame of the request (each record's Day its start): the calls (group and
+        /// private) and the data messages by kind, of the slot's radios (any slot for 0).
         /// </summary>
         private RadioTrafficResult radioTraffic(Call c, byte slot)
         {
             var calls = this.calls(c).Where(x => slot == 0 || x.SlotId == slot).ToList();
+            var frames = this.frames(c);
             long ticks(IEnumerable<LogRecord> x) => total(x).Ticks;
             return new RadioTrafficResult
             {
@@ -352,12 +361,12 @@ namespace WatchServer
                 RepeaterId = calls.Select(x => x.RepeaterId).FirstOrDefault(),
                 RadioId = calls.Select(x => x.SourceId).Distinct().Count() == 1 ? (int)calls[0].SourceId : 0,
                 RadioAlias = calls.Select(x => x.SourceId).Distinct().Count() == 1 ? calls[0].SourceAlias : null,
-                RadioCalls = calls.Where(x => x.Protocol == NotifyClass.Voice).GroupBy(x => day(x.Start)).Select(g => new RadioTrafficResultCallRecord
+                RadioCalls = calls.Where(x => x.Protocol == NotifyClass.Voice).GroupBy(x => frames.Last(f => f <= x.Start)).Select(g => new RadioTrafficResultCallRecord
                 {
                     Day = g.Key, CommonCalls = g.Count(), GroupCalls = g.Count(x => x.IsGroup), PrivateCalls = g.Count(x => !x.IsGroup),
                     CommonDur = ticks(g), GroupDur = ticks(g.Where(x => x.IsGroup)), PrivateDur = ticks(g.Where(x => !x.IsGroup)),
                 }).ToList(),
-                RadioData = calls.Where(x => x.Protocol != NotifyClass.Voice).GroupBy(x => day(x.Start)).Select(g =>
+                RadioData = calls.Where(x => x.Protocol != NotifyClass.Voice).GroupBy(x => frames.Last(f => f <= x.Start)).Select(g =>
                 {
                     IEnumerable<LogRecord> of(NotifyClass kind) => g.Where(x => x.Protocol == kind);
                     return new RadioTrafficResultDataRecord

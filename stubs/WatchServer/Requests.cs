@@ -832,13 +832,13 @@ namespace WatchServer
 
         /// <summary>
         /// Acknowledges with the object's first item of the data file, and pushes each of its
-        /// items as the subscription's event.
+        /// other items as the subscription's event.
         /// </summary>
         private ResponseBase subscribe(Call c, WatchKey system, bool unsubscribe, CommandEnum e)
         {
             var items = (stored(c.Response.GetType()) as IList ?? new object[0]).Cast<ResponseBase>()
                 .Where(x => Equals(Member.Of(x.GetType()).First(m => m.Name == "System").Get(x), system)).ToList();
-            foreach (var item in items.Where(x => !unsubscribe))
+            foreach (var item in items.Skip(1).Where(x => !unsubscribe))
             {
                 c.Connection.Push(e, item.Serialize);
             }

@@ -200,8 +200,8 @@ namespace WatchServer
         /// <summary>
         /// For each requested object: an error when the tree has no such object, else the topic
         /// items of the data file that the request asks for. A place the console sets (SetLocation:
-        /// latitude and longitude, none to take it off the map) becomes the object's, which the
-        /// next device tree load shows.
+        /// latitude and longitude, none to take it off the map) or colour (SetColor: the colour's
+        /// text, empty to take it off) becomes the object's, which the next device tree load shows.
         /// </summary>
         private DataResponse2 loadData(DataRequest2 request)
         {
@@ -220,6 +220,10 @@ namespace WatchServer
                     {
                         located.State.Latitude = (double?)key.Parameters[0];
                         located.State.Longitude = (double?)key.Parameters[1];
+                    }
+                    if (key.Topics.HasFlag(TopicType.SetColor) && node.Data is IDataWithState coloured)
+                    {
+                        coloured.State.Color = string.IsNullOrEmpty((string)key.Parameters[0]) ? null : (string)key.Parameters[0];
                     }
                     foreach (var objectData in m_data.Data.Where(d => d.Wid == key.Wid.Guid))
                     {

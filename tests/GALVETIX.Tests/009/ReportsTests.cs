@@ -5,6 +5,8 @@ using GALVETIX.Shared.Network.Client;
 using GALVETIX.Time;
 using GALVETIX.Watch.ClientAPI;
 using GALVETIX.Watch.Objects.Auth;
+using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByRadio;
+using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsAllChannelsBusy;
 using GALVETIX.Watch.Objects.Commands.Reports.AnalyticsChannelsUsage;
 using GALVETIX.Watch.Objects.Commands.Reports.ReportAllChannelsBusy;
 using GALVETIX.Watch.Objects.Filter;
@@ -70,6 +72,35 @@ namespace GALVETIX.Tests.ClientAPI
             var points = usage.UsageByChannelMap.Single(x => x.Key.ChannelKey.PeerId == 101).Value;
             Assert.Equal(Enumerable.Range(0, 4).Select(h => from.AddHours(h)), points.Select(p => p.Argument));
             Assert.Equal(new[] { 25d, 0, 45, 0 }, points.Select(p => Math.Round(p.Value * 3600, 6)));
+        }
+
+        /// <summary>
+        /// All channels busy by hour: a point an hour of the range, the most calls at once and the
+        /// disconnected channels (Repeater 102 09:31-09:51) as the disconnected series reads them.
+        /// </summary>
+        [Fact]
+        public void AllChannelsBusy_ByHour_ComesHourly_WithTheDisconnectedChannels()
+        {
+            var from = new DateTimeEx(2026, 1, 20, 8, 0, 0, DateTimeExKind.Utc);
+            var levels = m_client.ExecuteSyncCommand<AnalyticsAllChannelsBusyRequest, AnalyticsAllChannelsBusyResponse>(
+                new AnalyticsAllChannelsBusyRequest { Params = filter(from, from.AddHours(4), TimeFrame.Hour) }).MaxLevels;
+
+            Assert.Equal(Enumerable.Range(0, 4).Select(h => from.AddHours(h)), levels.Select(p => p.Argument));
+            Assert.Equal(new[] { (2d, 0d), (1, 1), (1, 0), (0, 0) }, levels.Select(p => (p.Value, p.SecondaryValues[0])));
+        }
+
+        /// <summary>
+        /// A radio's calls by hour come a record per hour they were made in, its Day the hour's
+        /// start, as the radio's chart draws them.
+        /// </summary>
+        [Fact]
+        public void RadioActivity_ByHour_ComesByTheHour()
+        {
+            var from = new DateTimeEx(2026, 1, 20, DateTimeExKind.Utc);
+            var calls = m_client.ExecuteSyncCommand<AnalyticsActivitiesByRadioQuantityRequest, AnalyticsActivitiesByRadioQuantityResponse>(
+                new AnalyticsActivitiesByRadioQuantityRequest { Params = filter(from, from.AddDays(1), TimeFrame.Hour) }).ResultValue.RadioCalls;
+
+            Assert.Equal(new[] { 8, 9, 10 }.Select(h => from.AddHours(h)), calls.Select(x => x.Day));
         }
     }
 }

@@ -41,5 +41,20 @@ namespace GALVETIX.Tests.ClientAPI
             var state = ((IDataWithState)JsonSerializer.ReadDtoTree(m_client.LoadDevices()).Items[0].Items[1].Data).State;
             Assert.Equal((latitude, longitude), (state.Latitude, state.Longitude));
         }
+
+        /// <summary>
+        /// As Commands.SetColor sends it (a SetColor data request with the colour's text): the
+        /// device tree that the console loads next carries the colour.
+        /// </summary>
+        [Fact]
+        public void SetColor_IsKeptInTheDeviceTree()
+        {
+            m_client.Connect(new NetworkConnectionParam("127.0.0.1", m_server.Port), "supervisor", "supervisor", new Device(Guid.NewGuid(), DeviceType.PC, "test console"));
+            var repeater = JsonSerializer.ReadDtoTree(m_client.LoadDevices()).Items[0].Items[1].Data;
+
+            m_client.LoadData2(new List<KeySubscription2> { new KeySubscription2(repeater.Wid, TopicType.SetColor, "#FF112233") });
+
+            Assert.Equal("#FF112233", ((IDataWithState)JsonSerializer.ReadDtoTree(m_client.LoadDevices()).Items[0].Items[1].Data).State.Color);
+        }
     }
 }
