@@ -165,6 +165,7 @@ namespace DevExpress.Xpf.Charts
 
         private string m_argumentDataMember;
         private string m_valueDataMember;
+        private bool m_visible = true;
 
         public Series()
         {
@@ -222,7 +223,16 @@ namespace DevExpress.Xpf.Charts
             }
         }
 
-        public bool Visible { get; set; } = true;
+        /// <summary>Whether the chart shows the series; a change shows the chart's points again.</summary>
+        public bool Visible
+        {
+            get { return m_visible; }
+            set
+            {
+                m_visible = value;
+                Diagram?.Chart?.InvalidateShownPoints();
+            }
+        }
 
         public Brush Brush { get; set; }
 
@@ -471,10 +481,10 @@ namespace DevExpress.Xpf.Charts
         /// <summary>Whether this is an argument (X) axis.</summary>
         internal virtual bool IsArgumentAxis => false;
 
-        /// <summary>The smallest (or largest) value the series put on this axis.</summary>
+        /// <summary>The smallest (or largest) value the visible series put on this axis.</summary>
         internal object DataLimit(bool min)
         {
-            var points = Diagram?.Series.SelectMany(s => s.Points).ToList() ?? new List<SeriesPoint>();
+            var points = Diagram?.Series.Where(s => s.Visible).SelectMany(s => s.Points).ToList() ?? new List<SeriesPoint>();
             if (points.Count == 0)
                 return null;
             if (!IsArgumentAxis)

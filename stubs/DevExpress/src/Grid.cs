@@ -1319,16 +1319,15 @@ namespace DevExpress.Xpf.Grid
             return CalcHitInfo(element);
         }
 
-        /// <summary>Applies CustomNodeFilter to every node: a handled call sets whether it is shown.</summary>
+        /// <summary>Applies CustomNodeFilter to every node: a handled call sets whether it is shown; a node no handler
+        /// decides on (all of them without a handler) is shown.</summary>
         internal void UpdateRows()
         {
             var handler = CustomNodeFilter;
-            if (handler == null)
-                return;
             foreach (var node in AllNodes().ToList())
             {
                 var e = new TreeListNodeFilterEventArgs(node);
-                handler(this, e);
+                handler?.Invoke(this, e);
                 node.IsVisible = e.Handled ? e.Visible : true;
             }
             if (FilterMode == TreeListFilterMode.EntireBranch)
@@ -1338,6 +1337,8 @@ namespace DevExpress.Xpf.Grid
                 {
                     for (var p = node.ParentNode; p != null; p = p.ParentNode)
                         p.IsVisible = true;
+                    foreach (var d in node.Descendants())
+                        d.IsVisible = true;
                 }
             }
         }
