@@ -336,8 +336,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
                 // A two-way binding lets a user's drag write back into TopologyNode.Position, so
                 // SaveCurrentLayout and PlaceNewObjects see the moved positions.
                 foreach (var dci in m_TopologyDiagram.Items.OfType<DiagramContentItem>())
-                    BindingOperations.SetBinding(dci, DiagramItem.PositionProperty, new Binding("Position") { Mode = BindingMode.TwoWay });
+                    BindPosition(dci);
             }
+        }
+
+        private static void BindPosition(DiagramContentItem dci)
+        {
+            BindingOperations.SetBinding(dci, DiagramItem.PositionProperty, new Binding("Position") { Mode = BindingMode.TwoWay });
         }
 
         #endregion
@@ -1007,6 +1012,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
 
                     var newDci = new DiagramContentItem { DataContext = node, Content = node, Style = AutoLayoutShapeStyle, ContentTemplateSelector = TemplateSelector };
                     dci = newDci;
+                    // In a custom layout the shape shows the node's saved or placed position, as ApplyCurrentLayout binds it.
+                    if (m_currentLayout?.IsCustom == true)
+                        BindPosition(dci);
 
                     if (parent != null)
                     {
