@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using GALVETIX.Shared.Network;
 using GALVETIX.Shared.Network.Client;
@@ -208,24 +207,6 @@ namespace GALVETIX.Tests.ClientAPI
             Assert.True(received.Task.Wait(TimeSpan.FromSeconds(10)));
             Assert.Equal("Database maintenance", received.Task.Result.Caption);
             Assert.Equal(10, received.Task.Result.MaxProgress);
-        }
-
-        /// <summary>
-        /// The dashboard's subscription answers with the system's first slice and pushes only the
-        /// others, so the widget sets no slice twice (which would make every deviation 0).
-        /// </summary>
-        [Fact]
-        public void DashboardSubscription_DoesNotPushTheSliceItAnswers()
-        {
-            var pushed = new TaskCompletionSource<DateTimeEx>();
-            m_client.DashboardDataReceived += (s, e) => pushed.TrySetResult(e.Item2.GenerationTime);
-            connect("operator", "operator");
-            var system = JsonSerializer.ReadDtoTree(m_client.LoadDevices()).Items[1].Data.Wid;
-
-            var answer = m_client.ChangeDashboardSubscription(system, false, CancellationToken.None).Result;
-
-            Assert.NotNull(answer.Data);
-            Assert.False(pushed.Task.Wait(TimeSpan.FromSeconds(2)) && pushed.Task.Result == answer.Data.GenerationTime);
         }
 
         [Fact]

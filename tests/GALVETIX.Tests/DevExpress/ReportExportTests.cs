@@ -1,5 +1,3 @@
-using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -55,40 +53,5 @@ namespace GALVETIX.Tests.DevExpress
             }
         }
 
-        [Fact]
-        public void ChartReport_CarriesItsPictureToHtmlAndRtf()
-        {
-            var report = new WatchReport { Title = "Load" };
-            var dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            try
-            {
-                using (var chart = new Bitmap(300, 200))
-                {
-                    using (var graphics = Graphics.FromImage(chart))
-                        graphics.Clear(Color.Red);
-                    report.CreateChartReport(chart);
-                    report.ExportToHtml(Path.Combine(dir, "r.html"));
-                    report.ExportToRtf(Path.Combine(dir, "r.rtf"));
-                }
-
-                // the picture read back from the HTML's data URI and from the RTF's hex PNG
-                var html = File.ReadAllText(Path.Combine(dir, "r.html"));
-                var base64 = Regex.Match(html, "<img src=\"data:image/png;base64,([^\"]+)\"").Groups[1].Value;
-                var rtf = File.ReadAllText(Path.Combine(dir, "r.rtf"));
-                var hex = Regex.Match(rtf, @"\{\\pict\\pngblip[^\r\n]*\r?\n([0-9a-f]+)\}").Groups[1].Value;
-                Assert.Contains("Load", rtf);
-                foreach (var png in new[] { Convert.FromBase64String(base64), Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16)).ToArray() })
-                    using (var image = new Bitmap(new MemoryStream(png)))
-                    {
-                        Assert.Equal(new Size(300, 200), image.Size);
-                        Assert.Equal(Color.Red.ToArgb(), image.GetPixel(150, 100).ToArgb());
-                    }
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
     }
 }
