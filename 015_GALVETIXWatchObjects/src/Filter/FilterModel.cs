@@ -119,12 +119,14 @@ namespace GALVETIX.Watch.Objects.Filter
         }
 
         /// <summary>
-        /// Relies on UpdateProperties from the base class to fill the fields. Which fields are
-        /// copied, and how deeply, is decided there.
+        /// UpdateProperties fills the properties that have a public setter, each condition with a
+        /// copy of its own, so changing the copy's conditions leaves the source's alone. Rules has
+        /// no setter and is copied here.
         /// </summary>
         public FilterModel(FilterModel source)
         {
             this.UpdateProperties(source);
+            m_rules = SerializableExtensions.CreateCopy(source.m_rules);
         }
 
         public FilterModel(BinaryReader reader)

@@ -14,7 +14,8 @@ namespace GALVETIX.Shared.Common
     /// <summary>
     /// Sets every public read-write property of target to the value it has on source, over the
     /// runtime type when both are of one type. Fields and read-only properties are left as they
-    /// are; reference values are shared, not copied.
+    /// are. A value that is an ISerializableObject is set as a copy of its own (CreateCopy); other
+    /// reference values, such as strings and lists, are shared, not copied.
     /// </summary>
     public static void UpdateProperties<T>(this T target, T source)
     {
@@ -23,7 +24,9 @@ namespace GALVETIX.Shared.Common
       {
         if (!property.CanRead || property.GetSetMethod() == null || property.GetIndexParameters().Length > 0)
           continue;
-        property.SetValue(target, property.GetValue(source));
+        var value = property.GetValue(source);
+        var serializable = value as ISerializableObject;
+        property.SetValue(target, serializable != null ? serializable.CreateCopy() : value);
       }
     }
 
