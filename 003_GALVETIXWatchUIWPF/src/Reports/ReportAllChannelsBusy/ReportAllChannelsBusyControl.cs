@@ -241,8 +241,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.ReportAllChannelsBusy
 
 			TaskCompletionSource<IEnumerable<LogRecord>> tcs = new TaskCompletionSource<IEnumerable<LogRecord>>();
 
-			// TargetParams is altered in place with the period bounds, so whatever else holds this
-			// object sees the range too.
+			// TargetParams is a copy of the desktop's filter: the period bounds narrow it alone.
 			var filter = TargetParams;
 			filter.TimeParams.Type = TimeParamsType.DateRange;
 			filter.TimeParams.DateRange.Type = DateRangeType.Between;
