@@ -52,6 +52,5 @@ namespace GALVETIX.Tests.DevExpress
                 Directory.Delete(dir, true);
             }
         }
-
     }
 }
