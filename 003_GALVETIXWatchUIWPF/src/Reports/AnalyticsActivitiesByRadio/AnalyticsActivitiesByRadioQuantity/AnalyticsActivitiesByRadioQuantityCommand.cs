@@ -66,12 +66,14 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                     // the refresh reads all three.
                     m_model.VoiceChart.TimeFrame = timeFrame;
                     m_model.VoiceChart.Range = range;
+                    m_model.VoiceChart.FilterInfo = request.Params.GetInfo();
                     m_model.VoiceChart.RefreshData();
 
                     // Данные для chart с типом "Передача данных"
                     m_model.DataChart.ItemsData = response.ResultValue.RadioData;
                     m_model.DataChart.TimeFrame = timeFrame;
                     m_model.DataChart.Range = range;
+                    m_model.DataChart.FilterInfo = request.Params.GetInfo();
                     m_model.DataChart.RefreshData();
 
                     m_onSuccess?.Invoke(true, false);
