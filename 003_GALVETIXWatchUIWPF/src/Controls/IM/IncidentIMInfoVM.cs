@@ -566,11 +566,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.IM
         private void SlaTimerOnElapsed(object sender, ElapsedEventArgs e)
         {
             // While first reaction is still open, show time left; a negative value means the
-            // deadline has passed, e.g. a deadline 90 minutes ago formats as "0d -1h -30m".
+            // deadline has passed, e.g. a deadline 90 minutes ago formats as "-0d 1h 30m".
             if (Model.IsSuccessSlaReaction == null || (Model.IsSuccessSlaReaction == false && Model.Status == IncidentStatus.New))
             {
                 TimeToFirstReaction = Model.SlaReactionTime - DateTimeEx.Now;
-                FirstReaction = string.Format("{0:%d}d {0:%h}h {0:%m}m", TimeToFirstReaction);
+                FirstReaction = string.Format("{1}{0:%d}d {0:%h}h {0:%m}m", TimeToFirstReaction, TimeToFirstReaction < TimeSpan.Zero ? "-" : "");
             }
             else
             {
@@ -584,7 +584,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.IM
             if (Model.IsSuccessSlaClose == null || (Model.IsSuccessSlaClose == false && Model.Status != IncidentStatus.Closed))
             {
                 TimeToClose = Model.SlaCloseTime - DateTimeEx.Now;
-                Close = string.Format("{0:%d}d {0:%h}h {0:%m}m", TimeToClose);
+                Close = string.Format("{1}{0:%d}d {0:%h}h {0:%m}m", TimeToClose, TimeToClose < TimeSpan.Zero ? "-" : "");
             }
             else
             {
