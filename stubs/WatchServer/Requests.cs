@@ -648,8 +648,20 @@ namespace WatchServer
         }
 
         /// <summary>
+        /// An incident carries the stored SLA record of its priority and its reaction and close
+        /// times (spans from its creation, which the console adds to it for the deadlines).
+        /// </summary>
+        private void setSla(IncidentRecord incident)
+        {
+            incident.Sla = records<SlaRecord>().FirstOrDefault(x => x.Priority == incident.Priority);
+            incident.SlaReactionTimeSpan = incident.Sla?.ReactionTime ?? TimeSpan.Zero;
+            incident.SlaCloseTimeSpan = incident.Sla?.CloseTime ?? TimeSpan.Zero;
+        }
+
+        /// <summary>
         /// An edit replaces the incident, adds the change and its comment to the stored history,
-        /// stamps its edit (and close) time and goes to every signed-in console.
+        /// stamps its edit (and close) time, sets a new priority's SLA and goes to every signed-in
+        /// console.
         /// </summary>
         private ResponseBase editIncident(Call c)
         {
@@ -669,6 +681,7 @@ namespace WatchServer
                 Id = records<IncidentRecord>().SelectMany(x => x.History).Select(x => x.Id).DefaultIfEmpty().Max() + 1,
                 CreationDateTime = now,
             }).ToList();
+            if (incident.Priority != old.Priority) setSla(incident);
             incidents[incidents.IndexOf(old)] = incident;
             push(CommandEnum.EVENT_INCIDENT_CHANGED, new IncidentChangedEventArgs(incident).Serialize);
             return c.Response;

@@ -57,6 +57,10 @@ namespace WatchServer
             {
                 m_records[type] = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type));
             }
+            foreach (var incident in records<IncidentRecord>())
+            {
+                setSla(incident);
+            }
             // A response is read when first asked for: some (range sets) hold WPF types.
             foreach (var response in m_data.Responses)
             {
