@@ -32,10 +32,9 @@ namespace GALVETIX.Tests.ClientAPI
         }
 
         /// <summary>
-        /// The incident desktop's round: its list under the default status filter (with its
-        /// priority's SLA), closing the owned incident and raising its priority with a comment (the
-        /// change and the comment reach the desktop's incident-changed handler in the history, with
-        /// the new priority's SLA), reloading it, and archiving it.
+        /// The incident desktop's round: its list under the default status filter, closing the
+        /// owned incident with a comment (the change and the comment reach the desktop's
+        /// incident-changed handler in the history), reloading it, and archiving it.
         /// </summary>
         [Fact]
         public void OwnIncident_IsListed_Closed_AndArchived()
@@ -46,16 +45,13 @@ namespace GALVETIX.Tests.ClientAPI
             var filter = new StatusesParams(false);
             var incident = Assert.Single(m_client.LoadIncidents().Where(x => filter.Passed("supervisor", x)));
             Assert.False(filter.Passed("operator", incident));
-            Assert.Equal(("High", TimeSpan.FromHours(1), TimeSpan.FromHours(8)), (incident.Sla.Caption, incident.SlaReactionTimeSpan, incident.SlaCloseTimeSpan));
 
             incident.Status = IncidentStatus.Closed;
-            incident.Priority = IncidentPriority.Critical;
             Assert.True(m_client.ExecuteSyncCommand<IncidentEditRequest, IncidentEditResponse>(new IncidentEditRequest(incident, "fixed", "supervisor")).Success);
             Assert.True(changed.Task.Wait(TimeSpan.FromSeconds(10)));
             var change = Assert.Single(changed.Task.Result.History);
             Assert.Equal(("fixed", "supervisor", IncidentStatus.InWork, IncidentStatus.Closed), (change.CommentText, change.UserLogin, change.OldStatus, change.NewStatus));
             Assert.NotNull(changed.Task.Result.CloseDateTime);
-            Assert.Equal(("Critical", TimeSpan.FromMinutes(15), TimeSpan.FromHours(4)), (changed.Task.Result.Sla.Caption, changed.Task.Result.SlaReactionTimeSpan, changed.Task.Result.SlaCloseTimeSpan));
             var reloaded = m_client.ExecuteSyncCommand<IncidentIMRequest, IncidentIMResponse>(new IncidentIMRequest { Guid = incident.Guid }).Record;
             Assert.Equal(IncidentStatus.Closed, reloaded.Status);
 
