@@ -165,17 +165,26 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Console.Map
             // The last remaining setup is never removed, so Remove returns false for it.
             if (index != -1 && m_Items.Count == 1)
                 return false;
-            // Moves the selection back when it would point past the end after removal, before the
-            // item is detached.
-            if (m_currentIndex > m_Items.Count - 2)
-                CurrentIndex--;
             if (item != null)
             {
                 item.PropertyChanged -= InternalItemChanged;
             }
             var res = m_Items.Remove(item);
+            // A view before the current one moves the index along with Current's copy; when the
+            // current view itself goes, the view now in its place (the one before it when it was
+            // last) becomes Current with its own values, and the deleted copy is written nowhere.
+            var moved = index != -1 && index <= m_currentIndex;
+            if (index != -1 && index < m_currentIndex)
+                m_currentIndex--;
+            else if (index == m_currentIndex)
+            {
+                m_currentIndex = Math.Min(index, m_Items.Count - 1);
+                m_current.Update(m_Items[m_currentIndex]);
+            }
             CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(
                 NotifyCollectionChangedAction.Remove, item, index));
+            if (moved)
+                OnPropertyChanged(nameof(this.CurrentIndex));
             return res;
         }
 
