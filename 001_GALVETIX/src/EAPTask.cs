@@ -32,9 +32,9 @@ public sealed class EAPTask<TEventArgs, TEventHandler>
     {
       using (cancellationToken.Register(() =>
       {
-        // SetCanceled throws if the source already completed, so a cancel racing the handler's
-        // completion can fault here.
-        _completionSource.SetCanceled();
+        // TrySetCanceled leaves an already completed source untouched, so a cancel racing the
+        // handler's completion is ignored.
+        _completionSource.TrySetCanceled();
       }))
       {
         action();
