@@ -16,12 +16,15 @@ namespace GALVETIX.Infrastucture
     /// </summary>
     private readonly BlockingCollection<Task> m_queue = new BlockingCollection<Task>();
 
+    private readonly int m_workerCount;
+
     /// <summary>
     /// Constructor
     /// </summary>
     /// <param name="workerCount">Worker thread count</param>
     public PCQueue(int workerCount)
     {
+      m_workerCount = workerCount;
       // Create and start a separate Task for each consumer:
       for (int i = 0; i < workerCount; i++)
         Task.Factory.StartNew(Consume, CancellationToken.None, TaskCreationOptions.LongRunning, TaskScheduler.Default);
@@ -57,11 +60,14 @@ namespace GALVETIX.Infrastucture
     public void Wait()
     {
       var tcs = new TaskCompletionSource<int>();
+      var barrier = new Barrier(m_workerCount, b => tcs.TrySetResult(0));
 
-      // Enqueue noop that will mark all previous work items as done
-      Enqueue(() => tcs.TrySetResult(0));
-      // With a single worker this returns after all earlier items; with several, earlier items may
-      // still be running.
+      // Enqueue one marker per worker; each worker holds at its marker until every worker has
+      // reached one, so all previous work items are done. The lock keeps one call's markers
+      // together, so concurrent calls can't split the workers between two barriers.
+      lock (m_queue)
+        for (int i = 0; i < m_workerCount; i++)
+          Enqueue(() => barrier.SignalAndWait());
       tcs.Task.Wait();
     }
 
