@@ -4,7 +4,13 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Chain
     {
         protected ChainElement m_next;
 
-        private class NullChainElement : ChainElement { }
+        private class NullChainElement : ChainElement
+        {
+            public override T As<T>(T defaultValue)
+            {
+                return this as T ?? defaultValue;
+            }
+        }
 
         private static ChainElement s_null;
 
