@@ -123,17 +123,16 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
                     {
                         Combine?.Invoke(this, new CombineEventArgs(current, nextOpen));
                     }
+                    // The new open must come strictly after the current one; it is checked before
+                    // the forced down, while the barrier still holds the current up time.
+                    else if (!IsSequentially(current.Timestamp, open.Timestamp, out var message) ||
+                             !InAllowedWindow(open.Timestamp, now, nowTolerance, out message))
+                    {
+                        LogWarning($"{message}. IsHigh={IsHigh}. Event (open) <{obj}> ignored.");
+                        return;
+                    }
                     else if (TryGoDown(nextOpen.Timestamp, nextOpen.Value))
                     {
-                        // The new open must come strictly after the current one; after the forced
-                        // down the barrier equals this open time, which passes the barrier check.
-                        if (!IsSequentially(current.Timestamp, open.Timestamp, out var message) ||
-                            !InAllowedWindow(open.Timestamp, now, nowTolerance, out message))
-                        {
-                            LogWarning($"{message}. IsHigh={IsHigh}. Event (open) <{obj}> ignored.");
-                            return;
-                        }
-
                         GoUp(open);
                     }
                     else
