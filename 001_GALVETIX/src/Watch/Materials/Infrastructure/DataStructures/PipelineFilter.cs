@@ -46,20 +46,24 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         {
             while (!m_token.IsCancellationRequested && !m_input.IsCompleted)
             {
-                // Blocks until items arrive and ends only once the input is marked complete; the
-                // token is checked only between passes.
-                foreach (TInput input in m_input.GetConsumingEnumerable())
+                // Blocks until items arrive and ends once the input is marked complete or the
+                // token is cancelled.
+                try
                 {
-                    if (m_output != null)
+                    foreach (TInput input in m_input.GetConsumingEnumerable(m_token))
                     {
-                        TOutput result = this.m_processor(input);
-                        m_output.TryAdd(result);
-                    }
-                    else
-                    {
-                        m_outputProcessor(input);
+                        if (m_output != null)
+                        {
+                            TOutput result = this.m_processor(input);
+                            m_output.TryAdd(result);
+                        }
+                        else
+                        {
+                            m_outputProcessor(input);
+                        }
                     }
                 }
+                catch (OperationCanceledException) when (m_token.IsCancellationRequested) { }
             }
 
             // Completing Output lets the downstream consumer finish its own enumeration.
