@@ -25,14 +25,14 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         public static async Task<TEventArgs> EventAsync<TEventArgs>(this object objectWithEvent, Action trigger, string eventName, CancellationToken ct = default)
             where TEventArgs : EventArgs
         {
-            // The token is passed here only as the task's creation state; it does not cancel the
-            // wait.
+            // The token is passed here as the task's creation state; the registration below is what
+            // cancels the wait.
             TaskCompletionSource<TEventArgs> completionSource = new TaskCompletionSource<TEventArgs>(ct);
 
             var eventInfo = objectWithEvent.GetType().GetEvent(eventName);
 
-            // SetResult throws if the event fires a second time before the handler is removed.
-            UniversalEventDelegate<TEventArgs> eventHandlerWrapper = (sender, e) => completionSource.SetResult(e);
+            // TrySetResult ignores the event if it fires a second time before the handler is removed.
+            UniversalEventDelegate<TEventArgs> eventHandlerWrapper = (sender, e) => completionSource.TrySetResult(e);
 
             // Rebinds the wrapper's target and method to the event's own delegate type, which only
             // works when that type's signature matches (object, TEventArgs).
@@ -41,9 +41,18 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 
             trigger?.Invoke();
 
-            var eventArgs = await completionSource.Task;
-
-            eventInfo.RemoveEventHandler(objectWithEvent, handlerAsDelegate);
+            TEventArgs eventArgs;
+            try
+            {
+                using (ct.Register(() => completionSource.TrySetCanceled()))
+                {
+                    eventArgs = await completionSource.Task;
+                }
+            }
+            finally
+            {
+                eventInfo.RemoveEventHandler(objectWithEvent, handlerAsDelegate);
+            }
 
             return eventArgs;
         }
