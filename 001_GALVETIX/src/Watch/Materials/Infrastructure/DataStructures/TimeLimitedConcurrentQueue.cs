@@ -33,14 +33,14 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         }
 
         /// <summary>
-        /// Index is absolute across the queue's lifetime; index minus removed count gives the
+        /// Index is absolute across the queue's lifetime and is used directly as the
         /// dictionary key.
         /// </summary>
         public T GetItem(int index)
         {
             using (LockManager.Lock(m_lock))
             {
-                var x = m_dict[index - m_removedCount];
+                var x = m_dict[index];
                 return x;
             }
         }
@@ -63,6 +63,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 
                 if (this.TryDequeue(out var item))
                 {
+                    m_dict.Remove(m_removedCount);
                     m_removedCount++;
                     m_onDequeue?.Invoke(item);
                 }
@@ -101,6 +102,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
                     {
                         if (this.TryDequeue(out var item))
                         {
+                            m_dict.Remove(m_removedCount);
                             m_removedCount++;
                             m_onDequeue?.Invoke(item);
                         }
