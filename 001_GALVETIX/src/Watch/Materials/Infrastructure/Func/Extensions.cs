@@ -129,6 +129,8 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Func
 				catch
 				{
 					retryAttempts++;
+					if (retryAttempts >= 3)
+						throw;
 				}
 			} while (retryAttempts < 3 && !success);
 
