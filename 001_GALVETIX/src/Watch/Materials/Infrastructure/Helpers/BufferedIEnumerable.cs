@@ -66,6 +66,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Helpers
         public void Dispose()
         {
             m_res.Dispose();
+            m_enumerator.Dispose();
         }
 
         public bool MoveNext()
