@@ -221,7 +221,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					#endregion
 				}
 			}
-			catch ( Exception ) { }
+			catch ( Exception ) { throw; }
 			finally
 			{
 				if (mutex != null)
@@ -392,6 +392,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 			{
 				#region Периодический сброс старых данных
 				if(!string.IsNullOrEmpty(m_mmfNameForWrite) && TimeExpired(m_lastClearDate, 3000))
+				using(var lockItem = Lock.LockManager.Lock(m_lockObj))
 				{
 					List<MmfRecord> forDeleteArray = new List<MmfRecord>();
 					foreach(MmfRecord item in m_toWriteArray)
