@@ -50,14 +50,14 @@ namespace GALVETIX.Tree.WPF
                 // Descending first keeps the walk in pre-order.
                 if (base.CurrentNode.Child != null)
                 {
-                    if (m_predicate(base.CurrentNode.Child))
-                    {
-                        m_currentNode = m_currentNode.AddChild(base.CurrentNode.Child.Data);
-                        m_currentNode.IsExpanded = base.CurrentNode.Child.IsExpanded;
-                    }
                     // The walk moves into the child even when it fails the predicate, so its
                     // descendants are still tested.
                     base.CurrentNode = base.CurrentNode.Child;
+                    if (m_predicate(base.CurrentNode))
+                    {
+                        m_currentNode = FindNextNode().AddChild(base.CurrentNode.Data);
+                        m_currentNode.IsExpanded = base.CurrentNode.IsExpanded;
+                    }
 
                     return true;
                 }
@@ -70,8 +70,8 @@ namespace GALVETIX.Tree.WPF
                     {
                         if (m_predicate(base.CurrentNode.Next))
                         {
-                            // The new sibling's parent is the last added target node at one level
-                            // above it, for example depth 1 when the sibling is at depth 2.
+                            // The new sibling's parent is the target copy of its nearest ancestor
+                            // that passed the predicate, or the target root.
                             m_currentNode = FindNextNode().AddChild(base.CurrentNode.Next.Data);
                             m_currentNode.IsExpanded = base.CurrentNode.Next.IsExpanded;
                         }
@@ -89,12 +89,19 @@ namespace GALVETIX.Tree.WPF
         }
 
         /// <summary>
-        /// Returns null when no ancestor of the last added node has the wanted depth.
+        /// Returns the target copy of the nearest ancestor of the node being added that passed the
+        /// predicate, or the target root when none did.
         /// </summary>
         private INode<T> FindNextNode()
         {
+            var depth = ((INode<T>)(NodeTree<T>)m_target).Depth;
+            for (var node = base.CurrentNode.Parent; node != null && node != base.Root; node = node.Parent)
+            {
+                if (m_predicate(node))
+                    depth++;
+            }
             var tempNode = m_currentNode;
-            while (tempNode != null && tempNode.Depth != base.CurrentNode.Depth - 1)
+            while (tempNode != null && tempNode.Depth != depth)
             {
                 tempNode = tempNode.Parent;
             }
