@@ -65,14 +65,21 @@ namespace GALVETIX.Watch.UI.WPF.Auxillary
         {
             AdornerLayer layer = AdornerLayer.GetAdornerLayer(adorned);
 
-            // No adorner layer yet: retry later using the current Template value, which may have
-            // changed meanwhile.
+            // No adorner layer yet: retry when the element is next loaded, using the current
+            // Template value, which may have changed meanwhile.
             if (layer == null)
             {
-                Dispatcher.CurrentDispatcher.BeginInvoke(new Action(() =>
+                FrameworkElement frameworkElement = adorned as FrameworkElement;
+                if (frameworkElement != null)
                 {
-                    UpdateAdorner(adorned);
-                }), DispatcherPriority.Loaded);
+                    RoutedEventHandler onLoaded = null;
+                    onLoaded = (s, a) =>
+                    {
+                        frameworkElement.Loaded -= onLoaded;
+                        UpdateAdorner(adorned);
+                    };
+                    frameworkElement.Loaded += onLoaded;
+                }
 
                 return;
             }
