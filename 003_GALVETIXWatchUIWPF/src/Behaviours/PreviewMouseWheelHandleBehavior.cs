@@ -25,7 +25,7 @@ namespace GALVETIX.Watch.UI.WPF.Behaviours
         /// </summary>
         private void HandlePreviewMouseWheel(MouseWheelEventArgs e)
         {
-            var popup = ((UIElement)e.OriginalSource).FindAncestor<Popup>();
+            var popup = (e.OriginalSource as UIElement)?.FindAncestor<Popup>();
 
             if (popup == null)
             {
