@@ -111,6 +111,7 @@ namespace GALVETIX.Watch.UI.WPF.Behaviours
             AssociatedObject.MouseEnter -= ElementOnMouseMove;
             AssociatedObject.MouseMove -= ElementOnMouseMove;
             AssociatedObject.MouseLeave -= ElementOnMouseLeave;
+            m_toolTipOpenTimer?.Stop();
             if (PopupContent != null)
             {
                 // The close path may have subscribed to the popup, so that subscription is removed
