@@ -15,13 +15,17 @@ namespace GALVETIX.Watch.UI.WPF.Behaviours.Sorting
             {
                 var ip1 = ipX.ToString();
                 var ip2 = ipY.ToString();
-                var ip_1_parts = ip1.Split('.');
-                var ip_2_parts = ip2.Split('.');
+                var ip_1_parts = ipX.GetAddressBytes();
+                var ip_2_parts = ipY.GetAddressBytes();
+                if (ip_1_parts.Length != ip_2_parts.Length)
+                {
+                    return SortDirection == ListSortDirection.Ascending ? ip_1_parts.Length - ip_2_parts.Length : ip_2_parts.Length - ip_1_parts.Length;
+                }
                 var i = 0;
                 foreach (var part in ip_1_parts)
                 {
-                    var p1 = int.Parse(part);
-                    var p2 = int.Parse(ip_2_parts[i]);
+                    var p1 = (int)part;
+                    var p2 = (int)ip_2_parts[i];
                     if (p1 != p2)
                     {
                         // Descending order swaps the subtraction.
