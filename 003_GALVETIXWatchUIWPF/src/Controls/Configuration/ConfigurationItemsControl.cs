@@ -46,7 +46,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration
                     .Transform(new Point(0, 0));
 
                 // вычисляем смещение для центрирования элемента
-                double targetVerticalOffset = relativeLocation.Y + (element.RenderSize.Height / 2) - (m_scroll.ViewportHeight / 2);
+                double targetVerticalOffset = m_scroll.VerticalOffset + relativeLocation.Y + (element.RenderSize.Height / 2) - (m_scroll.ViewportHeight / 2);
 
                 // прокручиваем ScrollViewer к рассчитанному смещению
                 targetVerticalOffset = System.Math.Max(0, targetVerticalOffset);
