@@ -43,15 +43,15 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration.ItemTest
             // null task leaves the control loading until the caller clears IsLoading itself.
             responseTask?.ContinueWith(response =>
             {
-                // IsFaulted is checked first because reading Result on a faulted task rethrows its
-                // exception.
-                if (responseTask.IsFaulted)
+                // Faulted and canceled tasks are checked first because reading Result on them
+                // throws.
+                if (responseTask.IsFaulted || responseTask.IsCanceled)
                 {
                     itc.Paragraphs = new List<Paragraph>
                     {
                         new Paragraph
                         {
-                            Error = GALVETIX.Logger.Settings.GetLogRecord(responseTask.Exception, null)
+                            Error = GALVETIX.Logger.Settings.GetLogRecord(responseTask.Exception ?? (Exception)new TaskCanceledException(responseTask), null)
                         }
                     };
                 }
