@@ -75,7 +75,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
     public static async Task<bool?> ShowQuestionAsync(Window owner, BindingBase header, BindingBase message,
     MessageBoxWindowType windowType)
     {
-      var control = new YesNoCancelMessageBoxControl(header, message, windowType);
+      var control = new YesNoCancelMessageBoxControl(header, message, windowType)
+      {
+        ShowYes = true,
+        ShowNo = true,
+      };
 
       return await ShowQuestionAsync(owner, control);
     }
