@@ -63,9 +63,9 @@ public class DateTimePicker : Control
 		// raises its own callback, which writes Value back; that write is a no-op when the part
 		// already matches.
 		var dateTimeValue = (DateTimeEx)args.NewValue;
-		dateTimePicker.DayValue = dateTimeValue.LocalDateTime.Day;
 		dateTimePicker.MonthValue = dateTimeValue.LocalDateTime.Month;
 		dateTimePicker.YearValue = dateTimeValue.LocalDateTime.Year;
+		dateTimePicker.DayValue = dateTimeValue.LocalDateTime.Day;
 		// With UseTimeValue off, the hour, minute and second parts are not refreshed from Value,
 		// so they keep their old numbers while the date parts follow.
 		if (dateTimePicker.UseTimeValue)
@@ -393,9 +393,10 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		// The text is parsed with Convert.ToInt32, and the number is then clamped by
-		// DayValueChanged.
-		dateTimePicker.DayValue = Convert.ToInt32(textBox.Text);
+		// The text is parsed with int.TryParse; text that is not a number is ignored, and the
+		// number is then clamped by DayValueChanged.
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.DayValue = number;
 	}
 
 	private static void OnMonthTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -406,7 +407,8 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		dateTimePicker.MonthValue = Convert.ToInt32(textBox.Text);
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.MonthValue = number;
 	}
 
 	private static void OnYearTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -417,7 +419,8 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		dateTimePicker.YearValue = Convert.ToInt32(textBox.Text);
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.YearValue = number;
 	}
 
 	private static void OnHourTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -428,7 +431,8 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		dateTimePicker.HourValue = Convert.ToInt32(textBox.Text);
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.HourValue = number;
 	}
 
 	private static void OnMinuteTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -439,7 +443,8 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		dateTimePicker.MinuteValue = Convert.ToInt32(textBox.Text);
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.MinuteValue = number;
 	}
 
 	private static void OnSecondTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -450,7 +455,8 @@ public class DateTimePicker : Control
 		TextBox textBox = (TextBox)e.OriginalSource;
 		if (textBox is null)
 			return;
-		dateTimePicker.SecondValue = Convert.ToInt32(textBox.Text);
+		if (int.TryParse(textBox.Text, out int number))
+			dateTimePicker.SecondValue = number;
 	}
 	#endregion
 	#region Popup Command
@@ -484,7 +490,8 @@ public class DateTimePicker : Control
 
 		// The date comes from the calendar, while hour, minute and second come from the current
 		// Value, so picking a day keeps the chosen time.
-		var dayValue = calendar.SelectedDate.Value;
+		if (calendar.SelectedDate is not DateTime dayValue)
+			return;
 		dateTimePicker.Value = new DateTimeEx(dayValue.Year,
 			dayValue.Month,
 			dayValue.Day,
