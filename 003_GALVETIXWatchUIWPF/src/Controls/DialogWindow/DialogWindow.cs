@@ -342,7 +342,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.DialogWindow
                         s_monitors.Remove(currentThread);
                         // The thread is removed first because this call blocks until the message
                         // box closes.
-                        return MessageBox.Show(owner, messageText, caption, button, icon, defaultResult, System.Windows.MessageBoxOptions.ServiceNotification);
+                        return MessageBox.Show(messageText, caption, button, icon, defaultResult, System.Windows.MessageBoxOptions.ServiceNotification);
                     }
                 }
                         
