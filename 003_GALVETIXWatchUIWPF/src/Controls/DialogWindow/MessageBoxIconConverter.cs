@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Interop;
@@ -45,9 +46,24 @@ namespace GALVETIX.Watch.UI.WPF.Controls.DialogWindow
 
             // The icon is converted to a GDI bitmap handle, and a WPF BitmapSource is built from
             // it at the bitmap's own size.
-            return Imaging.CreateBitmapSourceFromHBitmap(icon.ToBitmap().GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                MediaImaging.BitmapSizeOptions.FromEmptyOptions());
+            using (Bitmap bitmap = icon.ToBitmap())
+            {
+                IntPtr hBitmap = bitmap.GetHbitmap();
+                try
+                {
+                    return Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, Int32Rect.Empty,
+                        MediaImaging.BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    DeleteObject(hBitmap);
+                }
+            }
         }
+
+        [DllImport("gdi32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         [SuppressMessage("Microsoft.Portability", "CA1346:MakeOverloadsOptionalParametersBehave")]
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
