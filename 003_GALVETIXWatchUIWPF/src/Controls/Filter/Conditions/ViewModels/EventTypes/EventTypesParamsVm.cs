@@ -321,31 +321,31 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.EventTypes
 
         public override bool Equals(object o)
         {
-            var param = o as MessagesParamsVm;
+            var param = o as EventTypesParamsVm;
             if (param == null)            
                 return false;
 
             if (Items == null)
                 return param.Items == null;
             
-            if (Items.Children.Count != param.Items.Children.Count)
+            if (param.Items == null || Items.Children.Count != param.Items.Children.Count)
                 return false;
             for (var ind = 0; ind < Items.Children.Count; ind++)
             {
                 var first = Items.Children[ind];
                 var second = param.Items.Children[ind];
-                var firstVm = first.Data as CategoryTreeViewItemVm;
-                var secondVm = second.Data as CategoryTreeViewItemVm;
-                if (first.IsChecked != second.IsChecked || secondVm.Category != firstVm.Category ||
+                var firstVm = first.Data as EventTypesTreeViewItemVm;
+                var secondVm = second.Data as EventTypesTreeViewItemVm;
+                if (first.IsChecked != second.IsChecked || !object.Equals(secondVm.IncidentCategory, firstVm.IncidentCategory) ||
                     first.Children.Count != second.Children.Count)
                     return false;
                 for(var childIndex = 0; childIndex < first.Children.Count; childIndex++)
                 {
                     var childFirst = first.Children[childIndex];
                     var childSecond = second.Children[childIndex];
-                    var childFirstVm = first.Data as CategoryTreeViewItemVm;
-                    var childSecondVm = second.Data as CategoryTreeViewItemVm;
-                    if (childFirst.IsChecked != childSecond.IsChecked || childSecondVm.Category != childFirstVm.Category ||
+                    var childFirstVm = childFirst.Data as EventTypesTreeViewItemVm;
+                    var childSecondVm = childSecond.Data as EventTypesTreeViewItemVm;
+                    if (childFirst.IsChecked != childSecond.IsChecked || !object.Equals(childSecondVm.EventType, childFirstVm.EventType) ||
                     childFirst.Children.Count != childSecond.Children.Count)
                         return false;
                 }                
