@@ -366,6 +366,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.OwnerUsers
                 m_showNotAssigned = false;
                 OnPropertyChanged(nameof(ShowNotAssigned));
             }
+            UpdateInfo();
         }
 
         /// <summary>
