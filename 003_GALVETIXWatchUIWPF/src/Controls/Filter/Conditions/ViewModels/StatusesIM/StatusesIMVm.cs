@@ -231,8 +231,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StatusesIM
         #endregion
 
         /// <summary>
-        /// Single mode picks exactly one item; report mode sets Checked on items and never clears
-        /// items already checked.
+        /// Single mode picks exactly one item; report mode sets Checked on every item from the
+        /// model's selection.
         /// </summary>
         protected override void FromModelToUi(StatusesParams source)
         {
@@ -273,8 +273,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StatusesIM
                         // Report selections are stored as a flag combination, so an item is
                         // checked when any of its bits appear in SelectedStatus, e.g.
                         // Closed|ValueChange checks both items.
-                        if (((FilterIMStatuses)val.Item & source.SelectedStatus) != FilterIMStatuses.None)
-                            val.Checked = true;
+                        val.Checked = ((FilterIMStatuses)val.Item & source.SelectedStatus) != FilterIMStatuses.None;
                     }
                 }
 
