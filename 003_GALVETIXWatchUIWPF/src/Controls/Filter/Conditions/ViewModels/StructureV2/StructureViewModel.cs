@@ -657,7 +657,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.StructureV
             }
             else
             {
-                if (Items.Children.Count != v.Items.Children.Count)
+                if (v.Items is null || Items.Children.Count != v.Items.Children.Count)
                 {
                     return false;
                 }
