@@ -86,9 +86,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                 RangeMax = source.Ranges[0].To;
             }
 
-            // Type is read before it is assigned from source below, so this branch follows the
-            // current radio selection, not source.Type.
-            if (Type == SubscriberType.Single) {
+            // These branches follow source.Type, since Type is only assigned from source below.
+            if (source.Type == SubscriberType.Single) {
                 var builder = new StringBuilder();
                 // Ranges are written before singles, so "5, 1-3" comes back as "1-3, 5" after a
                 // round trip.
@@ -105,9 +104,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                     Singles = Singles.Remove(Singles.Length - 2);
             }
 
-            if (Type == SubscriberType.Tags && Tags.Any()) {
+            if (source.Type == SubscriberType.Tags && Tags.Any()) {
                 foreach (var tag in Tags)
-                    tag.Checked = tag.Item is AliasTag aliasTag && source.SelectedTagIds.Contains(aliasTag.Id);
+                    tag.Checked = tag.Item is RadioTag radioTag && source.SelectedTagIds.Contains(radioTag.Id);
             }
 
             Mask = source.Mask;
@@ -330,8 +329,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
             set {
                 if (m_showTags != value) {
                     m_showTags = value;
-                    if (value)
-                        OnPropertyChanged(nameof(ShowTags));
+                    OnPropertyChanged(nameof(ShowTags));
                 }
             }
         }
