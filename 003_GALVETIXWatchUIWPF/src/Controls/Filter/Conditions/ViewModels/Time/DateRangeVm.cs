@@ -31,11 +31,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
         }
 
         /// <summary>
-        /// Fills Type and Description from the range captured at construction (Value), not from
-        /// whatever FromModelToUi last loaded.
+        /// Fills Type and Description from the model's current range (Value is refreshed from it),
+        /// not from whatever FromModelToUi last loaded.
         /// </summary>
         protected void Load()
         {
+            m_value = m_model.DateRange;
+            if (m_value == null)
+                return;
             Type = Value.Type;
             Description = Localize(Value);
         }
@@ -88,10 +91,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_type;
             set
             {
-                // The change notification goes out before the field is assigned, so a handler
-                // reading the property during the event still sees the previous value.
-                OnPropertyChanged("Type");
+                // The field is assigned before the change notification goes out, so a handler
+                // reading the property during the event sees the new value.
                 m_type = value;
+                OnPropertyChanged("Type");
             }
         }
 
@@ -100,8 +103,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_begin;
             set
             {
-                OnPropertyChanged("Begin");
                 m_begin = value;
+                OnPropertyChanged("Begin");
             }
         }
 
@@ -110,8 +113,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_end;
             set
             {
-                OnPropertyChanged("End");
                 m_end = value;
+                OnPropertyChanged("End");
             }
         }
 
@@ -120,8 +123,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_since;
             set
             {
-                OnPropertyChanged("Since");
                 m_since = value;
+                OnPropertyChanged("Since");
             }
         }
 
@@ -130,8 +133,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_before;
             set
             {
-                OnPropertyChanged("Before");
                 m_before = value;
+                OnPropertyChanged("Before");
             }
         }
 
@@ -140,8 +143,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             get => m_day;
             set
             {
-                OnPropertyChanged("Day");
                 m_day = value;
+                OnPropertyChanged("Day");
             }
         }
 
