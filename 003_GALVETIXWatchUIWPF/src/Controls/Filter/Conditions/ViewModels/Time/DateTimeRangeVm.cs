@@ -127,7 +127,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             }
 
             Type = Types.FirstOrDefault(el => (DateRangeIndex)el.Item == type);
-            Description = Localize(m_model.DateRange);
+            Description = source.Type == TimeParamsType.Presets ? Localize(m_model.Preset) : Localize(m_model.DateRange);
 
             // The time frame is read from whichever part is active; presets and date ranges each
             // keep their own.
