@@ -227,13 +227,19 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
         private bool m_IsDropDownOpen = false;
 
         /// <summary>
-        /// This does not raise PropertyChanged, so a bound view is not told when ExecuteApplyCmd
-        /// closes the drop-down.
+        /// This raises PropertyChanged, so a bound view is told when ExecuteApplyCmd closes the
+        /// drop-down.
         /// </summary>
         public bool IsDropDownOpen
         {
             get { return m_IsDropDownOpen; }
-            set { m_IsDropDownOpen = value; }
+            set
+            {
+                if (value == m_IsDropDownOpen)
+                    return;
+                m_IsDropDownOpen = value;
+                this.OnPropertyChanged("IsDropDownOpen");
+            }
         }
 
         public StructureViewModel ChannelsVm { get; set; }
@@ -345,10 +351,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                 if (value == m_filterButtonWidth)
                     return;
 
-                // This setter only stores the value and does not trigger a refresh. A changed
-                // button width takes effect the next time one of the other widths or FilterWidth
-                // changes.
+                // This setter stores the value and refreshes the measured widths, so a changed
+                // button width takes effect at once.
                 m_filterButtonWidth = value;
+                RefreshFilterWidth();
             }
         }
 
