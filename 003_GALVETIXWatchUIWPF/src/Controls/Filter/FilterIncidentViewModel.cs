@@ -137,6 +137,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
 				}
 
 				m_filterButtonWidth = value;
+				RefreshFilterWidth();
 			}
 		}
 
