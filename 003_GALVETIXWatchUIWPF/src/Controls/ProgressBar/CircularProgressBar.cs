@@ -173,7 +173,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.ProgressBar
             PART_pathFigure.StartPoint = _startPoint;
 
             // Если дуга большая, то получается для равных Raduys сегмент на самой дуге, его не отображает и получается устали.
-            if (Math.Abs(_startPoint.X - Math.Round(_endPoint.X)) < 0.001 && Math.Abs(_startPoint.Y - Math.Round(_endPoint.Y)) < 0.001)
+            if (Math.Abs(_startPoint.X - _endPoint.X) < 0.001 && Math.Abs(_startPoint.Y - _endPoint.Y) < 0.001)
                 _endPoint.X -= 0.01;
             
             PART_arcSegment.Point       = _endPoint;
