@@ -82,7 +82,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
             return IsNew
                    || m_initId != Id
                    || m_initName != Name
-                   || m_initDefaultValue != DefaultValue;
+                   || !Equals(m_initDefaultValue, DefaultValue);
         }
 
         /// <summary>
