@@ -203,7 +203,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
             }
 
             // The grid is reached through the column's Parent.
-            if( CanEditRadioRow( args.HitInfo.Column.Parent ) )
+            if( CanEditRadioRow( args.HitInfo.Column?.Parent ) )
             {
                 OnEditRadioRow( args.HitInfo.Column.Parent );
             }
@@ -718,10 +718,16 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
             }
 
             // Re-runs the tag sync against the grid that now exists. Tags may have been set before
-            // the template was applied, when the grid was null and no columns could be built. The
-            // Remove pass drops any tag columns already present, and the Add pass rebuilds one
+            // the template was applied, when the grid was null and no columns could be built. Any
+            // tag columns already present are dropped first, and the Add pass rebuilds one
             // column per tag, so columns are never duplicated.
-            TagsOnCollectionChanged( null, new NotifyCollectionChangedEventArgs( NotifyCollectionChangedAction.Remove, Tags ) );
+            if( m_radiosGrid != null )
+            {
+                foreach( var tagColumn in m_radiosGrid.Columns.OfType<TagColumn>().ToList() )
+                {
+                    m_radiosGrid.Columns.Remove( tagColumn );
+                }
+            }
             TagsOnCollectionChanged( null, new NotifyCollectionChangedEventArgs( NotifyCollectionChangedAction.Add, Tags ) );
         }
 
