@@ -94,6 +94,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases.EditAlias
 
             GroupId = newItem.Id;
             Alias = newItem.Alias;
+            m_isNew = newItem.IsNew;
 
             // Kept so the returned row can still generate aliases.
             m_createAlias = newItem.CreateAlias;
