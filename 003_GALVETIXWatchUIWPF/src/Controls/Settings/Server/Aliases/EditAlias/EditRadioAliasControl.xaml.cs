@@ -89,7 +89,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases.EditAlias
             }
             // This runs even when the click was not on a row cell, so a double-click can both
             // toggle the tag and open the edit window for the current row.
-            if (CanEditCmd(e.HitInfo.Column.Parent))
+            if (CanEditCmd(e.HitInfo?.Column?.Parent))
                 OnEditCmd(e.HitInfo.Column.Parent);
         }
         public ICommand AddCmd { get; set; }
