@@ -1032,7 +1032,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // This follows the same first-load rule as the equipment tree. m_itemsEvent is only
             // built once an event type with a status group has been set, so it may still be null
             // here.
-            if (IsNewRule)
+            if (IsNewRule && m_itemsEvent != null)
             {
                 if (m_treeEvent?.Tree == null)
                 {
@@ -1518,8 +1518,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 }
                 else
                 {
-                    // Nodes whose Wid is not in the saved list keep the state they already had.
-                    // They are not cleared here.
+                    // All nodes are cleared first, so only nodes whose Wid is in the saved list
+                    // end up checked.
+                    CheckedNodes(
+                        BpType == 3 ? m_itemsBp3 : BpType == 2 ? m_itemsBp2 : m_itemsBp1,
+                        false);
                     SetChecksInTree(
                         BpType == 3 ? m_itemsBp3 : BpType == 2 ? m_itemsBp2 : m_itemsBp1,
                         source.Wids);
@@ -1578,7 +1581,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
             if (StatusEventTypeVisible)
             {
-                foreach (var node in m_itemsEvent.All.Nodes.Where(el => el.IsChecked.HasValue && el.IsChecked.Value).ToList())
+                foreach (var node in m_itemsEvent.AllChildren.Nodes.Where(el => el.IsChecked.HasValue && el.IsChecked.Value).ToList())
                 {
                     target.SelectedStates.Add(((EventTypeTreeViewItemViewModel)node.Data).Data);
                 }
@@ -1586,7 +1589,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
             if (m_eventType == IncidentType.VehicleMalfunction)
             {
-                foreach (var node in m_itemsEvent.All.Nodes.ToList())
+                foreach (var node in m_itemsEvent.AllChildren.Nodes.ToList())
                 {
                     target.SelectedStates.Add(((EventTypeTreeViewItemViewModel)node.Data).Data);
                 }
