@@ -129,6 +129,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         // Выполнение команды "ResetCmd"
         private void ResetCmdExec(object obj)
         {
+            if (ModelP0 == null || ModelP1 == null || ModelP2 == null || ModelP3 == null)
+                return;
+
             // Only the editors are reset; the defaults reach m_items and the server only through a
             // later Save.
             ModelP0.FromModelToUi(SlaRecord.DefaultP0);
@@ -160,6 +163,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         // Выполнение команды "SaveCmd"
         private void SaveCmdExec(object obj)
         {
+            if (m_items == null || ModelP0 == null || ModelP1 == null || ModelP2 == null || ModelP3 == null)
+                return;
+
             // EndEdit writes each editor into its SlaRecord, which is the same object held in
             // m_items, so the request below carries the edits.
             ModelP0.EndEdit();
