@@ -29,6 +29,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         {
             m_slaTimer.Elapsed += SlaTimerOnElapsed;
             m_slaTimer.Start();
+            Loaded += (s, e) => { m_slaTimer.Start(); SlaTimerOnElapsed(null, null); };
+            Unloaded += (s, e) => m_slaTimer.Stop();
             // The first value is computed at once instead of after the first minute.
             SlaTimerOnElapsed(null, null);
         }
