@@ -163,7 +163,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         public void FromUiToModel(SlaRecord target)
         {
 
-            target.CloseTime = CloseTime;
+            target.Priority = Priority ?? target.Priority;
             target.ReactionTime = ReactionTime;
             target.CloseTime = CloseTime;
             target.Caption = Caption;
