@@ -554,6 +554,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 			SelectedOauthProvider = ConfigEmail.OAuthProvider;
 			// Setting the encryption assigns its default port; the stored port is applied
 			// afterwards so it wins.
+			m_selectedSmtpEncrypt = ConfigEmail.SmtpEcrypt == SmtpEncrypt.None ? SmtpEncrypt.TLS : SmtpEncrypt.None;
 			SelectedSmtpEncrypt = ConfigEmail.SmtpEcrypt;
 			// A stored port of zero or less keeps the encryption's default, for example TLS gives
 			// 465.
