@@ -314,13 +314,27 @@ public class PresetEditVM : INotifyPropertyChanged, IEditableObject
     #endregion
 }
 
-public class EmailGroupAddVM
+public class EmailGroupAddVM : INotifyPropertyChanged
 {
     public EmailGroup Model { get; set; }
 
     public string Name { get; set; }
 
-    public bool IsSelect { get; set; }
+    private bool m_isSelect;
+    public bool IsSelect
+    {
+        get => m_isSelect;
+        set
+        {
+            if (value != m_isSelect)
+            {
+                m_isSelect = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsSelect)));
+            }
+        }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
 
     public EmailGroupAddVM()
     {
@@ -334,13 +348,27 @@ public class EmailGroupAddVM
     }
 }
 
-public class AccountAddVM
+public class AccountAddVM : INotifyPropertyChanged
 {
     public Account Model { get; set; }
 
     public string Name { get; set; }
 
-    public bool IsSelect { get; set; }
+    private bool m_isSelect;
+    public bool IsSelect
+    {
+        get => m_isSelect;
+        set
+        {
+            if (value != m_isSelect)
+            {
+                m_isSelect = value;
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsSelect)));
+            }
+        }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
 
     public AccountAddVM()
     {
