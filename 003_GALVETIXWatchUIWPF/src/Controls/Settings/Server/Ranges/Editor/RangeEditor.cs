@@ -165,8 +165,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
 		private void OnRestoreCmd(object obj)
 		{
 			// Same guard as the RangeSet callback: the adds below are not routed through
-			// EditItemsCollectionChanged, so they gain no ItemChanged handlers and bring a single
-			// sync at the end.
+			// EditItemsCollectionChanged, so their ItemChanged handlers are attached here and they
+			// bring a single sync at the end.
 			m_syncing = true;
 			EditItems.Clear();
 			if (CreateDefaultRangeSet == null)
@@ -178,7 +178,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
 			// Defaults are reversed into EditItems the same way a bound RangeSet is, so the
 			// highest comes first.
 			foreach (var item in CreateDefaultRangeSet().Reverse())
-				EditItems.Add(new RangeItemVm(item));
+			{
+				var vm = new RangeItemVm(item);
+				vm.PropertyChanged += ItemChanged;
+				EditItems.Add(vm);
+			}
 
 			m_syncing = false;
 			ValidateAndSyncCollections();
@@ -305,12 +309,18 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
 		{
 			if (Validate())
 			{
-				if (RangeSet == null)
-					RangeSet = new RangeSetVm();
-
 				// Reverse back to RangeSet's order before merging, so the insert index taken from
 				// newItems matches a position in RangeSet.Items.
 				var newItems = EditItems.AsEnumerable().Reverse().ToList();
+
+				if (RangeSet == null)
+				{
+					var set = new RangeSetVm();
+					for (var i = 0; i < newItems.Count; i++)
+						set.Items.Insert(i, new RangeItemVm(newItems[i]));
+					RangeSet = set;
+					return;
+				}
 
 				// Items are matched by Value alone, so changing a value shows up as a remove plus
 				// an insert, while a name or colour edit updates the matching item in place.
