@@ -196,6 +196,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Vms
             // key is not found.
             if (string.IsNullOrWhiteSpace(Text))
             {
+                if (LocalizedTextKey == null)
+                {
+                    return null;
+                }
                 LanguageResourceLoader.Instance.TryGetValue(LocalizedTextKey.ToLower(), out object text);
                 return text?.ToString();
             }
