@@ -98,7 +98,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Controls
                     Account.Profile.SetMobilePasword(Password);
                 }
 
-                await m_onOk();
+                if (m_onOk != null)
+                {
+                    await m_onOk();
+                }
 
                 OkErrorText = "";
             }
