@@ -37,7 +37,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
         public UsersControl()
         {
             this.DataContextChanged
-                += (sender, args) => UnSubscribe(args.OldValue as DeviceServerWatch);
+                += (sender, args) =>
+                {
+                    UnSubscribe(args.OldValue as DeviceServerWatch);
+                    Subscribe();
+                };
+
+            this.Loaded
+                += (sender, args) => Subscribe();
 
             this.Unloaded
                 += (sender, args) => UnSubscribe(Server);
@@ -47,14 +54,42 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
 
         #region Methods
         
-        public override async void OnApplyTemplate()
+        public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
 
             m_grid = GetTemplateChild("PART_Grid") as XGridControl;
+            Subscribe();
+        }
 
-            // Subscribing is not guarded against duplicates, so handlers from an earlier template
-            // application are removed first.
+        /// <summary>
+        /// Fetches before taking the lock, so the collection is held only while it is being swapped
+        /// and not during the network call.
+        /// </summary>
+        public async Task LoadContent()
+        {
+            IEnumerable<UserDto> nusers = await Server.ServerApi.UsersService.GetUsers();
+            
+            // Locks the collection, since event-driven reloads can overlap and must not interleave
+            // their Clear and Add steps.
+            using (LockManager.Lock(Users))
+            {
+                Users.Clear();
+                foreach (var cuser in nusers)
+                    Users.Add(new UserDescriptor(cuser));
+            }
+        }
+
+        /// <summary>
+        /// Runs only while loaded; the Loaded event subscribes once the template is in place.
+        /// </summary>
+        private async void Subscribe()
+        {
+            if (!IsLoaded || m_grid == null || Server == null)
+                return;
+
+            // Subscribing is not guarded against duplicates, so handlers from an earlier
+            // subscription are removed first.
             UnSubscribe(Server);
 
             Server.ServerApi.UsersService.UsersChanged += usersService_UserSessionsChanged;
@@ -76,24 +111,6 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
             }
         }
 
-        /// <summary>
-        /// Fetches before taking the lock, so the collection is held only while it is being swapped
-        /// and not during the network call.
-        /// </summary>
-        public async Task LoadContent()
-        {
-            IEnumerable<UserDto> nusers = await Server.ServerApi.UsersService.GetUsers();
-            
-            // Locks the collection, since event-driven reloads can overlap and must not interleave
-            // their Clear and Add steps.
-            using (LockManager.Lock(Users))
-            {
-                Users.Clear();
-                foreach (var cuser in nusers)
-                    Users.Add(new UserDescriptor(cuser));
-            }
-        }
-
         private void UnSubscribe(DeviceServerWatch server)
         {
             if (server != null)
@@ -112,12 +129,26 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
         /// </summary>
         private async void usersService_UserSessionsChanged(object sender, UsersChangedEventArgs e)
         {
-            await LoadContent();
+            try
+            {
+                await LoadContent();
+            }
+            catch (System.Exception)
+            {
+                // The list keeps its current content; the next notification reloads it.
+            }
         }
 
         private async void usersService_UserSessionChanged(object sender, UserChangedEventArgs e)
         {
-            await LoadContent();
+            try
+            {
+                await LoadContent();
+            }
+            catch (System.Exception)
+            {
+                // The list keeps its current content; the next notification reloads it.
+            }
         }
 
         #endregion
