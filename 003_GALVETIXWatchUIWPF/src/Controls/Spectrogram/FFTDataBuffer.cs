@@ -87,8 +87,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
                 var dataSize = data.Length;
                 var clipdata = new List<byte>();
 
-                // Keeps only the last overSize bytes of data, which are the newest ones.
-                for (var bi = overSize; bi > 0; bi--)
+                // Takes all bytes of data in order; the oldest stored bytes are dropped below.
+                for (var bi = dataSize; bi > 0; bi--)
                     clipdata.Add((byte)data.GetValue(dataSize - bi));
 
                 if (clipdata.Count > capacity)
@@ -101,9 +101,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
                     return;
                 }
 
+                m_buffer.RemoveRange(0, overSize);
                 for (int i = 0; i < clipdata.Count; i++)
                 {
-                    m_buffer[i] = clipdata[i];
+                    m_buffer.Add(clipdata[i]);
                 }
             }
         }
