@@ -31,7 +31,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 
 			/// <summary>
 			/// Splitters sit only in odd indices below maxValue, so a value of 5 yields splitters
-			/// at 1 and 3; entries beyond the value are removed first.
+			/// at 1 and 3; entries at or beyond the value are removed first.
 			/// </summary>
 			public void FitAccordingToVector(AbsoluteRowColumnVector maxValue)
 			{
@@ -45,7 +45,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 				{
 					// Copied into a list because DisposeGridSplitter removes from the dictionary
 					// being filtered.
-					var needForDispose = m_gridSplitters.Where(gridSplitter => gridSplitter.Key.Row > maxValue.Row).ToList();
+					var needForDispose = m_gridSplitters.Where(gridSplitter => gridSplitter.Key.Row >= maxValue.Row).ToList();
 					if (needForDispose.Count() > 0)
 					{
 						foreach (var item in needForDispose)
@@ -70,7 +70,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.SplitterGrid
 				}
 				else if (direction.Equals(VectorDirection.Vertical))
 				{
-					var needForDispose = m_gridSplitters.Where(gridSplitter => gridSplitter.Key.Column > maxValue.Column).ToList();
+					var needForDispose = m_gridSplitters.Where(gridSplitter => gridSplitter.Key.Column >= maxValue.Column).ToList();
 					if (needForDispose.Count() > 0)
 					{
 						foreach (var item in needForDispose)
