@@ -32,7 +32,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.StatusGrid
 
         public static readonly DependencyProperty MaxColumnsProperty =
             DependencyProperty.Register(nameof(MaxColumns), typeof(int), typeof(StatusGridControl),
-                new PropertyMetadata(3));
+                new PropertyMetadata(3, (o, args) => ((StatusGridControl)o).CoerceValue(ColumnsProperty)));
 
         public int MaxColumns
         {
@@ -51,8 +51,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.StatusGrid
         #endregion
 
         /// <summary>
-        /// Desired width is the widest row. Height is accumulated only when a row wraps, so the
-        /// last row's height is not included.
+        /// Desired width is the widest row. Height is the sum of the row heights, including the
+        /// last row.
         /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
@@ -71,27 +71,26 @@ namespace GALVETIX.Watch.UI.WPF.Controls.StatusGrid
                     isz.MinView = b;
                 child.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
 
-                if (trh < child.DesiredSize.Height)
-                    trh = child.DesiredSize.Height;
-
-                // The child that starts a new row resets the counters, but its own width is not
-                // added. With 2 columns, a third child is measured without adding to tcw.
-                if (ci < columns)
-                {
-                    ci++;
-                    tcw += child.DesiredSize.Width;
-                    if (result.Width < tcw)
-                        result.Width = tcw;
-                }
-                else
+                // The child that starts a new row first closes the previous row, then is counted
+                // in the new row. With 2 columns, a third child starts the second row.
+                if (ci >= columns)
                 {
                     ci = 0;
                     tch += trh;
                     tcw = 0.0;
                     trh = 0.0;
                 }
+
+                if (trh < child.DesiredSize.Height)
+                    trh = child.DesiredSize.Height;
+
+                ci++;
+                tcw += child.DesiredSize.Width;
+                if (result.Width < tcw)
+                    result.Width = tcw;
             }
 
+            tch += trh;
             result.Height = tch;
             return result;
         }
