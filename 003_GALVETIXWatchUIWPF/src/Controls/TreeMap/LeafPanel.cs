@@ -188,7 +188,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TreeMap
             if (TopLeftTextBlock?.Visibility != Visibility.Collapsed)
             { TopLeftTextBlock?.Measure(new Size(availableSize.Width, stTextBlockHeight)); }
             if (CenterContent?.Visibility != Visibility.Collapsed)
-            { CenterContent?.Measure(new Size(availableSize.Width, availableSize.Height - stTextBlockHeight)); }
+            { CenterContent?.Measure(new Size(availableSize.Width, TopLeftTextBlock?.Visibility == Visibility.Collapsed ? availableSize.Height : availableSize.Height - stTextBlockHeight)); }
             // The desired size is the larger of the two parts in each dimension, or zero when both
             // are missing.
             double? width = TopLeftTextBlock?.DesiredSize.Width;
