@@ -110,24 +110,24 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TreeMap
 
         /// <summary>
         /// Rebuilds the storage from the current Data, not from newData. The collection handler is
-        /// swapped only when newData notifies changes. If newData is a plain sequence, the old
-        /// collection keeps its subscription.
+        /// removed from oldData and added to newData when each one notifies changes.
         /// </summary>
         private void UpdateDataAdapter(TreeMapControl control, object newData, object oldData)
         {
             if (control.m_treeMap == null) return;
             var items = new TreeMapItemStorage();
-            // Throws if Data is null.
-            foreach (var item in control.Data)
-            {
-                items.Items.Add(item);
-            }
+            // Leaves the storage empty if Data is null.
+            if (control.Data != null)
+                foreach (var item in control.Data)
+                {
+                    items.Items.Add(item);
+                }
             control.m_treeMap.DataAdapter = items;
 
+            if (oldData is INotifyCollectionChanged notifyCollectionChanged)
+                notifyCollectionChanged.CollectionChanged -= control.CcOnCollectionChanged;
             if (newData is INotifyCollectionChanged ncc)
             {
-                if (oldData is INotifyCollectionChanged notifyCollectionChanged)
-                    notifyCollectionChanged.CollectionChanged -= control.CcOnCollectionChanged;
                 ncc.CollectionChanged += control.CcOnCollectionChanged;
             }
         }
