@@ -32,9 +32,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Xtree
             var nodeparent = (INode<T>)sender;
             foreach (INode<T> childnode in nodeparent.Children)
             {
-                Items.Remove(childnode);
+                Remove(childnode);
             }
-            Items.Remove(nodeparent);
+            Remove(nodeparent);
         }
 
         private void tree_Inserted(object sender, NodeTreeInsertEventArgs<T> e)
@@ -74,7 +74,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Xtree
 
         private void Refresh()
         {
-            Items.Clear();
+            ClearItems();
             // DepthMax already matches at this point, so each node goes through InsertSorted.
             foreach (INode<T> node in m_tree.AllChildren.Nodes)
             {
