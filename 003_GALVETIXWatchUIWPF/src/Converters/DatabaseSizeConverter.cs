@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters {
                             foreach (var key in (total.Keys.Intersect(audit.Keys)).Intersect(overall.Keys))
                                 list.Add(new {
                                     Name = key,
-                                    BusinessSize = total[key] + audit[key],
+                                    BusinessSize = total[key] - audit[key],
                                     AuditSize = audit[key],
                                     TotalSize = total[key],
                                     OverallSize = overall[key],
