@@ -51,7 +51,7 @@ namespace GALVETIX.Watch.UI.WPF.Converters
 
                         // The size is truncated to whole pixels; a zero-size template would make
                         // the bitmap constructor throw.
-                        var bitmap = new RenderTargetBitmap((int)cp.RenderSize.Width, (int)cp.RenderSize.Height,
+                        var bitmap = new RenderTargetBitmap((int)(cp.RenderSize.Width * dpiScale.DpiScaleX), (int)(cp.RenderSize.Height * dpiScale.DpiScaleY),
                                 dpiScale.PixelsPerInchX, dpiScale.PixelsPerInchY, PixelFormats.Pbgra32);
 
 
