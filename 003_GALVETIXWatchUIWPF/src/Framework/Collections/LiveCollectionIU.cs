@@ -141,7 +141,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework.Collections
                 var index = m_cache[item];
                 m_cache.Remove(item);
                 m_cacheInv.Remove(index);
-                RaiseListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, index));
+                RaiseListChanged(new ListChangedEventArgs(ListChangedType.ItemDeleted, m_innerList.Count));
             }
 
         }
