@@ -264,7 +264,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework.Language
                     var name = p.Name.ToLower();
                     // The compiled lambda captures the object as a constant, so the loader keeps
                     // the source object alive.
-                    var c = System.Linq.Expressions.Expression.Lambda<Func<object>>(System.Linq.Expressions.Expression.Call(d, p.GetGetMethod())).Compile();
+                    var c = System.Linq.Expressions.Expression.Lambda<Func<object>>(System.Linq.Expressions.Expression.Convert(System.Linq.Expressions.Expression.Call(d, p.GetGetMethod()), typeof(object))).Compile();
                     // A later object with the same property name, compared case-insensitively,
                     // replaces an earlier one.
                     m_resourceProviders[name] = c;
