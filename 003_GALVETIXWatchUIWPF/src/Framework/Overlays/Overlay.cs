@@ -45,7 +45,11 @@ namespace GALVETIX.Watch.UI.WPF.Framework.Overlays {
             // at Loaded priority with the IsVisible value current at that time.
             AdornerLayer layer = AdornerLayer.GetAdornerLayer(provider.AdornerLayerRelatedElement);
             if (layer == null) {
-                Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => UpdateAdorner(adorned)), DispatcherPriority.Loaded);
+                Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => {
+                    if (GetAdornerProvider(adorned) != null) {
+                        UpdateAdorner(adorned);
+                    }
+                }), DispatcherPriority.Loaded);
                 return;
             }
 
