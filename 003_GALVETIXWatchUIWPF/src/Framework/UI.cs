@@ -119,13 +119,13 @@ namespace GALVETIX.Watch.UI.WPF.Framework
                 {
                     if (predicate == null)
                         return parent;
-                    predicate(parent);
-                    return parent;
+                    if (predicate(parent))
+                        return parent;
                 }
             }
             
             // Walks up one level at a time through GetParentObject and returns the nearest
-            // ancestor of type T, or null once past the root.
+            // ancestor of type T that passes the predicate, or null once past the root.
             var parentObject = GetParentObject(child);
             switch (parentObject)
             {
@@ -135,8 +135,9 @@ namespace GALVETIX.Watch.UI.WPF.Framework
                     return parent;
                 case T parent:
                 {
-                    predicate(parent);
-                    return parent;
+                    if (predicate(parent))
+                        return parent;
+                    return FindParent(parentObject, predicate, checkThis);
                 }
                 default:
                     return FindParent(parentObject, predicate, checkThis);
