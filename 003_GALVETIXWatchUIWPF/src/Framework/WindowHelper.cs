@@ -94,8 +94,12 @@ namespace GALVETIX.Watch.UI.WPF.Framework
             // below are attached before the window appears.
             Activate(w);
             
+            // A reused window drops the handlers of the earlier call, so only this call's callbacks
+            // run when it closes.
+            if (s_detach.TryGetValue(w, out var detach)) detach();
             w.Closing += OnWindowOnClosing;
             w.Closed += OnWindowOnClosed;
+            s_detach[w] = () => { w.Closing -= OnWindowOnClosing; w.Closed -= OnWindowOnClosed; };
             
             // Обработчики событий окна
             void OnWindowOnClosing(object s, System.ComponentModel.CancelEventArgs e)
@@ -114,6 +118,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework
                 var wnd = (Window)s;
                 closed?.Invoke(s, e);
                 wnd.Closed -= OnWindowOnClosed;
+                s_detach.Remove(wnd);
                 
                 if (items is not null && items.Any())
                 {
@@ -233,6 +238,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework
         /// </summary>
         private static readonly Dictionary<object, Window> s_wnds = new();
         private static readonly Dictionary<Window, object> s_wndsInv = new();
+        private static readonly Dictionary<Window, Action> s_detach = new();
 
         #endregion
     }
