@@ -22,17 +22,18 @@ namespace GALVETIX.Watch.UI.WPF.Helpers {
                 Work();
             } catch (Exception ex) {
                 if (DontRetryWorkOnFailed) {
-                    throw;
+                    Settings.Logger.WriteLog(ex);
+                    return;
                 }
                 // One retry after a second covers a clipboard that is briefly held open by another
                 // process.
                 try {
                     Thread.Sleep(1000);
                     Work();
-                } catch {
-                    // If the retry also fails, the first failure is rethrown, and being unhandled
-                    // on this thread ends the process.
-                    throw ex;
+                } catch (Exception retryEx) {
+                    // If the retry also fails, the failure is logged and dropped here, since an
+                    // unhandled exception on this thread would end the process.
+                    Settings.Logger.WriteLog(retryEx);
                 }
             } finally {
                 _complete.Set();
