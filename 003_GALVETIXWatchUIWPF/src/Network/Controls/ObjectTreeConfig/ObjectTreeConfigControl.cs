@@ -116,7 +116,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.Controls.ObjectTreeConfig
 
 		public object Clone()
 		{
-			return new TreeTagConfig();
+			var clone = new TreeTagConfig();
+			foreach (KeyValuePair<Tags.TagType, TreeTagConfigItem> pair in Items)
+			{
+				TreeTagConfigItem c = pair.Value;
+				clone.Items.Add(pair.Key, new TreeTagConfigItem(c.Tag, c.Item, c.Index, c.Show, c.ShowInOther));
+			}
+			return clone;
 		}
 	}
 
