@@ -129,8 +129,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
 								setBtn.Click += delegate(object sender, RoutedEventArgs args)
 									{
 										// The colour is rebuilt from the RGB channels only, so
-										// alpha becomes 0 in the new Color.
-										color = new Color { R = cp.RValue, G = cp.GValue, B = cp.BValue };
+										// the new Color is fully opaque.
+										color = Color.FromRgb(cp.RValue, cp.GValue, cp.BValue);
 										Window.GetWindow((Button)sender)?.Close();
 										// success distinguishes the Set button from closing by
 										// Cancel or the window chrome. Both paths release the
