@@ -663,7 +663,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
         }
         /// <summary>
         /// Names are reversed so the outermost parent comes first; for ["dev", "site"] the result
-        /// is "site\ dev". An empty sequence makes Remove fail with a negative index.
+        /// is "site\ dev". An empty sequence gives an empty string.
         /// </summary>
         public static string GetSortingName(IEnumerable<string> thisAndParentsNames)
         {
@@ -675,6 +675,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
             }
 
             string s = retval.ToString();
+            if (s.Length == 0)
+            {
+                return s;
+            }
             // Strips the separator that follows the last name.
             return s.Remove(s.Length - PARENT_SEPARATOR.Length, PARENT_SEPARATOR.Length);
         }
