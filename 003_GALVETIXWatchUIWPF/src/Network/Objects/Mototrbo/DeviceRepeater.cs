@@ -447,6 +447,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Mototrbo
                 IsControlInfoAvailable = m_data.ControlInfo != null && !m_data.ControlInfo.IsEmpty;
                 if (IsControlInfoAvailable)
                 {
+                    UpdateRdacCommands();
+
                     // Fresh control info overwrites the target values only when the operator has
                     // no unsent edits, or when no target channel has been picked yet. This keeps
                     // edits made in the dialog from being reset by every update.
