@@ -34,6 +34,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         private readonly ITree<Item> m_tree;
         private readonly TaskScheduler m_scheduler;
         private CancellationTokenSource m_cts;
+        private readonly object m_treeLock = new object();
 
         private class UpdateOp
         {
@@ -65,7 +66,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         {
             public Guid ID;
             public WatchKey FullKey;
-            public static Item Empty { get; } = new Item
+            public static Item Empty => new Item
             {
                 ID = Guid.Empty,
                 Data = new RootObject(),
@@ -118,11 +119,14 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 
             Watch.Materials.Infrastructure.DataStructures.PipelineFilter<UpdateOp, List<UiActionBase>> step1 = new PipelineFilter<UpdateOp, List<UiActionBase>>(m_q1, x =>
             {
-                if (x.IsAdd) return AddLockFree(x.Data);
-                if (x.IsUpdate) return UpdateLockFree(x.Data, x.Dto);
-                if (x.IsRemove) return RemoveLockFree(x.Data);
-                if (x.IsWait) return Wait(x.Tcs);
-                return new List<UiActionBase>();
+                lock (m_treeLock)
+                {
+                    if (x.IsAdd) return AddLockFree(x.Data);
+                    if (x.IsUpdate) return UpdateLockFree(x.Data, x.Dto);
+                    if (x.IsRemove) return RemoveLockFree(x.Data);
+                    if (x.IsWait) return Wait(x.Tcs);
+                    return new List<UiActionBase>();
+                }
             }, m_cts.Token, "Step1");
 
 
@@ -230,32 +234,41 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         /// </summary>
         public IList<IMonitoringObject> GetParents(IData source)
         {
-            if (!TryGetNode(source, out var node))
-                return new List<IMonitoringObject>();
+            lock (m_treeLock)
+            {
+                if (!TryGetNode(source, out var node))
+                    return new List<IMonitoringObject>();
 
-            return GetNodes<IMonitoringObject>(
-                node,
-                x => x.EnumParents(),
-                x => x.Object);
+                return GetNodes<IMonitoringObject>(
+                    node,
+                    x => x.EnumParents(),
+                    x => x.Object);
+            }
         }
 
         public IList<IMonitoringObject> GetDirectChildren(IData source)
         {
-            if (!TryGetNode(source, out var node))
-                return new List<IMonitoringObject>();
+            lock (m_treeLock)
+            {
+                if (!TryGetNode(source, out var node))
+                    return new List<IMonitoringObject>();
 
-            return GetNodes<IMonitoringObject>(
-                node,
-                x => x.Children,
-                x => x.Object);
+                return GetNodes<IMonitoringObject>(
+                    node,
+                    x => x.Children,
+                    x => x.Object);
+            }
         }
 
         public IList<IMonitoringObject> GetAllChildren(IData source)
         {
-            if (!TryGetNode(source, out var node))
-                return new List<IMonitoringObject>();
+            lock (m_treeLock)
+            {
+                if (!TryGetNode(source, out var node))
+                    return new List<IMonitoringObject>();
 
-            return GetNodes<IMonitoringObject>(node, x => x.AllChildren.Nodes, x => x.Object);
+                return GetNodes<IMonitoringObject>(node, x => x.AllChildren.Nodes, x => x.Object);
+            }
         }
 
         /// <summary>
@@ -365,7 +378,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                             uiUpdates.Add(new UiObjectUpdate(old, GetParents(old), Factory, this, @new.Data));
                         }
                         else
-                            uiUpdates.Add(new DataUpdate(@new.Data, old.Data.Data, old.Data.Object));
+                            uiUpdates.Add(new DataUpdate(@new.Data, old.Data));
                     }, null, x => { serverDict[x.Data.Wid] = x.Data; });
 
                 //<<1>> если серверный объект перестал являться дочерним - то надо найти его id  и удалить
@@ -826,6 +839,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         {
             readonly IData _source, _target;
             readonly IMonitoringObject _sourceObj;
+            readonly Item _item;
 
 
             public DataUpdate(IData source, IData target, IMonitoringObject sourceObj)
@@ -833,6 +847,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                 _source = source;
                 _target = target;
                 _sourceObj = sourceObj;
+            }
+
+            public DataUpdate(IData source, Item item) : this(source, item.Data, item.Object)
+            {
+                _item = item;
             }
 
             public override void Build(NetworkChangedEventArgs ea)
@@ -859,7 +878,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
             {
                 // The object is told before the target data is overwritten, so it can still
                 // compare the old values with the new ones.
-                _sourceObj.OnDataChanging(_source);
+                (_item != null ? _item.Object : _sourceObj).OnDataChanging(_source);
                 _target.Update(_source);
             }
         }
