@@ -42,7 +42,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 
         private class Item
         {
-            public static Item Empty { get; } = new Item
+            public static Item Empty => new Item
             {
                 ID = Guid.Empty,
                 Data = new RootObject(),
@@ -213,7 +213,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                             }
                             else
                             {
-                                uiUpdates.Add(new DataUpdate(@new.Data, old.Data.Data, old.Data.Object));
+                                uiUpdates.Add(new DataUpdate(@new.Data, old.Data.Data, old.Data));
                             }
                             
                         },
@@ -236,7 +236,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                         }
                         else
                         {
-                            uiDeletes.Add(new UiObjectMarkedAsRemoved(item.Data.Data,item.Data,item.Data.Object));
+                            uiDeletes.Add(new UiObjectMarkedAsRemoved(item.Data.Data,item.Data,null));
                         }
                     }
 
@@ -349,7 +349,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                 {
                     foreach (var parentNode in node.EnumParents())
                     {
-                        if (parentNode.Data.Object.GetType() == typeof(T))
+                        if (parentNode.Data.Object?.GetType() == typeof(T))
                         {
                             parent = (T) parentNode.Data.Object;
                             return true;
@@ -705,7 +705,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
             public override void Run()
             {
                 m_item.Data.TrySetStatus(ConnectionStatus.NotOnServer, Resources.ObjectNotOnServer);
-                m_dataObject.OnDataChanging(_source);
+                (m_dataObject ?? m_item.Object).OnDataChanging(_source);
             }
         }
 
@@ -714,12 +714,18 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
             private readonly IData _source;
             private readonly IData _target;
             private readonly IMonitoringObject _sourceObj;
+            private readonly Item _item;
 
             public DataUpdate(IData source, IData target, IMonitoringObject sourceObj)
             {
                 _source = source;
                 _target = target;
                 _sourceObj = sourceObj;
+            }
+
+            public DataUpdate(IData source, IData target, Item item) : this(source, target, (IMonitoringObject)null)
+            {
+                _item = item;
             }
 
             public override void Build(NetworkChangedEventArgs ea)
@@ -743,7 +749,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 
             public override void Run()
             {
-                _sourceObj.OnDataChanging(_source);
+                (_sourceObj ?? _item.Object).OnDataChanging(_source);
                 _target.Update(_source);
             }
         }
