@@ -112,7 +112,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 				// Handled is not checked.
 				case RouteStrategy.None:
 				default:
-					foreach (var h in m_handlers[ea.Event])
+					foreach (var h in m_handlers[ea.Event].ToList())
 					{
 						h(source, ea);
 					}
@@ -135,10 +135,9 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 								throw new InvalidOperationException();
 							}
 
-							// Indexing is safe here only while the handler set for this message
-							// still exists; a handler removing the last registration for the
-							// message makes this lookup throw.
-							if (m_handlers[ea.Event].Contains(h))
+							// A handler may remove the last registration for the message, so the
+							// handler set for this message is looked up again for each handler.
+							if (m_handlers.TryGetValue(ea.Event, out HashSet<RoutedMessageHandler> eventHandlers) && eventHandlers.Contains(h))
 							{
 								h(source, ea);
 							}
