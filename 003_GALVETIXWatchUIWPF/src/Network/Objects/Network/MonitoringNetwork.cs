@@ -45,6 +45,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         readonly AudioFeedService2 m_afs;
 
         CancellationTokenSource m_cts;
+        readonly CancellationTokenSource m_pulseCts = new CancellationTokenSource();
         Stopwatch m_pulseSw = new Stopwatch();
         bool m_canAddNewConnection = true;
         ITreeManager m_tm;
@@ -73,7 +74,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                   // -1 means the previous tick had no items. Otherwise it holds the previous
                   // tick's duration in milliseconds.
                   var elapsedMs = -1;
-                  while (true)
+                  while (!m_pulseCts.IsCancellationRequested)
                   {
                       m_pulseSw.Restart();
 
@@ -101,6 +102,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
                               SendToUi(() => 
                               {
                                   foreach (var item in args.Items)
+                                      item.Render();
+                                  foreach (var item in args.ItemsAfterItems)
                                       item.Render();
                               });
 
@@ -315,6 +318,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         /// </summary>
         public override void Dispose()
         {
+            m_pulseCts.Cancel();
             Stop();
         }
 
@@ -351,7 +355,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         }
         public bool TryGetMonObj(IData data, out IMonitoringObject obj) 
         {
-            if (TreeData.FindNodesWith(data) != null)
+            if (TreeData.FindNodesWith(data).Any())
             {
                 obj = GetObject(data);
                 return true;
