@@ -511,14 +511,20 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
         {
             // Only the API's outward connection is closed; its internal state stays alive and is
             // reused by the next Connect.
-            await m_serverApi.Disconnect(); //это внешнее состояние апи. Внутреннее остается живо.
-            m_serverApi.Client.ServerStatusEventReceived -= ClientOnServerStatusEventReceived;
-            m_serverApi.Client.SystemMessageBunchReceived -= serverApi_SystemMessageBunchReceived;
-            m_serverApi.Client.RemoteStationMessageReceived -= serverApi_RemoteStationMessageReceived;
-            m_serverApi.Client.ConsoleNotificationAdded -= ClientOnConsoleNotificationAdded;
-            m_serverApi.Client.RssiRangesChanged -= serverApi_RssiRangesChanged;
-            m_serverApi.StateChanged -= serverApi_StateChanged;
-            m_serverApi.Client.RadioTagsChanged -= ClientOnRadioTagsChanged;
+            try
+            {
+                await m_serverApi.Disconnect(); //это внешнее состояние апи. Внутреннее остается живо.
+            }
+            finally
+            {
+                m_serverApi.Client.ServerStatusEventReceived -= ClientOnServerStatusEventReceived;
+                m_serverApi.Client.SystemMessageBunchReceived -= serverApi_SystemMessageBunchReceived;
+                m_serverApi.Client.RemoteStationMessageReceived -= serverApi_RemoteStationMessageReceived;
+                m_serverApi.Client.ConsoleNotificationAdded -= ClientOnConsoleNotificationAdded;
+                m_serverApi.Client.RssiRangesChanged -= serverApi_RssiRangesChanged;
+                m_serverApi.StateChanged -= serverApi_StateChanged;
+                m_serverApi.Client.RadioTagsChanged -= ClientOnRadioTagsChanged;
+            }
             
             License.Instance = null;
             // Reset so the next successful load raises the first-load event again and records a
