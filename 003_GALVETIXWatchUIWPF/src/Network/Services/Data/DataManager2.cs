@@ -190,8 +190,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
         /// <param name="topics"></param>
         public void Subscribe(WatchKey wid, object client, TopicType topics)
         {
-            // A Nothing topic is only logged and the call goes on, so it adds no topics but can
-            // still create an empty subscription for the key.
+            // A Nothing topic is only logged and the call goes on, so it adds no topics and
+            // creates no empty subscription for the key.
             Check(topics);
             if (wid.IsNull) return;
             EnqueueItem(() =>
@@ -202,7 +202,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
                 }
                 else
                 {
-                    m_dict.Add(wid, new Subscription(wid, client, topics));
+                    var sub = new Subscription(wid, client, topics);
+                    if (!sub.IsEmpty) m_dict.Add(wid, sub);
                 }
             });
         }
