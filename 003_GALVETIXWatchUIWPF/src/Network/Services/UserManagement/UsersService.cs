@@ -18,12 +18,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.UserManagement
         public event EventHandler<UsersChangedEventArgs> UsersChanged;
         private void OnUsersChanged(IEnumerable<UserDto> users)
         {
-            // The handler null check happens only when the call is queued, so the dispatcher
-            // invoke will throw if every handler is removed before it runs.
+            // The handlers are read again when the queued call runs, so removing every handler
+            // before it runs leaves nothing to invoke.
             if (UsersChanged != null)
             {
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                    UsersChanged(this, new UsersChangedEventArgs(users))));
+                    UsersChanged?.Invoke(this, new UsersChangedEventArgs(users))));
             }
         }
         public event EventHandler<UserChangedEventArgs> UserChanged;
@@ -32,7 +32,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.UserManagement
             if (UserChanged != null)
             {
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                    UserChanged.Invoke(this, new UserChangedEventArgs(user))));
+                    UserChanged?.Invoke(this, new UserChangedEventArgs(user))));
             }
         }
         public UsersService(Client clientApi)
