@@ -266,6 +266,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                 case TagType.RoipAny:
                 case TagType.User:
                 case TagType.VrcGateway:
+                case TagType.Folder:
+                case TagType.RepeaterSlot:
+                case TagType.PeerSite0:
+                case TagType.SystemGaldezoWithSlots:
                     
                         
                         // These kinds get a descriptor with no actions.
