@@ -23,8 +23,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         private bool m_isReadOnly;
 
         /// <summary>
-        /// Snapshot of the tree's tags taken at construction; it is not refreshed when Tree is
-        /// replaced or the tree changes.
+        /// Snapshot of the tree's tags, rebuilt when Tree is replaced; it is not refreshed when
+        /// the tree changes.
         /// </summary>
         private HashSet<TagBase> m_tags;
         /// <summary>
@@ -113,8 +113,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         public ITree<TagBase> Tree
         {
             get => m_tree;
-            // Assigning a new tree does not rebuild m_tags and raises no PropertyChanged.
-            set => m_tree = value;
+            // Assigning a new tree rebuilds m_tags and raises no PropertyChanged.
+            set
+            {
+                m_tree = value;
+                m_tags = value?.AllChildren.Values.ToHashSet() ?? new HashSet<TagBase>();
+            }
         }
 
         /// <summary>
