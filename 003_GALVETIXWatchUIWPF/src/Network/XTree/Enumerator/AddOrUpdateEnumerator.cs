@@ -20,6 +20,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
         private readonly Action<T, T> m_updateOldNew;
         private readonly Func<INode<T>, INode<T>> m_nodeSelector;
         private bool m_locked;
+        private INode<T> m_merged;
 
         public List<INode<T>> Added { get; private set; } = new List<INode<T>>();
 
@@ -55,13 +56,13 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
             {
                 if (CurrentNode.Child != null)
                 {
-                    // The child is merged before descending, so m_target.Child below refers to a
-                    // node that exists in the target by now.
+                    // The child is merged before descending, so the node the target cursor moves
+                    // to below exists in the target by now.
                     UpdateNode(m_target, CurrentNode.Child);
                     CurrentNode = CurrentNode.Child;
-                    // Assumes the target's first child lines up with the matched source child; the
-                    // two cursors must stay in step or later merges go to the wrong parent.
-                    m_target = m_target.Child;
+                    // The target cursor moves to the node just matched or added, keeping the two
+                    // cursors in step so later merges go to the right parent.
+                    m_target = m_merged;
                     return true;
                 }
 
@@ -78,7 +79,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                         // m_target.Parent rather than m_target.
                         UpdateNode(m_target.Parent, CurrentNode.Next);
                         CurrentNode = CurrentNode.Next;
-                        m_target = m_target.Next;
+                        m_target = m_merged;
                         return true;
                     }
                     else
@@ -101,7 +102,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
             if (node != null)
                 m_updateOldNew(node.Data, actualChild.Data);
             else
-                Added.Add(targetNode.AddChild(actualChild.Data));
+                Added.Add(node = targetNode.AddChild(actualChild.Data));
+            m_merged = node;
         }
 
         /// <summary>
