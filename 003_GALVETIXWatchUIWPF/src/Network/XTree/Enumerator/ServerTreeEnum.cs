@@ -404,7 +404,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
     /// <summary>
     /// Copies the nodes that pass the predicate into the target while keeping their nesting, and
     /// carries over the expanded state. A rejected node's accepted descendants are reattached under
-    /// the nearest accepted ancestor at a suitable depth.
+    /// the copy of their nearest accepted ancestor, or under the target root.
     /// </summary>
     public class AddingPredicateEnumerator<T> : BaseNodesEnumerableCollection<T>
     {
@@ -412,6 +412,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
         private readonly ITree<T> m_source;
         private readonly Predicate<INode<T>> m_predicate;
         private INode<T> m_currentNode;
+        private readonly Dictionary<INode<T>, INode<T>> m_copies = new Dictionary<INode<T>, INode<T>>();
 
         public AddingPredicateEnumerator(ITree<T> target, ITree<T> source, Predicate<INode<T>> predicate)
             : base((NodeTree<T>)source)
@@ -440,9 +441,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                 {
                     if (m_predicate(CurrentNode.Child))
                     {
-                        // The new node becomes the insertion point, so the next accepted child
-                        // nests beneath it.
-                        m_currentNode = m_currentNode.AddChild(CurrentNode.Child.Data);
+                        // The new node is recorded as the copy of its source node, so accepted
+                        // descendants nest beneath it.
+                        m_currentNode = FindParentCopy(CurrentNode.Child).AddChild(CurrentNode.Child.Data);
+                        m_copies[CurrentNode.Child] = m_currentNode;
                         m_currentNode.IsExpanded = CurrentNode.Child.IsExpanded;
                     }
 
@@ -456,10 +458,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                     {
                         if (m_predicate(CurrentNode.Next))
                         {
-                            // A sibling is attached under the copied node one level above the
-                            // source sibling's depth. If that level is missing, FindNextNode
-                            // returns null and AddChild is called on null.
-                            m_currentNode = FindNextNode().AddChild(CurrentNode.Next.Data);
+                            // A sibling is attached under the copy of its nearest accepted
+                            // source ancestor, or under the target root if there is none.
+                            m_currentNode = FindParentCopy(CurrentNode.Next).AddChild(CurrentNode.Next.Data);
+                            m_copies[CurrentNode.Next] = m_currentNode;
                             m_currentNode.IsExpanded = CurrentNode.Next.IsExpanded;
                         }
 
@@ -473,14 +475,12 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
             return false;
         }
 
-        private INode<T> FindNextNode()
+        private INode<T> FindParentCopy(INode<T> node)
         {
-            var curr = m_currentNode;
-            // Walks up from the last inserted node until its depth matches the source parent's
-            // depth. It yields null if the root is passed without a match.
-            while (curr != null && curr.Depth != CurrentNode.Depth - 1)
-                curr = curr.Parent;
-            return curr;
+            for (var curr = node.Parent; curr != null; curr = curr.Parent)
+                if (m_copies.TryGetValue(curr, out var copy))
+                    return copy;
+            return (NodeTree<T>)m_target;
         }
 
         public void Run()
