@@ -41,7 +41,7 @@ namespace GALVETIX.Watch.UI.WPF.Properties
                 string locObject = this.Reader.GetLocalizationString("GALVETIX.Watch.UI.WPF.Properties.Resources." + name);
                 if (locObject == null)
                 {
-                    locObject = base.GetString(name, culture);
+                    return base.GetObject(name, culture);
                 }
 
                 return locObject;
