@@ -227,9 +227,9 @@ new LanguageResourceConverter().Convert(SelectedChannelsSeriesType, typeof(strin
             LowerChart.Set(Range, TimeFrame, seriesLower);
             // The lower chart's Y ceiling is the largest series maximum plus 20%, rounded up, but
             // never below threshold + 1, so the limit line always sits inside the plot. Example: a
-            // maximum of 10 with a threshold of 15 gives max(16, 12) = 16. This line throws if
-            // seriesLower is empty or if every series has no MaxValue.
-            double ceiling = seriesLower.Select(x => x.MaxValue).Max().Value;
+            // maximum of 10 with a threshold of 15 gives max(16, 12) = 16. With no series maximum
+            // the ceiling falls back to threshold + 1.
+            double ceiling = seriesLower.Select(x => x.MaxValue).Max() ?? 0;
             ceiling = Math.Max(threshold + 1, Math.Ceiling(1.2 * ceiling));
 
             LowerChart.ConfigureYAxis(ceiling, 4, x => x.ToString(), false);
