@@ -21,9 +21,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
       Protocols = new Dictionary<NotifyClass, double>();
       SlotProtocols = new ObservableCollection<ValueArgumentProtocol>();
 
-      // This subscription to the global singleton is never removed, so the singleton keeps this
-      // control alive.
-      GlobalThemeHelper.Instance.ThemeChanged += InstanceOnThemeChanged;
+      // BaseChartControl subscribes to theme changes only while the control is loaded.
     }
 
     public Dictionary<NotifyClass, double> Protocols { get; set; }
