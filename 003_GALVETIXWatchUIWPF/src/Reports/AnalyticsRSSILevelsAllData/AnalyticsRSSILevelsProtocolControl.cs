@@ -129,9 +129,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
                 var key = Math.Round(Math.Max(SlotProtocols[i].AvgRSSI, (double)minValue), round);
                 list[index]++;
 
-                // Only the most recently added key is compared, so equal values merge only when
-                // they arrive next to each other. A repeat of a non-adjacent value hits Add and
-                // throws on the duplicate key.
+                // The most recently added key is compared first; a repeat of a non-adjacent value
+                // is added to the count already stored under that key.
                 if (rssiDictionary.Count == 0)
                 {
                     rssiDictionary.Add(key, 1);
@@ -142,7 +141,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
                 }
                 else
                 {
-                    rssiDictionary.Add(key, 1);
+                    rssiDictionary[key] = rssiDictionary.TryGetValue(key, out var count) ? count + 1 : 1;
                 }
             }
             PieCharts.RssiThresholdsValues.Clear();
