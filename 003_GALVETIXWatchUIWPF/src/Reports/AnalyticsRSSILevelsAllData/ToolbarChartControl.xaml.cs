@@ -39,6 +39,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 					// so the view starts unzoomed either way; the ?. leaves a bound null while the
 					// whole range is not computed yet.
 					var control = (ToolbarChartControl)o;
+					if (control.ChartControl == null)
+					{
+						return;
+					}
+
 					((XYDiagram2D)control.ChartControl.Diagram).ActualAxisX.VisualRange =
 						new Range
 						{
@@ -97,9 +102,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 				new PropertyMetadata((o, args) =>
 				{
 					var control = (ToolbarChartControl)o;
-					// Series are rebuilt before the handlers move, so the new collection is read
-					// even when it is null or empty.
-					control.RefreshSeries();
+					// Series and points are rebuilt before the handlers move, so the new collection
+					// is read even when it is null or empty.
+					control.RefreshData();
 					if (args.OldValue is ObservableCollection<(Double, Double)> oldCollection)
 					{
 						oldCollection.CollectionChanged -= control.NewOnCollectionChanged;
@@ -243,8 +248,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 
 			ChartControl.Annotations.Clear();
 
-			// Keys are range positions in RangeSet.Items, which double as series indices.
+			// Keys are range positions in value order, which double as series indices.
 			var seriesToDatapoints = new Dictionary<Int32, List<(Double, Double)>>(ChartControl.Diagram.Series.Count);
+			List<RangeItemVm> sortedItems = RangeSet.Items
+				.OrderBy(el => el.Value ?? decimal.MinValue)
+				.ToList();
 
 			foreach ((Double rssi, Double height) in RssiFrequencies)
 			{
@@ -252,7 +260,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 				RangeItemVm interval = RangeSet.GetItem(rssi);
 				if (interval != null)
 				{
-					Int32 seriesIndex = RangeSet.Items.IndexOf(interval);
+					Int32 seriesIndex = sortedItems.IndexOf(interval);
 					if (seriesIndex == -1)
 					{
 						continue;
@@ -365,7 +373,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 				},
 				(series, vm) =>
 				{
-					series.Value = vm.Value ?? Int32.MinValue;
+					series.Value = vm.Value;
 					Int32 index = newItems.IndexOf(vm);
 
 					if (((SolidColorBrush)series.Brush).Color != Palette[index])
@@ -442,12 +450,12 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
 
 		public override void SetPalette()
 		{
-			// One colour per range, in RangeSet.Items order.
+			// One colour per range, in range value order (ranges with no value first).
 			var customPalette = new CustomPalette();
 
 			if (RangeSet?.Items != null)
 			{
-				foreach (RangeItemVm val in RangeSet.Items)
+				foreach (RangeItemVm val in RangeSet.Items.OrderBy(el => el.Value ?? decimal.MinValue))
 				{
 					customPalette.Colors.Add(val.GetColor());
 				}
