@@ -19,37 +19,41 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 		public static async Task<bool> Show(string title, string text, Window parent = null, bool dontShowAgain = false)
 		{
 			await m_hack.WaitAsync();
-			// The key is plain concatenation, so different splits of the same combined string
-			// share one remembered answer.
-			string hash = title + text;
-			if (m_designs.ContainsKey(hash))
-			{
-				m_hack.Release();
-				return m_designs[hash];
-			}
-			MessageBox msg = new MessageBox();
-			var VM = ((MessageBoxViewModel)msg.DataContext);
-			VM.Title = title;
-			VM.Text = text;
-			VM.DontShowAgain = dontShowAgain;
-			msg.Owner = parent;
 			try
 			{
-				// Any exception from showing the dialog is swallowed, and the result falls back to
-				// whatever Result holds at that point, false by default.
-				msg.ShowDialog();
+				// The key is plain concatenation, so different splits of the same combined string
+				// share one remembered answer.
+				string hash = title + text;
+				if (m_designs.ContainsKey(hash))
+				{
+					return m_designs[hash];
+				}
+				MessageBox msg = new MessageBox();
+				var VM = ((MessageBoxViewModel)msg.DataContext);
+				VM.Title = title;
+				VM.Text = text;
+				VM.DontShowAgain = dontShowAgain;
+				msg.Owner = parent;
+				try
+				{
+					// Any exception from showing the dialog is swallowed, and the result falls back to
+					// whatever Result holds at that point, false by default.
+					msg.ShowDialog();
+				}
+				catch { }
+				if (VM.DontShowAgain)
+				{
+					// Only the first remembered answer for a key is kept; later answers never
+					// overwrite it.
+					if (!m_designs.ContainsKey(hash)) m_designs.Add(hash, VM.Result);
+				}
+				return VM.Result;
 			}
-			catch { }
-			if (VM.DontShowAgain)
+			finally
 			{
-				// Only the first remembered answer for a key is kept; later answers never
-				// overwrite it.
-				if (!m_designs.ContainsKey(hash)) m_designs.Add(hash, VM.Result);
+				// Release is in a finally block, so the semaphore is freed on every path.
+				m_hack.Release();
 			}
-			// Release is not in a finally block, so an exception between the wait and this line
-			// leaves the semaphore held.
-			m_hack.Release();
-			return VM.Result;
 		}
 		MessageBoxViewModel VM
 		{
