@@ -145,7 +145,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl 
 
 
         private void OnMainChartOnSizeChanged(object o, SizeChangedEventArgs args) {
-            VM.ChartWidth = MainChart.ActualWidth;
+            if (VM != null) VM.ChartWidth = MainChart.ActualWidth;
         }
 
         private void OverviewChartControl_OnDataContextChanged(object sender,
@@ -153,7 +153,14 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl 
             // Bindings to VM are notified because VM is derived from DataContext and has no setter
             // of its own.
             OnPropertyChanged("VM");
-            if (DataContext as OverviewChartViewModel == null) return;
+            if (DataContext as OverviewChartViewModel == null) {
+                if (m_privVm != null) {
+                    m_privVm.PropertyChanged -= VmOnPropertyChanged;
+                    m_privVm.DataLoaded -= OnDataLoaded;
+                }
+                this.m_privVm = null;
+                return;
+            }
             if (VM != null) {         
                 var tb = TimeBar.TimeBar.GetControl(MainChart);
                 if (tb != null) {
