@@ -110,7 +110,20 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
             // collections and notifications are touched inside Dispatcher.Invoke.
             Task.Run(async () =>
             {
-                AnalyticsSystemOverviewResponse a = await answer;
+                AnalyticsSystemOverviewResponse a;
+                try
+                {
+                    a = await answer;
+                }
+                catch (Exception)
+                {
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        Loading = false;
+                        DataLoaded?.Invoke(this, EventArgs.Empty);
+                    });
+                    return;
+                }
                 m_res = a;
 
 
