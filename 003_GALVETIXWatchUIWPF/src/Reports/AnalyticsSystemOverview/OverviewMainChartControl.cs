@@ -64,6 +64,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview
 				if (m_vm.CurrentChild != null)
 				{
 					m_privCurrentChild = m_vm.CurrentChild;
+					m_privCurrentChild.PropertyChanged -= CurrentChildOnPropertyChanged;
+					m_privCurrentChild.PropertyChanged += CurrentChildOnPropertyChanged;
 					TimeframeCaption   = GetSpanString(m_privCurrentChild.Minimum, m_privCurrentChild.Maximum);
 				}
 
