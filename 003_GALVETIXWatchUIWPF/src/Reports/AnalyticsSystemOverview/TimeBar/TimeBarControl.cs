@@ -18,10 +18,10 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
         }
 
         /// <summary>
-        /// Both bounds default to MaxValue, not MinValue, so the MinValue checks below do not treat
-        /// an unset selection as empty.
+        /// Both bounds default to MinValue, so the MinValue checks below treat an unset selection
+        /// as empty.
         /// </summary>
-        public static readonly DependencyProperty SelectionStartProperty = DependencyProperty.Register(nameof(SelectionStart), typeof(DateTimeEx), typeof(TimeBarControl), new PropertyMetadata(DateTimeEx.MaxValue, OnSelectionStartChanged));
+        public static readonly DependencyProperty SelectionStartProperty = DependencyProperty.Register(nameof(SelectionStart), typeof(DateTimeEx), typeof(TimeBarControl), new PropertyMetadata(DateTimeEx.MinValue, OnSelectionStartChanged));
         public DateTimeEx SelectionStart
         {
             get { return (DateTimeEx)GetValue(SelectionStartProperty); }
@@ -33,7 +33,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
             sender.UpdateValues();
         }
 
-        public static readonly DependencyProperty SelectionEndProperty = DependencyProperty.Register(nameof(SelectionEnd), typeof(DateTimeEx), typeof(TimeBarControl), new PropertyMetadata(DateTimeEx.MaxValue, OnSelectionEndChanged));
+        public static readonly DependencyProperty SelectionEndProperty = DependencyProperty.Register(nameof(SelectionEnd), typeof(DateTimeEx), typeof(TimeBarControl), new PropertyMetadata(DateTimeEx.MinValue, OnSelectionEndChanged));
         public DateTimeEx SelectionEnd
         {
             get { return (DateTimeEx)GetValue(SelectionEndProperty); }
@@ -554,6 +554,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.TimeBar
             this.SetCurrentValue(CrosshairVisibileProperty, false);
             m_dragThumb = rect;
             rect.CaptureMouse();
+            e.Handled = true;
         }
 
         private void ThumbOnMouseUp(object sender, MouseButtonEventArgs e)
