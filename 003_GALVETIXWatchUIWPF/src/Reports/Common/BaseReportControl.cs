@@ -233,8 +233,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common
                     }
 
                     var fileName = dd.FileName;
-                    // If an export throws, the catch block never resets this flag, so the loading
-                    // state stays on.
+                    // If an export throws, the catch block resets this flag.
                     IsExportLoading = true;
 
                     switch (extensionType)
@@ -283,6 +282,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common
             }
             catch (Exception ex)
             {
+                IsExportLoading = false;
                 // Errors are shown on the UI thread with only the innermost exception's message.
                 System.Windows.Application.Current.Dispatcher.Invoke((Action)delegate
                 {
