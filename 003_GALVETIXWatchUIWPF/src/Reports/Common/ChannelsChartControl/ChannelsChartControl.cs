@@ -263,7 +263,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.ChannelsChartControl
         }
 
         public static readonly DependencyProperty NoDataTextTextProperty =
-            DependencyProperty.Register("NoDataTextTextProperty", typeof(string),
+            DependencyProperty.Register("NoDataText", typeof(string),
                 typeof(ChannelsChartControl), new PropertyMetadata(null));
 
         public static readonly DependencyProperty ThresholdTextProperty =
