@@ -105,6 +105,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Command
 
         private void resetCommandsStates()
         {
+            // A new run is not cancelled, even when an earlier Cancel got no report from the children.
+            m_isCancelling = false;
             for (int i = 0; i < m_states.Count; i++)
             {
                 m_states[i] = false;
@@ -143,17 +145,18 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Command
 
         protected override void FireCommandFinishedEvent()
         {
-            // Finished is suppressed until the cancellation completes.
-            if (m_isCancelling)
-            {
-                return;
-            }
             for (int i = 0; i < m_states.Count; i++)
             {
                 if (!m_states[i])
                 {
                     return;
                 }
+            }
+            // Finished is suppressed during a cancellation; once every child has reported, the batch reports cancelled.
+            if (m_isCancelling)
+            {
+                FireCommandCancelledEvent();
+                return;
             }
             // Reached only when every flag is set. With no children at all, it fires at once.
             base.FireCommandFinishedEvent();
@@ -169,8 +172,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.Command
                 }
             }
             base.FireCommandCancelledEvent();
-            // The cancelling flag is cleared only after all children have reported, so partial
-            // cancels keep finishes blocked.
+            // The cancelling flag is cleared after all children have reported (or when a new run
+            // starts), so partial cancels keep finishes blocked.
             m_isCancelling = false;
         }
     }
