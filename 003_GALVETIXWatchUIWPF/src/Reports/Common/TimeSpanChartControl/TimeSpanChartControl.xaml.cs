@@ -48,6 +48,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.TimeSpanChartControl
         {
             // Turning scrolling on or off resets the visible X range to the whole range.
             var control = (TimeSpanChartControl) o;
+            if (control.ChartControl == null)
+                return;
             ((Axis2D) ((XYDiagram2D) control.ChartControl.Diagram).ActualAxisX).VisualRange = new Range()
             {
                 MinValue = ((XYDiagram2D)control.ChartControl.Diagram).AxisX.WholeRange.MinValue,
@@ -74,6 +76,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.TimeSpanChartControl
 
         public TimeSpanChartControl()
         {
+            m_series = new Dictionary<Pane, LineStepSeries2D>();
+            AvgUsage = new List<ValueArgumentPoint>();
+            SystemNames = new Dictionary<Guid, string>();
             
         }
         #endregion
