@@ -268,13 +268,17 @@ namespace  GALVETIX.Watch.UI.WPF.Reports.Common
             var pngBitmapEncoder = new PngBitmapEncoder();
             pngBitmapEncoder.Frames.Add(BitmapFrame.Create(bitmapSurface));
 
-            // The image is created and passed to the report inside the using block, while the
-            // stream is still open.
+            // The report keeps the image past this block, so it gets a copy that does not need the
+            // stream.
             using (var ms = new MemoryStream())
             {
                 pngBitmapEncoder.Save(ms);
-                var img = System.Drawing.Image.FromStream(ms);
-                Report.CreateChartReport(img, customTitle, showPages, pageFormat, scaleY, pageBreakBefore);
+                using (var src = System.Drawing.Image.FromStream(ms))
+                {
+                    var img = new System.Drawing.Bitmap(src);
+                    img.SetResolution(src.HorizontalResolution, src.VerticalResolution);
+                    Report.CreateChartReport(img, customTitle, showPages, pageFormat, scaleY, pageBreakBefore);
+                }
             }
         }
 
