@@ -42,8 +42,10 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
         /// the style's type.
         /// </summary>
         public static bool ValidateResourceKey(string resourceKey) {
+            return ValidateResourceKey(Assembly.GetCallingAssembly(), resourceKey);
+        }
+        private static bool ValidateResourceKey(Assembly called, string resourceKey) {
             List<object> keys;
-            var called = Assembly.GetCallingAssembly();
             if (!resDict.TryGetValue(called, out keys))
                 resDict[called] = keys = GetAssemblyResourceKeys(called);
             return keys.Contains(resourceKey);
@@ -111,7 +113,7 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
 
             // The BAML check skips the costly load when the file is absent; resource keys are
             // lowercase, hence ToLower.
-            if (!ValidateResourceKey(string.Format("Themes/{0}Style.baml", name).ToLower()))
+            if (!ValidateResourceKey(type.Assembly, string.Format("Themes/{0}Style.baml", name).ToLower()))
                 return null;
             var resourceDictionary = new ResourceDictionary();
 
@@ -131,7 +133,7 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
             var type = controlType;
             var assemblyName = type.Assembly.FullName.Substring(0, type.Assembly.FullName.IndexOf(','));
             var name = type.Name;
-            if (!ValidateResourceKey(string.Format("Themes/{0}Style.baml", name).ToLower()))
+            if (!ValidateResourceKey(type.Assembly, string.Format("Themes/{0}Style.baml", name).ToLower()))
                 return null;
             var resourceDictionary = new ResourceDictionary();
 
@@ -203,8 +205,9 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
             var assemblies = AppDomain.CurrentDomain.GetAssemblies()
                      .Where(t => t.GetName().Name.Contains("Style")).ToList();
             foreach (var assembly in assemblies) {
-                var themeManager = assembly.GetType(
-                    string.Format("{0}.{1}", assembly.GetName().Name, "StyleDefinition")).GetConstructor(Type.EmptyTypes).Invoke(new object[] { }) as StyleManager;
+                var styleType = assembly.GetType(
+                    string.Format("{0}.{1}", assembly.GetName().Name, "StyleDefinition"));
+                var themeManager = styleType == null ? null : styleType.GetConstructor(Type.EmptyTypes).Invoke(new object[] { }) as StyleManager;
 
                 if (themeManager != null)
                     result.Add(themeManager);
