@@ -54,8 +54,10 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
                     // means a plain empty style.
                     fe.Style = new Style(feType, currentStyleManager.GetStyle(feType));
                     // Each element is tracked at most once, so restyles do not duplicate it.
-                    if (!loadedStyles.Any(x => x.TargetElement == fe))
+                    if (!loadedStyles.Any(x => x.TargetElement == fe)) {
+                        loadedStyles.RemoveAll(x => x.IsElement && x.TargetElement == null);
                         loadedStyles.Add(new StyleInfo(fe));
+                    }
                 }
                 catch {
                     throw;
@@ -144,8 +146,11 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
 
                     // The order of checks matters: element first, then keyed FrameworkElement
                     // styles, then data templates, then type-keyed styles.
-                    if (info.TargetElement != null)
-                        info.TargetElement.LoadTheme();
+                    if (info.IsElement) {
+                        var target = info.TargetElement;
+                        if (target != null)
+                            target.LoadTheme();
+                    }
                     else if (info.ResourceKey != null && info.TargetElementType.IsSubclassOf(typeof(FrameworkElement)))
                         LoadTheme(info.TargetElementType, info.ResourceKey);
                     else if (info.ResourceKey != null && info.ResourceKey is DataTemplateKey)
@@ -161,8 +166,11 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
         private void UnloadStyles() {
             using (LockManager.Lock(syncObject)) {
                 foreach (var info in loadedStyles) {
-                    if (info.TargetElement != null)
-                        info.TargetElement.Style = null;
+                    if (info.IsElement) {
+                        var target = info.TargetElement;
+                        if (target != null)
+                            target.Style = null;
+                    }
                     else if (info.ResourceKey != null)
                         Application.Current.Resources.Remove(info.ResourceKey);
                     else
@@ -173,29 +181,34 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
             }
         }
         /// <summary>
-        /// The record kind is set by which fields are non-null: element, resource key, or
-        /// type-keyed.
+        /// The record kind is element when IsElement is set (the element is held weakly), else
+        /// resource key or type-keyed by whether ResourceKey is non-null.
         /// </summary>
         private class StyleInfo {
             public readonly ResourceKey ResourceKey;
-            public readonly FrameworkElement TargetElement;
+            private readonly WeakReference targetElementRef;
+            public readonly bool IsElement;
+            public FrameworkElement TargetElement {
+                get { return targetElementRef == null ? null : targetElementRef.Target as FrameworkElement; }
+            }
             public readonly Type TargetElementType;
             public readonly Type BaseElementType;
             public StyleInfo(FrameworkElement targetElement, Type baseElementType) {
                 ResourceKey = null;
-                TargetElement = targetElement;
+                targetElementRef = new WeakReference(targetElement);
+                IsElement = true;
                 TargetElementType = targetElement.GetType();
                 BaseElementType = baseElementType;
             }
             public StyleInfo(Type targetElementType, Type baseElementType) {
                 ResourceKey = null;
-                TargetElement = null;
+                targetElementRef = null;
                 TargetElementType = targetElementType;
                 BaseElementType = baseElementType;
             }
             public StyleInfo(Type targetElementType, Type baseElementType, ResourceKey resourceKey) {
                 ResourceKey = resourceKey;
-                TargetElement = null;
+                targetElementRef = null;
                 TargetElementType = targetElementType;
                 BaseElementType = baseElementType;
             }
