@@ -408,7 +408,7 @@ namespace GALVETIX.Map.Wpf.Engine
                     // This is the speed ratio minus one. For example, max 60 and min 40 give 0.5,
                     // and deceleration takes the other 0.5, so the two ratios always add up to 1
                     // on this branch.
-                    AccelerationRatio = (double)speedMax / (double)speedMin - 1;
+                    AccelerationRatio = Math.Min(1, (double)speedMax / (double)speedMin - 1);
                     pathAnimX.AccelerationRatio = AccelerationRatio;
                     pathAnimY.AccelerationRatio = AccelerationRatio;
                     pathAnimX.DecelerationRatio = 1 - AccelerationRatio;
@@ -418,7 +418,7 @@ namespace GALVETIX.Map.Wpf.Engine
                 {
                     // This mirrors the branch above. For example, min 60 and max 40 give 0.5
                     // deceleration and 0.5 acceleration.
-                    DecelerationRatio = (double)speedMin / (double)speedMax - 1;
+                    DecelerationRatio = Math.Min(1, (double)speedMin / (double)speedMax - 1);
                     pathAnimX.DecelerationRatio = DecelerationRatio;
                     pathAnimY.DecelerationRatio = DecelerationRatio;
                     pathAnimX.AccelerationRatio = 1 - DecelerationRatio;
@@ -506,7 +506,7 @@ namespace GALVETIX.Map.Wpf.Engine
                     if (!firstStart)
                     {
                         root.Children.Add(ellipseByAnim);
-                        root.RegisterName("TestCar", ellipseByAnim);
+                        if (root.FindName("TestCar") == null) root.RegisterName("TestCar", ellipseByAnim);
                         firstStart = true;
                     }
                     // These are stored so that a later Start or Pause continues from this screen
@@ -848,7 +848,7 @@ namespace GALVETIX.Map.Wpf.Engine
                         }
                     }
                 }
-                if (PointsSend.Any())
+                if (PointsSend.Count() > index)
                 {
                     GeoPoint result = PointsSend[index];
                     result.IsDefined = true;
@@ -925,11 +925,12 @@ namespace GALVETIX.Map.Wpf.Engine
         {
             // The index is checked against geometry.Figures but used on both lists. Figures are
             // removed at the same index from each list so that geometry and m_fugires stay
-            // aligned; figurePoints keeps its entry.
+            // aligned; the entry at that position in figurePoints is removed too.
             if (geometry != PathGeometry.Empty && geometry.Figures.Count() > index)
             {
                 geometry.Figures.Remove(geometry.Figures[index]);
                 m_fugires.Remove(m_fugires[index]);
+                if (figurePoints.Count > index) figurePoints = figurePoints.Where((p, i) => i != index).ToDictionary(p => p.Key, p => p.Value);
             }
         }
 
@@ -965,18 +966,18 @@ namespace GALVETIX.Map.Wpf.Engine
         {
             // The point ellipses are hidden by collapsing their radius to 0 and shown again at 6.
             // Each call toggles between the two states.
-            if (ellipes != null && ellipes.Any())
+            if (ellipes != null && (edit || ellipes.Any()))
             {
                 if (!edit)
                 {
                     foreach (EllipseGeometry item in ellipes)
-                    { item.RadiusX = 0; item.RadiusY = 0; }
+                    { if (item.IsFrozen) continue; item.RadiusX = 0; item.RadiusY = 0; }
                     edit = true;
                 }
                 else
                 {
                     foreach (EllipseGeometry item in ellipes)
-                    { item.RadiusX = 6; item.RadiusY = 6; }
+                    { if (item.IsFrozen) continue; item.RadiusX = 6; item.RadiusY = 6; }
                     edit = false;
                 }
             }
@@ -1216,6 +1217,7 @@ namespace GALVETIX.Map.Wpf.Engine
             // The route geometry is rebuilt from geographic points on every draw, so it always
             // matches the current projection.
             geometry.Figures.Clear();
+            ellipes.Clear();
 
             if (m_fugires.Any())
             {
@@ -1507,10 +1509,11 @@ namespace GALVETIX.Map.Wpf.Engine
                             TilePointInt result = mapRender.GeoToPoint(tempPoint.Latitude, tempPoint.Longitude);
                             polys.Add(new Point(result.X, result.Y));
                         }
-                        // Clearing the canvas also removes the pulse bubble and the animation
-                        // marker, which are added back only by AddPointsReceave and the first
-                        // Start.
+                        // Clearing the canvas also removes the pulse bubble, which is added back
+                        // by AddPointsReceave; the animation marker is put back at once after the
+                        // first Start.
                         root.Children.Clear();
+                        if (firstStart && ellipseByAnim.Parent == null) root.Children.Add(ellipseByAnim);
                     }
 
                     //Main line Path
@@ -1722,13 +1725,15 @@ namespace GALVETIX.Map.Wpf.Engine
             m_points.Clear();
             m_fugires.Clear();
             geometry.Clear();
+            if (root != null) root.Children.Remove(ellipseByAnim);
+            firstStart = false;
             // Clearing root and the renderer lets the next Draw capture a new canvas.
             root = null;
             test = null;
             temp_point.Clear();
-            // figure is set to null here and is not recreated anywhere in this class. Draw uses it
+            // figure is replaced with an empty one here. Draw uses it
             // whenever m_points has two or more points.
-            figure = null;
+            figure = new PathFigure();
         }
 
         #endregion
