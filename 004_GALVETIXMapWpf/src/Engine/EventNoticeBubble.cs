@@ -198,6 +198,7 @@ namespace GALVETIX.Map.Wpf.Engine
 		public void Animate()
 		{
             DropWavesAnimState = 0;
+            this.Visibility = Visibility.Visible;
             _initDropWaveEllipses();
             _animThread = new Thread(_run);
             _animThread.IsBackground = true;
@@ -286,7 +287,7 @@ namespace GALVETIX.Map.Wpf.Engine
         public double DropWavesAnimFPS
         {
             get { return (int)GetValue(DropWavesAnimFPSProperty); }
-            set { SetValue(DropWavesAnimFPSProperty, value); }
+            set { SetValue(DropWavesAnimFPSProperty, (int)value); }
         }
 
 
