@@ -89,7 +89,7 @@ namespace GALVETIX.Map.Wpf.Engine
             }
 
             var pic = new Bitmap(numberWidth * tileSize, numberHeight * tileSize,
-                System.Drawing.Imaging.PixelFormat.Format32bppRgb);
+                System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
             var g = Graphics.FromImage(pic);
             g.Clear(Color.Transparent);
