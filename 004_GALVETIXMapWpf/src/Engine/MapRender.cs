@@ -168,6 +168,7 @@ namespace GALVETIX.Map.Wpf.Engine
             MapControl.SizeChanged += m_mapControl_SizeChanged;
             TilesEngine.TileUpdated += TilesEngine_TileUpdated;
             MapControl.Unloaded += m_mapControl_Unloaded;
+            MapControl.Loaded += m_mapControl_Loaded;
 
         }
 
@@ -183,6 +184,12 @@ namespace GALVETIX.Map.Wpf.Engine
             Unload();
         }
 
+        private void m_mapControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            TilesEngine.TileUpdated -= TilesEngine_TileUpdated;
+            TilesEngine.TileUpdated += TilesEngine_TileUpdated;
+        }
+
         private void m_mapControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             // Pixel sizes are truncated to whole numbers, for example an ActualWidth of 800.7
@@ -194,6 +201,7 @@ namespace GALVETIX.Map.Wpf.Engine
 
         internal void Unload()
         {
+            TilesEngine.TileUpdated -= TilesEngine_TileUpdated;
         }
 
         /// <summary>
@@ -307,7 +315,7 @@ namespace GALVETIX.Map.Wpf.Engine
 
                     // Set back to false on every frame once tiles have been painted.
                     m_redownloadTiles = false;
-                    if (m_imagePainted == false && NoDataFormattedText != null && MapControl.ShowBackgroundTiles == false)
+                    if (m_imagePainted == false && NoDataFormattedText != null && MapControl.ShowBackgroundTiles == true)
                     {
                         setNoDataFormattedText();
                         drawingContext.DrawText(NoDataFormattedText, new Point(Centre.ControlCentreX - NoDataFormattedText.Width / 2, Centre.ControlCentreY - NoDataFormattedText.Height / 2));
