@@ -267,13 +267,14 @@ namespace GALVETIX.Map.Wpf.Engine
 
 
                 /// <summary>
-                /// Only drops the byte array. The cached BitmapSource in m_internalImageDataBitmap
-                /// is left as it is.
+                /// Drops the byte array and the cached BitmapSource in m_internalImageDataBitmap,
+                /// so the next GetImage call decodes the new data.
                 /// </summary>
                 static void disposeInternalImage(TileImage tile)
                 {
                         // практически всегда вызывается для того, чтобы автоматически обнулить саму переменную.
                         tile.m_internalImageData = null;
+                        tile.m_internalImageDataBitmap = null;
                 }
         }
 }
