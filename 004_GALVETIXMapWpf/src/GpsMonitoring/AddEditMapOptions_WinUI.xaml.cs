@@ -892,9 +892,6 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 return;
             }
 
-            dop.ResultObject.MapOptions.TileSource = dop.MapOptionsSelectedWebTileSource.TileSource;
-            // IsUpdating is cleared only at the end of a successful OK.
-            dop.ResultObject.IsUpdating = true;
             if (String.IsNullOrWhiteSpace(dop.SettingsName)) {
                 MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtError_EmptyName, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
@@ -914,6 +911,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 }
             }
 
+            dop.ResultObject.MapOptions.TileSource = dop.MapOptionsSelectedWebTileSource.TileSource;
+            // IsUpdating is cleared only at the end of a successful OK.
+            dop.ResultObject.IsUpdating = true;
+
             // For example, "  North   Zone " becomes "North Zone".
             dop.SettingsName = Regex.Replace(dop.SettingsName, @"\s+", " ").Trim();
             dop.ResultObject.Name = dop.SettingsName;
@@ -925,6 +926,16 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
             dop.ResultObject.MapOptions.TileSource = dop.MapOptionsSelectedWebTileSource.TileSource;
             dop.ResultObject.ShowObjectPointer = dop.ShowObjectPointer;
             if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.WMS) {
+                // An empty LayersList means no capabilities were loaded for this URL.
+                if (dop.LayersList.Count == 0) {
+                    MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtMap_ErrorDownloadingWMS, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+                if (!dop.LayersList.Any(l => l.IsIncluded)) {
+                    MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtMap_MapWMSSelectNotification, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+
                 if (dop.SelectedLayersList == null) {
                     dop.SelectedLayersList = new ObservableCollection<WmsLayer>();
                 }
@@ -934,26 +945,19 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                     dop.SelectedLayersList.Clear();
                 }
                 dop.ResultObject.MapOptions.CustomMapName = dop.SettingsName;
-
-                // An empty LayersList means no capabilities were loaded for this URL.
-                if (dop.LayersList.Count == 0) {
-                    MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtMap_ErrorDownloadingWMS, MessageBoxButton.OK, MessageBoxImage.Error);
-                    return;
-                }
                 foreach (var layers in dop.LayersList) {
                     if (layers.IsIncluded) {
                         dop.SelectedLayersList.Add(layers.Layer);
                     }
                 }
 
-                if (dop.SelectedLayersList.Count == 0) {
-                    MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtMap_MapWMSSelectNotification, MessageBoxButton.OK, MessageBoxImage.Error);
-                    return;
-                }
-
                 dop.SaveInfo();
             }
             else if (dop.ResultObject.MapOptions.TileSource == TileSourceEnum.WMTS) {
+                if (dop.m_capabilitiesManagerWMTS.Capabilities == null || dop.m_capabilitiesManagerWMTS.SelectedLayer == null) {
+                    MsgBox.Show(Properties.Resources.txtMap_MapRegError, Properties.Resources.txtMap_ErrorDownloadingWMS, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 dop.ResultObject.MapOptions.CustomMapName = dop.SettingsName;
 
                 dop.ResultObject.WmtsUrlText = dop.WmtsUrlText;
@@ -1058,9 +1062,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                         // and new layers keep their position from the server. For example, saved
                         // [B, A] and server [A, B, C] give the keys A=1, B=0, C=2, which sort to
                         // [B, A, C].
+                        var serverLayers = new List<WmsLayer>(control.m_capabilitiesManagerWMS.Capabilities.Layers);
                         control.m_capabilitiesManagerWMS.Capabilities.Layers.Sort(delegate (WmsLayer l1, WmsLayer l2) {
-                            var l1InIndex = control.m_capabilitiesManagerWMS.Capabilities.Layers.IndexOf(l1);
-                            var l2InIndex = control.m_capabilitiesManagerWMS.Capabilities.Layers.IndexOf(l2);
+                            var l1InIndex = serverLayers.IndexOf(l1);
+                            var l2InIndex = serverLayers.IndexOf(l2);
                             var l1ConstIndex = control.m_WmsCapabilities.Layers.FindIndex(ll1 => ll1.Name == l1.Name);
                             var l2ConstIndex = control.m_WmsCapabilities.Layers.FindIndex(ll2 => ll2.Name == l2.Name);
                             var r1 = l1ConstIndex < 0 ? l1InIndex : l1ConstIndex;
@@ -1107,9 +1112,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                 }
                 finally {
 
-                    // The return only leaves this lambda. The rest of the finally block still runs
-                    // after a failed load: finishAction is called and the layer list is rebuilt
-                    // from whatever m_capabilitiesManagerWMS holds at that point.
+                    // The return only leaves this lambda. After a failed load, finishAction is not
+                    // called and the layer list is not rebuilt.
                     SyncContextExtensions.InvokeInDispatcherThread(() =>
                     {
                         
@@ -1130,24 +1134,26 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
                     // finishAction runs on the worker thread, before the rows are built. The
                     // saved-order sort in OnDownloadCommand therefore decides the row order in
                     // LayersList.
-                    finishAction(success);
+                    if (success) {
+                        finishAction(success);
 
-                    var tempLayers = new ObservableCollection<WmsIncludedLayer>();
-                    foreach (var l in m_capabilitiesManagerWMS.Capabilities.Layers) {
-                        var il = new WmsIncludedLayer(l, false);
-                        // Each row's change event rebuilds UrlFullText.
-                        il.PropertyChanged += IncludedLayer_PropertyChanged;
-                        tempLayers.Add(il);
-                    }
+                        var tempLayers = new ObservableCollection<WmsIncludedLayer>();
+                        foreach (var l in m_capabilitiesManagerWMS.Capabilities.Layers) {
+                            var il = new WmsIncludedLayer(l, false);
+                            // Each row's change event rebuilds UrlFullText.
+                            il.PropertyChanged += IncludedLayer_PropertyChanged;
+                            tempLayers.Add(il);
+                        }
 
-                    SyncContextExtensions.InvokeInDispatcherThread(() => LayersList = tempLayers, DispatcherPriority.Send);
+                        SyncContextExtensions.InvokeInDispatcherThread(() => LayersList = tempLayers, DispatcherPriority.Send);
 
-                    // Ticks from the previous selection are restored by matching layer names.
-                    if (SelectedLayersList != null && SelectedLayersList.Count > 0) {
-                        foreach (WmsIncludedLayer r in LayersList) {
-                            foreach (WmsLayer l in SelectedLayersList) {
-                                if (r.Layer.Name == l.Name) {
-                                    r.IsIncluded = true;
+                        // Ticks from the previous selection are restored by matching layer names.
+                        if (SelectedLayersList != null && SelectedLayersList.Count > 0) {
+                            foreach (WmsIncludedLayer r in LayersList) {
+                                foreach (WmsLayer l in SelectedLayersList) {
+                                    if (r.Layer.Name == l.Name) {
+                                        r.IsIncluded = true;
+                                    }
                                 }
                             }
                         }
@@ -1158,11 +1164,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
         }
 
         /// <summary>
-        /// The URL is built from SelectedLayersList, not from the ticks in LayersList. That list is
-        /// rebuilt from the ticks only in OnOkCommand and moveRow.
+        /// The URL is built from the ticks in LayersList. SelectedLayersList is rebuilt from the
+        /// ticks only in OnOkCommand and moveRow.
         /// </summary>
         private void IncludedLayer_PropertyChanged(object sender, PropertyChangedEventArgs e) {
-            UrlFullText = updateUrlInfo();
+            UrlFullText = m_capabilitiesManagerWMS.CreateUrl(LayersList.Where(l => l.IsIncluded).Select(l => l.Layer).ToList());
         }
 
         // Export to XML file.
@@ -1208,7 +1214,17 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
 
             // The chosen path becomes the default for later import and export dialogs.
             control.m_configFileName = dlg.FileName;
-            CopyConfig(control, XmlReadFromFile(control.m_configFileName));
+            MapViewSettings imported = null;
+            try {
+                imported = XmlReadFromFile(control.m_configFileName);
+            }
+            catch (XmlException ex) {
+                GALVETIX.Logger.Settings.Logger.WriteLog(ex);
+            }
+            if (imported == null) {
+                return;
+            }
+            CopyConfig(control, imported);
         }
 
         /// <summary>
@@ -1225,9 +1241,9 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
             ResultObject.WmtsUrlText = control.WmtsUrlText;
             ResultObject.ShowNotIntersectedText = control.ShowNotIntersectedText;
             ResultObject.ShowBackgroundTiles = control.ShowBackgroundTiles;
-            // TileSource is set on the existing item, which bypasses the setter. That is why the
-            // Is* flags are copied explicitly below.
-            ResultObject.MapOptionsSelectedWebTileSource.TileSource = control.MapOptions.TileSource;
+            // The matching item from the list is selected through the setter. The Is* flags are
+            // also copied explicitly below.
+            ResultObject.MapOptionsSelectedWebTileSource = ResultObject.MapOptionsWebTileSources.First(ts => ts.TileSource == control.MapOptions.TileSource);
             ResultObject.MapOptionsCustomMapURL = control.MapOptions.CustomMapURL;
             ResultObject.MapOptionsExpireTilesDays = control.MapOptions.ExpireTilesDays;
             ResultObject.MapOptionsRootCacheDirectory = control.MapOptions.RootCacheDirectory;
@@ -1464,10 +1480,19 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring {
             m_capabilitiesManagerWMS.Capabilities.Layers[sourceRowInt] = tempLayer2;
             m_capabilitiesManagerWMS.Capabilities.Layers[targetRowInt] = tempLayer1;
 
+            SelectedLayersList.Clear();
+            foreach (var l in LayersList) {
+                if (l.IsIncluded) {
+                    SelectedLayersList.Add(l.Layer);
+                }
+            }
+
             LayersList.Clear();
 
             foreach (WmsLayer l in m_capabilitiesManagerWMS.Capabilities.Layers) {
-                LayersList.Add(new WmsIncludedLayer(l, false));
+                var il = new WmsIncludedLayer(l, false);
+                il.PropertyChanged += IncludedLayer_PropertyChanged;
+                LayersList.Add(il);
             }
 
             if (SelectedLayersList != null && SelectedLayersList.Count > 0) {
