@@ -52,6 +52,12 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 			m_goToCoordinates = goToCoordinates;
 
 			s_aTimer.Elapsed += S_aTimer_Elapsed;
+			this.Loaded += (o, e) =>
+				{
+					s_aTimer.Elapsed -= S_aTimer_Elapsed;
+					s_aTimer.Elapsed += S_aTimer_Elapsed;
+				};
+			this.Unloaded += (o, e) => s_aTimer.Elapsed -= S_aTimer_Elapsed;
 
             this.mvs = mvs;
             this.CloseCommand = new GALVETIX.Common.WPF.Framework.Commands.DelegateCommand(o =>
