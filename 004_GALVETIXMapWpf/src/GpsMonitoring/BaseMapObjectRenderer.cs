@@ -98,8 +98,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 
         public virtual void ClearMapObjects<T>() where T : MapObject
         {
-            // Removes every object, whatever T is.
-            MapObjects.Clear();
+            // Removes only the objects of type T.
+            foreach (var mapObj in MapObjects.GetUnsorted().OfType<T>().ToList())
+            {
+                MapObjects.Remove(mapObj);
+            }
         }
 
         public virtual void RemoveMapObject(MapObject mapObj)
