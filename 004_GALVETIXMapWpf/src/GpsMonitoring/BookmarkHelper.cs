@@ -173,11 +173,12 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                                                                         sLatLonBR,
                                                                         false);
             }
-            initAndShowWindow(mapContext.MapBookmarkControl, Window.GetWindow(mapContext.MapControl));
+            initAndShowWindow(mapContext, Window.GetWindow(mapContext.MapControl));
         }
 
-        private static void initAndShowWindow(MapBookmarkControl control, Window ownerWindow)
+        private static void initAndShowWindow(Map2DContext mapContext, Window ownerWindow)
         {
+            MapBookmarkControl control = mapContext.MapBookmarkControl;
             //создаем дочернее окно
             CustomWindow customWindow = new CustomWindow(control)
             {
@@ -197,6 +198,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             };
             // The handler clears the context reference so the next open creates a fresh control.
             customWindow.Closed += CustomWindow_Closed;
+            // The context that opened the window is cleared too, whichever widget opened a window last.
+            customWindow.Closed += (s, e) => { if (mapContext.MapBookmarkControl == control) mapContext.MapBookmarkControl = null; };
             BindingOperations.SetBinding(customWindow, Window.TitleProperty, new txtMap_Bookmark().ProvideBinding());
             customWindow.Show();
         }
@@ -205,7 +208,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         private static void CustomWindow_Closed(object sender, EventArgs e)
         {
             (sender as CustomWindow).Closed -= CustomWindow_Closed;
-            // Cleared only when the closing window still shows the control registered on m_mapWgt.
+            // Cleared when the closing window still shows the control registered on m_mapWgt; the
+            // handler added in initAndShowWindow clears the context that opened the window.
             if ((sender as CustomWindow).Content is MapBookmarkControl
                 && ((MapBookmarkControl)(sender as CustomWindow).Content) == m_mapWgt.Map2DContext.MapBookmarkControl)
             {
