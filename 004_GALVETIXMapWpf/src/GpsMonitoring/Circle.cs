@@ -26,11 +26,16 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         private System.Collections.Generic.List<MapPoint> m_points = new List<MapPoint>();
         /// <summary>
         /// Update copies only latitude, longitude and name. Radius, centre, colour and fill
-        /// settings keep their defaults.
+        /// settings are copied here.
         /// </summary>
         public Circle(Circle mapPolygon)
         {
             Update(mapPolygon);
+            Radius = mapPolygon.Radius;
+            m_center = new MapPoint(mapPolygon.m_center.Latitude, mapPolygon.m_center.Longitude);
+            m_color = mapPolygon.m_color;
+            m_fillRegion = mapPolygon.m_fillRegion;
+            m_fillTransparency = mapPolygon.m_fillTransparency;
         }
         public Circle()
         {
