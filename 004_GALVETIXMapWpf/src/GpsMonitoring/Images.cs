@@ -59,11 +59,22 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         static BitmapImage s_placeDarkImage = LoadImage(C_PLACE_DARK_IMAGE_PATH);
         static BitmapImage s_pathMapWhiteImage = LoadImage(C_PATH_MAP_WHITE_IMAGE_PATH);
         
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
+
         public static ImageSource ImageSourceForBitmap(Bitmap bmp)
         {
             if (bmp == null) return null;
             // Copies a GDI bitmap into a WPF image source; null gives null.
-            return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr hBitmap = bmp.GetHbitmap();
+            try
+            {
+                return System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap, IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
 
         [NotNull]
