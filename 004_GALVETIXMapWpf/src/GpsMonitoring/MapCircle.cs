@@ -79,11 +79,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         {
             double diffCy = GPSUtils.MetersToDegreesLat(center.Latitude, radius);
             double diffCx = GPSUtils.MetersToDegreesLon(center.Latitude, radius);
-            // The Rect is used as a plain holder for four numbers: X/Y hold the south-west
+            // The anonymous object is used as a plain holder for four numbers: X/Y hold the south-west
             // latitude/longitude and Width/Height hold the north-east latitude/longitude, not
             // sizes.
-            Rect boundsGeo = new Rect(center.Latitude - diffCy, center.Longitude - diffCx,
-                       center.Latitude + diffCy, center.Longitude + diffCx);
+            var boundsGeo = new { X = center.Latitude - diffCy, Y = center.Longitude - diffCx,
+                       Width = center.Latitude + diffCy, Height = center.Longitude + diffCx };
 
             System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).Y);
 
@@ -129,8 +129,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 
             double diffCy = GPSUtils.MetersToDegreesLat(Center.Latitude, Radius);
             double diffCx = GPSUtils.MetersToDegreesLon(Center.Latitude, Radius);
-            Rect boundsGeo = new Rect(Center.Latitude - diffCy, Center.Longitude - diffCx,
-                       Center.Latitude + diffCy, Center.Longitude + diffCx);
+            var boundsGeo = new { X = Center.Latitude - diffCy, Y = Center.Longitude - diffCx,
+                       Width = Center.Latitude + diffCy, Height = Center.Longitude + diffCx };
 
             System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).Y);
 
@@ -244,10 +244,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             CancelEditing();
 
             // Restoring rebuilds the colour from the current brush; with no fill it passes
-            // Transparent, whose alpha of 0 keeps the default pen colour logic.
+            // the current outline colour.
             if (m_backup != null)
             {
-                Color bgcolor = m_brush == null ? Colors.Transparent : m_brush.Color;
+                Color bgcolor = m_brush == null ? ((SolidColorBrush)m_pen.Brush).Color : m_brush.Color;
                 // Update calls backupIfNeeded again, so after Cancel the restored state becomes
                 // the new backup and m_editing is true again.
                 Update(m_backup, m_backupRadius, m_fillRegion, bgcolor);
