@@ -190,7 +190,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         {
             // Only the object's current DrawLevel is searched. The level key stays in the list
             // even when its set becomes empty.
-            return ContainsKey(item.DrawLevel) && base[item.DrawLevel].Remove(item);
+            lock (m_lock)
+            {
+                return ContainsKey(item.DrawLevel) && base[item.DrawLevel].Remove(item);
+            }
         }
 
         /// <summary>
