@@ -526,7 +526,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             control.saveMapCircleProperties(control.EditingObject as Circle);
 
             MapHelper.Instance.AddOrUpdateMapObjectM(control.EditingObject);
-            MapHelper.Instance.MapObjects.Add(control.EditingObject);
+            if (!MapHelper.Instance.MapObjects.Contains(control.EditingObject))
+                MapHelper.Instance.MapObjects.Add(control.EditingObject);
 
             // Without a parent window the changes are still saved, but nothing is closed.
             Window window = WpfHelp.GetParentWindow(control);
