@@ -183,7 +183,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                 win.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
             }
-            win.Show();
+            win.ShowDialog();
 
             if (!ctrl.IsSuccess)
                 return;
@@ -740,9 +740,27 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             m_printDoc.PrintPage += new PrintPageEventHandler(m_printDoc_PrintPage);
             this.MinWidth = 100;
             this.MinHeight = 100;
-            // Every instance joins this static list, which bookmark removal walks to update all
-            // widgets.
+            // Every loaded instance is in this static list, which bookmark removal walks to update
+            // all widgets.
             MapWidgetControlCollection.Add(this);
+            this.Loaded += (s, args) =>
+            {
+                BookmarkMenuItemsCollection.CollectionChanged -= bookmarkMenuItemsCollection_CollectionChanged;
+                BookmarkMenuItemsCollection.CollectionChanged += bookmarkMenuItemsCollection_CollectionChanged;
+                if (!MapWidgetControlCollection.Contains(this))
+                {
+                    MapWidgetControlCollection.Add(this);
+                    // A home bookmark removed while this widget was unloaded falls back to the default.
+                    if (HomeRegion != null && !BookmarkMenuItemsCollection.Contains(HomeRegion))
+                        HomeRegion = DefaultHomeRegion;
+                    bookmarkMenuItemsCollection_CollectionChanged(BookmarkMenuItemsCollection, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
+                }
+            };
+            this.Unloaded += (s, args) =>
+            {
+                BookmarkMenuItemsCollection.CollectionChanged -= bookmarkMenuItemsCollection_CollectionChanged;
+                MapWidgetControlCollection.Remove(this);
+            };
             SpecialMapObjects = new ObservableCollection<Map.Wpf.UI.GpsMonitoring.MapWidget.SpecialMapObject>();
             SpecialMapObjects.Add(Map.Wpf.UI.GpsMonitoring.MapWidget.SpecialMapObject.Create(new Bindings.txt_Polygonal().ProvideBinding(), new Bindings.txtMap_CreateRegion().ProvideBinding(), this.CreatePolygonCommand, Images.LoadImage("pack://application:,,,/GALVETIX.Map.Wpf;component/Images/region.png", null, null), this, SpecialObjectTypeEnum.region));
             SpecialMapObjects.Add(Map.Wpf.UI.GpsMonitoring.MapWidget.SpecialMapObject.Create(new Bindings.txt_Circular().ProvideBinding(), new Bindings.txtTEL_IsCircleView().ProvideBinding(), this.CreateCircleCommand, Images.LoadImage("pack://application:,,,/GALVETIX.Map.Wpf;component/Images/circular.png", null, null), this, SpecialObjectTypeEnum.region));
