@@ -42,8 +42,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         {
             // The timer does not repeat on its own, so it is restarted at the start of every tick.
             m_timer.Start();
-            // Nothing is done until AddTask runs or a task gets deferred.
-            if (!m_isCollectionChanged)
+            // Nothing is done until AddTask runs, a task gets deferred or a started task is pending.
+            if (!m_isCollectionChanged && taskAtWork == null)
             {
                 return;
             }
@@ -62,7 +62,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                 {
                     // While a started task is still running, no other task is started in this
                     // tick.
-                    if (taskAtWork != null && taskAtWork.Status == TaskStatus.Running)
+                    if (taskAtWork != null && !taskAtWork.IsCompleted)
                     {
                         break;
                     }
@@ -88,6 +88,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                     else
                     {
                         RemoveTask(task);
+                        if (task == taskAtWork)
+                        {
+                            taskAtWork = null;
+                            lastUpdate = DateTimeEx.Now;
+                        }
                         continue;
                     }
                 }
