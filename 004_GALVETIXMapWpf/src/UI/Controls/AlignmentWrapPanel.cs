@@ -85,15 +85,16 @@ namespace GALVETIX.Map.Wpf.UI.Controls
                     accumulatedHeight += curLineSize.Height;
                     curLineSize = sz;
 
+                    firstInLine = i;
                     if (sz.Width > arrangeBounds.Width) //if the element is wider then the constraint - give it a separate line						
                     {
-                        // ++i steps past the oversized child, so the loop does not place it again
-                        // and firstInLine moves to the next child.
-                        ArrangeLine(accumulatedHeight, sz, arrangeBounds.Width, i, ++i);
+                        // firstInLine steps past the oversized child, so the next line does not place it again
+                        // and starts at the next child.
+                        ArrangeLine(accumulatedHeight, sz, arrangeBounds.Width, i, i + 1);
                         accumulatedHeight += sz.Height;
                         curLineSize = new Size();
+                        firstInLine = i + 1;
                     }
-                    firstInLine = i;
                 }
                 else //continue to accumulate a line
                 {
