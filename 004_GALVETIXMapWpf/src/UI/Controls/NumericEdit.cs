@@ -43,9 +43,9 @@ namespace GALVETIX.Map.Wpf.UI.Controls
                 return;
             }
 
-            // The candidate is the current text with the input appended at the end. Example: with
-            // MaxValue 100 and text "10", typing "5" gives 105 and is rejected.
-            var sNumValue = Text + e.Text;
+            // The candidate is the current text with the selection replaced by the input. Example: with
+            // MaxValue 100 and text "10", typing "5" at the end gives 105 and is rejected.
+            var sNumValue = Text.Remove(SelectionStart, SelectionLength).Insert(SelectionStart, e.Text);
             int val = 0;
             // Values beyond Int32 fail TryParse and are rejected.
             if (!Int32.TryParse(sNumValue, out val))
