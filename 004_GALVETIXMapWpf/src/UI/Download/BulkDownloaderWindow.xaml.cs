@@ -230,6 +230,7 @@ namespace GALVETIX.Map.Wpf.UI.Download
             }
             // Enter toggles start and stop just like the button; the event args are null, which
             // the click handler never reads.
+            e.Handled = true;
             m_btnStartStop_Click(sender, null);
         }
 
