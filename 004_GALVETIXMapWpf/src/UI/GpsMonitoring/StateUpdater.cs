@@ -41,7 +41,8 @@ namespace GALVETIX.Map.Wpf.UI.GpsMonitoring
         public static void ScheduleUpdate<T>(T obj, Action<T> update)
         {
             // Scheduled updates do not run at once. They run on the UI thread at the next tick.
-            s_schedule.Add(new Updater<T>(obj, update));
+            lock (s_schedule)
+                s_schedule.Add(new Updater<T>(obj, update));
         }
 
         static void TimerCallback(object state)
