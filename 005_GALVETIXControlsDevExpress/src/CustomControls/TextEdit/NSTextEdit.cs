@@ -263,7 +263,7 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                 if (MaskType == MaskType.Simple && !base.DoValidate())
                 {
                     Regex regex = new Regex(Mask);
-                    if (regex.IsMatch(EditValue.ToString()))
+                    if (EditValue != null && regex.IsMatch(EditValue.ToString()))
                     {
                         return base.DoValidate();
                     }
@@ -310,7 +310,7 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                 else if (MaskType == MaskType.RegEx || MaskType == MaskType.Regular)
                 {
                     Regex regex = new Regex(Mask);
-                    if (regex.IsMatch(EditValue.ToString()))
+                    if (EditValue != null && regex.IsMatch(EditValue.ToString()))
                     {
                         return base.DoValidate();
                     }
@@ -492,7 +492,8 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
             // EditValue is clamped here only for the Numeric and TimeSpanAdvancingCaret masks.
             if (control.EditValue == null || (control.MaskType != MaskType.Numeric && control.MaskType != MaskType.TimeSpanAdvancingCaret))
                 return;
-            double val = System.Convert.ToDouble(control.EditValue.ToString());
+            if (!Double.TryParse(control.EditValue.ToString(), out double val))
+                return;
 
             if (control.Minimum > val)
             {
@@ -544,7 +545,8 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
 
             if (control.EditValue == null || (control.MaskType != MaskType.Numeric && control.MaskType != MaskType.TimeSpanAdvancingCaret))
                 return;
-            double val = System.Convert.ToDouble(control.EditValue.ToString());
+            if (!Double.TryParse(control.EditValue.ToString(), out double val))
+                return;
 
             if (control.Maximum < val)
             {
@@ -685,7 +687,7 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
             // Clears the flag and restores the theme bindings that the fresh brushes replaced.
             storyboard.Completed += (s, e) =>
             {
-                TurnOnIndication = false;
+                SetCurrentValue(TurnOnIndicationProperty, false);
 
                 m_mainBorder.SetBinding(Border.BorderBrushProperty,
                     new ThemeResourceExtension(new ThemeKeyExtension()
