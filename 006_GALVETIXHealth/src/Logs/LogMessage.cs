@@ -117,8 +117,8 @@ namespace GALVETIX.Health.Logs
             string extraInfo = GetExtraInfo(ex);
             if (extraInfo != string.Empty)
                 stringBuilder.AppendLine(extraInfo);
-            // The line has the form "<ISO 8601 time> Error: <message>" and ends with a newline.
-            return DateTimeEx.Now.ToString("o") + " " + LogSeverity.Error.ToString() + ": " + ex.Message + Environment.NewLine;
+            // The text has the form "<ISO 8601 time> Error: <details>" and ends with a newline.
+            return DateTimeEx.Now.ToString("o") + " " + LogSeverity.Error.ToString() + ": " + stringBuilder.ToString() + Environment.NewLine;
         }
 
         public static string GetMessageWithDate(LogSeverity severity, string message)
