@@ -239,15 +239,22 @@ namespace GALVETIX.Health.Model
         {
             var ret = new ClientTestResult();
             HealthClient c = new HealthClient(cfg);
-            c.Start(true);
-            var cfgInfo = c.GetServerConfig();
-            // Redundancy configuration is requested only when the server reports support for it;
-            // otherwise RedundancyConfig stays null.
-            if (cfgInfo.SupportsRedundancy)
-                ret.RedundancyConfig = c.GetRedundancyInfo();
-            // Read before Stop, while the connection still holds the negotiated version.
-            ret.SelectedVersion = c.m_client.SelectedVersion;
-            c.Stop();
+            Health.Model.Config.Config cfgInfo;
+            try
+            {
+                c.Start(true);
+                cfgInfo = c.GetServerConfig();
+                // Redundancy configuration is requested only when the server reports support for it;
+                // otherwise RedundancyConfig stays null.
+                if (cfgInfo.SupportsRedundancy)
+                    ret.RedundancyConfig = c.GetRedundancyInfo();
+                // Read before Stop, while the connection still holds the negotiated version.
+                ret.SelectedVersion = c.m_client.SelectedVersion;
+            }
+            finally
+            {
+                c.Stop();
+            }
 
             ret.MinSupportedVersion = cfgInfo.MinSupportedVersion;
             ret.MaxSupportedVersion = cfgInfo.MaxSupportedVersion;
@@ -265,9 +272,16 @@ namespace GALVETIX.Health.Model
         public static Aliases TestAliases(Health.Config.HealthClientConfig cfg)
         {
             HealthClient c = new HealthClient(cfg);
-            c.Start(true);
-            var alias = c.GetAliases();
-            c.Stop();
+            Aliases alias;
+            try
+            {
+                c.Start(true);
+                alias = c.GetAliases();
+            }
+            finally
+            {
+                c.Stop();
+            }
             return alias;
         }
 
