@@ -143,8 +143,8 @@ namespace GALVETIX.Health.Model
         }
 
         /// <summary>
-        /// Only minor 0 has a reader. Data stamped with any other 1.x minor, including the 1.1 that
-        /// GetVersion returns, is skipped and leaves the object empty. Any major other than 1
+        /// Minors 0 and 1 share one reader. Data stamped with any other 1.x minor is skipped and
+        /// leaves the object empty. Any major other than 1
         /// throws.
         /// </summary>
         protected override void OnDeserialize(BinaryReader r, Version v)
@@ -153,6 +153,7 @@ namespace GALVETIX.Health.Model
                 switch (v.Minor)
                 {
                     case 0:
+                    case 1:
                         LoadV1_0(r);
                         break;
                     default:
