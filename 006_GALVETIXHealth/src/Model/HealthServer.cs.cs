@@ -133,6 +133,7 @@ namespace GALVETIX.Health.Model
             {
                 m_subscriptionsScheduler.Stop();
                 m_server.ClientConnected -= ServerOnClientConnected;
+                m_server.ServerDataRecieved -= ServerOnServerDataRecieved;
                 m_queue.StopQueue();
 
                 // Stopping the server and clearing both tables under the lock keeps sends made
