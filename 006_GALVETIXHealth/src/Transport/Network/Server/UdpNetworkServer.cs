@@ -568,6 +568,11 @@ namespace GALVETIX.Health.Transport.Network.Server
             {
                 if(Status != NetworkServerStatus.Stopping && Status != NetworkServerStatus.Stopped)
                 {
+                    if (task.IsFaulted || task.IsCanceled)
+                    {
+                        m_client.ReceiveAsync().ContinueWith(clientRequestReceived, m_cts.Token);
+                        return;
+                    }
                     IPEndPoint endPoint = task.Result.RemoteEndPoint;
                     byte[] receivedd = task.Result.Buffer;
                     m_client.ReceiveAsync().ContinueWith(clientRequestReceived, m_cts.Token);
@@ -585,6 +590,7 @@ namespace GALVETIX.Health.Transport.Network.Server
                             // Отвечаем
                             ConnectRequest request = new ConnectRequest(cmd.Data);
                             ConnectResponse connectReponse;
+                            bool accepted = true;
                             if (request.Version >= Settings.MinProtocolVersion && request.Version <= Settings.ProtocolVersion)
                             {
                                 connectReponse = new ConnectResponse(request.Version, true, (ushort)((IPEndPoint)clientInfo.UdpStream.Client.Client.LocalEndPoint).Port);
@@ -596,11 +602,19 @@ namespace GALVETIX.Health.Transport.Network.Server
                             else
                             {
                                 connectReponse = new ConnectResponse(Settings.ProtocolVersion, false, (ushort)((IPEndPoint)clientInfo.UdpStream.Client.Client.LocalEndPoint).Port);
+                                accepted = false;
                             }
                             udpStream.PostMessageForce(0, NetworkCommand.GetPacketHeaderUdp(0, 0, connectReponse.Command, false, false), connectReponse.Render());
                             clientInfo.SelectedVersion = connectReponse.Version;
                             //Подключаем только версию которая была отправлена.
-                            connectClient(clientInfo);
+                            if (accepted)
+                            {
+                                connectClient(clientInfo);
+                            }
+                            else
+                            {
+                                udpStream.Dispose();
+                            }
                         }
                         else
                         {
