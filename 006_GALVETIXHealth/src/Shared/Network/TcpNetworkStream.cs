@@ -100,9 +100,11 @@ namespace GALVETIX.Shared.Network
         /// </summary>
         public void ClearPendingData()
         {
-            using (LockManager.Lock(this.m_queue))
+            AQueue<byte[][]> queue = this.m_queue;
+            if (queue == null) throw new ObjectDisposedException("TCP Network Stream");
+            using (LockManager.Lock(queue))
             {
-                this.m_queue.ClearPendingData();
+                queue.ClearPendingData();
             }
         }
 
@@ -121,9 +123,11 @@ namespace GALVETIX.Shared.Network
         /// <param name="data">data to post</param>
         public void PostMessage(params byte[][] data)
         {
-            using (LockManager.Lock(this.m_queue))
+            AQueue<byte[][]> queue = this.m_queue;
+            if (queue == null) throw new ObjectDisposedException("TCP Network Stream");
+            using (LockManager.Lock(queue))
             {
-                this.m_queue.EnqueueItem(data);
+                queue.EnqueueItem(data);
             }
         }
 
@@ -133,9 +137,11 @@ namespace GALVETIX.Shared.Network
         /// <param name="data">data to post</param>
         public void PostMessageFast(params byte[][] data)
         {
-            using (LockManager.Lock(this.m_queue))
+            AQueue<byte[][]> queue = this.m_queue;
+            if (queue == null) throw new ObjectDisposedException("TCP Network Stream");
+            using (LockManager.Lock(queue))
             {
-                this.m_queue.EnqueueItemForce(data);
+                queue.EnqueueItemForce(data);
             }
         }
 
@@ -208,11 +214,13 @@ namespace GALVETIX.Shared.Network
             sw.Start();
             while (sw.Elapsed < timeout)
             {
-                using (LockManager.Lock(this.m_queue))
+                AQueue<byte[][]> queue = this.m_queue;
+                if (queue == null) throw new ObjectDisposedException("TCP Network Stream");
+                using (LockManager.Lock(queue))
                 {
                     // An empty queue can still mean the last item is being written, because the
                     // count may drop before Process ends.
-                    if (this.m_queue.Count == 0) break;
+                    if (queue.Count == 0) break;
                 }
                 ThreadManager.Sleep(2);
             }
