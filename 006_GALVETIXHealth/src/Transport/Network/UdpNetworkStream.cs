@@ -221,6 +221,7 @@ namespace GALVETIX.Health.Transport.Network
                     this.m_client.SendAsync(buffer, buffer.Length, this.m_endPoint);
                 }
                 else
+                lock (this.m_sendLock)
                 {
                     this.m_waitMessageId = messageId;
                     {
