@@ -19,7 +19,7 @@ namespace GALVETIX.Health.Utility.Scheduler
 		#region Constructors
 		public SchedulerTask(TimeSpan duration, bool repeatable, Action taskMethod, bool startImmediately = false)
 		{
-			m_executeTime = ThreadManager.SyncTime + (startImmediately ? duration : TimeSpan.Zero);
+			m_executeTime = ThreadManager.SyncTime + (startImmediately ? TimeSpan.Zero : duration);
 			m_duration = duration;
 			m_repeatable = repeatable;
 			m_taskMethod = taskMethod;
