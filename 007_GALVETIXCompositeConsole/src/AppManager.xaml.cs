@@ -789,6 +789,7 @@ public class AppManager : DependencyObject
     /// </summary>
     static SplashScreenControl m_splash = null;
     static SplashScreenWindow m_splashWindow = null;
+    static readonly ManualResetEvent m_splashCreated = new ManualResetEvent(false);
 
     /// <summary>
     /// The window is shown modally on this dedicated thread, and the modal loop keeps the thread
@@ -803,6 +804,7 @@ public class AppManager : DependencyObject
         m_splashWindow = new SplashScreenWindow();
         m_splashWindow.ShowInTaskbar = false;
         m_splashWindow.Content = m_splash;
+        m_splashCreated.Set();
 
         // отображение сплэш-скрина
         m_splashWindow.ShowDialog();
@@ -820,6 +822,7 @@ public class AppManager : DependencyObject
 
         // Создание потока
 
+        m_splashCreated.Reset();
         var win_thread = new Thread(splashThread);
         // WPF windows need an STA thread. The attribute on splashThread has no effect on a thread
         // created manually, so the apartment is set here.
@@ -830,10 +833,10 @@ public class AppManager : DependencyObject
 
     private static void hideSplashScreen()
     {
-        // This short pause gives a splash thread that was just started time to create its window.
+        // This waits until a splash thread that was just started has created its window.
         // Without it, m_splashWindow may still be null and the splash screen would never be
         // closed.
-        Thread.Sleep(100);
+        m_splashCreated.WaitOne();
 
         // Закроем окно загрузки
         if (m_splashWindow != null)
