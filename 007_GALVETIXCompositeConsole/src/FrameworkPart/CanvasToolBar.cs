@@ -173,8 +173,8 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
             if (cWnd?.Panel != null)
             {
                 var targetDesktop = cWnd.Panel.SelectedDesktop;
-                TargetConservableContainer = targetDesktop.GetRequiredContainer<IConservableWidgetContainer>();
-                TargetContainer = targetDesktop.GetRequiredContainer<ICommandsHolder>();
+                TargetConservableContainer = targetDesktop?.GetRequiredContainer<IConservableWidgetContainer>();
+                TargetContainer = targetDesktop?.GetRequiredContainer<ICommandsHolder>();
 
                 // Later desktop switches in this window retarget the toolbar through
                 // Panel_DesktopSelectedEvent.
@@ -213,6 +213,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
             TargetConservableContainer.LoadLayout();
 
             var container = TargetConservableContainer as WidgetContainer;
+            if (container != null)
             foreach (Widget widget in container.AllIncludedWidgets)
             {
                 widget.IsShown = true;
