@@ -121,6 +121,15 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel
         public FooterPanel()
         {
             Unloaded += FooterPanel_Unloaded;
+            Loaded += FooterPanel_Loaded;
+        }
+
+        private void FooterPanel_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (Items == null) return;
+            UnBindEventCollection(this, Items);
+            BindEventCollection(this, Items);
+            RefreshItems();
         }
 
         // ReSharper disable once RedundantAssignment
@@ -136,6 +145,8 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel
 
         private void Children_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            UnBindEventCollection(this, Items);
+            BindEventCollection(this, Items);
             RefreshItems();
         }
         private bool m_blockDependencyPropertyChangedEventHandler;
@@ -228,6 +239,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.Panels.FooterPanel
             base.OnApplyTemplate();
             // The template must contain a Grid named PART_Grid, otherwise the cast fails.
             m_grid = (Grid)Template.FindName("PART_Grid", this);
+            if (Items != null) RefreshItems();
         }
     }
 }
