@@ -123,6 +123,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
 
         private void PropertiesDisplay_Unloaded(object sender, RoutedEventArgs e)
         {
+            IDroppingHelper.WgtInEditModeEvent -= TelemetryWidgetBase_WgtInEditModeEvent;
             Base.CultureChanged -= Base_CultureChanged;
         }   
         #endregion
