@@ -14,7 +14,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
         #region constructor
         /// <summary>
         /// Copies the current scheme list, scheme name and volume from the shared provider, then
-        /// subscribes to its change events so the panel follows changes made elsewhere.
+        /// subscribes to its change events while loaded so the panel follows changes made elsewhere.
         /// </summary>
         public SoundPanel()
         {
@@ -23,9 +23,8 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
             // Goes through the Volume setter, so a starting volume of -100 also sets IsMuted to
             // true.
             Volume = DefaultAudioSchemeProvider.Instance.Volume;
-            DefaultAudioSchemeProvider.Instance.AudioPlayersCollcetionsChanged += Instance_AudioPlayersCollcetionsChanged;
-            DefaultAudioSchemeProvider.Instance.SoundSchemePropertiesChanged += Instance_SoundSchemePropertiesChanged;
-            DefaultAudioSchemeProvider.Instance.VolumePropertiesChanged += Instance_VolumePropertiesChanged;
+            Loaded += SoundPanel_Loaded;
+            Unloaded += SoundPanel_Unloaded;
         }
         #endregion
 
@@ -121,6 +120,26 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
         {
             // Goes through the setter, so a change pushed by the provider also updates IsMuted.
             Volume = value;
+        }
+
+        private void SoundPanel_Loaded(object sender, RoutedEventArgs e)
+        {
+            DefaultAudioSchemeProvider.Instance.AudioPlayersCollcetionsChanged -= Instance_AudioPlayersCollcetionsChanged;
+            DefaultAudioSchemeProvider.Instance.SoundSchemePropertiesChanged -= Instance_SoundSchemePropertiesChanged;
+            DefaultAudioSchemeProvider.Instance.VolumePropertiesChanged -= Instance_VolumePropertiesChanged;
+            DefaultAudioSchemeProvider.Instance.AudioPlayersCollcetionsChanged += Instance_AudioPlayersCollcetionsChanged;
+            DefaultAudioSchemeProvider.Instance.SoundSchemePropertiesChanged += Instance_SoundSchemePropertiesChanged;
+            DefaultAudioSchemeProvider.Instance.VolumePropertiesChanged += Instance_VolumePropertiesChanged;
+            SoundSchemeCollection = DefaultAudioSchemeProvider.Instance.AudioPlayers;
+            OnPropertyChanged(nameof(SelectedSoundScheme));
+            Volume = DefaultAudioSchemeProvider.Instance.Volume;
+        }
+
+        private void SoundPanel_Unloaded(object sender, RoutedEventArgs e)
+        {
+            DefaultAudioSchemeProvider.Instance.AudioPlayersCollcetionsChanged -= Instance_AudioPlayersCollcetionsChanged;
+            DefaultAudioSchemeProvider.Instance.SoundSchemePropertiesChanged -= Instance_SoundSchemePropertiesChanged;
+            DefaultAudioSchemeProvider.Instance.VolumePropertiesChanged -= Instance_VolumePropertiesChanged;
         }
         /// <summary>
         /// The initializer runs before the constructor, which assigns the list again and raises the
