@@ -75,7 +75,6 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
 
             this.OnDragStart();
             this.MoveWindowByCursorPosition();
-            LeftMousePress(windowHandle);
             hwndSource.AddHook(HookHandle);
         }
 
@@ -167,11 +166,6 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
                 return value;
             // (-1, -1) marks a cursor read that failed.
             return new User32Api.POINT(-1, -1);
-        }
-
-        private static void LeftMousePress(IntPtr windowHandle)
-        {
-            User32Api.PostMessage(windowHandle, WM.NCLBUTTONDOWN, new IntPtr(HTCAPTION), IntPtr.Zero);
         }
     }
 }
