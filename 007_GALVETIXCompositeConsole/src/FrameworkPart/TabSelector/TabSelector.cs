@@ -188,7 +188,10 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
 
         private void TabSelector_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            SetGridViewScope(lastItem);
+            if (lastItem != null)
+            {
+                SetGridViewScope(lastItem);
+            }
             this.OnLayoutUpdate(() =>
             {
                 UpdateSelectedItemMaxWidth();
@@ -583,7 +586,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
                 count = numberOfView;
                 if (numberOfView > ItemsSource.Count)
                 {
-                    return (lastOffset, ItemsSource.Count);
+                    return (0, ItemsSource.Count);
                 }
 
                 if (index <= (offset + count - 1))
