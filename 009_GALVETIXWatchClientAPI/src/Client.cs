@@ -207,10 +207,9 @@ namespace GALVETIX.Watch.ClientAPI
         {
             get
             {
-                // Throws if HostName is a DNS name rather than an IP literal, because
-                // IPAddress.Parse accepts only literal addresses. The endpoint is built again on
-                // every read.
-                return new IPEndPoint(IPAddress.Parse(m_networkClient.ConnectionParams.HostName), m_networkClient.ConnectionParams.Port);
+                // A DNS name is resolved as Connect resolves it (an IPv4 address first). The
+                // endpoint is built again on every read.
+                return m_networkClient.ConnectionParams.GetEndPoint();
             }
         }
         public IPEndPoint LocalEndPoint
