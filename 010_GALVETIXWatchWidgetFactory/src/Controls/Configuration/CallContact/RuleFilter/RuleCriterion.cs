@@ -17,9 +17,12 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Configuration.CallContact.RuleFi
             private set;
         }
 
+        private readonly bool m_allowNotScopedContacts;
+
         public RuleCriterion(FilterCriteria criterion, bool allowNotScopedContacts)
         {
             Type = criterion;
+            m_allowNotScopedContacts = allowNotScopedContacts;
         }
 
         private List<CriterionLineItem> m_items = new List<CriterionLineItem>();
@@ -63,8 +66,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Configuration.CallContact.RuleFi
                 }
                 if (res == null)
                 {
-                    // An id covered by no line is refused.
-                    return false;
+                    // An id covered by no line follows the not-scoped setting.
+                    return m_allowNotScopedContacts;
                 }
                 return res.Value;
             }
