@@ -341,6 +341,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.FeedListBox.SelectionAnimation
                     if (container == null) return;
 
                     var selectionCursor = GetSelectionCursor(selector);
+                    if (selectionCursor == null) return;
 
                     // Resized panels reflow their items, so both size and position are taken again
                     // from the selected container.
