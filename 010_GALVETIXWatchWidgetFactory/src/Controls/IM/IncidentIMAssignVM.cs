@@ -174,9 +174,9 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM {
         /// </summary>
         protected virtual bool CanApplyCmd(object arg) {
             // Compares the selected login with the model's stored one, so apply stays disabled
-            // until the choice differs. A null selection against a null model owner counts as
-            // unchanged.
-            return OwnerUser?.Login != Model.LoginOwnerUser;
+            // until the choice differs. The placeholder counts as no owner, so it or a null
+            // selection against a null model owner counts as unchanged.
+            return (OwnerUser?.Login == m_loginNullUser ? null : OwnerUser?.Login) != Model.LoginOwnerUser;
         }
 
         #endregion
@@ -238,13 +238,12 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM {
         protected virtual void FromModelToUi(IncidentRecord source) {
             Id = source.Id;
             LoginOwnerUser = source.LoginOwnerUser;
-            // With no owner, the first list entry is preselected, and the placeholder is not first
-            // because it was appended. With users [a, b, placeholder] and no owner, "a" is chosen.
-            // An empty list falls back to the placeholder text, and an owner login absent from the
-            // list leaves OwnerUser null.
+            // With no owner, the not-assigned placeholder is preselected wherever it sits in the
+            // list. An owner login absent from the list, or no owner without a placeholder, leaves
+            // OwnerUser null.
             OwnerUser = UsersList?.FirstOrDefault(el =>
                 el.Login == (string.IsNullOrWhiteSpace(LoginOwnerUser)
-                    ? UsersList?.FirstOrDefault()?.Login ?? m_loginNullUser
+                    ? m_loginNullUser
                     : LoginOwnerUser));
         }
 
