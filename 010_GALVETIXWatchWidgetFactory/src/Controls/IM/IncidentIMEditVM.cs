@@ -34,7 +34,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
             get { return m_category; }
             set
             {
-                if (value == m_category)
+                if (value == m_category && SubCategoryList != null)
                     return;
 
                 m_category = value;
