@@ -549,9 +549,10 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
                 // Once the deadline has passed this span is negative, and the text shows negative
                 // parts.
                 TimeToFirstReaction = Model.SlaReactionTime - DateTimeEx.Now;
-                // The "%" forms print single components, so 1 day 3 hours 5 minutes reads "1d 3h
+                // Each component is printed on its own, so 1 day 3 hours 5 minutes reads "1d 3h
                 // 5m".
-                FirstReaction = string.Format("{0:%d}d {0:%h}h {0:%m}m", TimeToFirstReaction);
+                FirstReaction = string.Format("{0}d {1}h {2}m", TimeToFirstReaction.Days,
+                    TimeToFirstReaction.Hours, TimeToFirstReaction.Minutes);
             }
             else
             {
@@ -570,7 +571,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.IM
                 && Model.Status != IncidentStatus.Closed))
             {
                 TimeToClose = Model.SlaCloseTime - DateTimeEx.Now;
-                Close = string.Format("{0:%d}d {0:%h}h {0:%m}m", TimeToClose);
+                Close = string.Format("{0}d {1}h {2}m", TimeToClose.Days, TimeToClose.Hours,
+                    TimeToClose.Minutes);
             }
             else
             {
