@@ -191,6 +191,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.LiveGrid
         /// </summary>
         private void OnClearCmd(object obj)
         {
+            if (Calls != null)
+                Envr.DefaultNetwork.RecordsSource.ForgetCollection(Calls);
             Calls = CreateCollection(WindowLength, true);
             RaiseEvent(new RoutedEventArgs(ClearEvent));
         }
@@ -202,6 +204,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.LiveGrid
 
         private void OnReloadCmd(object obj)
         {
+            if (Calls != null)
+                Envr.DefaultNetwork.RecordsSource.ForgetCollection(Calls);
             Calls = CreateCollection(WindowLength, false);
             RaiseEvent(new RoutedEventArgs(ReloadEvent));
         }
