@@ -105,10 +105,10 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
 
         private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            if (d is EmailGroupControl control)
+            if (d is EmailGroupControl control && e.NewValue != null)
             {
                 // Every change of selection refreshes the editor fields from the new model and
-                // shows the editor. With a null selection, BeginEdit reads from a null model.
+                // shows the editor. A null selection leaves the editor as it is.
                 control.EmailGroupEditVM.Model = (EmailGroup)e.NewValue;
                 control.EmailGroupEditVM.BeginEdit();
                 // EditCmdExec sets Model and calls BeginEdit again, then puts the editor in the
