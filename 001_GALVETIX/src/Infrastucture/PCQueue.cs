@@ -59,7 +59,16 @@ namespace GALVETIX.Infrastucture
     /// </summary>
     public void Wait()
     {
-      var tcs = new TaskCompletionSource<int>();
+      WaitAsync().Wait();
+    }
+
+    /// <summary>
+    /// Wait all queued task are done
+    /// </summary>
+    public Task WaitAsync()
+    {
+      // Continuations run off the workers, which the barrier still holds while it completes.
+      var tcs = new TaskCompletionSource<int>(TaskCreationOptions.RunContinuationsAsynchronously);
       var barrier = new Barrier(m_workerCount, b => tcs.TrySetResult(0));
 
       // Enqueue one marker per worker; each worker holds at its marker until every worker has
@@ -68,19 +77,6 @@ namespace GALVETIX.Infrastucture
       lock (m_queue)
         for (int i = 0; i < m_workerCount; i++)
           Enqueue(() => barrier.SignalAndWait());
-      tcs.Task.Wait();
-    }
-
-    /// <summary>
-    /// Wait all queued task are done
-    /// </summary>
-    public Task WaitAsync()
-    {
-      var tcs = new TaskCompletionSource<int>();
-
-      // Enqueue noop that will mark all previous work items as done
-      Enqueue(() => tcs.TrySetResult(0));
-      // Completes when a worker reaches the marker item.
       return tcs.Task;
     }
 
