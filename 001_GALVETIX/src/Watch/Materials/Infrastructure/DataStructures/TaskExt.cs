@@ -90,9 +90,9 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 
             try
             {
-                // Disposing the registration when the block ends stops a later cancellation from
-                // touching the completed source.
-                using (cancellationToken.Register(() => _completionSource.SetCanceled()))
+                // TrySetCanceled ignores a cancel that races the handler's completion; disposing the
+                // registration when the block ends stops a later cancellation from running at all.
+                using (cancellationToken.Register(() => _completionSource.TrySetCanceled()))
                 {
                     action();
 
