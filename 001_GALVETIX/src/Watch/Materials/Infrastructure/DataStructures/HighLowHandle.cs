@@ -79,24 +79,23 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
                     var nextOpen = open;
 
                     // A combinable event stays in the current high state and only its close is
-                    // applied. Otherwise the current high is closed at the new open time and the
-                    // event is validated as a fresh one.
+                    // applied. Otherwise the event is validated as a fresh one, against the current
+                    // up time, before the current high is closed at the new open time.
                     if (canCombine(current.Value, nextOpen.Value))
                     {
                         Combine?.Invoke(this, new CombineEventArgs(current, nextOpen));
 
                         GoDown(close, true, close.Timestamp, default(T));
                     }
+                    else if (!IsSequentially(openTs, getCloseTs(obj), out var message) ||
+                             !InAllowedWindow(openTs, now, nowTolerance, out message) ||
+                             !InAllowedWindow(getCloseTs(obj), now, nowTolerance, out message))
+                    {
+                        LogWarning($"{message}. IsHigh={IsHigh}. Event (open+close) <{obj}> ignored.");
+                        return;
+                    }
                     else if (TryGoDown(nextOpen.Timestamp, nextOpen.Value))
                     {
-                        if (!IsSequentially(openTs, getCloseTs(obj), out var message) ||
-                            !InAllowedWindow(openTs, now, nowTolerance, out message) ||
-                            !InAllowedWindow(getCloseTs(obj), now, nowTolerance, out message))
-                        {
-                            LogWarning($"{message}. IsHigh={IsHigh}. Event (open+close) <{obj}> ignored.");
-                            return;
-                        }
-
                         GoUp(open);
                         GoDown(close, true, close.Timestamp, default(T));
                     }
