@@ -87,7 +87,8 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 			// Отправка данных перед остановкой
 			try
 			{
-				write();
+				using(var lockItem = Lock.LockManager.Lock(m_lockObj))
+					write();
 			}
 			catch ( Exception ) { }
 		}
@@ -115,6 +116,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 		public void ClearFiles()
 		{
 			Mutex mutex = null;
+			using(var lockItem = Lock.LockManager.Lock(m_lockObj))
 			try
 			{
 				mutex = CreateMutex(m_mutexName);
