@@ -13,9 +13,11 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
     public class PCQueue : IDisposable
     {
         private readonly BlockingCollection<Task> m_queue = new BlockingCollection<Task>();
+        private readonly int m_workerCount;
 
         public PCQueue(int workerCount)
         {
+            m_workerCount = workerCount;
             for (int i = 0; i < workerCount; i++)
             {
                 // Each worker blocks on the queue until it is marked complete by Dispose.
@@ -41,20 +43,25 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         }
 
         /// <summary>
-        /// Blocks until every task queued before this call has been taken; with several workers,
-        /// earlier tasks may still be running.
+        /// Blocks until every task queued before this call has run.
         /// </summary>
         public void Wait()
         {
-            var tcs = new TaskCompletionSource<int>();
-            this.Enqueue(() => tcs.TrySetResult(0));
-            tcs.Task.Wait();
+            this.WaitAsync().Wait();
         }
 
+        /// <summary>
+        /// One marker a worker; each worker holds at its marker until every worker has reached one,
+        /// so all earlier tasks are done. The lock keeps one call's markers together, and
+        /// continuations run off the workers, which the barrier still holds while it completes.
+        /// </summary>
         public Task WaitAsync()
         {
-            var tcs = new TaskCompletionSource<int>();
-            this.Enqueue(() => tcs.TrySetResult(0));
+            var tcs = new TaskCompletionSource<int>(TaskCreationOptions.RunContinuationsAsynchronously);
+            var barrier = new Barrier(m_workerCount, b => tcs.TrySetResult(0));
+            lock (m_queue)
+                for (int i = 0; i < m_workerCount; i++)
+                    this.Enqueue(() => barrier.SignalAndWait());
             return tcs.Task;
         }
 
