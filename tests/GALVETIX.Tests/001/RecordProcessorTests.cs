@@ -73,5 +73,22 @@ namespace GALVETIX.Tests.Base
             Assert.Empty(grid);
             Assert.Empty(processor.CreateGridCollection(10, 10, TimeSpan.FromMinutes(5), _ => true));
         }
+
+        [Fact]
+        public void EarlierOpen_IsIgnored_AndTheCurrentCallStaysUp()
+        {
+            var processor = new Processor();
+            processor.AddChannel("ch1");
+            var down = new List<Rec>();
+            processor.Down += (s, e) => down.Add(e.Up.Value);
+            var call = new Rec { Key = "ch1", Start = DateTimeEx.Now.AddSeconds(-2) };
+            var late = new Rec { Key = "ch1", Start = DateTimeEx.Now.AddSeconds(-5) };
+
+            processor.Push(new[] { call, late });
+            Assert.Empty(down);
+
+            processor.TryCloseByTOT(DateTimeEx.Now.AddSeconds(31));
+            Assert.Equal(new[] { call }, down);
+        }
     }
 }
