@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using GALVETIX.Map.Objects;
+using GALVETIX.Map.Wpf.GpsMonitoring;
+using GALVETIX.Map.Wpf.GpsMonitoring.MapWidget.Map2D;
 using GALVETIX.Map.Wpf.Infrastructure;
 using GALVETIX.Shared.Geocoding;
 using Xunit;
@@ -62,6 +65,31 @@ namespace GALVETIX.Tests.Map
                 Assert.Equal(50.2, place.Bounds.Top);
                 Assert.Equal(8.3, place.Bounds.Left);
                 Assert.Equal(8.4, place.Bounds.Right);
+            }
+        }
+
+        /// <summary>
+        /// A map refresh that ends after the scheduler's check still counts as the last one: a refresh
+        /// asked for within 2 s of it waits until it is due instead of running at once.
+        /// </summary>
+        [Fact]
+        public void MapScheduler_RefreshSoonAfterAnother_WaitsUntilDue()
+        {
+            var scheduler = new UpdateMapScheduler();
+            scheduler.Start();
+            try
+            {
+                scheduler.AddTask(new MapSchedulerTask(() => Thread.Sleep(50), TimeSpan.Zero));
+                Thread.Sleep(400);
+                var ran = new ManualResetEventSlim();
+                scheduler.AddTask(new MapSchedulerTask(ran.Set, TimeSpan.FromSeconds(1)));
+
+                Assert.False(ran.Wait(500));
+                Assert.True(ran.Wait(3000));
+            }
+            finally
+            {
+                scheduler.Stop();
             }
         }
     }
