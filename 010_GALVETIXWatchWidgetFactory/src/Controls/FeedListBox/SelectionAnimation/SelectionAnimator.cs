@@ -310,6 +310,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.FeedListBox.SelectionAnimation
             if (control != null)
             {
                 var selectionCursor = GetSelectionCursor(control);
+                if (selectionCursor == null) return;
 
                 var container = FindItemContainer(control, control.SelectedItem);
                 if (container == null) return;
