@@ -81,8 +81,15 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
             SelectedSoundScheme = DefaultAudioSchemeProvider.Instance.RecorderName;
             Volume = DefaultAudioSchemeProvider.Instance.RecorderVolume;
             // Provider changes come back through the same setters, so mute state and forwarding
-            // behave as they do for user edits.
-            DefaultAudioSchemeProvider.Instance.RecorderSchemePropertiesChanged += new DefaultAudioSchemeProvider.RecorderSchemePropertiesChangedDel(Instance_SoundSchemePropertiesChanged);
+            // behave as they do for user edits. The panel listens only while loaded, and takes
+            // the provider's values again when it is loaded.
+            Loaded += (s, e) =>
+            {
+                DefaultAudioSchemeProvider.Instance.RecorderSchemePropertiesChanged -= Instance_SoundSchemePropertiesChanged;
+                DefaultAudioSchemeProvider.Instance.RecorderSchemePropertiesChanged += Instance_SoundSchemePropertiesChanged;
+                Instance_SoundSchemePropertiesChanged(DefaultAudioSchemeProvider.Instance.RecorderVolume, DefaultAudioSchemeProvider.Instance.RecorderName);
+            };
+            Unloaded += (s, e) => DefaultAudioSchemeProvider.Instance.RecorderSchemePropertiesChanged -= Instance_SoundSchemePropertiesChanged;
         }
 
         private void Instance_SoundSchemePropertiesChanged(short volume, string name)
