@@ -36,6 +36,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
         public CanvasToolBar()
         {
             Loaded += CanvasToolBar_Loaded;
+            Unloaded += (s, e) => IDroppingHelper.WgtInEditModeEvent -= IDroppingHelper_WgtInEditModeEvent;
             SaveLayoutCommand = new DelegateCommand(saveLayout, canExecuteConserveCommand);
             SaveAllLayoutCommand = new DelegateCommand(saveAllLayout);
             LoadLayoutCommand = new DelegateCommand(loadLayout, canExecuteConserveCommand);
@@ -178,16 +179,20 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
 
                 // Later desktop switches in this window retarget the toolbar through
                 // Panel_DesktopSelectedEvent.
+                cWnd.Panel.DesktopSelectedEvent -= Panel_DesktopSelectedEvent;
                 cWnd.Panel.DesktopSelectedEvent += Panel_DesktopSelectedEvent;
             }
 
-            // The widget last put into edit mode is remembered; only a Widget enables Delete
-            // through it.
-            IDroppingHelper.WgtInEditModeEvent += widget =>
-            {
-                m_selectedWidget = widget;
-                changeDeleteButtonState();
-            };
+            // The widget last put into edit mode is remembered while the toolbar is loaded; only
+            // a Widget enables Delete through it.
+            IDroppingHelper.WgtInEditModeEvent -= IDroppingHelper_WgtInEditModeEvent;
+            IDroppingHelper.WgtInEditModeEvent += IDroppingHelper_WgtInEditModeEvent;
+        }
+
+        private void IDroppingHelper_WgtInEditModeEvent(IDropping widget)
+        {
+            m_selectedWidget = widget;
+            changeDeleteButtonState();
         }
 
         private void Panel_DesktopSelectedEvent(Desktop desktop)
