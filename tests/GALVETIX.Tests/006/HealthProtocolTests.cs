@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -54,6 +55,24 @@ namespace GALVETIX.Tests.Health
                 client.Stop();
                 server.Stop();
             }
+        }
+
+        [Fact]
+        public void HealthData_SavedAndLoaded_KeepsItsValues()
+        {
+            var saved = new HealthData { IsValid = true, SourceName = "health-test", Host = "127.0.0.1", Port = 4020, Cpu = 12.5 };
+            saved.DisksFreePercent.Add(Tuple.Create("C:", 40.0));
+            var stream = new MemoryStream();
+            saved.Serialize(new BinaryWriter(stream));
+            stream.Position = 0;
+
+            var loaded = new HealthData(new BinaryReader(stream));
+            Assert.True(loaded.IsValid);
+            Assert.Equal("health-test", loaded.SourceName);
+            Assert.Equal("127.0.0.1", loaded.Host);
+            Assert.Equal(4020, loaded.Port);
+            Assert.Equal(12.5, loaded.Cpu);
+            Assert.Equal(Tuple.Create("C:", 40.0), Assert.Single(loaded.DisksFreePercent));
         }
 
         [Fact]
