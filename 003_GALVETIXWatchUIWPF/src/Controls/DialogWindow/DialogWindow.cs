@@ -261,7 +261,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.DialogWindow
                     messageBoxOptions = System.Windows.MessageBoxOptions.ServiceNotification;
                 }
 
-                if (owner == null)
+                if (owner == null || messageBoxOptions == System.Windows.MessageBoxOptions.ServiceNotification)
                 {
                     return MessageBox.Show(messageText, caption, button, icon, defaultResult, messageBoxOptions);
                 }
