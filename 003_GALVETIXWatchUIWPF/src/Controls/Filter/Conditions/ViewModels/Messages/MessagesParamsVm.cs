@@ -708,7 +708,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
 
             // The comparison is positional. The same classes in a different order count as
             // unequal, so both trees must be built in the same order.
-            if (Items.Children.Count != source.Items.Children.Count)
+            if (source.Items == null || Items.Children.Count != source.Items.Children.Count)
             {
                 return false;
             }
