@@ -360,7 +360,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Categories
                 return false;
             if (Items == null)
                 return item.Items == null;
-            if (Items.Children.Count != item.Items.Children.Count)
+            if (item.Items == null || Items.Children.Count != item.Items.Children.Count)
                 return false;
             for (var i = 0; i < Items.Children.Count; i++)
             {
