@@ -246,9 +246,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             // thread; HealthRuntimeResults and HealthRuntimeChanged are then only touched there.
             task.ContinueWith( t =>
             {
-                // Faulted tasks leave the cached results unchanged; a cancelled task would throw
-                // on t.Result.
-                if( !t.IsFaulted )
+                // Faulted and cancelled tasks leave the cached results unchanged.
+                if( !t.IsFaulted && !t.IsCanceled )
                 {
                     if( t.Result.TestResult is HealthClientTestResult clientTestResult )
                     {
