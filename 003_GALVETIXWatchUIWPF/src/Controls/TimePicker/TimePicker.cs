@@ -129,11 +129,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			var newValue = (DateTimeEx)args.NewValue;
 
-			// Day is written before Month and Year. Its clamp to maxDay therefore uses whatever
-			// month and year the fields held before this call.
-			owner.DayValue = newValue.LocalDateTime.Day;
+			// Day is written after Month and Year, so its clamp to maxDay uses the new month and
+			// year.
 			owner.MonthValue = newValue.LocalDateTime.Month;
 			owner.YearValue = newValue.LocalDateTime.Year;
+			owner.DayValue = newValue.LocalDateTime.Day;
 
             // When UseTimeValue is false, the hour, minute and second fields keep their old
             // numbers and are not refreshed from Value.
@@ -610,9 +610,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. Convert.ToInt32 throws on text that is not a
-			// number. The range clamp happens in DayValueChanged.
-			owner.DayValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. The range clamp happens in DayValueChanged.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.DayValue = number;
 		}
 
 		private static void OnMonthTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -629,9 +629,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. MonthValueChanged clamps the result to the range 1
-			// to 12.
-			owner.MonthValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. MonthValueChanged clamps the result to the
+			// range 1 to 12.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.MonthValue = number;
 		}
 
 		private static void OnYearTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -648,9 +649,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. YearValueChanged clamps the result to the range 1
-			// to 9999.
-			owner.YearValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. YearValueChanged clamps the result to the
+			// range 1 to 9999.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.YearValue = number;
 		}
 
 		private static void OnHourTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -667,9 +669,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. HourValueChanged clamps the result to the range 0
-			// to 23.
-			owner.HourValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. HourValueChanged clamps the result to the
+			// range 0 to 23.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.HourValue = number;
 		}
 
 		private static void OnMinuteTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -686,9 +689,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. MinuteValueChanged clamps the result to the range 0
-			// to 59.
-			owner.MinuteValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. MinuteValueChanged clamps the result to the
+			// range 0 to 59.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.MinuteValue = number;
 		}
 
 		private static void OnSecondTextChangedCommand(object sender, ExecutedRoutedEventArgs e)
@@ -705,9 +709,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (m_textBox == null)
 				return;
 
-			// The text must parse as an Int32. SecondValueChanged clamps the result to the range 0
-			// to 59.
-			owner.SecondValue = Convert.ToInt32(m_textBox.Text);
+			// Text that is not a number is ignored. SecondValueChanged clamps the result to the
+			// range 0 to 59.
+			if (int.TryParse(m_textBox.Text, out int number))
+				owner.SecondValue = number;
 		}
 
 		/// <summary>
@@ -768,8 +773,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (calendar == null)
 				return;
 
-			// The cast from DateTime? throws if the calendar has no selected date.
-			var selectedCalendarDate = (DateTime)calendar.SelectedDate;
+			// An empty selection, e.g. a deselected date, changes nothing.
+			if (calendar.SelectedDate is not DateTime selectedCalendarDate)
+				return;
 
 			owner.Value = new DateTimeEx(selectedCalendarDate.Year,
 																	 selectedCalendarDate.Month,
