@@ -401,9 +401,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases.EditAlias
 
         public bool CheckIfChanged()
         {
-            // Default values are compared by reference as objects, so boxed values that are equal
-            // but stored separately still count as changed.
-            return IsNew || m_initName != Name || m_initChecked != Checked || m_initDefaultValue != m_defaultValue;
+            return IsNew || m_initName != Name || m_initChecked != Checked || !Equals(m_initDefaultValue, m_defaultValue);
         }
 
         public bool IsNew = false;
