@@ -382,7 +382,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
         {
             var args = (RowDoubleClickEventArgs)obj;
 
-            if( CanEditGroupRow( args.HitInfo.Column.Parent ) )
+            if( CanEditGroupRow( args.HitInfo.Column?.Parent ) )
             {
                 OnEditGroupRow( args.HitInfo.Column.Parent );
             }
