@@ -65,10 +65,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Dashboard
             }
 
             LastArgument = Items.Count - 1;
-            // The trailing step point is added only when there is data. InitFrom raises no change
-            // notification of its own.
+            // The trailing step point is added only when there is data. A single Reset is raised
+            // below, as in AddNew.
             if (data.Any())
                 Items.Add(Tuple.Create(LastArgument + 1, data.Last()));
+
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
     }
 }
