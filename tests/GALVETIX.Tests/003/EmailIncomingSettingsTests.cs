@@ -1,4 +1,5 @@
 using GALVETIX.Shared.Pop3;
+using GALVETIX.Shared.Smtp;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification;
 using Xunit;
@@ -24,6 +25,18 @@ namespace GALVETIX.Tests.WatchUI
             vm.SelectedAuthType = Pop3AuthType.OAuth;
             Assert.False(vm.ShowLoginParams);
             Assert.True(vm.ShowOauthParams);
+        }
+
+        /// <summary>
+        /// Outgoing mail stored without a port (read back as 0) shows the default port of its
+        /// encryption, 25 for none.
+        /// </summary>
+        [Fact]
+        public void OutgoingWithoutAStoredPort_ShowsTheEncryptionsDefaultPort()
+        {
+            var vm = new EmailSettingsEditVM();
+            vm.Init(new ConfigEmail { SmtpEcrypt = SmtpEncrypt.None, SmtpPort = 0 });
+            Assert.Equal(25, vm.SmtpPort);
         }
     }
 }
