@@ -158,8 +158,9 @@ namespace GALVETIX.Watch.UI.WPF.Theming {
             var assemblyName = type.Assembly.FullName.Substring(0, type.Assembly.FullName.IndexOf(','));
             var name = type.Name;
 
-            // Looks for Themes/<TypeName>DataTemplate.baml in the caller's resources.
-            if (!ValidateResourceKey(string.Format("Themes/{0}DataTemplate.baml", name).ToLower()))
+            // Looks for Themes/<TypeName>DataTemplate.baml in the data type's assembly, which the
+            // URI below loads from.
+            if (!ValidateResourceKey(type.Assembly, string.Format("Themes/{0}DataTemplate.baml", name).ToLower()))
                 return null;
             var resourceDictionary = new ResourceDictionary();
 
