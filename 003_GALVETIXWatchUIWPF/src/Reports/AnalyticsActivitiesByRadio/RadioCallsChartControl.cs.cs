@@ -30,7 +30,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
             DependencyProperty.Register(nameof(RadioId), typeof(int), typeof(RadioCallsChartControl), new PropertyMetadata(null));
 
         public static readonly DependencyProperty NoDataTextTextProperty =
-            DependencyProperty.Register(nameof(NoDataTextTextProperty), typeof(string), typeof(RadioCallsChartControl), new PropertyMetadata(null));
+            DependencyProperty.Register(nameof(NoDataText), typeof(string), typeof(RadioCallsChartControl), new PropertyMetadata(null));
 
         public static readonly DependencyProperty ChartVisibleProperty =
             DependencyProperty.Register(nameof(ChartVisible), typeof(bool), typeof(RadioCallsChartControl), new PropertyMetadata(null));
