@@ -36,7 +36,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.Common.TimeSpanChartControl
         #region DependencyProperty
 
         public static readonly DependencyProperty NoDataTextTextProperty =
-            DependencyProperty.Register("NoDataTextTextProperty", typeof(string), typeof(TimeSpanChartControl),
+            DependencyProperty.Register("NoDataText", typeof(string), typeof(TimeSpanChartControl),
                 new PropertyMetadata(null));
 
         public static readonly DependencyProperty ChartVisibleProperty =
