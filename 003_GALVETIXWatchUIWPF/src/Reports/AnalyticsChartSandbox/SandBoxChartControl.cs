@@ -161,7 +161,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsChartSandbox {
     }
 
     public static readonly DependencyProperty NoDataTextTextProperty =
-        DependencyProperty.Register("NoDataTextTextProperty", typeof(string), typeof(SandBoxChartControl), new PropertyMetadata(default(string)));
+        DependencyProperty.Register("NoDataText", typeof(string), typeof(SandBoxChartControl), new PropertyMetadata(default(string)));
 
 
     public bool ChartVisible {
