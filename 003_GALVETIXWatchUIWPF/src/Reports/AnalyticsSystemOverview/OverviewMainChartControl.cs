@@ -20,7 +20,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview
 	public class OverviewMainChartControl : BaseChartControl, INotifyPropertyChanged
 	{
 		public static readonly DependencyProperty IsEnabledExportCmdExportCmdProperty =
-			DependencyProperty.Register("CanExportCmd", typeof(bool), typeof(OverviewMainChartControl), new PropertyMetadata(false));
+			DependencyProperty.Register(nameof(IsEnabledExportCmd), typeof(bool), typeof(OverviewMainChartControl), new PropertyMetadata(false));
 		
 		public static readonly DependencyProperty GoToEngineeringViewCmdProperty =
 			DependencyProperty.Register(nameof(GoToEngineeringViewCmd), typeof(ICommand), typeof(OverviewMainChartControl),new PropertyMetadata(null));
