@@ -188,6 +188,14 @@ namespace GALVETIX.Tests.ClientAPI
         }
 
         [Fact]
+        public void RemoteEndPoint_OfAHostName_IsTheServersAddress()
+        {
+            m_client.Connect(new NetworkConnectionParam("localhost", m_server.Port), "operator", "operator", new Device(Guid.NewGuid(), DeviceType.PC, "test console"));
+
+            Assert.Equal(new IPEndPoint(IPAddress.Loopback, m_server.Port), m_client.RemoteEndPoint);
+        }
+
+        [Fact]
         public void Connect_WithAWrongPassword_RaisesSigninException()
         {
             var e = Assert.Throws<SigninException>(() => connect("operator", "supervisor"));
