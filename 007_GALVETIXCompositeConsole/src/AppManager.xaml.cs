@@ -245,7 +245,7 @@ public class AppManager : DependencyObject
         /// Регистрация  свойства. Признак Видимости кнопки переключения темы.
         /// </summary>
         public static readonly DependencyProperty IsThemesToggleVisibleProperty =
-            DependencyProperty.Register("IsThemesToggleVisibleProperty",
+            DependencyProperty.Register("IsThemesToggleVisible",
                                         typeof(bool),
                                         typeof(AppManager),
                                         new PropertyMetadata(false));
