@@ -42,14 +42,19 @@ namespace GALVETIX.Watch.UI.WPF.Framework.Overlays {
             }
 
             // There is no adorner layer before the element is loaded. The update is then retried
-            // at Loaded priority with the IsVisible value current at that time.
+            // when the element is next loaded, with the IsVisible value current at that time.
             AdornerLayer layer = AdornerLayer.GetAdornerLayer(provider.AdornerLayerRelatedElement);
             if (layer == null) {
-                Dispatcher.CurrentDispatcher.BeginInvoke(new System.Action(() => {
-                    if (GetAdornerProvider(adorned) != null) {
-                        UpdateAdorner(adorned);
-                    }
-                }), DispatcherPriority.Loaded);
+                if (provider.AdornerLayerRelatedElement is FrameworkElement element) {
+                    RoutedEventHandler onLoaded = null;
+                    onLoaded = (s, a) => {
+                        element.Loaded -= onLoaded;
+                        if (GetAdornerProvider(adorned) != null) {
+                            UpdateAdorner(adorned);
+                        }
+                    };
+                    element.Loaded += onLoaded;
+                }
                 return;
             }
 
