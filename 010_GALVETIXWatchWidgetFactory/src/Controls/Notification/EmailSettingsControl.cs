@@ -30,8 +30,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
             m_server = (DeviceServerWatch) moBase;
             ResetCmd = CommandHelper.Instance.NewCmd(ResetCmdExec, CanResetCmd);
             SaveCmd = CommandHelper.Instance.NewCmd(SaveCmdExec, CanSaveCmd);
-            // Model starts with no config objects. Reset or Save before the load callback has run
-            // will reach null ConfigEmail in the view model.
+            // Model starts with no config objects. Reset and Save do nothing until the load
+            // callback has supplied them.
             Model = new EmailSettingsEditVM();
         }
 
@@ -76,6 +76,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
         /// </summary>
         private void ResetCmdExec(object obj)
         {
+            if (ConfigEmail == null || ConfigEmailIncoming == null)
+                return;
             Model.Init(ConfigEmail, ConfigEmailIncoming);
         }
         private bool CanResetCmd(object obj)
@@ -96,6 +98,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
             // The fields are copied into the config objects before the request is built. Those
             // objects are the same instances held in ConfigEmail and ConfigEmailIncoming, so they
             // change even if the save later fails.
+            if (m_server == null || Model.ConfigEmail == null || Model.ConfigEmailIncoming == null)
+                return;
             Model.FromUiToModel();
             var settingsEdit = new EmailSettingsEditRequest { ConfigEmail = Model.ConfigEmail, ConfigEmailIncoming = Model.ConfigEmailIncoming };
             // The response is ignored. The operator gets no sign that the save succeeded or
