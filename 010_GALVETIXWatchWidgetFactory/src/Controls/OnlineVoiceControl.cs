@@ -26,6 +26,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls
         /// are null-guarded.
         /// </summary>
         private GALVETIX.Watch.UI.WPF.Controls.Spectrogram.Spectrogram m_spectrumVisualizer;
+        private UI.WPF.Network.Services.AudioFeed.IAudioFeed m_startedFeed;
 
         public override void OnApplyTemplate()
         {
@@ -33,6 +34,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls
             // Runs after the feed may already be bound, so audio received earlier is not
             // visualized.
             m_spectrumVisualizer = Template.FindName("PART_spectrogram", this) as GALVETIX.Watch.UI.WPF.Controls.Spectrogram.Spectrogram;
+            if (IsActive)
+                m_spectrumVisualizer?.Start();
         }
 
         public UI.WPF.Network.Services.AudioFeed.IAudioFeed Feed
@@ -71,8 +74,8 @@ namespace GALVETIX.Watch.WidgetFactory.Controls
         private void UnbindFeed(UI.WPF.Network.Services.AudioFeed.IAudioFeed value)
         {
             HasFeed = false;
-            // Clearing IsActive first triggers StopAudio on the old value via Feed, which by now
-            // already returns the new feed.
+            // Clearing IsActive first triggers StopAudio, which stops the feed that StartAudio
+            // started, i.e. the old value.
             IsActive = false;
             if (value == null)
                 return;
@@ -107,11 +110,13 @@ namespace GALVETIX.Watch.WidgetFactory.Controls
             // Visualizer starts before the feed so the first packets have a running display;
             // StopAudio reverses this order.
             m_spectrumVisualizer?.Start();
-            Feed?.Start();
+            m_startedFeed = Feed;
+            m_startedFeed?.Start();
         }
         private void StopAudio()
         {
-            Feed?.Stop();
+            m_startedFeed?.Stop();
+            m_startedFeed = null;
             m_spectrumVisualizer?.Stop();
         }
         public bool HasFeed
