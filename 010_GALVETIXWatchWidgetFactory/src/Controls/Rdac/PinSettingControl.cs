@@ -82,7 +82,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
 			{
 				// Only the first output with a matching Id is toggled. No match leaves the config
 				// unchanged.
-				var element = StationIO.Output.FirstOrDefault(el => el.Id == id);
+				var element = StationIO?.Output.FirstOrDefault(el => el.Id == id);
 				if (element != null)
 				{
 					element.Used = !element.Used;
@@ -105,7 +105,7 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
 		{
 			if (obj is int id)
 			{
-				var element = StationIO.Input.FirstOrDefault(el => el.Id == id);
+				var element = StationIO?.Input.FirstOrDefault(el => el.Id == id);
 				if (element != null)
 				{
 					element.Used = !element.Used;
@@ -212,13 +212,13 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
 		}
 
 		/// <summary>
-		/// Writes a row edit back into StationIO by Id. It handles only ValueName and Name changes;
-		/// every other property change is ignored.
+		/// Writes a row edit back into StationIO by Id. It handles only ValueName, Status and Name
+		/// changes; every other property change is ignored.
 		/// </summary>
 		private void ItemOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
 			var record = sender as PinSettingRecord;
-			if (record == null)
+			if (record == null || StationIO == null)
 				return;
 
 			// The lookup uses StationIO, not the config the rows were built from. These are the
@@ -245,10 +245,24 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Rdac
 				}
 				break;
 
-				// A Name change is applied to the output pin with the same Id, even when the row
-				// belongs to the input list.
+				case nameof(PinSettingRecord.Status):
+					if (input == null || !InputItems.Contains(record)) break;
+					if (record.Value)
+						input.StateOnAlarm = record.Status;
+					else
+						input.StateOffAlarm = record.Status;
+					break;
+
+				// A Name change is applied to the pin with the same Id in the list the row belongs to.
 				case nameof(PinSettingRecord.Name):
-					if (output != null)
+					if (InputItems.Contains(record))
+					{
+						if (input != null)
+						{
+							input.Name = record.Name;
+						}
+					}
+					else if (output != null)
 					{
 						output.Name = record.Name;
 					}
