@@ -26,10 +26,10 @@ namespace GALVETIX.Watch.WidgetFactory.Logic.Tasks
     }
 
     /// <summary>
-    /// This constructor sets only the STA factory; other task types need the fields set by the
+    /// This constructor replaces the STA factory; other task types use the fields set by the
     /// private constructor.
     /// </summary>
-    public MainScheduler(TaskFactory staTaskFactory)
+    public MainScheduler(TaskFactory staTaskFactory) : this()
     {
       m_staTaskFactory = staTaskFactory;
     }
