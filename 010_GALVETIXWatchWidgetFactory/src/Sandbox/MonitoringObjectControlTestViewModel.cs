@@ -98,10 +98,22 @@ namespace GALVETIX.Watch.WidgetFactory.Sandbox
 		/// <returns>Новый экземпляр класса <see cref="MonitoringObjectControlTestViewModel"/>.</returns>
 		public MonitoringObjectControlTestViewModel Copy()
 		{
-			// MemberwiseClone is shallow. The copy shares the same Cover and Border BrushSelector
-			// objects with the original, as well as any reference held in BindableBase fields.
+			// The copy is shallow. The copy shares the same Cover and Border BrushSelector
+			// objects with the original.
 			// Changing a BrushSelector's Brush therefore shows through both instances.
-			return (MonitoringObjectControlTestViewModel)(MemberwiseClone());
+			return new MonitoringObjectControlTestViewModel
+			{
+				Content = Content,
+				Title = Title,
+				ShowTitle = ShowTitle,
+				Cover = Cover,
+				Border = Border,
+				Size = Size,
+				TopLeftSign = TopLeftSign,
+				TopRightSign = TopRightSign,
+				BottomRightSign = BottomRightSign,
+				BottomLeftSign = BottomLeftSign
+			};
 		}
 	}
 }
