@@ -46,7 +46,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             // Tcs maps a system Guid to its trunk controllers, so an empty Guid key below means no
             // stored system matched.
             var existingCapMax = Tcs.FirstOrDefault(x =>
-                x.Value.FirstOrDefault(y => y.HostName == first?.Hostname && y.Port == first?.Port && y.Used == (first?.Used ?? true)) != null);
+                x.Value.FirstOrDefault(y => y.HostName == first?.Hostname && y.Port == (first == null ? (int?)null : first.Port ?? 50015) && y.Used == (first?.Used ?? true)) != null);
             if (existingCapMax.Key != default(Guid))
             {
                 var cfg = CapMaxes.FirstOrDefault(x => x.Guid == existingCapMax.Key);
@@ -59,11 +59,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 {
                     foreach (var tc in importing.Tcs)
                     {
-                        // A missing port compares as 0 and a missing Used as true, so an imported
-                        // controller without a port never matches a stored one that has a port,
-                        // and is added again.
+                        // A missing port compares as the default 50015 and a missing Used as true,
+                        // so an imported controller without a port matches a stored one that was
+                        // given the default port.
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxTc z && z.HostName == tc.Hostname &&
-                                                                     z.Port == tc.Port.GetValueOrDefault() && z.Used == (tc.Used ?? true));
+                                                                     z.Port == (tc.Port ?? 50015) && z.Used == (tc.Used ?? true));
                         if (node != null)
                         {
                             resSys.AddChild((tc, node.Data.Config, ImportResult.Skipped, null));
@@ -94,7 +94,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     foreach (var vrc in importing.VoiceGws)
                     {
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxVrc z && z.HostName == vrc.Hostname &&
-                                                                     z.Port == vrc.Port.GetValueOrDefault() && z.Used == (vrc.Used ?? true));
+                                                                     z.Port == (vrc.Port ?? 56000) && z.Used == (vrc.Used ?? true));
                         if (node != null)
                         {
                             resSys.AddChild((vrc, node.Data.Config, ImportResult.Skipped, null));
