@@ -74,21 +74,28 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                         // not caught by this try block.
                         Process(o, async (node, widget) =>
                         {
-                            // TryGetNode must succeed and the current node must pass the leave
-                            // check before the add action runs; otherwise nothing is added.
-                            if (widget.TryGetNode(node, out var newNode))
+                            try
                             {
-                                if (await widget.OnSelectedNodeChanged(widget.m_tree.SelectedItem, newNode))
+                                // TryGetNode must succeed and the current node must pass the leave
+                                // check before the add action runs; otherwise nothing is added.
+                                if (widget.TryGetNode(node, out var newNode))
                                 {
-                                    // The action returns the new config, or null when nothing was
-                                    // added. The node holding that exact instance is marked IsNew.
-                                    // Find is expected to locate it, because a null result would
-                                    // throw here.
-                                    var cfg = action(node, widget);
-                                    if (cfg != null)
-                                        widget.m_tree.Tree.Find(x => ReferenceEquals(x.Config, cfg))
-                                            .Data.IsNew = true;
+                                    if (await widget.OnSelectedNodeChanged(widget.m_tree.SelectedItem, newNode))
+                                    {
+                                        // The action returns the new config, or null when nothing was
+                                        // added. The node holding that exact instance is marked IsNew.
+                                        // Find is expected to locate it, because a null result would
+                                        // throw here.
+                                        var cfg = action(node, widget);
+                                        if (cfg != null)
+                                            widget.m_tree.Tree.Find(x => ReferenceEquals(x.Config, cfg))
+                                                .Data.IsNew = true;
+                                    }
                                 }
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show(ex.Message);
                             }
                         });
                     }
@@ -408,7 +415,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 // With validate false, the node is saved without checking. On failure the method
                 // returns before the new node is shown, so SelectedItem keeps pointing at the old
                 // node.
-                if (validate && !ValidateNode(SelectedItem.Node, true)) return false;
+                if (validate && !ValidateNode(SelectedItem.Node, true))
+                {
+                    SelectedItem.Show();
+                    StartEditing(SelectedItem);
+                    return false;
+                }
                 if (SaveCmd.CanExecute(null))
                     await this.RunWithMessageOnFail<ServerConfigurationResponse>(SaveConfig);
                 // Init runs only after the save attempt; a save failure is reported by
