@@ -279,7 +279,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
                         case CapMax capMax:
                            // A CapMax system matches if any of its Tcs entries has this host and
                            // port. A Tcs entry with no port counts as port 0.
-                           tc.AddRange(capMax.Tcs.Select(y => (y.Hostname, y.Port.GetValueOrDefault())));
+                           if (capMax.Tcs != null)
+                              tc.AddRange(capMax.Tcs.Select(y => (y.Hostname, y.Port.GetValueOrDefault())));
                            break;
                         case Generic generic:
                            tc.Add((generic.Hostname, generic.Port));
