@@ -45,10 +45,22 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
       if (!(d is PrerenderedControl pc))
         return;
       if (e.OldValue is ObservableCollection<DataTemplate> oldValue)
+      {
         oldValue.CollectionChanged -= pc.OnCollectionChanged;
+        foreach (DataTemplate oldItem in oldValue)
+        {
+          if (oldItem.DataType is Type oldType)
+            pc.m_ccs.Remove(oldType);
+        }
+      }
       if (!(e.NewValue is ObservableCollection<DataTemplate> newValue))
         return;
       newValue.CollectionChanged += pc.OnCollectionChanged;
+      foreach (DataTemplate newItem in newValue)
+      {
+        if (newItem.DataType is Type newType)
+          pc.InitAndAddTemplate(newType, newItem);
+      }
     }
 
     /// <summary>
@@ -93,6 +105,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
             InitAndAddTemplate(type, template);
         }
       }
+
+      if (Content != null)
+        OnContentChanged(this, new DependencyPropertyChangedEventArgs(ContentProperty, null, Content));
     }
 
     private static void OnContentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -134,6 +149,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
 
     private ContentControl InitAndAddTemplate(Type type, DataTemplate template)
     {
+      if (m_grid == null)
+        return null;
+
       var cc = new ContentControl
       {
         ContentTemplate = template,
