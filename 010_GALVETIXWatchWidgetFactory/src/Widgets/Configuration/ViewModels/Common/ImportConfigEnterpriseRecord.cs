@@ -61,7 +61,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
             // appended only when present, for example "host:50015" or just "host".
             if (sys is CapMax capMax)
             {
-                var tc = capMax.Tcs.FirstOrDefault();
+                var tc = capMax.Tcs?.FirstOrDefault();
                 if (tc != null)
                     Endpoint = tc.Hostname + ((tc.Port.HasValue) ? $":{tc.Port}" : "");
 
