@@ -148,7 +148,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
                 priority++;
             }
             if (defRow != null)
+            {
+                defRow.RefreshDataSource();
                 config.AddDefault(defRow.FilterPart);
+            }
         }
 
         #region Methods
@@ -218,6 +221,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
         /// </summary>
         private void OpenEditForm(CallParty model)
         {
+            model.Apply -= ModelOnApply;
             model.Apply += ModelOnApply;
 
             ContentControl control = new ContentControl
