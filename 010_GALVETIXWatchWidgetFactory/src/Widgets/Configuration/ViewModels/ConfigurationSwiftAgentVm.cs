@@ -71,9 +71,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels {
         public override void Show() {
             base.Show();
 
-            // Padding starts at id 0 whatever is already in the list. If some inputs already
-            // exist, the new ids can repeat existing ones.
+            // Padding starts after the highest id already in the list, so new ids do not repeat
+            // existing ones.
             var id = 0;
+            foreach (var input in Config.IO.Config.Input) {
+                if (input.Id >= id)
+                    id = input.Id + 1;
+            }
             // This ensures at least five station inputs exist before the view binds to them; it
             // modifies the config on every Show.
             while (Config.IO.Config.Input.Count < 5) {
