@@ -120,7 +120,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
 
     /// <summary>
     /// Folders come before everything else; other objects sort ascending by Name. Two folders
-    /// compare as -1 both ways, so there is no defined order between folders. A null argument that
+    /// compare as equal, so there is no defined order between folders. A null argument that
     /// is not a folder throws on Name.
     /// </summary>
     public class MteAzComparer : IComparer<IMonitoringObject>
@@ -129,7 +129,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         {
             if (x is FolderObject)
             {
-                return -1;
+                return y is FolderObject ? 0 : -1;
             }
             if (y is FolderObject)
             {
@@ -148,7 +148,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
         {
             if (x is FolderObject)
             {
-                return -1;
+                return y is FolderObject ? 0 : -1;
             }
             if (y is FolderObject)
             {
