@@ -108,13 +108,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects
         }
 
         /// <summary>
-        /// EndInit does nothing unless BeginInit was called, and it never clears the frozen flag.
-        /// Later AddObject calls therefore keep skipping UpdatePoint.
+        /// EndInit does nothing unless BeginInit was called; it clears the frozen flag so later
+        /// AddObject calls recompute the centre again.
         /// </summary>
         public void EndInit()
         {
             if (m_freezed)
             {
+                m_freezed = false;
                 UpdatePoint();
                 Changed = true;
             }
