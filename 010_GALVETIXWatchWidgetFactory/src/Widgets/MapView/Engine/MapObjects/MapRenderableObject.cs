@@ -128,13 +128,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects
         protected MapRenderableObject(MapConfig mapConfig)
         {
             MapConfig = mapConfig;
-            // The handler lambda keeps this object referenced from MapConfig for as long as
-            // MapConfig lives.
-            MapConfig.PropertyChanged += (sender, args) =>
-            {
-                if (args.PropertyName.Equals(nameof(MapConfig.GlyphSize)))
-                    OnGlyphSizeChanged(sender, args);
-            };
+            // The handler is held weakly, so MapConfig does not keep this object alive.
+            PropertyChangedEventManager.AddHandler(MapConfig, OnGlyphSizeChanged, nameof(MapConfig.GlyphSize));
         }
 
         public MapRenderableObject(TDataObject obj, GeoPoint geo, MapConfig mapConfig) : this(mapConfig)
