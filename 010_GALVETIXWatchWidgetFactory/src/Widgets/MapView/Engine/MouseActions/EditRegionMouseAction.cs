@@ -71,16 +71,21 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions
         /// <summary>
         /// A null canApply callback means only the region's own IsValid check decides.
         /// </summary>
-        bool CanApplyCmd(object o) => (m_canApply == null || m_canApply(MapRegion)) && MapRegion.Object.IsValid();
+        bool CanApplyCmd(object o) => MapRegion != null && (m_canApply == null || m_canApply(MapRegion)) && MapRegion.Object.IsValid();
 
         async Task<Object> OnApplyCmd(Object o, CancellationToken cancellationToken)
         {
             // Kept in a field so CancelCmd can abort the pending apply callback.
-            m_applyCancellationTokenSource = new CancellationTokenSource();
+            var cts = new CancellationTokenSource();
+            m_applyCancellationTokenSource = cts;
             try
             {
-                await m_onApply(MapRegion, m_applyCancellationTokenSource.Token);
-                m_applyCancellationTokenSource.Dispose();
+                await m_onApply(MapRegion, cts.Token);
+                if (cts.IsCancellationRequested)
+                {
+                    return null;
+                }
+                cts.Dispose();
                 m_applyCancellationTokenSource = null;
                 // Edit mode must be cleared before MapRegion is set to null, because the region
                 // becomes unreachable afterwards.
@@ -89,6 +94,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions
                 IsMapMoveEnabled(true, m_mapControl);
                 OnApplied(EventArgs.Empty);
                 OnFinished(EventArgs.Empty);
+            }
+            catch (OperationCanceledException) when (cts.IsCancellationRequested)
+            {
+                return null;
             }
             catch (Exception ex)
             {
