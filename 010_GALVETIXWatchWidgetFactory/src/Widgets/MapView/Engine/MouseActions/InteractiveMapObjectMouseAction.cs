@@ -47,9 +47,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions
                 .GetObjectsUnderPoint(mapPoint)
                 .OfType<IInteractiveMapObject<TDataObject>>();
 
-            // Button-down walks items in renderer order while button-up walks them reversed, so
-            // the two phases visit overlapping items from opposite ends.
-            foreach (var point in customMapPoints)
+            // Button-down walks items reversed, like button-up and moves, so overlapping items
+            // are visited from the topmost first in both phases.
+            foreach (var point in customMapPoints.Reverse())
             {
                 // Checked before each item so an earlier handler, including one outside this
                 // action, can stop delivery.
@@ -94,7 +94,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions
                 .GetObjectsUnderPoint(mapPoint)
                 .OfType<IInteractiveMapObject<TDataObject>>();
 
-            foreach (var point in customMapPoints)
+            foreach (var point in customMapPoints.Reverse())
             {
                 if (e.Handled)
                 { 
