@@ -233,7 +233,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MouseActions
                                    x.InterestedIn.HasFlag(MouseEvents.Middle) ||
                                    x.InterestedIn.HasFlag(MouseEvents.Right) ||
                                    x.InterestedIn.HasFlag(MouseEvents.XButton1) ||
-                                   x.InterestedIn.HasFlag(MouseEvents.XButton2)) &&
+                                   x.InterestedIn.HasFlag(MouseEvents.XButton2)) ||
                 m_contextMenuActions.Any())
                 m_mapControl.MouseDown += OnMouseDown;
 
