@@ -215,7 +215,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
                                 .ToList();
 
             if (labeledObjects.Count <= 0)
+            {
+                m_lastDrawedObjects.Clear();
                 return;
+            }
 
             DpiScale dpiScale;
             // Outside a widget, 96x96 DPI gives PixelsPerDip of 1, so text is measured at
@@ -315,9 +318,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
         }
 
         /// <summary>
-        /// Each pass removes the first label that touches another label's box or any object's
-        /// bounds, then rescans from the start. Pass count is capped at n squared. Because selected
-        /// labels sort first, later labels are the ones more often left standing when two collide.
+        /// Each pass removes the last label that touches another label's box or any object's
+        /// bounds, then rescans from the end. Pass count is capped at n squared. Because selected
+        /// labels sort first, earlier labels are the ones more often left standing when two collide.
         /// </summary>
         private void HideIntersections(List<(Rect RectBounds, Rect ObjectBounds, ILabeledObject Object, FormattedText FormattedText, Point Location, Brush Background, Pen Border)> rectToDraw)
         {
@@ -325,7 +328,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
             for (var j = (int)Math.Pow(rectToDraw.Count, 2); !ok && j > 0; j--)
             {
                 ok = true;
-                for (var i = 0; i < rectToDraw.Count; i++)
+                for (var i = rectToDraw.Count - 1; i >= 0; i--)
                 {
                     if (rectToDraw.Any(x =>
                         x != rectToDraw[i] && (x.RectBounds.IntersectsWith(rectToDraw[i].RectBounds) || x.ObjectBounds.IntersectsWith(rectToDraw[i].RectBounds))))
