@@ -134,8 +134,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
 				{
 					((INotifyPropertyChanged)obj).PropertyChanged -= DeviceOnPropertyChanged;
 				}
-				// A failed removal also sets HasChanges to false.
-				result = (HasChanges = m_objects.Remove(obj));
+				// A failed removal leaves HasChanges as it was.
+				result = m_objects.Remove(obj);
+				if (result)
+				{
+					HasChanges = true;
+				}
 			}
 			finally
 			{
