@@ -189,6 +189,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
 				dpiScale = new DpiScale(96, 96);
 
 			var mapRect = GetVisibleGeoRects(mapRender);
+			using (LockManager.Lock(m_regions))
+			{
 			// Keeps a region whose anchor lies in any visible rect or whose bounds overlap one, so
 			// regions that only cross the view edge are still drawn.
 			var regions = m_regions
@@ -219,6 +221,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.Render
 			// to stop them counting as pending changes.
 			foreach (var region in m_regions.Where(x => x.Geo == null))
 				region.Changed = false;
+			}
 		}
 
 		public Rect DrawDebug(DrawingContext dc, Point point, Brush background, Brush foreground, Typeface font,
