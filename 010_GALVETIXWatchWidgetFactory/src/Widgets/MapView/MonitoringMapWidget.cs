@@ -278,6 +278,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         }
         catch (Exception ex)
         {
+          m_lastLoadedRssiFilter = null;
           UpdateInfoPanel(ex);
           return Task.CompletedTask;
         }
@@ -1350,9 +1351,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
 
         void CanceledHandler(object sender, EventArgs args)
         {
-          // Unlike the polyline version, only Canceled is removed here. Finished stays subscribed
-          // until it runs.
+          // Both handlers unsubscribe themselves, as in the polyline version.
           m_editCircleMouseAction.Canceled -= CanceledHandler;
+          m_editCircleMouseAction.Finished -= FinishedHandler;
           m_regionRenderer.Remove(mapRegion);
         }
 
@@ -1757,9 +1758,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
           await xmlWriter.WriteStringAsync("absolute");
           await xmlWriter.WriteEndElementAsync();
           await xmlWriter.WriteStartElementAsync(null, "styleUrl", null);
-          // The style reference is the bare index that matches the Style id written below, not a
-          // "#id" fragment.
-          await xmlWriter.WriteStringAsync($"{i}");
+          // The style reference is a "#id" fragment pointing at the Style id written below.
+          await xmlWriter.WriteStringAsync($"#{i}");
           await xmlWriter.WriteEndElementAsync();
           await xmlWriter.WriteStartElementAsync(null, "Polygon", null);
           await xmlWriter.WriteStartElementAsync(null, "outerBoundaryIs", null);
@@ -2083,22 +2083,25 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       OnCurrentConfigPropertyChanged(MapConfigCollection.Current, null);
       UI.Run(() => m_mapControl?.InvalidateVisual(), DispatcherPriority.Normal);
 
-      GlobalThemeHelper.Instance.PropertyChanged += (sender, args) =>
-      {
-        // A theme change refreshes every object glyph once the application is idle, then redraws.
-        Application.Current.Dispatcher.BeginInvoke(new Action(() =>
-        {
-          if (m_objectsRenderer != null)
-          {
-            foreach (var mapObject in m_objectsRenderer.MapObjects.OfType<TopologyRenderableObject>())
-            {
-              mapObject.FireChanged();
-            }
-          }
+      GlobalThemeHelper.Instance.PropertyChanged -= GlobalThemeOnPropertyChanged;
+      GlobalThemeHelper.Instance.PropertyChanged += GlobalThemeOnPropertyChanged;
+    }
 
-          UI.Run(() => m_mapControl?.InvalidateVisual(), DispatcherPriority.Normal);
-        }), DispatcherPriority.ApplicationIdle);
-      };
+    private void GlobalThemeOnPropertyChanged(object sender, PropertyChangedEventArgs args)
+    {
+      // A theme change refreshes every object glyph once the application is idle, then redraws.
+      Application.Current.Dispatcher.BeginInvoke(new Action(() =>
+      {
+        if (m_objectsRenderer != null)
+        {
+          foreach (var mapObject in m_objectsRenderer.MapObjects.OfType<TopologyRenderableObject>())
+          {
+            mapObject.FireChanged();
+          }
+        }
+
+        UI.Run(() => m_mapControl?.InvalidateVisual(), DispatcherPriority.Normal);
+      }), DispatcherPriority.ApplicationIdle);
     }
 
     #endregion
@@ -2190,6 +2193,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       base.OnWidgetDeleted();
       WidgetRepository.Default.Items.Remove(this);
       Envr.DefaultNetwork.Changed -= DefaultNetworkOnChanged;
+      GlobalThemeHelper.Instance.PropertyChanged -= GlobalThemeOnPropertyChanged;
       UnsubscribeEnv();
       m_mouseActionsManager?.UnregisterAll();
     }
