@@ -11,7 +11,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Renderers.RssiRenderer
     /// </summary>
     public class ColorProvider
     {
-        public System.Windows.Media.Color DefaultColor { get; set; } = new System.Windows.Media.Color() { R = 37, G = 170, B = 59 };
+        public System.Windows.Media.Color DefaultColor { get; set; } = new System.Windows.Media.Color() { A = 255, R = 37, G = 170, B = 59 };
 
         private readonly IWatchModeWidget m_wgt;
 
