@@ -173,11 +173,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Renderers.RssiRenderer
             var latBins = new Dictionary<double, Dictionary<double, RssiRect>>();
             foreach (var sb in RssiRects.OrderBy(x => x.Latitude).ThenBy(x => x.Longitude))
             {
-                // Casting to int truncates toward zero, so negative coordinates fall into the cell
-                // nearer zero. Adding mapSize puts the cell key at the cell centre, which the
+                // Flooring rounds toward negative infinity, so negative coordinates fall into the
+                // cell below them. Adding mapSize puts the cell key at the cell centre, which the
                 // merged RssiRect then takes as its position.
-                double latBin = (int)(sb.Latitude / grid_size) * grid_size + mapSize;
-                double lonBin = (int)(sb.Longitude / grid_size) * grid_size + mapSize;
+                double latBin = Math.Floor(sb.Latitude / grid_size) * grid_size + mapSize;
+                double lonBin = Math.Floor(sb.Longitude / grid_size) * grid_size + mapSize;
                 if (latBins.ContainsKey(latBin))
                 {
                     if (latBins[latBin].ContainsKey(lonBin))
