@@ -49,14 +49,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
         }
 
         /// <summary>
-        /// Min and max only rebuild when OldStyle is set, so the five generated levels keep the
-        /// bounds from their last rebuild.
+        /// Min and max only rebuild when OldStyle is off, the mode in which the five generated
+        /// levels use these bounds.
         /// </summary>
         public static readonly DependencyProperty MinRssiProperty = DependencyProperty.Register(
             "MinRssi", typeof(double), typeof(RssiInfoControl), new PropertyMetadata(new PropertyChangedCallback((o, args) =>
             {
                 var instance = ((RssiInfoControl)o);
-                if (instance.OldStyle) instance.UpdateItems();
+                if (!instance.OldStyle) instance.UpdateItems();
             })));
 
         public double MinRssi
@@ -69,7 +69,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
             "MaxRssi", typeof(double), typeof(RssiInfoControl), new PropertyMetadata(new PropertyChangedCallback((o, args) =>
             {
                 var instance = ((RssiInfoControl)o);
-                if (instance.OldStyle) instance.UpdateItems();
+                if (!instance.OldStyle) instance.UpdateItems();
             })));
 
         public double MaxRssi
