@@ -21,7 +21,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
             {
                   ((MapCentre) args.OldValue).Calculated -= ((ScaleControl) o).Update;
             }
+            if ( args.NewValue != null )
+            {
                   ((MapCentre) args.NewValue).Calculated += ((ScaleControl) o).Update;
+            }
                   ((ScaleControl) o).Update( null, null );
          } ) );
 
