@@ -7,7 +7,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 {
 	/// <summary>
 	/// Maps a bool to a Visibility value. The parameter "Collapsed" or "Hidden" (case-insensitive)
-	/// replaces the result for both true and false.
+	/// replaces the result for false.
 	/// </summary>
 	public class BoolToVisibilityConverter : IValueConverter
 	{
@@ -40,7 +40,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 			if ((bool)value) result = System.Windows.Visibility.Visible;
 
 			var invisibilityType = parameter as String;
-			if (String.IsNullOrEmpty(invisibilityType))
+			if ((bool)value || String.IsNullOrEmpty(invisibilityType))
 				return result;
 
 			if (invisibilityType.Equals("Collapsed", StringComparison.InvariantCultureIgnoreCase))
