@@ -24,7 +24,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RdacView.Converter
 		{
 			int a, b;
 
-			if (values.Length == 2 && int.TryParse(values[0].ToString(), out a) && int.TryParse(values[1].ToString(), out b))
+			if (values.Length == 2 && int.TryParse(values[0]?.ToString(), out a) && int.TryParse(values[1]?.ToString(), out b))
 				return a == b;
 
 			return false;
