@@ -139,6 +139,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
       var x = (RepeaterViewWidget)s;
       // Items is emptied on every network change, including a change to null.
       x.Items.Clear();
+      if (a.OldValue != null)
+      {
+        (a.OldValue as MonitoringNetwork).Changed -= OnChanged;
+      }
       if (a.NewValue != null)
       {
         (a.NewValue as MonitoringNetwork).Changed += OnChanged;
@@ -154,10 +158,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
       }
       var x = this;
 
-      // Items is not cleared first, so repeaters already listed are added again.
+      // Items is not cleared first; repeaters already listed are skipped.
       foreach (var t in MonitoringNetwork.Iterate<DeviceRepeater>())
       {
-        x.Items.Add(t);
+        if (!x.Items.Contains(t))
+        {
+          x.Items.Add(t);
+        }
       }
       // Keeps the current selection and falls back to the first repeater only when nothing is
       // selected.
