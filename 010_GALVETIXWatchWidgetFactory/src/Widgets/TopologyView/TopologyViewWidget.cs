@@ -891,7 +891,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.TopologyView
                 {
                     if (PossibleLayouts != null && PossibleLayouts.Remove(PossibleLayouts?[0]))
                     {
-                        if (CurrentLayout == null)
+                        if (!PossibleLayouts.Contains(CurrentLayout))
                             CurrentLayout = PossibleLayouts[0];
                     }
                 }
