@@ -45,6 +45,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
         private bool m_isDeserialized;
         private FilterModel m_filter;
         private bool m_myIsShown;
+        private Tuple<WidgetDockContainer, string> m_selectionKey;
+        private Tuple<WidgetDockContainer, string> m_checkedKey;
 
         //entity used to wait for event during deserialization (OnDeserialize)
         private EventHandler m_waitXmlhandler;
@@ -97,15 +99,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
         public Desktop AssociatedDesktop => WidgetRepository.FindParent<Desktop>(this);
 
         /// <summary>
-        /// Shown state changes only while the widget is loaded; before that, setting it is ignored,
-        /// and WaitLoad sets it to true once Loaded fires.
+        /// The widget is shown only while it is loaded; before that, setting it to true is ignored,
+        /// and WaitLoad sets it to true once Loaded fires. Hiding applies at any time.
         /// </summary>
         private bool MyIsShown
         {
             get => m_myIsShown;
             set
             {
-                if (!IsLoaded)
+                if (!IsLoaded && value)
                     return;
                 if (value != m_myIsShown)
                 {
@@ -136,8 +138,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
             Envr.DefaultNetwork.Changed += DefaultNetwork_Changed;
             GetContextFilter().ObjectParams.Changed += ObjectParams_Changed;
 
-            Mediator.Instance.RegisterHandler<INode<IMonitoringObject>>(GetWidgetEventKey(EventNames.LeftTreeSelectionChanged), OnLeftTreeSelectionChanged);
-            Mediator.Instance.RegisterHandler<INode<IMonitoringObject>>(GetWidgetEventKey(EventNames.HierarchyNodeCheckedChanged), OnLeftTreeIsCheckedChanged);
+            m_selectionKey = GetWidgetEventKey(EventNames.LeftTreeSelectionChanged);
+            m_checkedKey = GetWidgetEventKey(EventNames.HierarchyNodeCheckedChanged);
+            Mediator.Instance.RegisterHandler<INode<IMonitoringObject>>(m_selectionKey, OnLeftTreeSelectionChanged);
+            Mediator.Instance.RegisterHandler<INode<IMonitoringObject>>(m_checkedKey, OnLeftTreeIsCheckedChanged);
         }
 
         private void Unsubscribe()
@@ -149,8 +153,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets
             if (filter?.ObjectParams != null)
                 filter.ObjectParams.Changed -= ObjectParams_Changed;
 
-            Mediator.Instance.UnregisterHandler<INode<IMonitoringObject>>(GetWidgetEventKey(EventNames.LeftTreeSelectionChanged), OnLeftTreeSelectionChanged);
-            Mediator.Instance.UnregisterHandler<INode<IMonitoringObject>>(GetWidgetEventKey(EventNames.HierarchyNodeCheckedChanged), OnLeftTreeIsCheckedChanged);
+            Mediator.Instance.UnregisterHandler<INode<IMonitoringObject>>(m_selectionKey ?? GetWidgetEventKey(EventNames.LeftTreeSelectionChanged), OnLeftTreeSelectionChanged);
+            Mediator.Instance.UnregisterHandler<INode<IMonitoringObject>>(m_checkedKey ?? GetWidgetEventKey(EventNames.HierarchyNodeCheckedChanged), OnLeftTreeIsCheckedChanged);
         }
 
         protected override void OnWidgetDeleted()
