@@ -290,10 +290,7 @@ namespace GALVETIX.Watch.Reports
                     // Если scaleY, то картинка будет тянуть по высоте, так что делаем по usefulHeight
                     ? defaultUsefulHeight
                     // В противном случае сохраняем пропорции на основе usefulWidth
-                    : pictureBox.HeightF / (pictureBox.WidthF / usefulWidth)
-                      - headerControls.GetBottomF()
-                      - PageFooter.HeightF
-                      - Margins.Top - Margins.Bottom;
+                    : pic.Height * (float)usefulWidth / pic.Width;
                 
                 pictureBox.WidthF = usefulWidth;
                 // The zoom mode keeps the image's proportions inside the new box.
