@@ -219,7 +219,12 @@ namespace GALVETIX.Watch.Console
 				// The result starts as true, so only an explicit false from
 				// TrySaveAndReleaseConfiguration marks a configuration tab as still edited and
 				// stops the close.
-				Current.Dispatcher.Invoke(async () => res = await d.Item4.TrySaveAndReleaseConfiguration(false));
+				Task<bool> saveTask = Current.Dispatcher.Invoke(() => d.Item4.TrySaveAndReleaseConfiguration(false));
+				var saveFrame = new DispatcherFrame();
+				saveTask.ContinueWith(_ => saveFrame.Continue = false, System.Threading.Tasks.TaskScheduler.Default);
+				System.Windows.Threading.Dispatcher.PushFrame(saveFrame);
+				// A failed save throws here, so the close stops instead of going on without it.
+				res = saveTask.GetAwaiter().GetResult();
 				if (!res)
 				{
 					isEdited = true;
