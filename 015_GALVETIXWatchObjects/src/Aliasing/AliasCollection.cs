@@ -148,8 +148,8 @@ namespace GALVETIX.Watch.Objects.Aliasing
             {
                 if (row.RowState == DataRowState.Modified)
                 {
-                    // Every modified row is read, but only the last one's values are kept; a match
-                    // on ID earlier in the table still returns the last modified row's states.
+                    // Modified rows are read until one matches the ID; that row's states are
+                    // returned.
                     altOlderState = new UnitIDRecord()
                     {
                         UnitID = (uint)Convert.ToInt32(row["UnitID", DataRowVersion.Original]),
@@ -167,6 +167,7 @@ namespace GALVETIX.Watch.Objects.Aliasing
                     if (altNewState.UnitID == ID)
                     {
                         isID = true;
+                        break;
                     }
                 }
             }
