@@ -150,8 +150,9 @@ namespace GALVETIX.Watch.Objects.Aliasing
                 case AliasUnitIDTypes.Radio:
                     this.radios.Clear();
 
-                    // Unlike the group branch, the radio copy keeps its incoming row states.
+                    // As in the group branch, the radio copy has its incoming row states accepted.
                     this.radios = info.Items.Copy();
+                    this.radios.AcceptChanges();
                     break;
                 case AliasUnitIDTypes.Radiogroup:
                     this.groups.Clear();
