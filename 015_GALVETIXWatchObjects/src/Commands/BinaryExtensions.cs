@@ -424,7 +424,9 @@ namespace GALVETIX.Watch.Objects.Commands
             writer.Write(e.HasValue);
             if (e != null)
             {
-                writer.Write(Convert.ToUInt64(e.Value));
+                writer.Write(Enum.GetUnderlyingType(typeof(T)) == typeof(ulong)
+                    ? Convert.ToUInt64(e.Value)
+                    : unchecked((ulong)Convert.ToInt64(e.Value)));
             }
         }
 
