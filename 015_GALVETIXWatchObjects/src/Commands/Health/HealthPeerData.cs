@@ -179,18 +179,21 @@ namespace GALVETIX.Watch.Objects.Commands.Health
 
             // The source's lock is held while its list is copied, so a concurrent change on that
             // side cannot break the enumeration.
+            List<MainServerInfo> safeCopy = null;
             using (LockManager.Lock(sourceHealth.MainServersLock))
             {
-                List<MainServerInfo> safeCopy = null;
                 if (sourceHealth.MainServers != null)
                 {
                     safeCopy = sourceHealth.MainServers.ToList();
                 }
+            }
 
+            using (LockManager.Lock(MainServersLock))
+            {
                 if (safeCopy == null)
                 {
                     MainServers = null;
-                    // Returning here ends the method while the source lock is released by the
+                    // Returning here ends the method while the own lock is released by the
                     // using block.
                     return;
                 }
@@ -225,7 +228,7 @@ namespace GALVETIX.Watch.Objects.Commands.Health
             if (BuildVersion != null)
             {
                 // All four parts are written, so a Version with unset Build or Revision carries
-                // -1, which the Version constructor rejects when read back.
+                // -1, which Deserialize maps back to a Version with fewer parts.
                 writer.Write(BuildVersion.Major);
                 writer.Write(BuildVersion.Minor);
                 writer.Write(BuildVersion.Build);
@@ -277,7 +280,15 @@ namespace GALVETIX.Watch.Objects.Commands.Health
 
             if (reader.ReadBoolean())
             {
-                BuildVersion = new Version(reader.ReadInt32(), reader.ReadInt32(), reader.ReadInt32(), reader.ReadInt32());
+                var major = reader.ReadInt32();
+                var minor = reader.ReadInt32();
+                var build = reader.ReadInt32();
+                var revision = reader.ReadInt32();
+                BuildVersion = build < 0
+                    ? new Version(major, minor)
+                    : revision < 0
+                        ? new Version(major, minor, build)
+                        : new Version(major, minor, build, revision);
             }
 
             Enabled = reader.ReadBoolean();
