@@ -174,7 +174,8 @@ namespace GALVETIX.Watch.Objects.Commands.MonitoringMap
         public void DeserializeXml(string source)
         {
             XmlNode parentNode = Xml_Helper.LoadXmlDocum(source).FirstChild;
-            Deserialize((XmlElement)parentNode);
+            var subNode = Xml_Helper.FindElement(parentNode, nameof(Region));
+            Deserialize((XmlElement)subNode);
         }
 
         /// <summary>
