@@ -49,11 +49,11 @@ namespace GALVETIX.Watch.Objects.Commands
         }
 
         /// <summary>
-        /// Always writes at index 0 of newData.
+        /// Writes at index offset of newData.
         /// </summary>
         public static void Serialize(byte[] newData, int offset, int m_sessionId)
         {
-            ConverterBinaryLE.WriteInt32(newData, 0, m_sessionId);
+            ConverterBinaryLE.WriteInt32(newData, offset, m_sessionId);
         }
     }
 }
