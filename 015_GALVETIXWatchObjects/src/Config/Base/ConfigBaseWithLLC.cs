@@ -86,10 +86,9 @@ namespace GALVETIX.Watch.Objects.Config.Base
         public override void OnDeserialize(XmlNode node, Version version)
         {
             base.OnDeserialize(node, version);
-            // A missing latitude or longitude is read as 0 rather than null, so an Xml round trip
-            // turns a null coordinate into 0.
-            Latitude = node.GetValueDouble(NameLatitude, 0d);
-            Longitude = node.GetValueDouble(NameLongitude, 0d);
+            // A missing latitude or longitude is read as null, matching the binary round trip.
+            Latitude = string.IsNullOrWhiteSpace(node.GetValueStr(NameLatitude)) ? (double?)null : node.GetValueDouble(NameLatitude, 0d);
+            Longitude = string.IsNullOrWhiteSpace(node.GetValueStr(NameLongitude)) ? (double?)null : node.GetValueDouble(NameLongitude, 0d);
             Color = node.GetValueStr(NameColor);
             // A missing or unreadable Created value falls back to DateTimeEx.MinValue.
             Created = DateTimeEx.DeserializeXml(node.GetValueStr(NameCreated), DateTimeEx.MinValue);
@@ -138,10 +137,9 @@ namespace GALVETIX.Watch.Objects.Config.Base
             if (Color != o.Color && !string.IsNullOrWhiteSpace(Color) && !string.IsNullOrWhiteSpace(o.Color))
                 return false;
 
-            // Times are compared only when both are set. Only this side running later by more than
-            // one second fails: 12:00:02 against 12:00:00 is unequal, but 12:00:00 against
-            // 12:00:02 still passes.
-            if (Created != default(DateTimeEx) && o.Created != default(DateTimeEx) && Created - o.Created > TimeSpan.FromSeconds(1))
+            // Times are compared only when both are set. A difference of more than one second
+            // in either direction fails.
+            if (Created != default(DateTimeEx) && o.Created != default(DateTimeEx) && (Created - o.Created).Duration() > TimeSpan.FromSeconds(1))
                 return false;
 
             return true;
