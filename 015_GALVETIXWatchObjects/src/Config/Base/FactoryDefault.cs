@@ -367,7 +367,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
 
             tc.Guid = max.Guid;
             tc.SystemName = max.Guid.ToString();
-            tc.SiteId = NextHelper.NextMaxSiteVRCorDGW(existedItems, ApplicationTypes.MAX_VoiceGW, 277);
+            tc.SiteId = NextHelper.NextMaxSiteVRCorDGW(existedItems, ApplicationTypes.MAX_DataGW, 277);
             tc.HostName = NextHelper.NextMaxDgw(existedItems.OfType<ConfigCapMaxDgw>()).ToString();
             tc.BaseIP = NextHelper.GetMaxRFSiteMask(IPAddress.Parse(tc.HostName));
             tc.Port = 55000;
