@@ -75,8 +75,9 @@ namespace GALVETIX.Watch.Objects.Config
         /// </summary>
         public void SetItems(IEnumerable<ConfigDataTypeItem> items)
         {
+            List<ConfigDataTypeItem> source = items.ToList();
             m_items.Clear();
-            m_items.AddRange(items);
+            m_items.AddRange(source);
 
             foreach (ConfigDataTypeItem mi in GetMandatoryItems())
                 if (m_items.All(x => x.Protocol != mi.Protocol))
