@@ -548,7 +548,7 @@ namespace GALVETIX.Watch.Objects.Config
             this.SchedulerEnabled = reader.ReadBoolean();
             this.MinutesPastTheHour = reader.ExReadTimeSpan();
             this.TimeOfDayForDayScheduler = reader.ExReadTimeSpan();
-            this.DayForWeekScheduler = (DayOfWeek)reader.ReadInt32();
+            this.DayForWeekScheduler = (DayOfWeek)reader.ExReadNullableInt();
             this.TimeOfDayForWeekScheduler = reader.ExReadTimeSpan();
             this.DayForMonthScheduler = (int)reader.ReadInt32();
             this.TimeOfDayForMonthScheduler = reader.ExReadTimeSpan();
