@@ -138,8 +138,8 @@ namespace GALVETIX.Watch.Objects.Config
         }
 
         /// <summary>
-        /// Removes the aliases whose owner is Guid.Empty, which is the owner that GetNextRadio and
-        /// GetNextGroup give. Aliases owned by a specific system are left in place.
+        /// Removes the aliases owned by a specific system. Aliases whose owner is Guid.Empty, which
+        /// is the owner that GetNextRadio and GetNextGroup give, are left in place.
         /// </summary>
         private void RemoveAllNotSystemWideAliases()
         {
@@ -147,7 +147,7 @@ namespace GALVETIX.Watch.Objects.Config
 
             foreach (var kv in m_config.GroupNames)
             {
-                if (Guid.Empty.Equals(kv.Key.OwnerId))
+                if (!Guid.Empty.Equals(kv.Key.OwnerId))
                 {
                     groups.Add(kv.Key);
                 }
@@ -160,7 +160,7 @@ namespace GALVETIX.Watch.Objects.Config
             var radios = new List<AliasKey>();
             foreach (var kv in m_config.RadioNames)
             {
-                if (Guid.Empty.Equals(kv.Key.OwnerId))
+                if (!Guid.Empty.Equals(kv.Key.OwnerId))
                 {
                     radios.Add(kv.Key);
                 }
@@ -173,7 +173,7 @@ namespace GALVETIX.Watch.Objects.Config
 
         /// <summary>
         /// Clears the generic systems, CapMax systems and remote agents together, then drops the
-        /// aliases with an empty owner.
+        /// aliases owned by a specific system.
         /// </summary>
         public void RemoveAllSystems()
         {
