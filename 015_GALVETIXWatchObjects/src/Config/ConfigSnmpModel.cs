@@ -260,9 +260,9 @@ namespace GALVETIX.Watch.Objects.Config
                 UseVersion3Exclusively);
             L_XmlHelper.TryGetBoolean(rootNode, "AutoStart", out AutoStart, AutoStart);
 
-                // A missing SnmpVersion defaults to "SNMPv1", which must parse as a SnmpVersion1
-                // member name; a name that does not parse throws and stops the whole load.
-                L_XmlHelper.TryGetString(rootNode, "SnmpVersion", out var tmpSnmp, "SNMPv1");
+                // A missing SnmpVersion defaults to SnmpVersion1.One; a stored name that does not
+                // parse as a SnmpVersion1 member throws and stops the whole load.
+                L_XmlHelper.TryGetString(rootNode, "SnmpVersion", out var tmpSnmp, SnmpVersion1.One.ToString());
             SnmpVersion = (SnmpVersion1)Enum.Parse(typeof(SnmpVersion1), tmpSnmp);
 
                 L_XmlHelper.TryGetString(rootNode, "Destination", out var tmp2Str, Destination.ToString());
