@@ -86,22 +86,25 @@ namespace GALVETIX.Watch.Objects.Config.Editor
             Func<ConfigBase, Tn> f,
             Func<Tn, ConfigBase> getC)
         {
-            // The system id, site id and existing peers are read once, here, so peers added
-            // through this collection later are not in the list handed to CreateCapMaxPeer.
-            MototrboTree.GetAllPeers(
-                siteNode,
-                x => (getC(x) as ConfigCapMax)?.Guid,
-                x => (int?)(getC(x) as ConfigCapMaxElement)?.SiteId,
-                x => getC(x) is ConfigCapMaxPeer,
-                out var sysId,
-                out var siteId,
-                out var peersNodes);
-
-            var peers = peersNodes.Select(getC).OfType<ConfigCapMaxPeer>().ToList();
-
+            // The system id, site id and existing peers are read on each creation, so peers added
+            // through this collection earlier are in the list handed to CreateCapMaxPeer.
             return new EditorCollection<Tn, ConfigCapMaxPeer>(
                 siteNode,
-                (e, o) => { return FactoryDefault.CreateCapMaxPeer((ConfigCapMaxElement)getC(siteNode.Data), peers); },
+                (e, o) =>
+                {
+                    MototrboTree.GetAllPeers(
+                        siteNode,
+                        x => (getC(x) as ConfigCapMax)?.Guid,
+                        x => (int?)(getC(x) as ConfigCapMaxElement)?.SiteId,
+                        x => getC(x) is ConfigCapMaxPeer,
+                        out var sysId,
+                        out var siteId,
+                        out var peersNodes);
+
+                    var peers = peersNodes.Select(getC).OfType<ConfigCapMaxPeer>().ToList();
+
+                    return FactoryDefault.CreateCapMaxPeer((ConfigCapMaxElement)getC(siteNode.Data), peers);
+                },
                 FactoryDefault.LicenseCheckCapMaxPeer,
                 r => { },
                 f,
