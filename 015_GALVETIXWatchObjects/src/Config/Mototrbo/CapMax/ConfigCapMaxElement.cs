@@ -265,7 +265,7 @@ namespace GALVETIX.Watch.Objects.Config.Mototrbo.CapMax
             HostName = L_XmlHelper.GetAttributeValue(node, "HostName");
             BaseIP = IPAddress.Parse(L_XmlHelper.GetAttributeValue(node, "BaseIP", "0.0.0.0"));
             Port = int.Parse(L_XmlHelper.GetAttributeValue(node, "Port", Port.ToString()));
-            SystemType = (EngineMirroredObjects.ApplicationTypes)Convert.ToByte(L_XmlHelper.GetAttributeValue(node, "SystemType", EngineMirroredObjects.ApplicationTypes.Unknown.ToString()));
+            SystemType = (EngineMirroredObjects.ApplicationTypes)Convert.ToByte(L_XmlHelper.GetAttributeValue(node, "SystemType", ((byte)EngineMirroredObjects.ApplicationTypes.Unknown).ToString()));
             SystemName = L_XmlHelper.GetAttributeValue(node, "SystemName");
             SiteId = Convert.ToUInt32(L_XmlHelper.GetAttributeValue(node, "SiteId", SiteId.ToString()));
 
