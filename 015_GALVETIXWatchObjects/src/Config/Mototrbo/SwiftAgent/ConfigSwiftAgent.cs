@@ -223,9 +223,8 @@ namespace GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent
 		}
 
 		/// <summary>
-		/// The minor-version reader runs first. After it, every field is read again from the same
-		/// node and the same fields are overwritten. For Minor 1 this re-read replaces the
-		/// MaintenanceModeEndTime from FromBinary with the DeserializeXml result.
+		/// The minor-version reader reads every field from the node. The fields are not read
+		/// again after it, so the MaintenanceModeEndTime from FromBinary is kept for Minor 1.
 		/// </summary>
 		private void DeserializeV1(XmlNode node, Version version)
 		{
@@ -240,22 +239,6 @@ namespace GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent
 				default:
 					throw new ArgumentException ( string.Format ( Resources.exc_unknownConfFile, nameof ( GetType ) ) );
 			}
-
-			base.OnDeserialize ( node, version );
-
-			RadioID = Xml_Helper.GetSimpleValueInt ( node, "RadioID", RadioID );
-			VoicePort = Xml_Helper.GetSimpleValueInt ( node, "VoicePort", VoicePort );
-			IgnoreVoiceData = Xml_Helper.GetSimpleValueBool ( node, "IgnoreVoiceData", IgnoreVoiceData );
-			Pins = Xml_Helper.GetListXmlObjects<LogicPinInfo> ( node, "Pins" );
-			LocalPort = Xml_Helper.GetSimpleValueInt ( node, "LocalPort", LocalPort );
-			LocalVoicePort = Xml_Helper.GetSimpleValueInt ( node, "LocalVoicePort", LocalVoicePort );
-			AudioCodecId = Xml_Helper.GetSimpleValueUShort ( node, "AudioCodecId", AudioCodecId );
-
-
-			InboundRegions = Region.CreateList(node, "InboundRegions");
-			OutboundRegions = Region.CreateList(node, "OutboundRegions");
-
-			MaintenanceModeEndTime = DateTimeEx.DeserializeXml(Xml_Helper.GetValueStr(node, "MaintenanceModeEndTime")); 
 		}
 
 		private void DeserializeV1_0 ( XmlNode node, Version version )
