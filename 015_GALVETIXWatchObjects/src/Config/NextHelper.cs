@@ -320,11 +320,13 @@ namespace GALVETIX.Watch.Objects.Config
                 return retVal;
             }
             // Only the last element's hostname is the starting point, not the highest one. If it
-            // does not parse, retVal becomes null and IncrementIPAddress throws.
+            // does not parse, the default address is returned.
             string hostname = items.LastOrDefault()?.HostName;
             if (hostname == null)
                 return retVal;
-            IPAddress.TryParse(hostname, out retVal);
+            if (!IPAddress.TryParse(hostname, out IPAddress parsed))
+                return retVal;
+            retVal = parsed;
 
             //need calc
             for (int i = 0; i < 256; i++)
@@ -350,7 +352,9 @@ namespace GALVETIX.Watch.Objects.Config
             string hostname = items.LastOrDefault()?.HostName;
             if (hostname == null)
                 return retVal;
-            IPAddress.TryParse(hostname, out retVal);
+            if (!IPAddress.TryParse(hostname, out IPAddress parsed))
+                return retVal;
+            retVal = parsed;
 
             //need calc
             for (int i = 0; i < 256; i++)
@@ -377,7 +381,9 @@ namespace GALVETIX.Watch.Objects.Config
             string hostname = items.LastOrDefault()?.HostName;
             if (hostname == null)
                 return retVal;
-            IPAddress.TryParse(hostname, out retVal);
+            if (!IPAddress.TryParse(hostname, out IPAddress parsed))
+                return retVal;
+            retVal = parsed;
 
             //need calc
             for (int i = 0; i < 256; i++)
