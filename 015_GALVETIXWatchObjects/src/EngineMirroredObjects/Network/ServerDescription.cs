@@ -58,7 +58,13 @@ namespace GALVETIX.Watch.Objects.EngineMirroredObjects.Network
       m_serverType = (ServerTypes)(byte)reader.ReadInt32();
       // Major is one byte and the other parts are 16-bit, so version parts above those ranges do
       // not survive Serialize.
-      m_serverVersion = new Version(reader.ReadByte(), reader.ReadInt16(), reader.ReadInt16(), reader.ReadInt16());
+      int major = reader.ReadByte();
+      int minor = reader.ReadInt16();
+      int build = reader.ReadInt16();
+      int revision = reader.ReadInt16();
+      m_serverVersion = build < 0 ? new Version(major, minor)
+        : revision < 0 ? new Version(major, minor, build)
+        : new Version(major, minor, build, revision);
       m_commandPort = reader.ReadInt32();
       m_voicePort = reader.ReadInt32();
       m_encryptData = reader.ReadBoolean();
