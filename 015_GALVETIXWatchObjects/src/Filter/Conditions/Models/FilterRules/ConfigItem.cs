@@ -44,9 +44,9 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules
 
         public override void Deserialize(System.IO.BinaryReader reader)
         {
-            // The value is only read to move the stream forward; Create(BinaryReader) has already
-            // used its copy.
-            ConfigItemType objType = (ConfigItemType)reader.ReadInt32();
+            // The type tag written by Serialize is read back here, so CreateCopy round-trips;
+            // Create(BinaryReader) only peeks at it.
+            reader.ReadInt32();
             base.Deserialize(reader);
         }
 
@@ -71,12 +71,19 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules
 
         public static ConfigItem Create(System.IO.BinaryReader br)
         {
-            switch ((ConfigItemType)br.ReadInt32())
+            // The tag is peeked and the stream moved back, because Deserialize reads it again.
+            ConfigItemType objType = (ConfigItemType)br.ReadInt32();
+            br.BaseStream.Position -= sizeof(int);
+            switch (objType)
             {
                 case ConfigItemType.Action:
                     return new ConfigItemAction(br);
                 case ConfigItemType.Null:
-                    return new ConfigItemNull();
+                {
+                    ConfigItem nullItem = new ConfigItemNull();
+                    nullItem.Deserialize(br);
+                    return nullItem;
+                }
                 case ConfigItemType.Unset:
                 default:
                     throw new InvalidOperationException();
