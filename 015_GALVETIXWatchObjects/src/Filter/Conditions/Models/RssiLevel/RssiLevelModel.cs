@@ -97,13 +97,14 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.RssiLevel
             if (Scale != other.Scale) return false;          
 
             // Only the fields that matter for the scale are compared. Range and BadAndGood use the
-            // bounds, OnlyBad uses Value, and any other scale is equal once Type and Scale match.
+            // bounds, OnlyBad and OnlyGood use Value, and any other scale is equal once Type and Scale match.
             switch (Scale)
             {
                 case FilterLevelScale.Range:
                 case FilterLevelScale.BadAndGood:
                     return ValueMin.Equals(other.ValueMin) && ValueMax.Equals(other.ValueMax);
                 case FilterLevelScale.OnlyBad:
+                case FilterLevelScale.OnlyGood:
                     return Value.Equals(other.Value);
                 default:
                     return true;
