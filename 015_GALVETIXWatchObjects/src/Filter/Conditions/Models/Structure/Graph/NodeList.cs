@@ -23,8 +23,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Structure.Graph
 		{
 			foreach (var node in Items)
 			{
-				// Calls Equals on the stored value, so a node whose Value is null throws here.
-				if (node.Value.Equals(value))
+				// Skips empty slots; a node whose Value is null matches only a null value.
+				if (node != null && object.Equals(node.Value, value))
 					return node;
 			}
 			return null;
