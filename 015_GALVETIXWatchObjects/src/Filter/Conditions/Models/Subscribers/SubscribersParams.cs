@@ -297,15 +297,16 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers
 				case SubscriberType.Tags:
 					if (SelectedTagIds == null || !SelectedTagIds.Any())
 						return true;
-					// Only the first id is checked, because this loop returns on its first pass.
+					// Every id is checked until one matches.
 					foreach (var subscriberId in subscriberIds)
 					{
 						var radioTags = radios?.FirstOrDefault(el => el.Id == subscriberId)?.Tags;
 						if (radioTags == null)
-							return false;
+							continue;
 
 						// The radio must carry every selected tag, not just one.
-						return SelectedTagIds.All(selectedTagId => radioTags.Contains(selectedTagId));
+						if (SelectedTagIds.All(selectedTagId => radioTags.Contains(selectedTagId)))
+							return true;
 					}
 
 					break;
