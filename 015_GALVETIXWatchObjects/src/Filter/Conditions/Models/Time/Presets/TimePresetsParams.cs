@@ -294,9 +294,9 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
                     var currentMonth = new DateTimeEx(dateTime.LocalDateTime.Year, dateTime.LocalDateTime.Month, 1, DateTimeExKind.Local);
 
                     var previousMonthBegin = currentMonth.AddMonths(-1);
-                    // The end is the first day of the previous month, not its end of day. For
-                    // example, any day in March gives 1 Feb to 29 Feb or 28 Feb at their start.
-                    var previousMonthEnd = currentMonth.AddDays(-1);
+                    // The end is the last day of the previous month at its end of day. For
+                    // example, any day in March gives 1 Feb to the end of 29 Feb or 28 Feb.
+                    var previousMonthEnd = currentMonth.AddDays(-1).EndOfDay();
 
                     return Tuple.Create(previousMonthBegin, previousMonthEnd);
                 case RelativeTimePreset.PreviousWeek:
