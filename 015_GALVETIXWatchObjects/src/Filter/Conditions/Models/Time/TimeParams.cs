@@ -121,7 +121,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
           return m_preset.Timeframe;
       }
 
-      // Thrown for AllTime and Default, so ToString throws for AllTime.
+      // Thrown for AllTime and Default; ToString returns before calling it for those.
       throw new InvalidOperationException();
     }
 
@@ -146,8 +146,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
           res += m_preset.ToString();
           break;
         case TimeParamsType.AllTime:
-          res += "All Time";
-          break;
+          return "All Time";
         case TimeParamsType.RealTimePresets:
           res += m_preset.ToString();
           break;
