@@ -117,7 +117,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
 
         // A single date gives a period from the parsed instant to 23:59:59 of its local day, so a
         // date with no time gives the whole day.
-        if (DateTimeEx.TryParse(str, out dateTime)) {
+        if (DateTimeEx.TryParse(str, format, DateTimeStyles.None, out dateTime)) {
           return new Period(dateTime, dateTime.EndOfDay());
         }
       }
@@ -164,7 +164,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Utils {
       if (Begin.LocalDateTime.Date != End.LocalDateTime.Date) {
         return Begin.ToString(formatString) + " - " + End.ToString(formatString);
       }
-      return Begin.ToString(formatString) + " " + Begin.LocalDateTime.TimeOfDay.ToString(formatString) + " - " + End.LocalDateTime.TimeOfDay.ToString(formatString);
+      return Begin.ToString(formatString) + " " + Begin.LocalDateTime.ToLongTimeString() + " - " + End.LocalDateTime.ToLongTimeString();
     }
 
     public virtual string ToString(IFormatProvider format) {
