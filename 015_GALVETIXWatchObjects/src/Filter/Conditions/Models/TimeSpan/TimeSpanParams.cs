@@ -68,7 +68,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.TimeSpan
 
 		public override void ResetValues()
 		{
-			TimeSpan = TimeSpan;
+			// Back to the 5 seconds a filter starts with, which ThresholdVm and GetInfo treat as unset.
+			TimeSpan = System.TimeSpan.FromSeconds(5);
 		}
 
 		public override void OnSerialize (XmlNode node)
