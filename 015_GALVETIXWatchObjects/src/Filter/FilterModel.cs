@@ -150,8 +150,7 @@ namespace GALVETIX.Watch.Objects.Filter
         /// <summary>
         /// Despite the name, only the time params are copied with CreateCopy. Every other condition
         /// is shared by reference with the source, so editing one of them through the copy also
-        /// changes the source. ShowRcm, CategoryIM, Statuses, Priorities and OwnerUsers are not
-        /// taken from the source and keep the fresh defaults from the (name, id) constructor.
+        /// changes the source.
         /// </summary>
         public static FilterModel CopyDeepOnlyTimeParameters(FilterModel source)
         {
@@ -179,7 +178,12 @@ namespace GALVETIX.Watch.Objects.Filter
                 m_rssiLevel = source.m_rssiLevel,
                 m_acVoltageModel = source.m_acVoltageModel,
                 m_statusEventsParams = source.m_statusEventsParams,
-                m_statusesSlaParams = source.m_statusesSlaParams
+                m_statusesSlaParams = source.m_statusesSlaParams,
+                m_showRcmParams = source.m_showRcmParams,
+                m_categoryIMParams = source.m_categoryIMParams,
+                m_statusesParams = source.m_statusesParams,
+                m_prioritiesParams = source.m_prioritiesParams,
+                m_ownerUsersParams = source.m_ownerUsersParams
             };
         }
 
@@ -434,13 +438,13 @@ namespace GALVETIX.Watch.Objects.Filter
                     // is the one re-enabled.
                     if (m_filterStates.ContainsKey(model) == false)
                         m_filterStates.Add(model, model.IsEnabled);
-                    else
+                    else if (model.IsEnabled)
                     { m_filterStates[model] = model.IsEnabled; }
                     model.IsEnabled = isEnabled;
                 }
 
             }
-            else { RestoreModels(m_filterStates); }
+            else { RestoreModels(m_filterStates); m_filterStates.Clear(); }
 
         }
         /// <summary>
