@@ -68,9 +68,9 @@ public class FilterSelectorModel : ISerializableObject
 
     public static FilterSelectorModel Copy(FilterSelectorModel source)
     {
-        // This query is lazy: Single and the constructor each run it again, so every filter is
-        // copied more than once and the selected item is found by Id, not by reference.
-        var items  = source.Filters.Select(FilterModel.CopyDeepOnlyTimeParameters);
+        // Each filter is copied once into a list; the selected item is found by Id, not by
+        // reference.
+        var items  = source.Filters.Select(FilterModel.CopyDeepOnlyTimeParameters).ToList();
         // Throws if the source has no selection or if copied filters share the selected Id.
         var select =  items.Single(x => x.Id == source.SelectedFilter.Id);
         return new FilterSelectorModel(items, select);
