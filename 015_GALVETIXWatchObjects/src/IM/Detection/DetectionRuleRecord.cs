@@ -343,6 +343,7 @@ namespace GALVETIX.Watch.Objects.IM.Detection {
         CreationPreset = CreationPreset,
         EditPreset = EditPreset,
         ClosePreset = ClosePreset,
+        DefaultType = DefaultType,
       };
     }
 
