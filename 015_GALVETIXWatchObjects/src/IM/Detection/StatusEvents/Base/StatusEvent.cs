@@ -7,8 +7,8 @@ using GALVETIX.Watch.Objects.Config;
 namespace GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base
 {
     /// <summary>
-    /// Root of all status events. The binary layout begins with the type number, which only
-    /// GenerateFromBinary reads; each Deserialize starts after it.
+    /// Root of all status events. The binary layout begins with the type number, which
+    /// GenerateFromBinary and Copy read; each Deserialize starts after it.
     /// </summary>
     public abstract class StatusEvent
     {
@@ -43,14 +43,14 @@ namespace GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base
 
         /// <summary>
         /// Copies by a binary round trip, so T must be the concrete type matching this event, or
-        /// its reads misalign. The type number written first is not read back here.
+        /// its reads misalign. The type number written first is skipped before Deserialize.
         /// </summary>
         public T Copy<T>() where T: StatusEvent, new()
         {
             T result = new T();
             using (MemoryStream stream = new MemoryStream())
             {
-                using (BinaryWriter writer = new BinaryWriter(stream))
+                using (BinaryWriter writer = new BinaryWriter(stream, System.Text.Encoding.UTF8, true))
                 {
                     Serialize(writer);
                 }
@@ -58,6 +58,7 @@ namespace GALVETIX.Watch.Objects.IM.Detection.StatusEvents.Base
 
                 using (BinaryReader reader = new BinaryReader(stream))
                 {
+                    reader.ReadInt32();
                     result.Deserialize(reader);
                 }
             }
