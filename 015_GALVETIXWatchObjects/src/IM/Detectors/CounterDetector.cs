@@ -103,9 +103,10 @@ namespace GALVETIX.Watch.Objects.IM.Detectors
           if (currList.Count < Settings.MaxCountEmergence) return;
 
           // The record is built from the latest event, then its Events list is replaced by the
-          // live history list, so the incident shares that list.
+          // history list, which the incident takes over and which leaves the history.
           var newIncident = GenerateRecord(currList.OrderBy(el=>el.DateTime).Last());
           newIncident.Events = currList;
+          m_eventHistoryList.Remove(hash);
 
           m_currentIncidents[hash] = newIncident;
 
