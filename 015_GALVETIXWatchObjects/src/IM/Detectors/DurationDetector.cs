@@ -101,12 +101,19 @@ namespace GALVETIX.Watch.Objects.IM.Detectors
               Interval = (int)Settings.PeriodOfEmergence.TotalMilliseconds
             };
             var hashCopy = hash;
-            t.Elapsed += (s, e) => MyTimerOnTick(s, e, hashCopy);
+            var eventCopy = statusEvent;
+            t.Elapsed += (s, e) =>
+            {
+              if (m_eventHistoryList.TryGetValue(hashCopy, out var current) && ReferenceEquals(current, eventCopy))
+                MyTimerOnTick(s, e, hashCopy);
+              else
+                t.Dispose();
+            };
             t.Start();
           }
 
-          // A Stop before the timer elapses removes the entry, so the timer later finds nothing
-          // and fires no incident.
+          // A Stop before the timer elapses removes the entry, so the timer later no longer finds
+          // its own entry and fires no incident.
           if (stop && m_eventHistoryList.ContainsKey(hash))
             m_eventHistoryList.TryRemove(hash, out statusEvent);
         }
