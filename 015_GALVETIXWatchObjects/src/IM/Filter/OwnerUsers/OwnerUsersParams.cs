@@ -85,9 +85,10 @@ namespace GALVETIX.Watch.Objects.IM.Filter.OwnerUsers
             }
 
             var all = IsEnabled == obj.IsEnabled && IncludeNotAssigned == obj.IncludeNotAssigned;
-            // Checks only that every own login is in the other list, not the reverse; e.g. [a]
-            // equals [a, b], so the result can depend on which side Equals is called on.
-            return UserLoginList.Aggregate(all, (current, userLogin) => current && obj.UserLoginList.Contains(userLogin));
+            // Checks that every own login is in the other list and every other login is in the
+            // own list, so the result does not depend on which side Equals is called on.
+            return UserLoginList.Aggregate(all, (current, userLogin) => current && obj.UserLoginList.Contains(userLogin))
+                   && obj.UserLoginList.All(userLogin => UserLoginList.Contains(userLogin));
         }
 
         #endregion
