@@ -32,7 +32,7 @@ namespace GALVETIX.Watch.Objects.IM.Filter.OwnerUsers
 
         public OwnerUsersParams(OwnerUsersParams source)
         {
-            // Unlike PrioritiesParams, the copy constructor also takes IsEnabled from the source.
+            // Like PrioritiesParams, the copy constructor also takes IsEnabled from the source.
             UserLoginList = new List<String>(source.UserLoginList);
             IncludeNotAssigned = source.IncludeNotAssigned;
             IsEnabled = source.IsEnabled;

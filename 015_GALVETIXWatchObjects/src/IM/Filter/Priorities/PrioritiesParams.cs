@@ -38,8 +38,8 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Priorities
 
         public PrioritiesParams(PrioritiesParams source)
         {
-            // Copies only the list into a new instance; IsEnabled is not taken from the source, so
-            // a copy keeps the default value instead of the source's state.
+            // Copies the enabled state and the list into a new instance.
+            IsEnabled = source.IsEnabled;
             Priorities = new List<IncidentPriority>(source.Priorities);
         }
 
