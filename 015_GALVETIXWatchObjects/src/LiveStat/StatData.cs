@@ -72,11 +72,12 @@ namespace GALVETIX.Watch.Objects.LiveStat
 
 		public double GetChannelsUsageInPercents()
 		{
-			// A zero span or no channels returns 0, so neither formula ever divides by zero.
-			if (Math.Abs(m_timeSpan.TotalMilliseconds) < 1 || ChannelsCount == 0)
+			// A zero span, no channels or no online channel time returns 0, so neither formula ever divides by zero.
+			double onlineDuration = m_timeSpan.TotalMilliseconds * ChannelsCount - ChannelsOfflineDuration.TotalMilliseconds;
+			if (Math.Abs(m_timeSpan.TotalMilliseconds) < 1 || ChannelsCount == 0 || Math.Abs(onlineDuration) < 1)
 				return 0;
 			else
-				return 100d * ChannelsUsageDuration / (m_timeSpan.TotalMilliseconds * ChannelsCount - ChannelsOfflineDuration.TotalMilliseconds);
+				return 100d * ChannelsUsageDuration / onlineDuration;
 		}
 
 		public double GetChannelsOfflineInPercents()
@@ -158,9 +159,8 @@ namespace GALVETIX.Watch.Objects.LiveStat
 
 			if (GetChannelsUsageInPercents() > 100)
 			{
-				// The span is cast to int before multiplying, so fractional milliseconds are
-				// dropped and a large product can overflow.
-				ChannelsUsageDuration = (int)m_timeSpan.TotalMilliseconds * ChannelsCount;
+				// Usage is reduced to the channel time left after offline time.
+				ChannelsUsageDuration = (int)(m_timeSpan.TotalMilliseconds * ChannelsCount - ChannelsOfflineDuration.TotalMilliseconds);
 			}
 		}
 
