@@ -21,7 +21,7 @@ namespace GALVETIX.Watch.Objects.LiveStat
 				// the start of the window.
 				var calcTime = DateTimeEx.Now - span;
 				var totalCallCount = 0;
-				var totalDuration = 0;
+				long totalDuration = 0;
 				var totalChannelsCount = 0;
 				var discTime = TimeSpan.Zero;
 				var discCount = 0;
@@ -32,8 +32,8 @@ namespace GALVETIX.Watch.Objects.LiveStat
 					var stat = item(span);
 
 					totalCallCount += stat.CallsCount;
-					// Plain int sum of milliseconds; for example, 30 channels busy for 24 hours
-					// gives 2,592,000,000, which exceeds int.MaxValue and wraps around.
+					// Sum of milliseconds kept as long; for example, 30 channels busy for 24 hours
+					// gives 2,592,000,000, which exceeds int.MaxValue, so it is capped when passed on.
 					totalDuration += stat.ChannelsUsageDuration;
 					totalChannelsCount += stat.ChannelsCount;
 					discTime += stat.ChannelsOfflineDuration;
@@ -46,7 +46,7 @@ namespace GALVETIX.Watch.Objects.LiveStat
 				return new StatData(
 					span,
 					calcTime,
-					totalChannelsCount, discTime, discCount, totalCallCount, totalDuration);
+					totalChannelsCount, discTime, discCount, totalCallCount, (int)Math.Min(totalDuration, int.MaxValue));
 			}
 		}
 
