@@ -111,9 +111,8 @@ namespace GALVETIX.Watch.Objects
             if (value != m_finish)
             {
                m_finish = value;
-               // Finish is only assigned from Duration. Setting Duration back to null would reach
-               // here with no value, and Value would throw.
-               End = new Front(Slope.Trailing, m_finish.Value);
+               // Finish is only assigned from Duration. Setting Duration back to null clears End.
+               End = m_finish.HasValue ? new Front(Slope.Trailing, m_finish.Value) : null;
                OnPropertyChanged(nameof(Finish));
             }
          }
@@ -392,7 +391,7 @@ namespace GALVETIX.Watch.Objects
          string end = Finish.HasValue ? Finish.Value.ToString("O") : "Not finished yet";
          sb.AppendLine("Finish: " + end);
          sb.AppendLine("Protocol: " + Protocol.ToString());
-         sb.AppendLine("SlotId: " + SlotId.ToString());
+         sb.AppendLine("SlotId: " + (Key.ChannelKey.Slot.HasValue ? SlotId.ToString() : "Null"));
          sb.AppendLine("SequenceNumber: " + SequenceNumber.ToString());
          string rssi = AvgRssi.HasValue ? AvgRssi.Value.ToString() : "Null";
          sb.AppendLine("AvgRssi: " + rssi);
@@ -542,10 +541,10 @@ namespace GALVETIX.Watch.Objects
          this.ProtocolSubType = src.ProtocolSubType;
          this.IsGroup = src.IsGroup;
          this.AvgRssi = src.AvgRssi;
-         // The backing fields are assigned directly, so Finish and End are not recomputed and no
-         // Duration or Finish notification is raised. The End front keeps its previous value.
-         this.m_duration = src.m_duration;
-         this.m_finish = src.m_finish;
+         // Duration and Finish are assigned through their setters, so End is rebuilt and the
+         // change notifications are raised.
+         this.Duration = src.Duration;
+         this.Finish = src.Finish;
          this.FrameCount = src.FrameCount;
 
          if (src.Data == null)
