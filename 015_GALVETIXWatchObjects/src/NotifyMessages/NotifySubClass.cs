@@ -262,7 +262,7 @@ namespace GALVETIX.Watch.Objects.NotifyMessages
         /// <summary>
         /// Other report type = NSC_GPS_TriggeredLocationStartAnswerFailure
         /// </summary>
-        [LocalizableDescription("NSC_GPS_TriggeredLocationStopAnswerFailure", typeof(Properties.Resources))]
+        [LocalizableDescription("NSC_GPS_TriggeredLocationStartAnswerFailure", typeof(Properties.Resources))]
         GPS_TriggeredLocationStartAnswerFailure = 206,
 
         /// <summary>
