@@ -348,7 +348,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data
             {
                 if (Health?.HealthClientConnectionStatus == ConnectionStatus.Connected)
                 {
-                    if (Health?.IsRedundant ?? false)
+                    if ((Health?.IsRedundant ?? false) && Health.IsWorking)
                     {
                         ViewStates.Add(ViewState.Connected);
                     }
