@@ -100,9 +100,8 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
             {
                 unchecked
                 {
-                    // Mixes the login into the hash even when equality ignores it, so equal
-                    // entries with different logins can hash differently.
-                    return (!ReferenceEquals(obj.Params, null) ? (obj.Params.HostName != null ? obj.Params.HostName.GetHashCode() : 0) * 397 ^ obj.Params.Port : 0) ^ (obj.Login != null ? obj.Login.GetHashCode() : 0);
+                    // Uses the login only when Params is null, the same way equality does.
+                    return !ReferenceEquals(obj.Params, null) ? (obj.Params.HostName != null ? obj.Params.HostName.GetHashCode() : 0) * 397 ^ obj.Params.Port : (obj.Login != null ? obj.Login.GetHashCode() : 0);
                 }
             }
         }
