@@ -64,11 +64,11 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         {
             unchecked
             {
-                // Throws if HostName or User is null, as after reading a stream that held null for
-                // them.
-                int hashCode = HostName.GetHashCode();
+                // A null HostName or User, as after reading a stream that held null for
+                // them, hashes as zero.
+                int hashCode = HostName?.GetHashCode() ?? 0;
                 hashCode = (hashCode * 397) ^ Port;
-                hashCode = (hashCode * 397) ^ User.GetHashCode();
+                hashCode = (hashCode * 397) ^ (User?.GetHashCode() ?? 0);
                 return hashCode;
             }
         }
