@@ -52,7 +52,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo
       new StateInfo
       {
         Name = name,
-        ClientStatus = peer.Connected ? ConnectionStatus.Disconnected : ConnectionStatus.Unknown,
+        ClientStatus = peer.Connected ? ConnectionStatus.Unknown : ConnectionStatus.Disconnected,
         IsLicensed = isLicensed,
         Message = message,
         Latitude = latitude,
