@@ -9,7 +9,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus
 	/// <summary>
 	/// Signal-strength reading for one repeater time slot, identified by Key.
 	/// </summary>
-	public class RSSINoiseRecord : ISerializableObject
+	public class RSSINoiseRecord : ISerializableObject, INotifyPropertyChanged
 	{
 		public RSSINoiseRecord()
 		{
