@@ -16,7 +16,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus
     /// </summary>
     public class RadioStatusSystemSnapshot : ISerializableObject
     {
-        public WatchKey Wid { get; }
+        public WatchKey Wid { get; private set; }
 
         public Guid SystemId { get; private set; }
 
@@ -87,7 +87,9 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus
         /// </summary>
         public void Deserialize(BinaryReader reader)
         {
-            Wid.Deserialize(reader);
+            var wid = new WatchKey();
+            wid.Deserialize(reader);
+            Wid = wid;
             SystemId = new Guid(reader.ReadBytes(16));
             var count = reader.ReadInt32();
             for (var i = 0; i < count; i++)
