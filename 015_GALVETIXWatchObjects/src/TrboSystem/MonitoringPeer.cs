@@ -897,6 +897,8 @@ namespace GALVETIX.Watch.Objects.TrboSystem
 
 		public MonitoringPeer(MonitoringPeer source)
 		{
+			this.Wid = source.Wid;
+			this.DisplayName = source.DisplayName;
 			Update(source);
 		}
 
