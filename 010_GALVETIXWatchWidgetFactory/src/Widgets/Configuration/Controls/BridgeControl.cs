@@ -278,9 +278,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
                      {
                         case CapMax capMax:
                            // A CapMax system matches if any of its Tcs entries has this host and
-                           // port. A Tcs entry with no port counts as port 0.
+                           // port. A Tcs entry with no port counts as the default port 50015.
                            if (capMax.Tcs != null)
-                              tc.AddRange(capMax.Tcs.Select(y => (y.Hostname, y.Port.GetValueOrDefault())));
+                              tc.AddRange(capMax.Tcs.Select(y => (y.Hostname, y.Port ?? 50015)));
                            break;
                         case Generic generic:
                            tc.Add((generic.Hostname, generic.Port));
@@ -333,7 +333,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
                         // For CapMax, a disabled system is reported before any endpoint problem.
                         if (!capMax.Used) LinkStatus = LinkStatus.Warning_SystemDisabled;
                         else if (capMax.Tcs != null && capMax.Tcs.All(x =>
-                                    x.Hostname != Hostname || !x.Port.Equals(Port)))
+                                    x.Hostname != Hostname || (x.Port ?? 50015) != Port))
                            LinkStatus = LinkStatus.Error_Endpoint;
                         else if (capMax.DataGws == null || capMax.DataGws.Count == 0 ||
                                  capMax.DataGws.Count < 2 && !capMax.DataGws[0].Used)
