@@ -207,7 +207,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
         private void ResetCmdExec(object obj)
         {
             // Reset discards unsaved form edits by re-initialising both models from the configs
-            // last loaded from the server. Before any load, both configs are still null.
+            // last loaded from the server. Before any load there is nothing to reset to.
+            if (ConfigEmail == null || ConfigEmailIncoming == null)
+                return;
             SettingsModel.Init(ConfigEmail);
             IncomingSettingsModel.Init(ConfigEmailIncoming);
 
@@ -649,6 +651,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
         {
             // FromUiToModel is called with false here and with true for the test actions. The
             // saved request carries only the incoming config, leaving the outgoing one unset.
+            if (IncomingSettingsModel.ConfigEmailIncoming == null)
+                return;
             IncomingSettingsModel.FromUiToModel(false);
             EmailSettingsEditRequest request = new EmailSettingsEditRequest()
                                                {
@@ -662,6 +666,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
         {
             // Saving the outgoing side sends only ConfigEmail. The response is ignored, so a
             // failed save is not reported.
+            if (SettingsModel.ConfigEmail == null)
+                return;
             SettingsModel.FromUiToModel(false);
             EmailSettingsEditRequest request = new EmailSettingsEditRequest()
                                                {
