@@ -105,16 +105,21 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.MouseActions
         {
             // A separate token source, not the command's token, so that CancelCmd can abort a
             // pending SetLocation.
-            m_applyCancellationTokenSource = new CancellationTokenSource();
+            var cts = new CancellationTokenSource();
+            m_applyCancellationTokenSource = cts;
             try
             {
-                await Object.Object.SetLocation(m_currentGeo.Latitude, m_currentGeo.Longitude, m_applyCancellationTokenSource.Token);
+                await Object.Object.SetLocation(m_currentGeo.Latitude, m_currentGeo.Longitude, cts.Token);
+                if (cts.IsCancellationRequested)
+                {
+                    return null;
+                }
                 // Local state is updated only after the server call succeeds; on failure the
                 // editing position stays shown and the error is reported instead.
                 Object.EditingGeoPoint = null;
                 Object.Object.State.Latitude = m_currentGeo.Latitude;
                 Object.Object.State.Longitude = m_currentGeo.Longitude;
-                m_applyCancellationTokenSource.Dispose();
+                cts.Dispose();
                 m_applyCancellationTokenSource = null;
                 // Clearing Object deactivates the action and unsubscribes from server state before
                 // Finished is raised.
@@ -124,6 +129,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.MouseActions
                 ErrorMessage = null;
                 ErrorTitle = null;
                 OnFinished(EventArgs.Empty);
+            }
+            catch (OperationCanceledException) when (cts.IsCancellationRequested)
+            {
+                return null;
             }
             catch (Exception ex)
             {
