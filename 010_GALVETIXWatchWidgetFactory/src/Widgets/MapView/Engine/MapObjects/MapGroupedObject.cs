@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -51,7 +52,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects
             // The handler reacts to GroupGlyphSize but resizes the existing viewbox from
             // GlyphSize. Either way Changed is set, so GetContent builds a new viewbox at
             // GroupGlyphSize on the next draw.
-            MapConfig.PropertyChanged += (sender, args) =>
+            PropertyChangedEventManager.AddHandler(MapConfig, (sender, args) =>
             {
                 if (args.PropertyName.Equals(nameof(MapConfig.GroupGlyphSize)))
                 {
@@ -64,7 +65,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects
 
                     Changed = true;
                 }
-            };
+            }, nameof(MapConfig.GroupGlyphSize));
             m_objects.CollectionChanged += (sender, args) => { Changed = true; };
         }
 
