@@ -41,15 +41,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Engine.MapObjects.Regions
             // Minimum draw size is one and a half glyph widths, truncated to int; a 16 px glyph
             // gives 24.
             MinDrawSize = (int) (m_mapConfig.GlyphSize.ToSize().Width * 1.5);
-            // Keeps MinDrawSize in step when the glyph size changes. The handler captures this
-            // region, so the config keeps it reachable for as long as the config lives.
-            m_mapConfig.PropertyChanged += (sender, args) =>
+            // Keeps MinDrawSize in step when the glyph size changes. The handler is held weakly,
+            // so the config does not keep this region alive.
+            PropertyChangedEventManager.AddHandler(m_mapConfig, (sender, args) =>
             {
                 if (args.PropertyName == nameof(MapConfig.GlyphSize))
                 {
                     MinDrawSize = (int) (m_mapConfig.GlyphSize.ToSize().Width * 1.5);
                 }
-            };
+            }, nameof(MapConfig.GlyphSize));
         }
 
         /// <summary>
