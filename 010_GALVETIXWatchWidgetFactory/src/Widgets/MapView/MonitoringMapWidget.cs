@@ -2077,6 +2077,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       InitRenders(m_mapControl.Map);
       InitMouseActions(m_mapControl, m_objectsRenderer, RssiRenderer, RssiRendererTx, m_regionRenderer);
       InitMediatorHandlers();
+      MapConfigCollection.Current.PropertyChanged -= OnCurrentConfigPropertyChanged;
       MapConfigCollection.Current.PropertyChanged += OnCurrentConfigPropertyChanged;
       // Called once with null args to apply the current config's map options. Null skips the
       // property-specific branches.
@@ -2194,6 +2195,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView
       WidgetRepository.Default.Items.Remove(this);
       Envr.DefaultNetwork.Changed -= DefaultNetworkOnChanged;
       GlobalThemeHelper.Instance.PropertyChanged -= GlobalThemeOnPropertyChanged;
+      if (MapConfigCollection != null)
+        MapConfigCollection.Current.PropertyChanged -= OnCurrentConfigPropertyChanged;
       UnsubscribeEnv();
       m_mouseActionsManager?.UnregisterAll();
     }
