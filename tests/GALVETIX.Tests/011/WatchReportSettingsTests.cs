@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using DevExpress.XtraReports.UI;
@@ -57,6 +58,20 @@ namespace GALVETIX.Tests.WatchReports
             // a band whose one column has the band's own header spans both header rows
             Assert.Equal(new[] { 2, 1 }, rows[0].Cells.Select(c => c.RowSpan));
             Assert.Equal(new[] { "Name", "In", "Out" }, rows[1].Cells.Select(c => c.Text));
+        }
+
+        [Fact]
+        public void ChartReport_WithoutScaleY_KeepsThePicturesProportionsOnEveryBuild()
+        {
+            var report = new WatchReport { Title = "Chart" };
+            report.CreateChartReport(new Bitmap(400, 200), scaleY: false);
+            var picture = report.Bands.OfType<DetailReportBand>().Single().Bands.OfType<DetailBand>().Single().Controls.OfType<XRPictureBox>().Single();
+
+            // a changed page in the print dialog builds the document again
+            report.CreateDocument();
+            Assert.Equal(picture.WidthF / 2, picture.HeightF, 3);
+            report.CreateDocument();
+            Assert.Equal(picture.WidthF / 2, picture.HeightF, 3);
         }
     }
 }
