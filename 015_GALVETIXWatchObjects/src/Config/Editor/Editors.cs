@@ -142,21 +142,25 @@ namespace GALVETIX.Watch.Objects.Config.Editor
             Func<Tn, ConfigBase> getC)
         {
             // The node may be a system or a site; the site id comes back null when no site entry
-            // is found on the path.
-            MototrboTree.GetAllPeers(
-                systemOrSiteNode,
-                x => (getC(x) as ConfigSystemGeneric)?.Guid,
-                x => (int?)(getC(x) as ConfigSystemGenericSite)?.SiteId,
-                x => getC(x) is ConfigSystemGenericPeer,
-                out var sysId,
-                out var siteId,
-                out var peersNodes);
-
-            var peers = peersNodes.Select(getC).OfType<ConfigSystemGenericPeer>().ToList();
-
+            // is found on the path. The peers are read on each creation, so peers added through
+            // this collection earlier are in the list handed to CreateSysGenPeer.
             return new EditorCollection<Tn, ConfigSystemGenericPeer>(
                 systemOrSiteNode,
-                (e, o) => { return FactoryDefault.CreateSysGenPeer(sysId, siteId, peers); },
+                (e, o) =>
+                {
+                    MototrboTree.GetAllPeers(
+                        systemOrSiteNode,
+                        x => (getC(x) as ConfigSystemGeneric)?.Guid,
+                        x => (int?)(getC(x) as ConfigSystemGenericSite)?.SiteId,
+                        x => getC(x) is ConfigSystemGenericPeer,
+                        out var sysId,
+                        out var siteId,
+                        out var peersNodes);
+
+                    var peers = peersNodes.Select(getC).OfType<ConfigSystemGenericPeer>().ToList();
+
+                    return FactoryDefault.CreateSysGenPeer(sysId, siteId, peers);
+                },
                 FactoryDefault.LicenseCheckSysGenSite,
                 r => { },
                 f,
