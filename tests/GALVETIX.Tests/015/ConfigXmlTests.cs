@@ -1,7 +1,11 @@
+using System;
 using System.Net;
+using GALVETIX.Shared.Status;
 using GALVETIX.Time;
+using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.Objects.Config.Base;
 using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax;
+using GALVETIX.Watch.Objects.Config.Mototrbo.SwiftAgent;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using Xunit;
 
@@ -36,6 +40,37 @@ namespace GALVETIX.Tests.Objects
             Assert.Equal(max, fromXml2);
             Assert.Equal(max.Xml, fromXml2.Xml);
             Assert.Equal(max, ConfigBase.Copy(max));
+        }
+
+        [Fact]
+        public void SwiftAgent_ReadsBackItsMaintenanceEndAndAnUnsetPositionFromXml()
+        {
+            var agent = new ConfigSwiftAgent(Guid.NewGuid(), "Agent 1", "192.168.0.100", 8002, MonitoringLevel.Monitored,
+                null, null, null, DateTimeEx.Now, null, null) { MaintenanceModeEndTime = new DateTimeEx(2026, 3, 1, 12, 0, 0) };
+
+            var read = (ConfigSwiftAgent)ConfigBase.Create(agent.Xml);
+
+            Assert.Equal(agent.MaintenanceModeEndTime, read.MaintenanceModeEndTime);
+            Assert.Null(read.Latitude);
+            Assert.Null(read.Longitude);
+        }
+
+        [Fact]
+        public void DatabaseMaintenance_BinaryCopyKeepsTheWeeklyDayAndTheFieldsAfterIt()
+        {
+            var maintenance = new ConfigDatabaseMaintenance
+            {
+                Mode = ConfigDatabaseMaintenance.TimeRangeType.RunEveryWeek,
+                DayForWeekScheduler = DayOfWeek.Friday,
+                TimeOfDayForWeekScheduler = TimeSpan.FromHours(3),
+                DayForMonthScheduler = 15,
+                LogSizeThreasholdInMB = 512
+            };
+
+            var copy = ConfigBase.Copy(maintenance);
+
+            Assert.Equal(DayOfWeek.Friday, copy.DayForWeekScheduler);
+            Assert.Equal(maintenance, copy);
         }
     }
 }
