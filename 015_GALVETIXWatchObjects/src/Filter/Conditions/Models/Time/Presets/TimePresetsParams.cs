@@ -305,8 +305,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
                     var currentYear = new DateTimeEx(dateTime.LocalDateTime.Year, 1, 1, DateTimeExKind.Local);
 
                     var previousYearBegin = currentYear.AddYears(-1);
-                    // The end is 31 December at its start, with no end-of-day time.
-                    var previousYearEnd = new DateTimeEx(previousYearBegin.LocalDateTime.Year, 12, DateTimeEx.DaysInMonth(previousYearBegin.LocalDateTime.Year, 12), DateTimeExKind.Local);
+                    // The end is 31 December at its end of day.
+                    var previousYearEnd = new DateTimeEx(previousYearBegin.LocalDateTime.Year, 12, DateTimeEx.DaysInMonth(previousYearBegin.LocalDateTime.Year, 12), DateTimeExKind.Local).EndOfDay();
 
                     return Tuple.Create(previousYearBegin, previousYearEnd);
                 case RelativeTimePreset.Today:
@@ -338,7 +338,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
             }
 
             var newBegin = begin.AddDays(-7);
-            var end = begin.AddDays(-1);
+            var end = begin.AddDays(-1).EndOfDay();
 
             return Tuple.Create(newBegin, end);
         }
@@ -362,8 +362,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time.Presets {
 
             var newBegin = begin.AddDays(-7);
             // The range ends on the Friday of the previous week. For example, Wednesday 13th gives
-            // Monday 4th to Friday 8th, with both dates at their start of day.
-            var end = begin.AddDays(-3);
+            // Monday 4th to the end of Friday 8th.
+            var end = begin.AddDays(-3).EndOfDay();
 
             return Tuple.Create(newBegin, end);
         }
