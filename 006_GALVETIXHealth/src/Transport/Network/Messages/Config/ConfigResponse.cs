@@ -104,8 +104,8 @@ public class ConfigResponse : HealthMessage
         {
             bw.Write(this.BuildVersion.Major);
             bw.Write(this.BuildVersion.Minor);
-            // A Version built with only two parts returns -1 for Build and Revision. On reading,
-            // new Version with a negative component throws ArgumentOutOfRangeException.
+            // A Version built with only two parts returns -1 for Build and Revision; reading
+            // leaves such unset parts out again.
             bw.Write(this.BuildVersion.Build);
             bw.Write(this.BuildVersion.Revision);
         }
@@ -207,7 +207,7 @@ public class ConfigResponse : HealthMessage
         this.MinSupportedVersion = new Version(br.ReadInt32(), br.ReadInt32());
         this.MaxSupportedVersion = new Version(br.ReadInt32(), br.ReadInt32());
         if (br.ReadBoolean())
-            this.BuildVersion = new Version(br.ReadInt32(), br.ReadInt32(), br.ReadInt32(), br.ReadInt32());
+            this.BuildVersion = ReadBuildVersion(br);
         if (br.ReadBoolean())
             this.Name = br.ReadString();
         if (br.ReadBoolean())
@@ -249,6 +249,17 @@ public class ConfigResponse : HealthMessage
     protected override void ParseV1_3(BinaryReader br) => this.ParseV1_2(br);
 
     /// <summary>
+    /// Build or revision written as -1 was unset; the Version constructors reject negative parts.
+    /// </summary>
+    private static Version ReadBuildVersion(BinaryReader br)
+    {
+        int major = br.ReadInt32(), minor = br.ReadInt32(), build = br.ReadInt32(), revision = br.ReadInt32();
+        return build < 0 ? new Version(major, minor)
+            : revision < 0 ? new Version(major, minor, build)
+            : new Version(major, minor, build, revision);
+    }
+
+    /// <summary>
     /// Must match RenderV1_4 field for field; it cannot reuse ParseV1_2 because the nested records
     /// in the middle differ.
     /// </summary>
@@ -257,7 +268,7 @@ public class ConfigResponse : HealthMessage
         this.MinSupportedVersion = new Version(br.ReadInt32(), br.ReadInt32());
         this.MaxSupportedVersion = new Version(br.ReadInt32(), br.ReadInt32());
         if (br.ReadBoolean())
-            this.BuildVersion = new Version(br.ReadInt32(), br.ReadInt32(), br.ReadInt32(), br.ReadInt32());
+            this.BuildVersion = ReadBuildVersion(br);
         if (br.ReadBoolean())
             this.Name = br.ReadString();
         if (br.ReadBoolean())
