@@ -1,4 +1,6 @@
+using System.IO;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers;
 using Xunit;
 
@@ -34,6 +36,28 @@ namespace GALVETIX.Tests.Objects
 
             Assert.True(copy.Passed(null, 150));
             Assert.False(copy.Passed(null, 250));
+        }
+
+        [Fact]
+        public void RuleItems_ReadBackFromTheirBinaryForm_AndCopy()
+        {
+            var stream = new MemoryStream();
+            var writer = new BinaryWriter(stream);
+            new ConfigItemNull().Serialize(writer);
+            var notify = new ConfigItemAction(ConfigItemAction.ActionType.Notify) { IsEnabled = true };
+            notify.Serialize(writer);
+            stream.Position = 0;
+            var reader = new BinaryReader(stream);
+
+            Assert.IsType<ConfigItemNull>(ConfigItem.Create(reader));
+            var read = Assert.IsType<ConfigItemAction>(ConfigItem.Create(reader));
+            Assert.Equal(ConfigItemAction.ActionType.Notify, read.Type);
+            Assert.True(read.IsEnabled);
+            Assert.Equal(notify.Name, read.Name);
+
+            var copy = (ConfigItemAction)notify.CreateDeepCopy();
+            Assert.Equal(ConfigItemAction.ActionType.Notify, copy.Type);
+            Assert.Equal(notify.Name, copy.Name);
         }
     }
 }

@@ -43,5 +43,39 @@ namespace GALVETIX.Tests.Objects
             Assert.Equal(new[] { 42 }, sent.Params.SubscribersSourceParams.Singles);
             Assert.Equal(begin, sent.Params.TimeParams.GetRange().Begin);
         }
+
+        [Fact]
+        public void TimeOnlyCopy_KeepsTheIncidentSections()
+        {
+            var source = new FilterModel("desktop", Guid.NewGuid());
+            source.ShowRcmParams.IsEnabled = !source.ShowRcmParams.IsEnabled;
+            source.CategoryIMParams.IsEnabled = !source.CategoryIMParams.IsEnabled;
+            source.StatusesParams.IsEnabled = !source.StatusesParams.IsEnabled;
+            source.PrioritiesParams.IsEnabled = !source.PrioritiesParams.IsEnabled;
+            source.OwnerUsersParams.IsEnabled = !source.OwnerUsersParams.IsEnabled;
+
+            var copy = FilterModel.CopyDeepOnlyTimeParameters(source);
+
+            Assert.Equal(source.ShowRcmParams.IsEnabled, copy.ShowRcmParams.IsEnabled);
+            Assert.Equal(source.CategoryIMParams.IsEnabled, copy.CategoryIMParams.IsEnabled);
+            Assert.Equal(source.StatusesParams.IsEnabled, copy.StatusesParams.IsEnabled);
+            Assert.Equal(source.PrioritiesParams.IsEnabled, copy.PrioritiesParams.IsEnabled);
+            Assert.Equal(source.OwnerUsersParams.IsEnabled, copy.OwnerUsersParams.IsEnabled);
+        }
+
+        [Fact]
+        public void SwitchingTheFilterOffTwiceAndOn_BringsBackEachConditionsState()
+        {
+            var filter = new FilterModel("desktop", Guid.NewGuid());
+            filter.TimeParams.IsEnabled = true;
+            filter.TimeSpanParams.IsEnabled = false;
+
+            filter.SetAllModels(false);
+            filter.SetAllModels(false);
+            filter.SetAllModels(true);
+
+            Assert.True(filter.TimeParams.IsEnabled);
+            Assert.False(filter.TimeSpanParams.IsEnabled);
+        }
     }
 }
