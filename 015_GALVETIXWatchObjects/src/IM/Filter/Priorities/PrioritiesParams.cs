@@ -98,9 +98,10 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Priorities
                 return true;
             }
 
-            // Order-insensitive comparison: equal counts and every own item found in the other.
-            // Duplicates can fool it, e.g. [High, High] equals [High, Low].
-            return Priorities.Count == obj.Priorities.Count && Priorities.All(el => obj.Priorities.Contains(el));
+            // Order-insensitive comparison: equal counts and every item of each list found in the
+            // other, so the result does not depend on which side Equals is called on.
+            return Priorities.Count == obj.Priorities.Count && Priorities.All(el => obj.Priorities.Contains(el))
+                   && obj.Priorities.All(el => Priorities.Contains(el));
         }
 
         #endregion
