@@ -956,7 +956,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem
 		{
 			IsMaster = reader.ReadBoolean();
 
-			Wid.Deserialize(reader);
+			Wid = WatchKey.FromBinary(reader);
 
 			SiteId = reader.ReadUInt32();
 			PeerId = reader.ReadUInt32();
