@@ -10,7 +10,7 @@ namespace GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus
 	/// AC supply voltage reading for one repeater. The key carries no slot because the reading
 	/// applies to the whole repeater.
 	/// </summary>
-	public class RadioStatusRecord : ISerializableObject
+	public class RadioStatusRecord : ISerializableObject, INotifyPropertyChanged
 	{
 		public RadioStatusRecord()
 		{
