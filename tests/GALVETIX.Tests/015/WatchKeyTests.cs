@@ -2,6 +2,11 @@ using System;
 using System.IO;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Dashboard;
+using GALVETIX.Watch.Objects.EngineMirroredObjects;
+using GALVETIX.Watch.Objects.TrboSystem;
+using GALVETIX.Watch.Objects.TrboSystem.Diagnostics.RadioStatus;
+using GALVETIX.Shared.Status;
+using GALVETIX.Time;
 using Xunit;
 
 namespace GALVETIX.Tests.Objects
@@ -50,6 +55,24 @@ namespace GALVETIX.Tests.Objects
             Assert.Equal(request.System, read.System);
             Assert.True(read.UnSubscribe);
             Assert.Equal(mem.Length, mem.Position);
+        }
+
+        [Fact]
+        public void RecordsCarryingAKey_KeepItWhenReadBackOrCopied()
+        {
+            var key = WatchKey.New();
+            var snapshot = new RadioStatusSystemSnapshot(key, Guid.NewGuid(), DateTimeEx.Now, DateTimeEx.Now);
+            var peer = new MonitoringPeer(false, key, 1, 2, null, true, PeerServices.None, SlotModes.Idle, SlotModes.Idle,
+                default(ApplicationTypes), Guid.NewGuid(), null, default(MnisStatusTypes), default(PeerStatuses));
+            var mem = new MemoryStream();
+            snapshot.Serialize(new BinaryWriter(mem));
+            peer.Serialize(new BinaryWriter(mem));
+            mem.Position = 0;
+            var reader = new BinaryReader(mem);
+
+            Assert.Equal(key, new RadioStatusSystemSnapshot(reader).Wid);
+            Assert.Equal(key, new MonitoringPeer(reader).Wid);
+            Assert.Equal(key, new MonitoringPeer(peer).Wid);
         }
     }
 }
