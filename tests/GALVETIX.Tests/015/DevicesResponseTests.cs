@@ -5,6 +5,7 @@ using System.Linq;
 using GALVETIX.Shared.Status;
 using GALVETIX.Watch.Objects;
 using GALVETIX.Watch.Objects.Commands.Devices;
+using GALVETIX.Watch.Objects.Commands.Health;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
@@ -79,6 +80,21 @@ namespace GALVETIX.Tests.Objects
 
             Assert.Contains(nameof(MototrboRepeater.ControlInfo), changed);
             Assert.Equal(2, repeater.ControlInfo.ChannelNo);
+        }
+
+        /// <summary>A redundant peer's standby unit with a minor alarm shows as disconnected, not also as connected.</summary>
+        [Fact]
+        public void StandbyRedundantPeer_WithMinorAlarm_IsNotShownConnected()
+        {
+            var health = new HealthPeerData { HealthClientConnectionStatus = ConnectionStatus.Connected, IsRedundant = true, IsWorking = false };
+            var state = new StateInfo("P", ConnectionStatus.Connected, true,
+                new List<AlarmData> { new AlarmData(default(WatchEventType), SeverityType.Minor, StateType.Detected) });
+
+            var peer = new MototrboPeer(PeerType.EngineRedundant, state, 0, "", 0, 1, 2, health: health);
+
+            Assert.Contains(ViewState.Minor, peer.ViewStates);
+            Assert.Contains(ViewState.Disconnected, peer.ViewStates);
+            Assert.DoesNotContain(ViewState.Connected, peer.ViewStates);
         }
     }
 }
