@@ -1,4 +1,4 @@
-/* Stand-in for the vocoder device's native gain control library (agc): the exports 014 declares. */
+/* Stand-in for the vocoder device's native gain control library (agc): the exports GALVETIX.Audio.Dspini declares. */
 #include "dspini_dsp.h"
 
 void DSPINI_AGC_Init(void *state, int16_t mode, int16_t smooth)

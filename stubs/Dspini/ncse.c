@@ -1,4 +1,4 @@
-/* Stand-in for the vocoder device's native noise suppression library (ncse): the exports 014 declares. */
+/* Stand-in for the vocoder device's native noise suppression library (ncse): the exports GALVETIX.Audio.Dspini declares. */
 #include "dspini_dsp.h"
 
 void DSPINI_NCSE_Init(void *state)

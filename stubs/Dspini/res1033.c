@@ -1,4 +1,4 @@
-/* Stand-in for the vocoder device's native DMR vocoder library (res1033): the exports 014 declares.
+/* Stand-in for the vocoder device's native DMR vocoder library (res1033): the exports GALVETIX.Audio.Dspini declares.
    A 49-bit LPC vocoder (gain, voicing, pitch, 7 reflection coefficients per 160-sample frame) and
    the 49 <-> 72 bit error correction layer (Golay(24,12), Golay(23,12), 25 plain bits). Bit
    frames hold one bit per byte (0 or 1). */

@@ -2,7 +2,7 @@
 // The real services sign the user in on the provider's web page and issue an access token for the mailbox; this one
 // checks what the provider would check and issues the token itself: the provider, the client id, the mailbox, the mail
 // direction and an expiry, signed with HMAC-SHA256 under the client's secret.
-// It is compiled into 001 (GALVETIX.csproj links this file).
+// It is compiled into GALVETIX (GALVETIX.csproj links this file).
 using System;
 using System.Security.Cryptography;
 using System.Text;

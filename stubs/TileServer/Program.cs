@@ -1,4 +1,4 @@
-// Stand-in for the web map tile servers (004/013 tile sources): serves generated PNG tiles /{z}/{x}/{y}.png on 127.0.0.1.
+// Stand-in for the web map tile servers (GALVETIX.Map.Wpf/GALVETIX.Map.Common.Tiles tile sources): serves generated PNG tiles /{z}/{x}/{y}.png on 127.0.0.1.
 using System;
 using System.Globalization;
 using System.IO;

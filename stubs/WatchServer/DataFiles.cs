@@ -57,7 +57,7 @@ namespace WatchServer
     /// The data file: the server's own settings, the device tree (as the Devices request returns
     /// it: its top node is the server itself, whose children the client merges under its server
     /// object), the topic data of the tree's objects, the events to push, what load requests answer
-    /// (Responses, by 015 response class; an array for a subscription's pushed items) and the
+    /// (Responses, by GALVETIX.Watch.Objects response class; an array for a subscription's pushed items) and the
     /// records that lists and reports are made of (Records, by record class; its LogRecord calls
     /// are also pushed live, see Connection.pushEvents).
     /// </summary>
@@ -105,7 +105,7 @@ namespace WatchServer
     }
 
     /// <summary>
-    /// Reads the data file's responses and records into 015's classes: private setters are set,
+    /// Reads the data file's responses and records into GALVETIX.Watch.Objects's classes: private setters are set,
     /// a class without a parameterless constructor is made empty and filled, an abstract one is
     /// the class its "$Class" names, and a config given as a string is its Xml.
     /// </summary>
@@ -119,7 +119,7 @@ namespace WatchServer
         });
 
         /// <summary>
-        /// The classes a file names: 015's and the stand-in's own.
+        /// The classes a file names: GALVETIX.Watch.Objects's and the stand-in's own.
         /// </summary>
         public static Type FindType(string name)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the monitoring server: a console program serving the 009 client over the project's own TCP framing.
+// Stand-in for the monitoring server: a console program serving the GALVETIX.Watch.ClientAPI client over the project's own TCP framing.
 using System;
 using System.IO;
 using System.Threading;

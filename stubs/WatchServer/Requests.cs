@@ -79,7 +79,7 @@ namespace WatchServer
     public sealed partial class Server
     {
         /// <summary>
-        /// One request being answered: its 015 request, a new response of the class the client
+        /// One request being answered: its GALVETIX.Watch.Objects request, a new response of the class the client
         /// reads, and who sent it.
         /// </summary>
         private sealed class Call
@@ -900,7 +900,7 @@ namespace WatchServer
         #endregion
 
         /// <summary>
-        /// The data members of a 015 class (public fields, properties with a getter), read and set
+        /// The data members of a GALVETIX.Watch.Objects class (public fields, properties with a getter), read and set
         /// by reflection.
         /// </summary>
         private sealed class Member

@@ -29,8 +29,8 @@ namespace WatchServer
 {
     /// <summary>
     /// Listens on 127.0.0.1. Each connection exchanges NetworkCommand packets: a request carries
-    /// the session id and a 015 request, and is answered under its request id with SYNC_RESPONSE
-    /// (the 015 response) or SYNC_ERROR (a message). Requests are answered one at a time.
+    /// the session id and a GALVETIX.Watch.Objects request, and is answered under its request id with SYNC_RESPONSE
+    /// (the GALVETIX.Watch.Objects response) or SYNC_ERROR (a message). Requests are answered one at a time.
     /// </summary>
     public sealed partial class Server : IDisposable
     {
