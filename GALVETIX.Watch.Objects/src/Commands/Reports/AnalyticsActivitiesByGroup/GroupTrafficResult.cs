@@ -58,9 +58,9 @@ namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByGroup
             if (total == 0)
                 return;
 
-            // countXtmn is the index of the last record, so "at least 5" means six or more
+            // lastIndex is the index of the last record, so "at least 5" means six or more
             // records.
-            int countXtmn = SourceRecords.Count - 1;
+            int lastIndex = SourceRecords.Count - 1;
             int count = 0;
             foreach (GroupTrafficResultRecord record in SourceRecords)
             {
@@ -76,10 +76,10 @@ namespace GALVETIX.Watch.Objects.Commands.Reports.AnalyticsActivitiesByGroup
 
             // Groups from index 5 onward are added together into one slice. For 8 records, indexes
             // 5 to 7 are summed.
-            if (countXtmn >= 5)
+            if (lastIndex >= 5)
             {
                 int totalNew = 0;
-                for (int i = 5; i <= countXtmn; i++)
+                for (int i = 5; i <= lastIndex; i++)
                 {
                     GroupTrafficResultRecord record = SourceRecords[i];
                     totalNew += record.TotalVoiceCalls;
