@@ -402,7 +402,7 @@ namespace GALVETIX.Watch.Objects.Aliasing
 
             // Length prefix lets Deserialize skip reading when the table was null, written as
             // length zero.
-            writer.Write((int)data.Length);
+            writer.Write(data.Length);
             writer.Write(data);
         }
 

@@ -54,7 +54,7 @@ namespace GALVETIX.Watch.Objects.Aliasing
             }
 
             // A null Items table is written as length zero.
-            writer.Write((int)data.Length);
+            writer.Write(data.Length);
             writer.Write(data);
         }
 

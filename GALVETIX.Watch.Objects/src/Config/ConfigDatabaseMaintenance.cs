@@ -550,7 +550,7 @@ namespace GALVETIX.Watch.Objects.Config
             this.TimeOfDayForDayScheduler = reader.ExReadTimeSpan();
             this.DayForWeekScheduler = (DayOfWeek)reader.ExReadNullableInt();
             this.TimeOfDayForWeekScheduler = reader.ExReadTimeSpan();
-            this.DayForMonthScheduler = (int)reader.ReadInt32();
+            this.DayForMonthScheduler = reader.ReadInt32();
             this.TimeOfDayForMonthScheduler = reader.ExReadTimeSpan();
             this.Mode = (TimeRangeType)reader.ReadInt32();
             this.DoBackup = reader.ReadBoolean();

@@ -731,7 +731,7 @@ namespace GALVETIX.Watch.Objects.Spec
             var sys = new SystemInfo(
                 c.Guid,
                 c.Config.SystemType,
-                ((StationInfoCommon)c.Config).MonitoringLevel,
+                c.Config.MonitoringLevel,
                 c.Config.HostName,
                 c.Config.Port);
             var dto = new SystemGeneric(state, sys, 0);
@@ -905,13 +905,11 @@ namespace GALVETIX.Watch.Objects.Spec
             {
                 // New configs added through the editor are built with the same Factory, so they
                 // get data objects the same way as at start-up.
-                return (
-                    ((EditorSystems<SpecificationItem>)
-                        (new EditorSystems<SpecificationItem>(
+                return new EditorSystems<SpecificationItem>(
                             m_tree,
                             t => t.Root.Child,
                             x => SpecificationItem.FromConfig(x, Factory),
-                            x => x.Config))));
+                            x => x.Config);
             }
             finally
             {

@@ -262,7 +262,7 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
 
             RegistrationDate.Serialize(writer);
             writer.Write((int) Role);
-            writer.Write((int)MaxConnections);
+            writer.Write(MaxConnections);
             // Null email is written as empty, so a null email comes back as "" and Equals then
             // sees a difference.
             writer.Write(Email ?? string.Empty);

@@ -53,7 +53,7 @@ namespace GALVETIX.Watch.Objects.Commands.MonitoringMap
         {
             var subNode = Xml_Helper.AddNode(parentNode, nameof(Region));
             Xml_Helper.AddValue(subNode, "Version", GetVersion());
-            Xml_Helper.AddValue(subNode, "TypeOf", (Enum)RegionType);
+            Xml_Helper.AddValue(subNode, "TypeOf", RegionType);
             OnSerialize(subNode);
         }
 
@@ -104,7 +104,7 @@ namespace GALVETIX.Watch.Objects.Commands.MonitoringMap
             var subNode = Xml_Helper.FindElement(parentNode, nameof(Region));
             if (subNode == null) return null;
             // A missing TypeOf yields Unknown and so a null result instead of an exception.
-            var outputRegion = Create(Xml_Helper.GetValueEnum<RegionType>((XmlNode)subNode, "TypeOf", RegionType.Unknown));
+            var outputRegion = Create(Xml_Helper.GetValueEnum<RegionType>(subNode, "TypeOf", RegionType.Unknown));
             outputRegion?.Deserialize(subNode);
             return outputRegion;
         }
@@ -175,7 +175,7 @@ namespace GALVETIX.Watch.Objects.Commands.MonitoringMap
         {
             XmlNode parentNode = Xml_Helper.LoadXmlDocum(source).FirstChild;
             var subNode = Xml_Helper.FindElement(parentNode, nameof(Region));
-            Deserialize((XmlElement)subNode);
+            Deserialize(subNode);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace GALVETIX.Watch.Objects.IM.Detection.StatusEvents
         /// <param name="wid">WATCH ID</param>
         /// <param name="alarmData">AlarmData</param>
         public RDACEvensHappenedEvent(DateTimeEx dateTime, WatchKey wid, AlarmData alarmData)
-            :base(dateTime, wid, (WatchEventType)(alarmData == null ? 0 : alarmData.Type))
+            :base(dateTime, wid, alarmData == null ? 0 : alarmData.Type)
         {
             AlarmData = alarmData ?? AlarmData.Empty;
         }

@@ -68,12 +68,12 @@ public class DayOfWeekItem : ISerializableObject, ISerializeXml, INotifyProperty
         // Negative values are not rejected here.
         if (start.TotalDays > 1.0)
         {
-            throw new InvalidOperationException("invalid start " + (object) start);
+            throw new InvalidOperationException("invalid start " + start);
         }
 
         if (finish.TotalDays > 1.0)
         {
-            throw new InvalidOperationException("invalid finish " + (object) finish);
+            throw new InvalidOperationException("invalid finish " + finish);
         }
 
         // Start equal to Finish is allowed here; MakeValid in WorkHoursParams treats it as invalid
