@@ -734,8 +734,7 @@ namespace GALVETIX.Watch.Objects.Spec
                 c.Config.MonitoringLevel,
                 c.Config.HostName,
                 c.Config.Port);
-            var dto = new SystemGeneric(state, sys, 0);
-            return dto;
+            return new SystemGeneric(state, sys, 0);
         }
 
         /// <summary>
@@ -769,8 +768,7 @@ namespace GALVETIX.Watch.Objects.Spec
                 MonitoringLevel.None,
                 null,
                 c.Port);
-            var dto = new Rest.Data.CapMax(state, sys);
-            return dto;
+            return new Rest.Data.CapMax(state, sys);
         }
 
         /// <summary>
@@ -814,8 +812,7 @@ namespace GALVETIX.Watch.Objects.Spec
         /// </summary>
         private static IData CreateLeSiteDto(ConfigSystemGenericSite c)
         {
-            var site = new SiteLE((int)c.SiteId, new StateInfo(c.Name, ConnectionStatus.Disconnected, true, null, c.Latitude, c.Longitude, c.Color, c.MaintenanceModeEndTime)) { IconType = IconType.Site };
-            return site;
+            return new SiteLE((int)c.SiteId, new StateInfo(c.Name, ConnectionStatus.Disconnected, true, null, c.Latitude, c.Longitude, c.Color, c.MaintenanceModeEndTime)) { IconType = IconType.Site };
         }
 
         /// <summary>

@@ -165,8 +165,7 @@ namespace GALVETIX.Watch.Objects.Auth.Accounts
         //Версия сериализуемого класса
         public override Version GetVersion()
         {
-            Version v = new Version(1, 0);
-            return v;
+            return new Version(1, 0);
         }
 
         public override ConfigType Type { get; }

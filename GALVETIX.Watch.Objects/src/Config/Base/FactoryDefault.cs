@@ -214,9 +214,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
 
             // default(MonitoringLevel) is the enum's zero value, and both nullable doubles start
             // as null.
-            var item = new ConfigSwiftAgent(Guid.NewGuid(), name, next.ToString(), 8002, default(MonitoringLevel), default(double?), default(double?), null, DateTimeEx.Now, null, null);
-
-            return item;
+            return new ConfigSwiftAgent(Guid.NewGuid(), name, next.ToString(), 8002, default(MonitoringLevel), default(double?), default(double?), null, DateTimeEx.Now, null, null);
         }
 
         public static Action<ConfigSwiftAgent> SetDefaultsSwiftAgent

@@ -118,8 +118,7 @@ namespace GALVETIX.Watch.Objects.Config.Ranges
             doc.AppendChild(node);
             Xml_Helper.AddValue(node, "Version", Version);
             OnSerialize(node);
-            var xml = Xml_Helper.SerializeXml(doc);
-            return xml;
+            return Xml_Helper.SerializeXml(doc);
         }
 
         public void DeserializeXml(string xml)
@@ -143,8 +142,7 @@ namespace GALVETIX.Watch.Objects.Config.Ranges
                 Xml_Helper.AddValue(elm, "R", color?.R == null ? (ushort?)null : (ushort)color?.R);
                 Xml_Helper.AddValue(elm, "G", color?.G == null ? (ushort?)null : (ushort)color?.G);
                 Xml_Helper.AddValue(elm, "B", color?.B == null ? (ushort?)null : (ushort)color?.B);
-                var xml = Xml_Helper.SerializeXml(doc);
-                return xml;
+                return Xml_Helper.SerializeXml(doc);
 
             });
             Xml_Helper.AddValue(node, "ThemedColorKey", ThemedColorKey);

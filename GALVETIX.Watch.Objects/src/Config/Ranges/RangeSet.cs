@@ -131,8 +131,7 @@ namespace GALVETIX.Watch.Objects.Config.Ranges
             doc.AppendChild(node);
             Xml_Helper.AddValue(node, "Version", Version);
             OnSerialize(node);
-            var xml = Xml_Helper.SerializeXml(doc);
-            return xml;
+            return Xml_Helper.SerializeXml(doc);
         }
 
         void OnSerialize(XmlNode node)

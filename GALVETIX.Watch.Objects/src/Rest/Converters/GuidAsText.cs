@@ -28,8 +28,7 @@ namespace GALVETIX.Watch.Objects.Rest.Converters
 
          // Unparsable text yields Guid.Empty rather than an exception, so a bad value cannot be
          // told apart from an empty GUID.
-         Guid key = Guid.TryParse(serializer.Deserialize<string>(reader), out Guid result) ? result : Guid.Empty;
-         return key;
+         return Guid.TryParse(serializer.Deserialize<string>(reader), out Guid result) ? result : Guid.Empty;
       }
    }
 }
