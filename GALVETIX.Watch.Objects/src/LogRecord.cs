@@ -24,8 +24,8 @@ namespace GALVETIX.Watch.Objects
       /// Upper clamp for AvgRssi. It is static and mutable, so changing it affects every record
       /// from then on.
       /// </summary>
-      public static int MaximumRSSI = -20;
-      public static int MinimumRSSI = -130;
+      public static int MaximumRSSI = DefaultMaximumRSSI;
+      public static int MinimumRSSI = DefaultMinimumRSSI;
 
       public const int DefaultMaximumRSSI = -20;
       public const int DefaultMinimumRSSI = -130;
