@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using GALVETIX.Shared.Status;
+using GALVETIX.Health;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config.Health;
 using GALVETIX.Watch.Objects.Config.Mototrbo;
@@ -478,7 +479,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
                 ClientConfig =
                     {
                         Address = NextHelper.NextIp(existedPmEnterpriseItems.Select(x => x.ClientConfig.Address)).ToString(),
-                        Port = 4017,
+                        Port = Constants.C_DEFAULT_HEALTH_PORT_ENTERPRISE,
                         SubscribeHealthData = true
                     }
             };
@@ -493,7 +494,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
             {
                 return x =>
                 {
-                    x.ClientConfig.Port = 4017;
+                    x.ClientConfig.Port = Constants.C_DEFAULT_HEALTH_PORT_ENTERPRISE;
                 };
             }
         }
@@ -518,7 +519,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
                 ClientConfig =
                     {
                         Address = NextHelper.NextIp(existedPmWatchItems.Select(x => x.ClientConfig.Address)).ToString(),
-                        Port = 4018,
+                        Port = Constants.C_DEFAULT_HEALTH_PORT_WATCH,
                         SubscribeHealthData = true
                     }
             };
@@ -530,7 +531,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
             {
                 return x =>
                 {
-                    x.ClientConfig.Port = 4018;
+                    x.ClientConfig.Port = Constants.C_DEFAULT_HEALTH_PORT_WATCH;
                 };
             }
         }

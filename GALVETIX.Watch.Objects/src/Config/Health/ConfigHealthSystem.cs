@@ -4,6 +4,7 @@ using System.Linq;
 using System.Xml;
 using GALVETIX.Common.Helpers;
 using GALVETIX.Common.Interfaces;
+using GALVETIX.Health;
 using GALVETIX.Health.Model.Config;
 using GALVETIX.Health.Utility.Serialization;
 using GALVETIX.Shared.Common;
@@ -31,7 +32,7 @@ namespace GALVETIX.Watch.Objects.Config.Health
         /// </summary>
         public HealthClientConfig ClientConfig = new HealthClientConfig
         {
-            Port = 4017,
+            Port = Constants.C_DEFAULT_HEALTH_PORT_ENTERPRISE,
         };
 
         public override ConfigType Type => ConfigType.HealthSystem;
