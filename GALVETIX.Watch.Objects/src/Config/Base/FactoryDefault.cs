@@ -82,7 +82,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
                 {
                     x.Config.PeerId = 110;
                     x.Config.LocalPort = 0;
-                    x.Config.Port = 50000;
+                    x.Config.Port = Constants.C_DEFAULT_REPEATER_PORT;
                     // Full is the level for every type that the switch below does not override.
                     x.Config.MonitoringLevel = MonitoringLevel.Full;
 
@@ -331,7 +331,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
             vrc.SiteId = NextHelper.NextMaxSiteVRCorDGW(existedItems, ApplicationTypes.MAX_VoiceGW, 256);
             vrc.HostName = NextHelper.NextMaxVrc(existedItems.OfType<ConfigCapMaxVrc>()).ToString();
             vrc.BaseIP = NextHelper.GetMaxRFSiteMask(IPAddress.Parse(vrc.HostName));
-            vrc.Port = 56000;
+            vrc.Port = Constants.C_PORT_VOICE_GATEWAY;
             // The display name includes the site id, for example site 256 gives the VoiceGW
             // resource text followed by " 256".
             vrc.Name = Resources.Cfg_VoiceGW + " " + vrc.SiteId;
@@ -347,7 +347,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
                     // The address comes from NextMaxVRCorDGWAddr without the existing items,
                     // unlike the create path, which looks at the existing gateways.
                     x.HostName = NextHelper.NextMaxVRCorDGWAddr().ToString();
-                    x.Port = 56000;
+                    x.Port = Constants.C_PORT_VOICE_GATEWAY;
                 };
             }
         }
@@ -369,7 +369,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
             tc.SiteId = NextHelper.NextMaxSiteVRCorDGW(existedItems, ApplicationTypes.MAX_DataGW, 277);
             tc.HostName = NextHelper.NextMaxDgw(existedItems.OfType<ConfigCapMaxDgw>()).ToString();
             tc.BaseIP = NextHelper.GetMaxRFSiteMask(IPAddress.Parse(tc.HostName));
-            tc.Port = 55000;
+            tc.Port = Constants.C_PORT_DATA_GATEWAY;
             tc.Name = Resources.Cfg_DataGW + " " + tc.SiteId;
 
             return tc;
@@ -382,7 +382,7 @@ namespace GALVETIX.Watch.Objects.Config.Base
                 return x =>
                 {
                     x.HostName = NextHelper.NextMaxVRCorDGWAddr().ToString();
-                    x.Port = 55000;
+                    x.Port = Constants.C_PORT_DATA_GATEWAY;
                 };
             }
         }
