@@ -78,7 +78,7 @@ namespace GALVETIX.Map.Wpf
             // current handler returns, and the parent lookup happens then too. Application.Current
             // must not be null.
             Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal,
-                         (Action)(() => { openWindowCenterParent(dlg, currentObject); }));
+                         () => { openWindowCenterParent(dlg, currentObject); });
         }
 
         private static void openWindowCenterParent(Window dlg, DependencyObject currentObject)

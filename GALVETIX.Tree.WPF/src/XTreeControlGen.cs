@@ -1080,7 +1080,7 @@ namespace GALVETIX.Tree.WPF
 					continue;
 				}
 				var rowHandle = tlNode.RowHandle;
-				var row = m_treeView.GetRow(rowHandle) as object;
+				var row = m_treeView.GetRow(rowHandle);
 				result.Add(row);
 			}
 			return result;

@@ -1195,7 +1195,7 @@ namespace GALVETIX.Map.Wpf.Engine
         /// <param name="obj"></param>
         public void Draw(MapRender mapRender, DrawingContext drawingContext, object obj)
         {
-            Draw(mapRender, drawingContext, (Canvas)null);
+            Draw(mapRender, drawingContext, null);
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace GALVETIX.Map.Wpf.Engine
             // This reads the _frameDelay left by an earlier call, which is why the constructor
             // calls this method before Animate. With the defaults the step is 40 / 1500 ≈ 0.027,
             // about 38 frames.
-            _animStateChange = (double)_frameDelay / (double)DropWavesAnimTime;
+            _animStateChange = (double)_frameDelay / DropWavesAnimTime;
             // Fraction of the radius that stays fully opaque. With the defaults it is 24 / 64 =
             // 0.375.
             double centerRatio = _myDiameter / DropWavesDiameter;
@@ -119,7 +119,7 @@ namespace GALVETIX.Map.Wpf.Engine
 
             // Distance between the first and the last ring start. With the defaults it is 5 × 5 =
             // 25.
-            _dwlen = (double)DropWavesAmount * DropWavesInterval;
+            _dwlen = DropWavesAmount * DropWavesInterval;
             // With the default 25 fps this gives 1000 / 25 = 40 ms per frame.
             _frameDelay = (int)(1000d / (double)DropWavesAnimFPS);
             // Both margins depend on DropWavesDiameter, so bindings are told to read them again.
@@ -143,7 +143,7 @@ namespace GALVETIX.Map.Wpf.Engine
             {
                 // Ring i starts i × interval later than ring 0. Only raw sizes from 0 to the
                 // diameter are drawn.
-                double size = offs - ((double)i * DropWavesInterval);
+                double size = offs - (i * DropWavesInterval);
                 Ellipse dwave = _dropEllipses[i];
                 if (size > DropWavesDiameter || size < 0)
                 {

@@ -214,7 +214,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         {
             MapViewSettings mvset = mvs;
             var results = MapUtils.GetCoordinatesByPlaceNameOnline(mvset.GeocodingUrlParams, address,
-                                                               (IWebProxy)(WebRequest.DefaultWebProxy as WebProxy), mvset.GoogleClientId, mvset.GoogleSignature);
+                                                               (WebRequest.DefaultWebProxy as WebProxy), mvset.GoogleClientId, mvset.GoogleSignature);
             return results;
         }
 

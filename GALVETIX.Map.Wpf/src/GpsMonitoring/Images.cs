@@ -176,9 +176,9 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             // With only one decode size set, WPF keeps the aspect ratio. Setting both can stretch
             // the image.
             if (height != null)
-                bitmap.DecodePixelHeight = (int)height.Value;
+                bitmap.DecodePixelHeight = height.Value;
             if (width != null)
-                bitmap.DecodePixelWidth = (int)width.Value;
+                bitmap.DecodePixelWidth = width.Value;
             bitmap.EndInit();
             return bitmap;
         }
@@ -203,10 +203,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
                 bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
 
                 if (height.HasValue)
-                    bitmapImage.DecodePixelHeight = (int)height.Value;
+                    bitmapImage.DecodePixelHeight = height.Value;
 
                 if (width.HasValue)
-                    bitmapImage.DecodePixelWidth = (int)width.Value;
+                    bitmapImage.DecodePixelWidth = width.Value;
           
                 bitmapImage.StreamSource = ms;
                 bitmapImage.EndInit();

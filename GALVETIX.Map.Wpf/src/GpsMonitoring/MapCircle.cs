@@ -36,7 +36,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             // fillTransparency is a percentage: 0 gives alpha 255 (opaque), 100 gives 0, and 50
             // gives 255 - 127.5 = 127 after the byte cast truncates. Values above 100 make the
             // double negative before the cast.
-            Color color = Color.FromArgb((byte)(255.0 - 2.55 * (double)fillTransparency), colorValue.R, colorValue.G, colorValue.B);
+            Color color = Color.FromArgb((byte)(255.0 - 2.55 * fillTransparency), colorValue.R, colorValue.G, colorValue.B);
             return new MapCircle(obj, centerMapPoint, radius, fillRegion, color);
         }
 
@@ -206,7 +206,7 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             m_fillRegion = fillRegion;
             // An opaque fill would hide an outline of the same colour, so a fixed contrasting
             // colour is used then; otherwise the outline is the fill colour made fully opaque.
-            m_pen = fillRegion && color.A == 255 ? new Pen(new SolidColorBrush(Color.FromArgb(255, (byte)255, (byte)74, (byte)225)), 1.0) : new Pen(new SolidColorBrush(Color.FromArgb(255, color.R, color.G, color.B)), 1.0);
+            m_pen = fillRegion && color.A == 255 ? new Pen(new SolidColorBrush(Color.FromArgb(255, 255, 74, 225)), 1.0) : new Pen(new SolidColorBrush(Color.FromArgb(255, color.R, color.G, color.B)), 1.0);
             if (fillRegion)
             {
                 m_brush = new SolidColorBrush(color);
