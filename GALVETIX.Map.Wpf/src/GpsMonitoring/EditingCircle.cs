@@ -36,8 +36,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 
             // The radius is kept between 10 and 10000 m, e.g. 0.005 km becomes 10 m and 12.5 km
             // becomes 10000 m.
-            radiusMeters = System.Math.Max(radiusMeters, 10);
-            radiusMeters = System.Math.Min(radiusMeters, 10000);
+            radiusMeters = System.Math.Max(radiusMeters, Circle.MinRadius);
+            radiusMeters = System.Math.Min(radiusMeters, Circle.MaxRadius);
 
             Radius = radiusMeters;
 

@@ -196,8 +196,8 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             // scaled by 1000 to give metres (CalcDelta returning km).
             double delta = GPSUtils.CalcDelta(Center.Latitude, offset.Longitude, Center.Latitude, Center.Longitude) * 1000;
             // The radius is clamped to 10 m to 10 km, so 5 m becomes 10 and 25000 m becomes 10000.
-            delta = Math.Max(delta, 10);
-            delta = Math.Min(delta, 10000);
+            delta = Math.Max(delta, Circle.MinRadius);
+            delta = Math.Min(delta, Circle.MaxRadius);
             Radius = delta;
         }
 

@@ -21,7 +21,7 @@ namespace GALVETIX.Map.Wpf.UI.Controls
             
             var option = value as TileSourceItem;
             
-            if (option != null && (int)option.WebTileSource == 256)
+            if (option != null && option.WebTileSource == TileSourceEnum.CUSTOM)
             {
                 string val = "Auto";
 
