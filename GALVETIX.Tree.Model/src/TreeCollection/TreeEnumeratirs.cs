@@ -147,8 +147,7 @@ namespace GALVETIX.Tree.Model.TreeCollection
 
         protected override BaseNodesEnumerableCollection<T> CreateCopy()
         {
-            var enr = new TranslateEnumerator<T, R>(m_source, m_target, m_proj);
-            return enr;
+            return new TranslateEnumerator<T, R>(m_source, m_target, m_proj);
         }
 
         /// <summary>
