@@ -40,7 +40,7 @@ namespace GALVETIX.Map.Wpf.Engine
         /// </summary>
         List<GeoPoint> m_points = new List<GeoPoint>();
 
-        private MapRender test;
+        private MapRender m_mapRender;
 
         /// <summary>
         /// Геометрия для множества точек
@@ -762,16 +762,15 @@ namespace GALVETIX.Map.Wpf.Engine
         /// <returns></returns>
         public bool CheckSetPoint(GeoPoint res)
         {
-            // These are tile positions at the current zoom, kept under the names lat and lon as
-            // they stand. The result is true when the point lies more than 1.5 tiles vertically or
-            // 3 tiles horizontally from the map centre. The render object is captured by the first
-            // Draw call, so Draw must run before this.
-            double lat = TilesCalculator.GetTilePosX(res.Longitude, test.Centre.Zoom);
-            double lon = TilesCalculator.GetTilePosY(res.Latitude, test.Centre.Zoom);
-            double dlon = lat - test.Centre.GlobalTilePosX;
+            // These are tile positions at the current zoom. The result is true when the point lies
+            // more than 1.5 tiles vertically or 3 tiles horizontally from the map centre. The
+            // render object is captured by the first Draw call, so Draw must run before this.
+            double tileX = TilesCalculator.GetTilePosX(res.Longitude, m_mapRender.Centre.Zoom);
+            double tileY = TilesCalculator.GetTilePosY(res.Latitude, m_mapRender.Centre.Zoom);
+            double dx = tileX - m_mapRender.Centre.GlobalTilePosX;
 
-            var dlat = Math.Abs(lon - test.Centre.GlobalTilePosY);
-            if (dlat > 1.5 || Math.Abs(dlon) > 3)
+            var dy = Math.Abs(tileY - m_mapRender.Centre.GlobalTilePosY);
+            if (dy > 1.5 || Math.Abs(dx) > 3)
                 return true;
             return false;
         }
@@ -816,7 +815,7 @@ namespace GALVETIX.Map.Wpf.Engine
                 // limited to that range. The chosen point becomes a 13 px blue dot. Event points
                 // return to 12 px white, other points to 10 px orange, and the marker named "Car"
                 // is left alone.
-                if (test != null && test.Zoom >= 14)
+                if (m_mapRender != null && m_mapRender.Zoom >= 14)
                 {
                     foreach (var res in root.Children.OfType<Ellipse>())
                     {
@@ -1211,7 +1210,7 @@ namespace GALVETIX.Map.Wpf.Engine
             if (this.root == null)
             {
                 this.root = root;
-                this.test = mapRender;
+                this.m_mapRender = mapRender;
             }
 
             // The route geometry is rebuilt from geographic points on every draw, so it always
@@ -1372,7 +1371,7 @@ namespace GALVETIX.Map.Wpf.Engine
                     PointCollection polys = new PointCollection();
                     // Below zoom 14, only the connecting line is drawn, and every canvas child is
                     // cleared. Point ellipses are rebuilt once the zoom comes back up.
-                    if (test.Zoom >= 14)
+                    if (m_mapRender.Zoom >= 14)
                     {
                         foreach (var tempPoint in PointsReceave)
                         {
@@ -1644,7 +1643,7 @@ namespace GALVETIX.Map.Wpf.Engine
                 mouseMove = false;
                 // The redraw runs with mouseMove cleared, so Draw repositions the point ellipses
                 // again.
-                test.Invalidate();
+                m_mapRender.Invalidate();
             }
         }
 
@@ -1729,7 +1728,7 @@ namespace GALVETIX.Map.Wpf.Engine
             firstStart = false;
             // Clearing root and the renderer lets the next Draw capture a new canvas.
             root = null;
-            test = null;
+            m_mapRender = null;
             temp_point.Clear();
             // figure is replaced with an empty one here. Draw uses it
             // whenever m_points has two or more points.
