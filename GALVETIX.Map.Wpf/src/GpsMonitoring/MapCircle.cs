@@ -79,16 +79,15 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
         {
             double diffCy = GPSUtils.MetersToDegreesLat(center.Latitude, radius);
             double diffCx = GPSUtils.MetersToDegreesLon(center.Latitude, radius);
-            // The anonymous object is used as a plain holder for four numbers: X/Y hold the south-west
-            // latitude/longitude and Width/Height hold the north-east latitude/longitude, not
-            // sizes.
-            var boundsGeo = new { X = center.Latitude - diffCy, Y = center.Longitude - diffCx,
-                       Width = center.Latitude + diffCy, Height = center.Longitude + diffCx };
+            // The anonymous object is used as a plain holder for the four edges of the circle's
+            // bounding box in latitude/longitude.
+            var boundsGeo = new { South = center.Latitude - diffCy, West = center.Longitude - diffCx,
+                       North = center.Latitude + diffCy, East = center.Longitude + diffCx };
 
-            System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).Y);
+            System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.South, boundsGeo.West).X, mapRender.GeoToPoint(boundsGeo.South, boundsGeo.West).Y);
 
-            System.Windows.Point p2 = new Point(mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Y).Y);
-            System.Windows.Point p3 = new Point(mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Height).X, mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Height).Y);
+            System.Windows.Point p2 = new Point(mapRender.GeoToPoint(boundsGeo.North, boundsGeo.West).X, mapRender.GeoToPoint(boundsGeo.North, boundsGeo.West).Y);
+            System.Windows.Point p3 = new Point(mapRender.GeoToPoint(boundsGeo.North, boundsGeo.East).X, mapRender.GeoToPoint(boundsGeo.North, boundsGeo.East).Y);
 
             // Half the projected box gives screen radii; deltaX and deltaY differ because degrees
             // of longitude shrink with latitude.
@@ -129,13 +128,13 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 
             double diffCy = GPSUtils.MetersToDegreesLat(Center.Latitude, Radius);
             double diffCx = GPSUtils.MetersToDegreesLon(Center.Latitude, Radius);
-            var boundsGeo = new { X = Center.Latitude - diffCy, Y = Center.Longitude - diffCx,
-                       Width = Center.Latitude + diffCy, Height = Center.Longitude + diffCx };
+            var boundsGeo = new { South = Center.Latitude - diffCy, West = Center.Longitude - diffCx,
+                       North = Center.Latitude + diffCy, East = Center.Longitude + diffCx };
 
-            System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.X, boundsGeo.Y).Y);
+            System.Windows.Point p1 = new Point(mapRender.GeoToPoint(boundsGeo.South, boundsGeo.West).X, mapRender.GeoToPoint(boundsGeo.South, boundsGeo.West).Y);
 
-            System.Windows.Point p2 = new Point(mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Y).X, mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Y).Y);
-            System.Windows.Point p3 = new Point(mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Height).X, mapRender.GeoToPoint(boundsGeo.Width, boundsGeo.Height).Y);
+            System.Windows.Point p2 = new Point(mapRender.GeoToPoint(boundsGeo.North, boundsGeo.West).X, mapRender.GeoToPoint(boundsGeo.North, boundsGeo.West).Y);
+            System.Windows.Point p3 = new Point(mapRender.GeoToPoint(boundsGeo.North, boundsGeo.East).X, mapRender.GeoToPoint(boundsGeo.North, boundsGeo.East).Y);
 
             var deltaX = Math.Abs(p3.X - p2.X) / 2;
             var deltaY = Math.Abs(p2.Y - p1.Y) / 2;
