@@ -172,9 +172,9 @@ namespace GALVETIX.Map.Wpf.Engine
         /// </summary>
         private List<PointReceive> PointsReceave = new List<PointReceive>();
 
-        private double resTranslate = 0;
+        private double panOffsetX = 0;
 
-        private double resTranslate2 = 0;
+        private double panOffsetY = 0;
 
         #endregion
 
@@ -1694,7 +1694,7 @@ namespace GALVETIX.Map.Wpf.Engine
         /// <returns></returns>
         public double[] GetScale()
         {
-            return new double[] { resTranslate, resTranslate2 };
+            return new double[] { panOffsetX, panOffsetY };
         }
 
         /// <summary>
@@ -1706,8 +1706,8 @@ namespace GALVETIX.Map.Wpf.Engine
         {
             // The pan offset runs from finish to start in screen units and is returned by
             // GetScale.
-            resTranslate = start.X - finish.X;
-            resTranslate2 = start.Y - finish.Y;
+            panOffsetX = start.X - finish.X;
+            panOffsetY = start.Y - finish.Y;
 
             var t = root.Children.Count;
         }
