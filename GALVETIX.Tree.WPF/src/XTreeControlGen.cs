@@ -52,12 +52,12 @@ namespace GALVETIX.Tree.WPF
 
 		/// <summary>
 		/// Queues filled by tree events and drained by Consume. m_buffer holds data operations run
-		/// on the UI thread in one data update, m_buffer2 holds expand and collapse commands, and
-		/// m_buffer3 holds actions run on the consumer thread itself.
+		/// on the UI thread in one data update, m_expandCollapseBuffer holds expand and collapse
+		/// commands, and m_workerActionBuffer holds actions run on the consumer thread itself.
 		/// </summary>
 		private readonly BlockingCollection<ICommand> m_buffer  = new BlockingCollection<ICommand>();
-		private readonly BlockingCollection<ICommand2> m_buffer2 = new BlockingCollection<ICommand2>();
-		private readonly BlockingCollection<ICommand> m_buffer3 = new BlockingCollection<ICommand>();
+		private readonly BlockingCollection<ICommand2> m_expandCollapseBuffer = new BlockingCollection<ICommand2>();
+		private readonly BlockingCollection<ICommand> m_workerActionBuffer = new BlockingCollection<ICommand>();
 
 		/// <summary>
 		/// Maps each data node shown in the grid to its grid node. The tree root is never added, so
@@ -510,7 +510,7 @@ namespace GALVETIX.Tree.WPF
 		{
 			if (m_isUnboundMode)
 			{
-				m_buffer2.Add(new ExpandOp(this));
+				m_expandCollapseBuffer.Add(new ExpandOp(this));
 			}
 			else
 			{
@@ -525,7 +525,7 @@ namespace GALVETIX.Tree.WPF
 		{
 			if (UnboundMode)
 			{
-				m_buffer2.Add(new CollapseOp(this));
+				m_expandCollapseBuffer.Add(new CollapseOp(this));
 			}
 			else
 			{
@@ -1411,8 +1411,8 @@ namespace GALVETIX.Tree.WPF
 		    }
 			CancelConsume();
 			m_buffer.Clear();
-			m_buffer2.Clear();
-			m_buffer3.Clear();
+			m_expandCollapseBuffer.Clear();
+			m_workerActionBuffer.Clear();
 			if (m_beginDataUpdateCounter > 0) EndDataUpdate();
 			m_cts = new CancellationTokenSource();
 
@@ -1553,9 +1553,9 @@ namespace GALVETIX.Tree.WPF
 		/// <summary>
 		/// Runs on the long-running task started by StartConsume until m_buffer is marked complete
 		/// or the token is cancelled. Each pass waits C_Render_Delay (shorter if cancelled), then
-		/// drains three queues in fixed order: expand and collapse commands from m_buffer2 on the
-		/// UI thread, worker actions from m_buffer3 on this thread, then data operations from
-		/// m_buffer on the UI thread inside one grid data update.
+		/// drains three queues in fixed order: expand and collapse commands from
+		/// m_expandCollapseBuffer on the UI thread, worker actions from m_workerActionBuffer on this
+		/// thread, then data operations from m_buffer on the UI thread inside one grid data update.
 		/// </summary>
 		private void Consume(CancellationToken ct)
 		{
@@ -1575,11 +1575,11 @@ namespace GALVETIX.Tree.WPF
 				{
 					items.Add(m_buffer.Take());
 				}
-				var n2 = m_buffer2.Count;
+				var n2 = m_expandCollapseBuffer.Count;
 				var commands = new List<ICommand2>();
 				for (; n2 > 0; n2--)
 				{
-					commands.Add(m_buffer2.Take());
+					commands.Add(m_expandCollapseBuffer.Take());
 				}
 				if (commands.Any() && !ct.IsCancellationRequested)
 				{
@@ -1614,11 +1614,11 @@ namespace GALVETIX.Tree.WPF
 						}
 					});
 				}
-				var n3 = m_buffer3.Count;
+				var n3 = m_workerActionBuffer.Count;
 				var actions = new List<ICommand>();
 				for (; n3 > 0; n3--)
 				{
-					actions.Add(m_buffer3.Take());
+					actions.Add(m_workerActionBuffer.Take());
 				}
 				if (actions.Any() && !ct.IsCancellationRequested)
 				{
@@ -2408,7 +2408,7 @@ namespace GALVETIX.Tree.WPF
 			if (!m_isUnboundMode) throw new NotSupportedException();
 			XTreeControlGen<T> cs = null;
 			RunOnUiSafe(() => cs = this);
-			m_buffer2.Add(new ExpandNodeOp(e.Data, e.IsExpaneded, cs, false));
+			m_expandCollapseBuffer.Add(new ExpandNodeOp(e.Data, e.IsExpaneded, cs, false));
 		}
 
 		private void Tree_NodeSelected(object sender, NodeTreeSelectEventArgs<T> e)
@@ -2428,7 +2428,7 @@ namespace GALVETIX.Tree.WPF
 			if (!m_isUnboundMode) throw new NotSupportedException();
 			if (e.OnWorkerThread)
 			{
-				m_buffer3.Add(new ExecuteActionOp(e.Action, m_tree));
+				m_workerActionBuffer.Add(new ExecuteActionOp(e.Action, m_tree));
 			}
 			else
 			{
