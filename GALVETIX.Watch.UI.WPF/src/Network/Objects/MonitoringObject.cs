@@ -571,8 +571,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects
                 p => p.Protocol != NotifyClass.Voice,
                 p => (Brush)ProtocolToColorConverter.Instance.Convert(p.Protocol, null, null, null));
 
-            var renderData = new RenderData(graphInfo, uiInfo, true);
-            return renderData;
+            return new RenderData(graphInfo, uiInfo, true);
         }
         
         /// <summary>

@@ -277,8 +277,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
         /// </summary>
         public IMonitoringObject GetObject(IData data)
         {
-            var obj = m_data2NodeMapQ2[data].Data.Object;
-            return obj;
+            return m_data2NodeMapQ2[data].Data.Object;
         }
 
         public bool TryGetByKey(WatchKey key, out IData data)

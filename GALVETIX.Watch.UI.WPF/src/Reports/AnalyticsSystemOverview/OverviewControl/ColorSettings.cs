@@ -33,8 +33,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 			byte r = (byte)(settings.R - (float)(settings.R - targetColor.R) / (float)yPointsCount * i);
 			byte g = (byte)(settings.G - (float)(settings.G - targetColor.G) / (float)yPointsCount * i);
 			byte b = (byte)(settings.B - (float)(settings.B - targetColor.B) / (float)yPointsCount * i);
-			System.Windows.Media.Color color = System.Windows.Media.Color.FromRgb(r, g, b);
-			return color;
+			return System.Windows.Media.Color.FromRgb(r, g, b);
 		}
 	}
 }
