@@ -41,7 +41,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework
 
         public static readonly DependencyProperty TooltipOpenCloseToCmdEnabledProperty =
             DependencyProperty.RegisterAttached("TooltipOpenCloseToCmdEnabled", typeof (bool), typeof (Ap),
-                new FrameworkPropertyMetadata((object) false,
+                new FrameworkPropertyMetadata(false,
                     OnTooltipOpenCloseToCmdEnabledChanged));
 
         /// <summary>

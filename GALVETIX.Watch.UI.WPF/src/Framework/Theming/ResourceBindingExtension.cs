@@ -128,7 +128,7 @@ namespace GALVETIX.Watch.UI.WPF.Framework.Theming
                 }
                 else if (!string.IsNullOrWhiteSpace(Key))
                 {
-                    _resourceMultiBinding.Bindings.Add(new Binding { Source = (object)Key });
+                    _resourceMultiBinding.Bindings.Add(new Binding { Source = Key });
                 }
                 else
                 {

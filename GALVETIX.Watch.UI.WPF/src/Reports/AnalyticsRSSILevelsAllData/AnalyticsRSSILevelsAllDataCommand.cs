@@ -32,7 +32,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
             this.m_request = new AnalyticsRssiLevelsAllDataRequest() { Params = m_target, OnlyRssiWithGps = m_onlyRssiWithGps
             };
 
-            m_client.ExecuteAsyncCommand<AnalyticsRssiLevelsAllDataRequest, AnalyticsRssiLevelsAllDataResponse>((AnalyticsRssiLevelsAllDataRequest)(object)m_request, Callback);
+            m_client.ExecuteAsyncCommand<AnalyticsRssiLevelsAllDataRequest, AnalyticsRssiLevelsAllDataResponse>((AnalyticsRssiLevelsAllDataRequest)m_request, Callback);
         }
         
         private void Callback(AnalyticsRssiLevelsAllDataRequest request, AnalyticsRssiLevelsAllDataResponse response)

@@ -126,7 +126,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsRSSILevelsAllData
                 int round = 0;
                 // Values are rounded to whole units before counting frequency, so -60.4 and -59.6
                 // both count under -60.
-                var key = Math.Round(Math.Max(SlotProtocols[i].AvgRSSI, (double)minValue), round);
+                var key = Math.Round(Math.Max(SlotProtocols[i].AvgRSSI, minValue), round);
                 list[index]++;
 
                 // The most recently added key is compared first; a repeat of a non-adjacent value

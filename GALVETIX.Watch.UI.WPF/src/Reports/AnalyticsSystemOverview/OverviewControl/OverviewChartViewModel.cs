@@ -419,7 +419,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
                 // Annotations narrower than this span are widened to it, so a short down period
                 // still shows as a visible band. The span is four pixels of the visible range:
                 // with 400000 ms visible on a 1000-wide chart it is 1600 ms.
-                var minimumRange = TimeSpan.FromMilliseconds(((double)periodInMilliseconds.TotalMilliseconds / m_chartWidth) * 4);
+                var minimumRange = TimeSpan.FromMilliseconds((periodInMilliseconds.TotalMilliseconds / m_chartWidth) * 4);
                 CanDrillDown = (Maximum - Minimum).TotalSeconds * 0.75 >= HorizontalResolution * 2;
 
                 foreach (var wave in m_watchDown)
