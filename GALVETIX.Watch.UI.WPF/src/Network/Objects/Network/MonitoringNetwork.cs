@@ -329,8 +329,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.Network
 
         void TestAliveServers()
         {
-            var siq = new TestAliveServers(m_logService);
-            siq.Run(this);
+            var aliveTest = new TestAliveServers(m_logService);
+            aliveTest.Run(this);
         }
 
         static void ThrowIfNotMainThread()

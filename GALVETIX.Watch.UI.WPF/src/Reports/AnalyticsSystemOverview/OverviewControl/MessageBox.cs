@@ -9,8 +9,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 {
 	public class MessageBox : Window
 	{
-		private static System.Threading.SemaphoreSlim m_hack = new System.Threading.SemaphoreSlim(1);
-		private static Dictionary<string, bool> m_designs = new Dictionary<string, bool>();
+		private static System.Threading.SemaphoreSlim m_showLock = new System.Threading.SemaphoreSlim(1);
+		private static Dictionary<string, bool> m_rememberedAnswers = new Dictionary<string, bool>();
 		/// <summary>
 		/// Shows one dialog at a time; the semaphore also serialises access to the remembered
 		/// answers. A title and text pair answered with "don't show again" returns the stored
@@ -18,15 +18,15 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 		/// </summary>
 		public static async Task<bool> Show(string title, string text, Window parent = null, bool dontShowAgain = false)
 		{
-			await m_hack.WaitAsync();
+			await m_showLock.WaitAsync();
 			try
 			{
 				// The key is plain concatenation, so different splits of the same combined string
 				// share one remembered answer.
 				string hash = title + text;
-				if (m_designs.ContainsKey(hash))
+				if (m_rememberedAnswers.ContainsKey(hash))
 				{
-					return m_designs[hash];
+					return m_rememberedAnswers[hash];
 				}
 				MessageBox msg = new MessageBox();
 				var VM = ((MessageBoxViewModel)msg.DataContext);
@@ -45,14 +45,14 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl
 				{
 					// Only the first remembered answer for a key is kept; later answers never
 					// overwrite it.
-					if (!m_designs.ContainsKey(hash)) m_designs.Add(hash, VM.Result);
+					if (!m_rememberedAnswers.ContainsKey(hash)) m_rememberedAnswers.Add(hash, VM.Result);
 				}
 				return VM.Result;
 			}
 			finally
 			{
 				// Release is in a finally block, so the semaphore is freed on every path.
-				m_hack.Release();
+				m_showLock.Release();
 			}
 		}
 		MessageBoxViewModel VM
