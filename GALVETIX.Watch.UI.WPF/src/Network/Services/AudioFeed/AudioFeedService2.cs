@@ -261,7 +261,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                 try
                 {
                     var aci = AudioCodecInfo.GetCodec(audioPacket.PayloadType);
-                    if (aci.Id == 120) // Для голосовой связи устанавливается Ambe
+                    if (aci.Id == AudioCodecInfo.Ambe.Id) // Для голосовой связи устанавливается Ambe
                     {
                         // 1) Декодировать в pcm8k_16
                         var pcm = m_decoder?.Decode(audioPacket.Payload);
