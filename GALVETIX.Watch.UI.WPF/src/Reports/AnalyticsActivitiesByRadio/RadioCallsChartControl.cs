@@ -640,7 +640,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 
         protected override void SetRange()
         {
-            var axes = (ChartControl?.Diagram as XYDiagram2D) as XYDiagram2D;
+            var axes = ChartControl?.Diagram as XYDiagram2D;
             if (!(axes?.AxisX is Axis axisX))
             {
                 return;
@@ -788,7 +788,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio
 
         protected void SetVisibleAxisXRange(bool setScroll = true)
         {
-            var axes = (ChartControl?.Diagram as XYDiagram2D) as XYDiagram2D;
+            var axes = ChartControl?.Diagram as XYDiagram2D;
             // Without a diagram or a period there is nothing to size.
             if (axes == null || Range == null)
             {

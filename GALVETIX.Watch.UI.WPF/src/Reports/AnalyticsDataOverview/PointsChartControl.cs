@@ -396,7 +396,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
       {
         MenuPanel.LayoutUpdated -= menuLayoutHandler;
 
-        Size dSize = (System.Windows.Size)Menu.DesiredSize;
+        Size dSize = Menu.DesiredSize;
 
         if (bottomLeftDiagramPoint.Y - topLeftDiagramPoint.Y > dSize.Height)
         {

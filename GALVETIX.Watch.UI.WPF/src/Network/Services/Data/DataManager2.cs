@@ -382,7 +382,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Data
                                 var data = new LoadedData();
                                 // Parsing stays on the queue thread; only applying the result is
                                 // posted to the UI thread.
-                                CollectData(data, (List<object>)item.Data, m_logger);
+                                CollectData(data, item.Data, m_logger);
                                 Framework.UI.PostNormal(() =>
                                 {
                                     obj.Accept(() => data);

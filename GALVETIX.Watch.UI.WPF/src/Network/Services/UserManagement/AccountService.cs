@@ -95,7 +95,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.UserManagement
 
         public Task<IEnumerable<Account>> GetAccounts()
         {
-            return Task.Run(() => (IEnumerable<Account>) m_client.LoadAccounts());
+            return Task.Run(() => m_client.LoadAccounts());
         }
 
         /// <summary>

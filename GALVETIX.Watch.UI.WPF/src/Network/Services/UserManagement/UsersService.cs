@@ -64,7 +64,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.UserManagement
 
         public System.Threading.Tasks.Task<IEnumerable<UserDto>> GetUsers()
         {
-            return System.Threading.Tasks.Task.Run(() => (IEnumerable<UserDto>)m_client.LoadUsers());
+            return System.Threading.Tasks.Task.Run(() => m_client.LoadUsers());
         }
 
         public IUser CurrentUser => m_client.User;
