@@ -506,8 +506,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                 var result = ChannelKeyVisitor.Get(new[] { data }.Concat(parentsData));
                 if (result != null && result.Result != null)
                 {
-                    // A result of any other type counts as no key.
-                    var key = result.Result as PartialMototrboKey;
+                    var key = result.Result;
                     if (key != null)
                     {
                         ChannelKeyCache[node] = key;

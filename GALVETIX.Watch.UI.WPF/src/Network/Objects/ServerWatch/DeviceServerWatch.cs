@@ -128,7 +128,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ServerWatch
         /// at one free slot.
         /// </summary>
         private readonly SemaphoreSlim m_connectionAwaiter = new SemaphoreSlim(1);
-        public DeviceServerWatch(IServerWatchComm serverApi, Network.MonitoringNetwork mn, Watch.Objects.Rest.Data.ServerWatch spec, Device device, GALVETIX.Watch.Materials.Infrastructure.Logs.ILogService log) : base((IData)spec, spec.State, mn)
+        public DeviceServerWatch(IServerWatchComm serverApi, Network.MonitoringNetwork mn, Watch.Objects.Rest.Data.ServerWatch spec, Device device, GALVETIX.Watch.Materials.Infrastructure.Logs.ILogService log) : base(spec, spec.State, mn)
         {
             m_serverApi = serverApi;
             
