@@ -36,7 +36,7 @@ namespace GALVETIX.Common.WPF.Framework.Commands
         /// <param name="name">text of the command (for menus)</param>
         public ICommand NewCmd(Action<object> execute, Predicate<object> canExecute, string name)
         {
-            Func<object, bool> can = canExecute == null ? (Func<object, bool>)null : o => canExecute(o);
+            Func<object, bool> can = canExecute == null ? null : o => canExecute(o);
             return new ActionCommand(execute, can);
         }
     }
