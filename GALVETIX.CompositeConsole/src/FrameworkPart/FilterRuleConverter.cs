@@ -54,7 +54,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart
                             }
 
                             newItem.IsExpanded = true;
-                            newItem.WidgetsCollection.Add((CommonAddWidgetRule)rule.GetCopy());
+                            newItem.WidgetsCollection.Add(rule.GetCopy());
                             // Each group shows at most 20 matches. For example, 25 rules matching
                             // "gau" in one group give a group of the first 20.
                             if (newItem.WidgetsCollection.Count >= 20) break;

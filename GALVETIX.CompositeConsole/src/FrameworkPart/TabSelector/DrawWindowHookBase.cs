@@ -89,7 +89,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
             switch (processMessage)
             {
                 case (int)WM.MOVING:
-                    this.OnMoving((IntPtr)lParam);
+                    this.OnMoving(lParam);
                     // Marked handled so that what OnMoving does to the rectangle is not
                     // overridden.
                     handled = true;
