@@ -40,7 +40,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
             newDesktopPanel.Desktops.Add(desktop);
             newWindow.Show();
             newWindow.Activate();
-            var dummy = new DesktopDragWindowHook(newWindow, cursorOffset, desktop);
+            new DesktopDragWindowHook(newWindow, cursorOffset, desktop);
         }
 
         #region Overrides
