@@ -48,7 +48,7 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
             new Dictionary<object, ContextMenuTabSelectorItem>();
 
         // bug with incorrect length of strings in header of TabSelectorItem 
-        private const int MAGIC_CONST = 3;
+        private const int HeaderWidthTolerance = 3;
 
         private Grid grid;
         private ItemsControl popupItemsControl;
@@ -84,11 +84,11 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
         }
 
         /// <summary>
-        /// Free space is the grid width minus the tab widths. It must exceed MAGIC_CONST, with a
+        /// Free space is the grid width minus the tab widths. It must exceed HeaderWidthTolerance, with a
         /// further 50 held back when editable.
         /// </summary>
         public bool IsContainsEmptySpace =>
-            (IsReadOnly ? EmptySpaceWidth : EmptySpaceWidth - 50) > MAGIC_CONST;
+            (IsReadOnly ? EmptySpaceWidth : EmptySpaceWidth - 50) > HeaderWidthTolerance;
 
         public bool IsCanDragAndDrop => DesktopManager.Manager.Desktops.Count > 1;
 
@@ -483,17 +483,17 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
                 }
                 else if (element)
                 {
-                    var v = new TabSelectorItem(dataItem, this);
+                    var tabItem = new TabSelectorItem(dataItem, this);
                     // Unselected tabs share the space as star columns but never grow past their
                     // measured width.
                     var column = new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) };
-                    cacheTabSelectorByData[dataItem] = v;
-                    dragAndDropDecorator?.Bind(v);
-                    BindElement(v);
+                    cacheTabSelectorByData[dataItem] = tabItem;
+                    dragAndDropDecorator?.Bind(tabItem);
+                    BindElement(tabItem);
                     grid.ColumnDefinitions.Insert(indent, column);
-                    Grid.SetColumn(v, indent);
-                    grid.Children.Insert(indent, v);
-                    var width = CalculateWidth(v);
+                    Grid.SetColumn(tabItem, indent);
+                    grid.Children.Insert(indent, tabItem);
+                    var width = CalculateWidth(tabItem);
                     column.MaxWidth = width;
                     cacheTabSelectorSizeByData[dataItem] = width;
                     indent++;
@@ -525,12 +525,12 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
 
             foreach (var item in itemsCollection)
             {
-                var v = new ContextMenuTabSelectorItem(item);
+                var contextItem = new ContextMenuTabSelectorItem(item);
                 // Items must be distinct and non-null, because Dictionary.Add throws on a
                 // duplicate or null key.
-                cacheContextTabSelectorByData.Add(item, v);
-                BindContextElement(v);
-                itemsControl.Items.Add(v);
+                cacheContextTabSelectorByData.Add(item, contextItem);
+                BindContextElement(contextItem);
+                itemsControl.Items.Add(contextItem);
             }
         }
 
@@ -593,8 +593,8 @@ namespace GALVETIX.CompositeConsole.FrameworkPart.TabSelector
                 {
                     if (offset + count > ItemsSource.Count)
                     {
-                        var v = (offset + count) - ItemsSource.Count;
-                        offset = offset - v;
+                        var overflow = (offset + count) - ItemsSource.Count;
+                        offset = offset - overflow;
                     }
 
                     return (offset, count);
