@@ -584,7 +584,7 @@ namespace DevExpress.Xpf.Grid
                 return;
             GridViewHitInfoBase hitInfo = this is TreeListView
                 ? new TreeListViewHitInfo(handle, column, column == null)
-                : (GridViewHitInfoBase)new TableViewHitInfo(handle, column, inHeader);
+                : new TableViewHitInfo(handle, column, inHeader);
             RowDoubleClick?.Invoke(this, new RowDoubleClickEventArgs(hitInfo, e.ChangedButton, this));
         }
 
