@@ -223,7 +223,7 @@ namespace WatchServer
 
         private GALVETIX.Watch.Objects.Config.Ranges.RangeSet rssiRanges => ((LoadRssiRangeSetResponse)stored(typeof(LoadRssiRangeSetResponse))).RangeSet;
 
-        private List<(DateTimeEx, DateTimeEx)> disconnects(Call c) => disconnects(c, out var sessions).ToList();
+        private List<(DateTimeEx, DateTimeEx)> disconnects(Call c) => disconnects(c, out _).ToList();
 
         private IEnumerable<(DateTimeEx, DateTimeEx)> disconnects(Call c, out List<RepeaterDisconnectSession> sessions)
         {

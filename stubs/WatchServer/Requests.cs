@@ -675,7 +675,7 @@ namespace WatchServer
             var incident = request.Incident;
             var now = DateTimeEx.Now;
             incident.EditDateTime = now;
-            incident.CloseDateTime = incident.Status == IncidentStatus.Closed ? old.CloseDateTime ?? now : (DateTimeEx?)null;
+            incident.CloseDateTime = incident.Status == IncidentStatus.Closed ? old.CloseDateTime ?? now : null;
             incident.History = old.History.Append(new IncidentChangeLogRecord(old, incident, request.Comment, request.UserLogin)
             {
                 Id = records<IncidentRecord>().SelectMany(x => x.History).Select(x => x.Id).DefaultIfEmpty().Max() + 1,
@@ -719,7 +719,7 @@ namespace WatchServer
             };
             foreach (var state in (request.IncludeChildren ? ServerData.Nodes(node) : new[] { node }).Select(n => (n.Data as IDataWithState)?.State).Where(s => s != null))
             {
-                state.MaintenanceModeEndTime = request.Value ? end : (DateTimeEx?)null;
+                state.MaintenanceModeEndTime = request.Value ? end : null;
             }
             return c.Response;
         }
