@@ -1,4 +1,4 @@
 using Xunit;
 
-// The parts keep process-wide state (the logger, the language file, the lock manager): tests run one at a time.
+// The assemblies keep process-wide state (the logger, the language file, the lock manager): tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

@@ -24,14 +24,14 @@ namespace GALVETIX.Tests.Base
             Assert.Equal("Hallo", LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
             LocalizationStorage.SetLocalization(Path.Combine(dir, "lang.xx.lxml"));
             Assert.Null(LocalizationStorage.GetLocalizedString("GALVETIX.Test.Properties.Resources.Hello"));
-            // back to the language the parts load by default, for the tests after this one
+            // back to the language the assemblies load by default, for the tests after this one
             LocalizationStorage.SetLocalization("Settings\\lang.en.lxml");
         }
 
         [Fact]
-        public void ShippedEnglishFile_GivesThePartsTheirTexts()
+        public void ShippedEnglishFile_GivesTheAssembliesTheirTexts()
         {
-            // the file and path that each part's Properties.Resources loads, beside the program
+            // the file and path that each assembly's Properties.Resources loads, beside the program
             LocalizationStorage.SetLocalization("Settings\\lang.en.lxml");
             Assert.Equal("Cancel", LocalizationStorage.GetLocalizedString("GALVETIX.Map.Wpf.Properties.Resources.txtCancel"));
             Assert.Equal("Peer: 7", string.Format(GALVETIX.Watch.Objects.Properties.Resources.Info_Peer, 7));
