@@ -200,10 +200,10 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                         }
                         else
                         {
-                            var miniArray = item.Split('-');
-                            foreach (var itemMini in miniArray)
+                            var dashParts = item.Split('-');
+                            foreach (var dashPart in dashParts)
                             {
-                                if (int.TryParse(itemMini.Trim(), out number))
+                                if (int.TryParse(dashPart.Trim(), out number))
                                 {
                                     if (Maximum < number)
                                     {
@@ -214,17 +214,17 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                                         result += Minimum;
                                     }
                                     else
-                                        result += itemMini;
+                                        result += dashPart;
 
                                 }
                                 else
                                 {
                                     // Within a dash part, space-separated numbers are kept and
                                     // clamped, and non-numeric tokens are dropped.
-                                    var superMiniArray = itemMini.Split(' ');
-                                    foreach (var itemSuperMini in superMiniArray)
+                                    var spaceParts = dashPart.Split(' ');
+                                    foreach (var spacePart in spaceParts)
                                     {
-                                        if (int.TryParse(itemSuperMini.Trim(), out number))
+                                        if (int.TryParse(spacePart.Trim(), out number))
                                         {
                                             if (Maximum < number)
                                             {
@@ -235,7 +235,7 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                                                 result += Minimum;
                                             }
                                             else
-                                                result += itemSuperMini;
+                                                result += spacePart;
                                             result += " ";
                                         }
                                     }
@@ -647,11 +647,11 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                 RepeatBehavior = new RepeatBehavior(m_animationRepeatCount),
             };
 
-            var ani = new ColorAnimationUsingKeyFrames
+            var mainBorderAnimation = new ColorAnimationUsingKeyFrames
             {
                 Duration = TimeSpan.FromMilliseconds(800d)
             };
-            var ani2 = new ColorAnimationUsingKeyFrames
+            var bottomBorderAnimation = new ColorAnimationUsingKeyFrames
             {
                 Duration = TimeSpan.FromMilliseconds(800d)
             };
@@ -662,27 +662,27 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                 KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(400))
             };
 
-            var color1 = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["TEXT_BOX_Border_normal"]).Color;
-            var color2 = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["TEXT_BOX_Border_bottom_normal"]).Color;
-            var color3 = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["CONFIGURATION_Foreground_error"]).Color;
+            var normalColor = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["TEXT_BOX_Border_normal"]).Color;
+            var bottomNormalColor = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["TEXT_BOX_Border_bottom_normal"]).Color;
+            var errorColor = ((SolidColorBrush)GlobalThemeHelper.Instance.CurrentTheme["CONFIGURATION_Foreground_error"]).Color;
 
-            ani.KeyFrames.Add(new DiscreteColorKeyFrame(color3, frames[0]));
-            ani.KeyFrames.Add(new DiscreteColorKeyFrame(color1, frames[1]));
-            Storyboard.SetTarget(ani, m_mainBorder);
-            Storyboard.SetTargetProperty(ani, new PropertyPath("(Border.BorderBrush).(SolidColorBrush.Color)"));
+            mainBorderAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(errorColor, frames[0]));
+            mainBorderAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(normalColor, frames[1]));
+            Storyboard.SetTarget(mainBorderAnimation, m_mainBorder);
+            Storyboard.SetTargetProperty(mainBorderAnimation, new PropertyPath("(Border.BorderBrush).(SolidColorBrush.Color)"));
 
-            ani2.KeyFrames.Add(new DiscreteColorKeyFrame(color3, frames[0]));
-            ani2.KeyFrames.Add(new DiscreteColorKeyFrame(color2, frames[1]));
-            Storyboard.SetTarget(ani2, m_bottomBorder);
-            Storyboard.SetTargetProperty(ani2, new PropertyPath("(Border.BorderBrush).(SolidColorBrush.Color)"));
+            bottomBorderAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(errorColor, frames[0]));
+            bottomBorderAnimation.KeyFrames.Add(new DiscreteColorKeyFrame(bottomNormalColor, frames[1]));
+            Storyboard.SetTarget(bottomBorderAnimation, m_bottomBorder);
+            Storyboard.SetTargetProperty(bottomBorderAnimation, new PropertyPath("(Border.BorderBrush).(SolidColorBrush.Color)"));
 
             // Fresh brushes give the animation its own Color to change instead of the theme's
             // brush.
-            m_mainBorder.BorderBrush = new SolidColorBrush(color3);
-            m_bottomBorder.BorderBrush =  new SolidColorBrush(color3);
+            m_mainBorder.BorderBrush = new SolidColorBrush(errorColor);
+            m_bottomBorder.BorderBrush =  new SolidColorBrush(errorColor);
 
-            storyboard.Children.Add(ani);
-            storyboard.Children.Add(ani2);
+            storyboard.Children.Add(mainBorderAnimation);
+            storyboard.Children.Add(bottomBorderAnimation);
 
             // Clears the flag and restores the theme bindings that the fresh brushes replaced.
             storyboard.Completed += (s, e) =>
