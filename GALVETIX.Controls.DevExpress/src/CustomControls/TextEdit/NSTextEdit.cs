@@ -364,9 +364,8 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.TextEdit
                     // Limits are converted back to the value's own type. A limit that does not fit
                     // that type throws, and validation then fails.
                     var type = EditValue.GetType();
-                    var tVal = 0.0;
                     // Unparseable text falls back to Minimum.
-                    if (!Double.TryParse(EditValue?.ToString(), out tVal))
+                    if (!Double.TryParse(EditValue?.ToString(), out _))
                     {
                         SetValue(EditValueProperty, System.Convert.ChangeType(Minimum, type));
                     }
