@@ -70,10 +70,10 @@ namespace GALVETIX.Controls.DevExpress.CustomControls.HamburgerMenuControl
         /// </summary>
         public static void OnCloseCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            var sett = sender as HamburgerMenuControl;
-            if (sett != null)
+            var menu = sender as HamburgerMenuControl;
+            if (menu != null)
             {
-                var window = sett.EnumerateParents().OfType<Window>().FirstOrDefault();
+                var window = menu.EnumerateParents().OfType<Window>().FirstOrDefault();
                 window?.Close();
             }
         }
