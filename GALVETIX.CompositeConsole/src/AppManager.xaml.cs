@@ -929,14 +929,14 @@ public class AppManager : DependencyObject
     /// </remarks>
     private static ObservableCollection<UIElement> initializeFooter()
     {
-        ObservableCollection<UIElement> r_collection = new();
+        ObservableCollection<UIElement> footerItems = new();
 
         // Добавим эелемент 'Версия продукта'
         {
             var versionInfo = new VersionInfoFooterControl();
             FooterPanel.SetDock(versionInfo, FooterPanelDockType.Right);
             FooterPanel.SetOrder(versionInfo, 1);
-            r_collection.Add(versionInfo);
+            footerItems.Add(versionInfo);
         }
 
         // Добавим элемент 'Задачи, решаемы клиентом в точке'
@@ -944,10 +944,10 @@ public class AppManager : DependencyObject
             var clientTasks = new ClientTasksFooterControl();
             FooterPanel.SetDock(clientTasks, FooterPanelDockType.Right);
             FooterPanel.SetOrder(clientTasks, 2);
-            r_collection.Add(clientTasks);
+            footerItems.Add(clientTasks);
         }
 
-        return r_collection;
+        return footerItems;
     }
     #region Методы
 
