@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-// The packet header helpers of NetworkCommand are internal to the transports (006), the monitoring
+// The packet header helpers of NetworkCommand are internal to the transports (GALVETIX.Health), the monitoring
 // server stand-in (stubs/WatchServer) and the tests.
 [assembly: InternalsVisibleTo("GALVETIX.Health")]
 [assembly: InternalsVisibleTo("GALVETIX.Tests")]
