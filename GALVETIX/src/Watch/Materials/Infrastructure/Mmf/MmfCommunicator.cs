@@ -131,7 +131,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					{
 						using(var va = m_mmfForRead.CreateViewAccessor(0, 0, MemoryMappedFileAccess.ReadWrite))
 						{
-							va.Write(0, (int)0);
+							va.Write(0, 0);
 						}
 					}
 
@@ -143,7 +143,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					{
 						using(var va = m_mmfForWrite.CreateViewAccessor(0, 0, MemoryMappedFileAccess.ReadWrite))
 						{
-							va.Write(0, (int)0);
+							va.Write(0, 0);
 						}
 					}
 
