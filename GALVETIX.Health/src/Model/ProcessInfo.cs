@@ -186,7 +186,7 @@ namespace GALVETIX.Health.Model
             if (data.MainServers != null)
             {
                 this.MainServers = new List<Config.MainServerInfo>(data.MainServers.Count);
-                foreach (Transport.Network.Messages.Config.MainServerInfo i in (List<Transport.Network.Messages.Config.MainServerInfo>)data.MainServers)
+                foreach (Transport.Network.Messages.Config.MainServerInfo i in data.MainServers)
                 {
                     this.MainServers.Add(new Config.MainServerInfo(i, dataParsedFrom));
                 }

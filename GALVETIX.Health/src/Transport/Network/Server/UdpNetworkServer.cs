@@ -134,7 +134,7 @@ namespace GALVETIX.Health.Transport.Network.Server
                     {
                         SendMessageForce(
                             disconnectNotification.Render(client.Value.SelectedVersion),
-                            (ushort)0, disconnectNotification.Command, client.Key);
+                            0, disconnectNotification.Command, client.Key);
                         client.Value.UdpStream.ClearPendingData();
                         client.Value.UdpStream.Dispose();
 					}
@@ -714,7 +714,7 @@ namespace GALVETIX.Health.Transport.Network.Server
                         }
                         if(cmd.Command == CommandEnum.Ping)
                         {
-                            bool needPingAck = cmd.Data.Length > 0 && cmd.Data[0] != (byte)0;
+                            bool needPingAck = cmd.Data.Length > 0 && cmd.Data[0] != 0;
                             if (needPingAck)
                             {
                                 byte[] headerPing = NetworkCommand.GetPacketHeaderTcp(0, 0, CommandEnum.Ping, false, false);

@@ -61,13 +61,13 @@ public class ConfigResponse : HealthMessage
                     // from SystemGeneric, this order keeps it from being caught by the generic
                     // case; the derivation is not visible here.
                     case ModelConfig.SwiftAgent _:
-                        this.Systems.Add((System) new SwiftAgent((ModelConfig.SwiftAgent) system));
+                        this.Systems.Add(new SwiftAgent((ModelConfig.SwiftAgent) system));
                         break;
                     case ModelConfig.SystemGeneric _:
-                        this.Systems.Add((System) new SystemGeneric((ModelConfig.SystemGeneric) system));
+                        this.Systems.Add(new SystemGeneric((ModelConfig.SystemGeneric) system));
                         break;
                     case ModelCapMax.SystemCapMax _:
-                        this.Systems.Add((System) new CapMax.SystemCapMax((ModelCapMax.SystemCapMax) system));
+                        this.Systems.Add(new CapMax.SystemCapMax((ModelCapMax.SystemCapMax) system));
                         break;
                     default:
                         this.Systems.Add(new System(system));
@@ -99,8 +99,8 @@ public class ConfigResponse : HealthMessage
         bw.Write(this.MinSupportedVersion.Minor);
         bw.Write(this.MaxSupportedVersion.Major);
         bw.Write(this.MaxSupportedVersion.Minor);
-        bw.Write(this.BuildVersion != (Version) null);
-        if (this.BuildVersion != (Version) null)
+        bw.Write(this.BuildVersion != null);
+        if (this.BuildVersion != null)
         {
             bw.Write(this.BuildVersion.Major);
             bw.Write(this.BuildVersion.Minor);
@@ -158,8 +158,8 @@ public class ConfigResponse : HealthMessage
         bw.Write(this.MinSupportedVersion.Minor);
         bw.Write(this.MaxSupportedVersion.Major);
         bw.Write(this.MaxSupportedVersion.Minor);
-        bw.Write(this.BuildVersion != (Version) null);
-        if (this.BuildVersion != (Version) null)
+        bw.Write(this.BuildVersion != null);
+        if (this.BuildVersion != null)
         {
             bw.Write(this.BuildVersion.Major);
             bw.Write(this.BuildVersion.Minor);
@@ -304,28 +304,28 @@ public class ConfigResponse : HealthMessage
     {
         base.OnDump(sb, indent);
         string indent1 = this.GetIndent(indent);
-        sb.AppendLine($"{indent1}MinSupportedVersion: {(object) this.MinSupportedVersion}");
-        sb.AppendLine($"{indent1}MaxSupportedVersion: {(object) this.MaxSupportedVersion}");
-        sb.AppendLine($"{indent1}BuildVersion: {(object) this.BuildVersion}");
+        sb.AppendLine($"{indent1}MinSupportedVersion: {this.MinSupportedVersion}");
+        sb.AppendLine($"{indent1}MaxSupportedVersion: {this.MaxSupportedVersion}");
+        sb.AppendLine($"{indent1}BuildVersion: {this.BuildVersion}");
         sb.AppendLine(indent1 + "Name: " + this.Name);
-        sb.AppendLine($"{indent1}Systems: {(object) this.Systems?.Count}");
+        sb.AppendLine($"{indent1}Systems: {this.Systems?.Count}");
         if (this.Systems != null)
         {
             foreach (System system in this.Systems)
-                sb.AppendLine($"{indent1} {(object) system}");
+                sb.AppendLine($"{indent1} {system}");
         }
 
-        sb.AppendLine($"{indent1}RemoteAgents: {(object) this.RemoteAgents?.Count}");
+        sb.AppendLine($"{indent1}RemoteAgents: {this.RemoteAgents?.Count}");
         if (this.RemoteAgents != null)
         {
             foreach (RemoteAgent remoteAgent in this.RemoteAgents)
-                sb.AppendLine($"{indent1} {(object) remoteAgent}");
+                sb.AppendLine($"{indent1} {remoteAgent}");
         }
 
-        sb.AppendLine($"{indent1}ProductType: {(object) this.ProductType}");
+        sb.AppendLine($"{indent1}ProductType: {this.ProductType}");
         sb.AppendLine(indent1 + "AppName: " + this.AppName);
         sb.AppendLine(indent1 + "InstanceName: " + this.InstanceName);
-        sb.AppendLine($"{indent1}SupportsRedundancy: {(object) this.SupportsRedundancy}");
+        sb.AppendLine($"{indent1}SupportsRedundancy: {this.SupportsRedundancy}");
     }
 
     /// <summary>

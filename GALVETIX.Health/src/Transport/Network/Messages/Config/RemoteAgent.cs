@@ -18,11 +18,11 @@ public class RemoteAgent : BaseConfigItem
 
     protected RemoteAgent() { }
     
-    public RemoteAgent(ModelConfig.RemoteAgent src) : base((ModelConfig.BaseConfigItem) src)
+    public RemoteAgent(ModelConfig.RemoteAgent src) : base(src)
     {
         this.Address = src.Address;
         this.Port = src.Port;
-        this.Redundant = src.Redundant?.Select<ModelConfig.RemoteAgent, RemoteAgent>((Func<ModelConfig.RemoteAgent, RemoteAgent>) (x => new RemoteAgent(x))).ToList<RemoteAgent>();
+        this.Redundant = src.Redundant?.Select<ModelConfig.RemoteAgent, RemoteAgent>(x => new RemoteAgent(x)).ToList<RemoteAgent>();
     }
 
     public override void RenderV1_0(BinaryWriter bw)

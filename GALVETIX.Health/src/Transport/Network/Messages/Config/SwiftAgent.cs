@@ -30,12 +30,12 @@ public class SwiftAgent : System
         this.RadioId = radioId;
     }
 
-    public SwiftAgent(ModelConfig.SwiftAgent src) : base((ModelConfig.System) src)
+    public SwiftAgent(ModelConfig.SwiftAgent src) : base(src)
     {
         this.HostName = src.HostName;
         this.Port = src.Port;
         if (src.Redundant != null)
-            this.Redundant = src.Redundant.Select<ModelConfig.SwiftAgent, SwiftAgent>((Func<ModelConfig.SwiftAgent, SwiftAgent>) (x => new SwiftAgent(x))).ToList<SwiftAgent>();
+            this.Redundant = src.Redundant.Select<ModelConfig.SwiftAgent, SwiftAgent>(x => new SwiftAgent(x)).ToList<SwiftAgent>();
         this.RadioId = src.RadioId;
     }
 
@@ -68,7 +68,7 @@ public class SwiftAgent : System
     /// The System header has already been consumed by the caller, so only the Swift-specific fields
     /// are read here. The radio id and peers start out null.
     /// </summary>
-    public static SwiftAgent ParseV1_0(System sys, SystemType type, BinaryReader br) => new SwiftAgent(sys, type, br.ReadBoolean() ? br.ReadString() : (string) null, br.ReadInt32(), new int?(), (List<SwiftAgent>) null);
+    public static SwiftAgent ParseV1_0(System sys, SystemType type, BinaryReader br) => new SwiftAgent(sys, type, br.ReadBoolean() ? br.ReadString() : null, br.ReadInt32(), new int?(), null);
 
     public static SwiftAgent ParseV1_4(System sys, SystemType type, BinaryReader br)
     {

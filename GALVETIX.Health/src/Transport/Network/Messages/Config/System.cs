@@ -126,5 +126,5 @@ public class System : BaseConfigItem
         }
     }
 
-    public override string ToString() => $"{base.ToString()} {(object) this.Type}";
+    public override string ToString() => $"{base.ToString()} {this.Type}";
 }

@@ -32,7 +32,7 @@ public class SystemGeneric : System
         this.CanReceiveGps = canReceiveGps;
     }
 
-    public SystemGeneric(ModelConfig.SystemGeneric sysGeneric) : base((ModelConfig.System) sysGeneric)
+    public SystemGeneric(ModelConfig.SystemGeneric sysGeneric) : base(sysGeneric)
     {
         this.HostName = sysGeneric.HostName;
         this.Port = sysGeneric.Port;
@@ -63,12 +63,12 @@ public class SystemGeneric : System
     /// </summary>
     public static SystemGeneric ParseV1_0(System sys, SystemType type, BinaryReader br)
     {
-        string hostName = (string) null;
+        string hostName = null;
         if (br.ReadBoolean())
             hostName = br.ReadString();
         int port = br.ReadInt32();
         uint peerId = br.ReadUInt32();
-        string authKey = (string) null;
+        string authKey = null;
         if (br.ReadBoolean())
             authKey = br.ReadString();
         bool canReceiveGps = br.ReadBoolean();

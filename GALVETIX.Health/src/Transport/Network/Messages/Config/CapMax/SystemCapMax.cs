@@ -24,12 +24,12 @@ public class SystemCapMax : System
     public SystemCapMax(ModelCapMax.SystemCapMax sysCapMax) : base(sysCapMax)
     {
         if (sysCapMax.TCs != null)
-            this.TCs = sysCapMax.TCs.Select<GALVETIX.Health.Model.Config.CapMax.TC, TC>((Func<GALVETIX.Health.Model.Config.CapMax.TC, TC>) (x => new TC(x))).ToList<TC>();
+            this.TCs = sysCapMax.TCs.Select<GALVETIX.Health.Model.Config.CapMax.TC, TC>(x => new TC(x)).ToList<TC>();
         if (sysCapMax.DataGws != null)
-            this.DataGws = sysCapMax.DataGws.Select<ModelCapMax.DataGW, DataGW>((Func<ModelCapMax.DataGW, DataGW>) (x => new DataGW(x))).ToList<DataGW>();
+            this.DataGws = sysCapMax.DataGws.Select<ModelCapMax.DataGW, DataGW>(x => new DataGW(x)).ToList<DataGW>();
         if (sysCapMax.VoiceGws == null)
             return;
-        this.VoiceGws = sysCapMax.VoiceGws.Select<GALVETIX.Health.Model.Config.CapMax.VoiceGW, VoiceGW>((Func<GALVETIX.Health.Model.Config.CapMax.VoiceGW, VoiceGW>) (x => new VoiceGW(x))).ToList<VoiceGW>();
+        this.VoiceGws = sysCapMax.VoiceGws.Select<GALVETIX.Health.Model.Config.CapMax.VoiceGW, VoiceGW>(x => new VoiceGW(x)).ToList<VoiceGW>();
     }
 
     public override void RenderV1_0(BinaryWriter bw)
@@ -106,7 +106,7 @@ public class SystemCapMax : System
                 systemCapMax.VoiceGws.Add(VoiceGW.ParseV1_0(br));
         }
 
-        return (System) systemCapMax;
+        return systemCapMax;
     }
 
     /// <summary>
@@ -146,6 +146,6 @@ public class SystemCapMax : System
                 systemCapMax.VoiceGws.Add(VoiceGW.ParseV1_4(br));
         }
 
-        return (System) systemCapMax;
+        return systemCapMax;
     }
 }
