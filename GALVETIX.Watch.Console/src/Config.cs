@@ -249,7 +249,7 @@ internal class Config : ConfigBase
         node.AddValue(NameMcvItemsLimitMicro, McvItemsLimitMicro);
         node.AddValue(NameSelectedTheme, SelectedTheme);
 
-        ((ConfigBase)MapsConfig).Serialize((XmlElement)node);
+        MapsConfig.Serialize((XmlElement)node);
 
         node.AddListOfObjects(NameDashboards, Dashboards);
     }
@@ -372,7 +372,7 @@ internal class Config : ConfigBase
 
         SelectedTheme = node.GetValueEnum<ThemeType>(NameSelectedTheme, SelectedTheme);
 
-        ((ConfigBase)MapsConfig).Deserialize((XmlElement)node);
+        MapsConfig.Deserialize((XmlElement)node);
     }
 
     /// <summary>
