@@ -41,8 +41,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Chain
         /// </summary>
         public virtual T As<T>(T defaultValue) where T : class
         {
-            var res = this as T ?? this.Forward(defaultValue);
-            return res;
+            return this as T ?? this.Forward(defaultValue);
         }
 
         public T Forward<T>(T defaultValue) where T : class

@@ -40,8 +40,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         {
             using (LockManager.Lock(m_lock))
             {
-                var x = m_dict[index];
-                return x;
+                return m_dict[index];
             }
         }
 
