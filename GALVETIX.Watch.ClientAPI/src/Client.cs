@@ -797,7 +797,7 @@ namespace GALVETIX.Watch.ClientAPI
                 var request = new AccountEditRequest(acc, options);
                 // The response is not checked, so a server-side failure is not reported. The same
                 // holds for the range-set and aliasing updates below.
-                var response = ExecuteSyncCommand<AccountEditRequest, AccountEditResponse>(request);
+                ExecuteSyncCommand<AccountEditRequest, AccountEditResponse>(request);
             }
         }
 
@@ -904,13 +904,13 @@ namespace GALVETIX.Watch.ClientAPI
         public void SetPnRangeSet(RangeSet pn)
         {
             var request = new SetPnRangeSetRequest(pn);
-            var response = ExecuteSyncCommand<SetPnRangeSetRequest, SetPnRangeSetResponse>(request);
+            ExecuteSyncCommand<SetPnRangeSetRequest, SetPnRangeSetResponse>(request);
         }
 
         public void SetRssiRangeSet(RangeSet rssi)
         {
             var request = new SetRssiRangeSetRequest(rssi);
-            var response = ExecuteSyncCommand<SetRssiRangeSetRequest, SetRssiRangeSetResponse>(request);
+            ExecuteSyncCommand<SetRssiRangeSetRequest, SetRssiRangeSetResponse>(request);
         }
         #endregion
 
@@ -944,13 +944,13 @@ namespace GALVETIX.Watch.ClientAPI
         public void UpdateRadioAliases(List<RadioAlias> addOrUpdate, List<int> remove)
         {
             UpdateRadioAliasesRequest request = new UpdateRadioAliasesRequest(addOrUpdate, remove);
-            UpdateRadioAliasesResponse response = ExecuteSyncCommand<UpdateRadioAliasesRequest, UpdateRadioAliasesResponse>(request);
+            ExecuteSyncCommand<UpdateRadioAliasesRequest, UpdateRadioAliasesResponse>(request);
         }
 
         public void UpdateGroupAliases(List<GroupAlias> addOrUpdate, List<int> remove)
         {
             UpdateGroupAliasesRequest request = new UpdateGroupAliasesRequest(addOrUpdate, remove);
-            UpdateGroupAliasesResponse response = ExecuteSyncCommand<UpdateGroupAliasesRequest, UpdateGroupAliasesResponse>(request);
+            ExecuteSyncCommand<UpdateGroupAliasesRequest, UpdateGroupAliasesResponse>(request);
         }
         #endregion
 
