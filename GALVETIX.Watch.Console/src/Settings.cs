@@ -95,8 +95,7 @@ public static class Settings
     {
         get
         {
-            var s = $@"{AppDataDirectory}\audio sessions\";
-            return s;
+            return $@"{AppDataDirectory}\audio sessions\";
         }
     }
     
