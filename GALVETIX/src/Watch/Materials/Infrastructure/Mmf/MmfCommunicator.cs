@@ -525,7 +525,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 
 			if(idx >= 0)
 			{
-				string telo = str.Substring(idx + 1);
+				string message = str.Substring(idx + 1);
 
 				int counter = -1;
 				if(!Int32.TryParse(wstr.ToString(), out counter))
@@ -533,7 +533,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					counter = -1;
 				}
 
-				return new string[] { counter.ToString(), telo };
+				return new string[] { counter.ToString(), message };
 			}
 			else
 			{
