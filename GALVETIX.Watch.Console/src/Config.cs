@@ -305,7 +305,7 @@ internal class Config : ConfigBase
         if (nodeSettings != null)
         {
             string hostName = XmlHelper.GetElementValue(nodeSettings, "Host");
-            int port = XmlHelper.TryGetInt(nodeSettings, "Port", 4019);
+            int port = XmlHelper.TryGetInt(nodeSettings, "Port", GALVETIX.Health.Constants.C_DEFAULT_MONITORING_PORT);
             bool autoStart = XmlHelper.TryGetBoolean(nodeSettings, "AutoStart", false);
             string login = XmlHelper.GetElementValue(nodeSettings, "Login");
             bool savePassword = XmlHelper.TryGetBoolean(nodeSettings, "SavePassword", false);
