@@ -104,7 +104,7 @@ namespace GALVETIX.Audio.Dspini
 		{
 			m_level = level;
 			// level ranges from 0 to 100, we use (DSPINI_AGC_DISABLE, DSPINI_AGC_SCALE_06...DSPINI_AGC_SCALE_42) = 8
-			short mode = (short)Math.Min(DSPINI_AGC_SCALE_42, m_level / 12);
+			short mode = (short)Math.Min(DSPINI_AGC_SCALE_42, m_level / DSPINI_AGC_SCALE);
 			DSPINI_AGC_Init(
 				Marshal.UnsafeAddrOfPinnedArrayElement(m_state, 0),
 				mode, 
