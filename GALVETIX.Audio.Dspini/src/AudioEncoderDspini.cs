@@ -135,7 +135,7 @@ namespace GALVETIX.Audio.Dspini
 						Marshal.UnsafeAddrOfPinnedArrayElement(m_pcmstream, 0),
 						Marshal.UnsafeAddrOfPinnedArrayElement(m_bitstream, 0));
 
-					loadBitstream(encoded, DMR_FRAME * fi);
+					saveBitstream(encoded, DMR_FRAME * fi);
 				}
 				// An all-zero result, including empty input, is treated as a failure and gives
 				// null.
@@ -148,9 +148,9 @@ namespace GALVETIX.Audio.Dspini
 		}
 
 		/// <summary>
-		/// Despite the name, this packs the 49 native bits MSB first into 7 output bytes.
+		/// Packs the 49 native bits MSB first into 7 output bytes.
 		/// </summary>
-		private void loadBitstream(byte[] data, int offset)
+		private void saveBitstream(byte[] data, int offset)
 		{
 			int bits = 0;
 			for (int i = 0; i < DMR_FRAME; ++i)
