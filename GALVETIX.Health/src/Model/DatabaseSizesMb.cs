@@ -46,11 +46,11 @@ namespace GALVETIX.Health.Model
         }
 
         /// <summary>
-        /// The parameter is named sizeGb, but the value is stored as it is in this megabyte table.
+        /// The value is stored as it is in this megabyte table.
         /// </summary>
-        public void Add(string db, double sizeGb)
+        public void Add(string db, double sizeMb)
         {
-            Data.Add(db, sizeGb);
+            Data.Add(db, sizeMb);
         }
 
         public void Update(DatabaseSizesMb other)
