@@ -197,7 +197,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 							dataCollection.Add(rec.UniqRecordNumber + "|" + rec.Data);
 						}
 
-						string zipped = SHelper.PackStr(dataCollection.ToArray());
+						string zipped = StringPackHelper.PackStr(dataCollection.ToArray());
 						data = Encoding.UTF8.GetBytes(zipped);
 					}
 
@@ -273,7 +273,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					{
 						string allstr = Encoding.UTF8.GetString(data.ToArray());
 
-						string[] unzipedList = SHelper.UnpackStr(allstr);
+						string[] unzipedList = StringPackHelper.UnpackStr(allstr);
 
 						foreach(string item in unzipedList)
 						{
@@ -347,7 +347,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 					{
 						string allstr = Encoding.UTF8.GetString(data.ToArray());
 
-						string[] unzipedList = SHelper.UnpackStr(allstr);
+						string[] unzipedList = StringPackHelper.UnpackStr(allstr);
 
 						foreach(string item in unzipedList)
 						{

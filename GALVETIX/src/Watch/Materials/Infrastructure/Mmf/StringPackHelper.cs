@@ -9,7 +9,7 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Mmf
 	/// Packs a list of strings into one text and back: the strings (count, then each) are
 	/// gzip-compressed and written as Base64.
 	/// </summary>
-	public static class SHelper
+	public static class StringPackHelper
 	{
 		public static string PackStr(string[] items)
 		{
