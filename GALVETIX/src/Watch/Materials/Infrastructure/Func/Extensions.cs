@@ -188,8 +188,8 @@ namespace GALVETIX.Watch.Materials.Infrastructure.Func
 
 		public static DateTimeEx FrameKeySelector(this DateTimeEx time, TimeSpan frame, DateTimeEx start)
 		{
-			var intifyer = (int)(frame.TotalMinutes);
-			return start + TimeSpan.FromMinutes((int)(((time - start).TotalMinutes) / intifyer) * intifyer);
+			var frameMinutes = (int)(frame.TotalMinutes);
+			return start + TimeSpan.FromMinutes((int)(((time - start).TotalMinutes) / frameMinutes) * frameMinutes);
 		}
 
 		/// <summary>
