@@ -1,5 +1,5 @@
 // The health transport uses the packet framing, crypter and queues of GALVETIX.Shared (GALVETIX and
-// this part's Shared folder). Aliases rather than namespace imports, so that its own
+// this assembly's Shared folder). Aliases rather than namespace imports, so that its own
 // ClientStatus, ConnectionEventArgs and DataRecievedEventArgs keep their names.
 global using CommandEnum = GALVETIX.Shared.Network.CommandEnum;
 global using NetworkCommand = GALVETIX.Shared.Network.NetworkCommand;
