@@ -127,7 +127,7 @@ namespace GALVETIX.Health.Transport.Network.Client
                             {
                                 readTask.ThrowIfError();
                                 var data = readTask.Result.Buffer;
-                                if (data.Length >= 10)
+                                if (data.Length >= NetworkCommand.C_HEADER_SIZE)
                                 {
                                     var packet = new NetworkCommand(data, 0);
                                     if (packet.Command == CommandEnum.ConnectResponse)
@@ -161,11 +161,11 @@ namespace GALVETIX.Health.Transport.Network.Client
                         {
                             var connectRequest = new ConnectRequest(Settings.ProtocolVersion, Settings.MinProtocolVersion);
                             var requestData = connectRequest.Render();
-                            var packetData = new byte[10 + requestData.Length];
+                            var packetData = new byte[NetworkCommand.C_HEADER_SIZE + requestData.Length];
 
                             var header = NetworkCommand.GetPacketHeaderUdp(0, 0, connectRequest.Command);
-                            Buffer.BlockCopy(header, 0, packetData, 0, 10);
-                            Buffer.BlockCopy(requestData, 0, packetData, 10, requestData.Length);
+                            Buffer.BlockCopy(header, 0, packetData, 0, NetworkCommand.C_HEADER_SIZE);
+                            Buffer.BlockCopy(requestData, 0, packetData, NetworkCommand.C_HEADER_SIZE, requestData.Length);
 
                             client.SendAsync(packetData, packetData.Length, remoteEndPoint);
 
@@ -237,7 +237,7 @@ namespace GALVETIX.Health.Transport.Network.Client
             {
                 for (var i = 0; i < 3; i++)
                 {
-                    await client.SendAsync(NetworkCommand.GetPacketHeaderUdp(0, 0, CommandEnum.ConnectRequest), 10, remoteEndPoint);
+                    await client.SendAsync(NetworkCommand.GetPacketHeaderUdp(0, 0, CommandEnum.ConnectRequest), NetworkCommand.C_HEADER_SIZE, remoteEndPoint);
 
                     var cancelSource = CancellationTokenSource.CreateLinkedTokenSource(new CancellationTokenSource(TimeSpan.FromSeconds(1)).Token, ct);
                     var tcs = new TaskCompletionSource<bool>();
@@ -255,7 +255,7 @@ namespace GALVETIX.Health.Transport.Network.Client
                         task.ThrowIfError();
                         var _ = task.Result.RemoteEndPoint;
                         var data = task.Result.Buffer;
-                        if (data.Length >= 10)
+                        if (data.Length >= NetworkCommand.C_HEADER_SIZE)
                         {
                             var packet = new NetworkCommand(data, 0);
                             if (packet.Command == CommandEnum.ConnectResponse)
@@ -670,7 +670,7 @@ namespace GALVETIX.Health.Transport.Network.Client
                         !remoteEndPoint.Port.Equals(info.UdpStream.EndPoint.Port))
                         return;
 
-                    if (data != null && data.Length >= 10)
+                    if (data != null && data.Length >= NetworkCommand.C_HEADER_SIZE)
                     {
                         info.LastActivity = ThreadManager.SyncTime;
 
