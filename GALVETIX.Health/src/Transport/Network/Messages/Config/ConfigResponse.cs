@@ -212,11 +212,11 @@ public class ConfigResponse : HealthMessage
             this.Name = br.ReadString();
         if (br.ReadBoolean())
         {
-            int count1 = br.ReadInt32();
-            if (count1 < 0)
+            int systemCount = br.ReadInt32();
+            if (systemCount < 0)
                 throw new InvalidDataException("Negative item count");
             this.Systems = new List<System>();
-            for (int index = 0; index < count1; ++index)
+            for (int index = 0; index < systemCount; ++index)
                 this.Systems.Add(System.ParseV1_0(br));
         }
 
@@ -224,11 +224,11 @@ public class ConfigResponse : HealthMessage
         // position.
         if (!br.ReadBoolean())
             return;
-        int count2 = br.ReadInt32();
-        if (count2 < 0)
+        int remoteAgentCount = br.ReadInt32();
+        if (remoteAgentCount < 0)
             throw new InvalidDataException("Negative item count");
         this.RemoteAgents = new List<RemoteAgent>();
-        for (int index = 0; index < count2; ++index)
+        for (int index = 0; index < remoteAgentCount; ++index)
             this.RemoteAgents.Add(RemoteAgent.ParseV1_0(br));
     }
 
@@ -273,21 +273,21 @@ public class ConfigResponse : HealthMessage
             this.Name = br.ReadString();
         if (br.ReadBoolean())
         {
-            int count1 = br.ReadInt32();
-            if (count1 < 0)
+            int systemCount = br.ReadInt32();
+            if (systemCount < 0)
                 throw new InvalidDataException("Negative item count");
             this.Systems = new List<System>();
-            for (int index = 0; index < count1; ++index)
+            for (int index = 0; index < systemCount; ++index)
                 this.Systems.Add(System.ParseV1_4(br));
         }
 
         if (br.ReadBoolean())
         {
-            int count2 = br.ReadInt32();
-            if (count2 < 0)
+            int remoteAgentCount = br.ReadInt32();
+            if (remoteAgentCount < 0)
                 throw new InvalidDataException("Negative item count");
             this.RemoteAgents = new List<RemoteAgent>();
-            for (int index = 0; index < count2; ++index)
+            for (int index = 0; index < remoteAgentCount; ++index)
                 this.RemoteAgents.Add(RemoteAgent.ParseV1_4(br));
         }
 
@@ -303,29 +303,29 @@ public class ConfigResponse : HealthMessage
     protected override void OnDump(StringBuilder sb, int indent = 0)
     {
         base.OnDump(sb, indent);
-        string indent1 = this.GetIndent(indent);
-        sb.AppendLine($"{indent1}MinSupportedVersion: {this.MinSupportedVersion}");
-        sb.AppendLine($"{indent1}MaxSupportedVersion: {this.MaxSupportedVersion}");
-        sb.AppendLine($"{indent1}BuildVersion: {this.BuildVersion}");
-        sb.AppendLine(indent1 + "Name: " + this.Name);
-        sb.AppendLine($"{indent1}Systems: {this.Systems?.Count}");
+        string strIndent = this.GetIndent(indent);
+        sb.AppendLine($"{strIndent}MinSupportedVersion: {this.MinSupportedVersion}");
+        sb.AppendLine($"{strIndent}MaxSupportedVersion: {this.MaxSupportedVersion}");
+        sb.AppendLine($"{strIndent}BuildVersion: {this.BuildVersion}");
+        sb.AppendLine(strIndent + "Name: " + this.Name);
+        sb.AppendLine($"{strIndent}Systems: {this.Systems?.Count}");
         if (this.Systems != null)
         {
             foreach (System system in this.Systems)
-                sb.AppendLine($"{indent1} {system}");
+                sb.AppendLine($"{strIndent} {system}");
         }
 
-        sb.AppendLine($"{indent1}RemoteAgents: {this.RemoteAgents?.Count}");
+        sb.AppendLine($"{strIndent}RemoteAgents: {this.RemoteAgents?.Count}");
         if (this.RemoteAgents != null)
         {
             foreach (RemoteAgent remoteAgent in this.RemoteAgents)
-                sb.AppendLine($"{indent1} {remoteAgent}");
+                sb.AppendLine($"{strIndent} {remoteAgent}");
         }
 
-        sb.AppendLine($"{indent1}ProductType: {this.ProductType}");
-        sb.AppendLine(indent1 + "AppName: " + this.AppName);
-        sb.AppendLine(indent1 + "InstanceName: " + this.InstanceName);
-        sb.AppendLine($"{indent1}SupportsRedundancy: {this.SupportsRedundancy}");
+        sb.AppendLine($"{strIndent}ProductType: {this.ProductType}");
+        sb.AppendLine(strIndent + "AppName: " + this.AppName);
+        sb.AppendLine(strIndent + "InstanceName: " + this.InstanceName);
+        sb.AppendLine($"{strIndent}SupportsRedundancy: {this.SupportsRedundancy}");
     }
 
     /// <summary>
