@@ -127,7 +127,7 @@ namespace GALVETIX.Watch.Objects.Config
         public int FastDbCmdTimeout { get; set; } = C_DEFAULT_FASTCMD_TIMEOUT;
         public int SysDbCmdTimeout { get; set; } = C_DEFAULT_SYSCMD_TIMEOUT;
 
-        public int ServerPort { get; set; } = 4019;
+        public int ServerPort { get; set; } = GALVETIX.Health.Constants.C_DEFAULT_MONITORING_PORT;
         public int DataPortStart { get; set; } = 4022;
         /// <summary>
         /// Math.Min keeps the end of the data port range at or below 65535, the highest TCP port.
@@ -938,7 +938,7 @@ namespace GALVETIX.Watch.Objects.Config
 
             L_XmlHelper.TryGetInt(rootNode, "OutputLogSeverity", out int severity, (int)LogSeverity.Information);
             OutputLogSeverity = (LogSeverity)severity;
-            L_XmlHelper.TryGetInt(rootNode, "ServerPort", out int serverPort, 4019);
+            L_XmlHelper.TryGetInt(rootNode, "ServerPort", out int serverPort, GALVETIX.Health.Constants.C_DEFAULT_MONITORING_PORT);
             ServerPort = serverPort;
             L_XmlHelper.TryGetBoolean(rootNode, "EncryptData", out bool encryptData, false);
             EncryptData = encryptData;

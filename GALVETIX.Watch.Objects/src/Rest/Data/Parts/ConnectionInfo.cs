@@ -75,7 +75,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         /// Local host on port 4019 with login admin, an empty password, remembering on and no
         /// auto-connect.
         /// </summary>
-        public static ConnectionInfo Default => new ConnectionInfo("127.0.0.1", 4019, "Watch Server", "admin", "", true, false);
+        public static ConnectionInfo Default => new ConnectionInfo("127.0.0.1", GALVETIX.Health.Constants.C_DEFAULT_MONITORING_PORT, "Watch Server", "admin", "", true, false);
 
         #region ISerializeXml
 
@@ -144,7 +144,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Parts
         void DeserializeXmlV1(XmlNode n)
         {
             Id = Xml_Helper.GetValueGuid(n, "Id").Value;
-            Params = new NetworkConnectionParam(Xml_Helper.GetValueStr(n, "Hostname", "127.0.0.1"), Xml_Helper.GetValueInt(n, "Port", 4019).Value);
+            Params = new NetworkConnectionParam(Xml_Helper.GetValueStr(n, "Hostname", "127.0.0.1"), Xml_Helper.GetValueInt(n, "Port", GALVETIX.Health.Constants.C_DEFAULT_MONITORING_PORT).Value);
             Name = Xml_Helper.GetValueStr(n, "Name");
             Login = Xml_Helper.GetValueStr(n, "Login");
             ConnectOnStartup = Xml_Helper.GetValueBool(n, "ConnectOnStartup", false).Value;
