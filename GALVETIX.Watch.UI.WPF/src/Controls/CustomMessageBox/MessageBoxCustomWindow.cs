@@ -85,17 +85,17 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
     /// Modal variants: block until the window closes and return its DialogResult, or null on
     /// failure.
     /// </summary>
-    public static bool? ShowCompositeConsoleDialog2(Window owner, string header, string message, MessageBoxWindowType type = MessageBoxWindowType.Information)
+    public static bool? ShowCompositeConsoleModalDialog(Window owner, string header, string message, MessageBoxWindowType type = MessageBoxWindowType.Information)
     {
-      return ShowCompositeConsoleDialog2(owner, new Binding {Source = header}, new Binding {Source = message}, type);
+      return ShowCompositeConsoleModalDialog(owner, new Binding {Source = header}, new Binding {Source = message}, type);
     }
 
-    public static bool? ShowCompositeConsoleDialog2(Window owner, BindingBase header, string message, Func<string> getCultureMessageFunc)
+    public static bool? ShowCompositeConsoleModalDialog(Window owner, BindingBase header, string message, Func<string> getCultureMessageFunc)
     {
       Window.Content = new MessageBoxControl(header, new Binding { Source = message }) { GetCultureMessageFunc = getCultureMessageFunc };
       return ShowDialog(owner, Window);
     }
-    public static bool? ShowCompositeConsoleDialog2(Window owner, BindingBase header, BindingBase message,
+    public static bool? ShowCompositeConsoleModalDialog(Window owner, BindingBase header, BindingBase message,
       MessageBoxWindowType type = MessageBoxWindowType.Information)
     {
       Window.Content = new MessageBoxControl(header, message, type: type);
