@@ -270,7 +270,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
             // The window gets the running task itself and can show its outcome independently of
             // the continuation above.
-            TestWindow.Show2( Window.GetWindow( wgt ), n.IconType, n.Name, n.Config, additionalData, task );
+            TestWindow.ShowOrActivate( Window.GetWindow( wgt ), n.IconType, n.Name, n.Config, additionalData, task );
             return Task.FromResult<object>( null );
         };
 

@@ -135,7 +135,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration.ItemTest
         /// per key. A repeated call brings the existing window to the front and returns it instead
         /// of starting a second one.
         /// </summary>
-        public static TestWindow Show2(Window owner, IconType icon, string header, ConfigBase cfg, ((object src, object dst) ConflictImport, object ConflictImportExporting) multiplicityCheck, Task<TestConnectionResponse> responseTask)
+        public static TestWindow ShowOrActivate(Window owner, IconType icon, string header, ConfigBase cfg, ((object src, object dst) ConflictImport, object ConflictImportExporting) multiplicityCheck, Task<TestConnectionResponse> responseTask)
         {
             // When no conflict data is given at all, the tested config is the key. Otherwise the
             // conflict's dst object is the key, so windows for the same conflict target are shared
@@ -578,7 +578,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration.ItemTest
         #endregion
 
         /// <summary>
-        /// Static and shared by every Show2 call; it is accessed only from UI-thread code paths.
+        /// Static and shared by every ShowOrActivate call; it is accessed only from UI-thread code paths.
         /// </summary>
         private static Dictionary<object, TestWindow> _openedWindows = new Dictionary<object, TestWindow>();
     }
