@@ -68,7 +68,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
         /// Guarded by a lock on m_buffer; it keeps a separate List store, not the ring array that
         /// the indexer and Write use.
         /// </summary>
-        public void Write1(byte[] data)
+        public void WriteToList(byte[] data)
         {
             using (LockManager.Lock(m_buffer))
             {
