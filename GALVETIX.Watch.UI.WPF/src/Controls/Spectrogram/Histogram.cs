@@ -15,10 +15,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
 
         private System.Threading.Timer m_sysTimer;
         private double m_calculatedBarWidth;
-        private double m_shlyapoHeight = 1.0f;
+        private double m_capHeight = 1.0f;
 
         public LinearGradientBrush BarBrush { get; set; }
-        public SolidColorBrush ShlyapoBrush { get; set; }
+        public SolidColorBrush CapBrush { get; set; }
 
         private double m_barOffset = 1;
         private double m_minBarWidth = 2;
@@ -35,7 +35,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
             // point again for each frame.
             BarBrush = new LinearGradientBrush(Colors.Red, Colors.Green, new Point(0, 0), new Point(0, ActualHeight));
             BarBrush.MappingMode = BrushMappingMode.Absolute;
-            ShlyapoBrush = Brushes.Blue;
+            CapBrush = Brushes.Blue;
             var r = new Random();
 
             // The bars start from 32 random values, and ten update steps follow so that the
@@ -159,7 +159,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
                 {
                     // The value is scaled into the height minus the cap, so a value of 1.0 still
                     // leaves room for the cap above the bar.
-                    int h = (int)(m_points[i].BarValue * (ActualHeight - m_shlyapoHeight));
+                    int h = (int)(m_points[i].BarValue * (ActualHeight - m_capHeight));
                     Rect rect = new Rect(i * (barWidth + m_barOffset),
                         ActualHeight - h, barWidth, h);
                     drawingContext.DrawRectangle(BarBrush, null, rect);
@@ -167,24 +167,24 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
 
                 for (int i = 0; i < m_points.Count; i++)
                 {
-                    var h = (int)(m_points[i].ShlyapoValue * (ActualHeight - m_shlyapoHeight));
+                    var h = (int)(m_points[i].CapValue * (ActualHeight - m_capHeight));
                     Rect rect = new Rect(
                         i * (barWidth + m_barOffset),
-                        ActualHeight - h - m_shlyapoHeight, barWidth, m_shlyapoHeight);
-                    drawingContext.DrawRectangle(ShlyapoBrush, null, rect);
+                        ActualHeight - h - m_capHeight, barWidth, m_capHeight);
+                    drawingContext.DrawRectangle(CapBrush, null, rect);
                 }
             }
         }
 
         private class SpectroPoint
         {
-            public const double shlapoSpeed = 0.005;
+            public const double capSpeedDown = 0.005;
             public const double barSpeedDown = 0.012;
             public const double barSpeedUp = 0.1;
 
             public double Value { get; private set; }
             public double BarValue { get; private set; }
-            public double ShlyapoValue { get; private set; }
+            public double CapValue { get; private set; }
 
             public SpectroPoint(double value)
             {
@@ -213,11 +213,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
                         BarValue = Value;
                 }
                 // The cap falls at 0.005 per tick but is never drawn below the bar top.
-                ShlyapoValue -= shlapoSpeed;
+                CapValue -= capSpeedDown;
 
-                if (ShlyapoValue < BarValue)
+                if (CapValue < BarValue)
                 {
-                    ShlyapoValue = BarValue;
+                    CapValue = BarValue;
                 }
 
                 // Once the bar reaches its target, the target resets to 0, so without fresh
