@@ -119,8 +119,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
 
         private double getAbsoluteValue( Complex n)
         {
-            double rez;
-            return rez = Math.Sqrt((double) ((n.X*n.X) + (n.Y*n.Y)));
+            return Math.Sqrt((n.X*n.X) + (n.Y*n.Y));
         }
 
         public void UpdateFFTBufferPcm(byte[] pcm)
