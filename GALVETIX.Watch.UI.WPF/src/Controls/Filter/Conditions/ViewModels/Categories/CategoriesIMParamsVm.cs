@@ -317,14 +317,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Categories
 
         private IEnumerable<NamedTreeViewItemViewModel> GetCheckedItems(NamedTreeControl node)
         {
-            var result = new List<NamedTreeViewItemViewModel>();
-            return result;
+            return new List<NamedTreeViewItemViewModel>();
         }
 
         private IEnumerable<NamedTreeViewItemViewModel> GetExpandedItems(NamedTreeControl node)
         {
-            var result = new List<NamedTreeViewItemViewModel>();
-            return result;
+            return new List<NamedTreeViewItemViewModel>();
         }
 
         public override void UpdateInfo()

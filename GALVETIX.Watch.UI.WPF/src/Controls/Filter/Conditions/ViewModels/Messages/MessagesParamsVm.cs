@@ -661,9 +661,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Messages
 
         private IEnumerable<NamedTreeViewItemViewModel> GetExpandedItems(NamedTreeControl node)
         {
-            var expandedNodes = new List<NamedTreeViewItemViewModel>();
-
-            return expandedNodes;
+            return new List<NamedTreeViewItemViewModel>();
         }
 
         public override void UpdateInfo()
