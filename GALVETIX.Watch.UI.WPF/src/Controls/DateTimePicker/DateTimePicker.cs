@@ -546,7 +546,7 @@ public class DateTimePicker : Control
 		}
 		// Value is moved by the difference between the new day and its current day, so hour,
 		// minute and second are kept. Example: day 10 to 25 adds 15 days.
-		dateTimePicker.Value = dateTimePicker.Value.AddDays((double)(int)args.NewValue - dateTimePicker.Value.LocalDateTime.Day);
+		dateTimePicker.Value = dateTimePicker.Value.AddDays((int)args.NewValue - dateTimePicker.Value.LocalDateTime.Day);
 	}
 
 	public static DependencyProperty DayValueProperty =
@@ -647,7 +647,7 @@ public class DateTimePicker : Control
 		}
 		// Moving by the hour difference keeps the date and the other time parts. Example: hour 8
 		// to 17 adds 9 hours.
-		dateTimePicker.Value = dateTimePicker.Value.AddHours((double)(int)args.NewValue - dateTimePicker.Value.LocalDateTime.Hour);
+		dateTimePicker.Value = dateTimePicker.Value.AddHours((int)args.NewValue - dateTimePicker.Value.LocalDateTime.Hour);
 	}
 
 	public static DependencyProperty HourValueProperty =
@@ -679,7 +679,7 @@ public class DateTimePicker : Control
 			dateTimePicker.MinuteValue = maxMinute;
 			return;
 		}
-		dateTimePicker.Value = dateTimePicker.Value.AddMinutes((double)(int)args.NewValue - dateTimePicker.Value.LocalDateTime.Minute);
+		dateTimePicker.Value = dateTimePicker.Value.AddMinutes((int)args.NewValue - dateTimePicker.Value.LocalDateTime.Minute);
 	}
 
 	public static DependencyProperty MinuteValueProperty =
@@ -711,7 +711,7 @@ public class DateTimePicker : Control
 			dateTimePicker.SecondValue = maxSecond;
 			return;
 		}
-		dateTimePicker.Value = dateTimePicker.Value.AddSeconds((double)(int)args.NewValue - dateTimePicker.Value.LocalDateTime.Second);
+		dateTimePicker.Value = dateTimePicker.Value.AddSeconds((int)args.NewValue - dateTimePicker.Value.LocalDateTime.Second);
 	}
 
 	public static DependencyProperty SecondValueProperty =
