@@ -18,7 +18,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
-        internal virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) => PropertyChanged?.Invoke((object)this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        internal virtual void OnPropertyChanged([CallerMemberName] string propertyName = null) => PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
 
         public Account Profile { get; set; }
 
