@@ -158,14 +158,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
             // and scrolled into view.
             if( resRow != null || resTags != null )
             {
-                ( (XGridControl)sender ).SelectedItems.Clear();
+                sender.SelectedItems.Clear();
 
                 list.Add( resRow );
 
-                ( (XGridControl)sender ).CurrentItem = resRow;
-                ( (XGridControl)sender ).SelectedItem = ( (XGridControl)sender ).CurrentItem;
+                sender.CurrentItem = resRow;
+                sender.SelectedItem = sender.CurrentItem;
 
-                ( (XGridControl)sender ).View.ScrollIntoView( ( (XGridControl)sender ).CurrentItem );
+                sender.View.ScrollIntoView( sender.CurrentItem );
 
                 SyncTagsCollection( resTags );
             }
@@ -331,12 +331,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Aliases
                     null );
             if( resRow != null )
             {
-                ( (XGridControl)sender ).SelectedItems.Clear();
+                sender.SelectedItems.Clear();
 
                 list.Add( resRow );
 
-                ( (XGridControl)sender ).CurrentItem = resRow;
-                ( (XGridControl)sender ).View.ScrollIntoView( ( (XGridControl)sender ).CurrentItem );
+                sender.CurrentItem = resRow;
+                sender.View.ScrollIntoView( sender.CurrentItem );
             }
         }
 
