@@ -107,7 +107,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             // Unloaded enables it again.
             this.Loaded += (sender, args) =>
             {
-                Window window = Window.GetWindow(this) as Window;
+                Window window = Window.GetWindow(this);
                 if (window != null && window.Owner != null)
 
                 {
@@ -117,7 +117,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 
             this.Unloaded += (sender, args) =>
             {
-                Window window = Window.GetWindow(this) as Window;
+                Window window = Window.GetWindow(this);
                 if (window != null && window.Owner != null)
 
                 {
@@ -218,7 +218,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             
           dialog.Loaded += (sender, args) =>
             {
-                Window window = Window.GetWindow(dialog) as Window;
+                Window window = Window.GetWindow(dialog);
                 if (window != null && window.Owner != null)
                
                 {
@@ -228,7 +228,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
 
             dialog.Unloaded += (sender, args) =>
             {
-                Window window = Window.GetWindow(dialog) as Window;
+                Window window = Window.GetWindow(dialog);
                 if (window != null && window.Owner != null)
 
                 {

@@ -483,9 +483,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
             string clientId = incoming ? IncomingSettingsModel.ConfigEmailIncoming.OAuthClientId : SettingsModel.ConfigEmail.OAuthClientId;
             string secretKey = incoming ? IncomingSettingsModel.ConfigEmailIncoming.OAuthSecretKey : SettingsModel.ConfigEmail.OAuthSecretKey;
             OAuthProviders provider = incoming ? IncomingSettingsModel.ConfigEmailIncoming.OAuthProvider : SettingsModel.ConfigEmail.OAuthProvider;
-            // For the outgoing side the protocol is fixed to Smtp. For the incoming side the
-            // stored protocol value is cast to IncomingEmailProtocol.
-            var protocol = incoming ? (IncomingEmailProtocol) IncomingSettingsModel.ConfigEmailIncoming.Protocol : IncomingEmailProtocol.Smtp;
+            // For the outgoing side the protocol is fixed to Smtp. For the incoming side it is the
+            // stored protocol.
+            var protocol = incoming ? IncomingSettingsModel.ConfigEmailIncoming.Protocol : IncomingEmailProtocol.Smtp;
             try
             {
                 var authenticator = BaseAuthenticator.Create(EmailDirection.Outgoing, provider, clientId, secretKey, email);
