@@ -92,8 +92,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
             string link)
         {
             var control = new ValidationResultMessageBoxControl(
-                (BindingBase)new Binding() {Source = header},
-                (BindingBase)new Binding() {Source = message},
+                new Binding() {Source = header},
+                new Binding() {Source = message},
                 MessageBoxWindowType.Error
             );
 
@@ -113,8 +113,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
             string message)
         {
             var control = new ValidationResultMessageBoxControl(
-                (BindingBase) new Binding { Source = header },
-                (BindingBase) new Binding { Source = message },
+                new Binding { Source = header },
+                new Binding { Source = message },
                 MessageBoxWindowType.Error
             );
 

@@ -49,7 +49,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration.ItemTest
                                                                                                        item.Dump( sb, 0 );
                                                                                                    }
                                                                                                    System.Windows.Clipboard.SetText( sb.ToString() );
-                                                                                                   MessageBoxCustomWindow.ShowCompositeConsoleDialog(Window.GetWindow(this), new CopiedToClipboard_header().ProvideBinding() as BindingBase, new CopiedToClipboard_message().ProvideBinding() as BindingBase, MessageBoxWindowType.Information );
+                                                                                                   MessageBoxCustomWindow.ShowCompositeConsoleDialog(Window.GetWindow(this), new CopiedToClipboard_header().ProvideBinding(), new CopiedToClipboard_message().ProvideBinding(), MessageBoxWindowType.Information );
                                                                                                }, o => Paragraphs?.Count > 0 );
 
             // Closes the window that hosts the control. Nothing happens when the control is not
