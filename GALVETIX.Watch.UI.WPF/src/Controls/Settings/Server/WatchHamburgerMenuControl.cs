@@ -68,7 +68,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server
         {
             aliasesControl = null;
             if (!(Content is NavigationFrame frameControl)) return false;
-            if (!(((ContentControl)frameControl).Content is AliasesControl _aliasesControl)) return false;
+            if (!(frameControl.Content is AliasesControl _aliasesControl)) return false;
             aliasesControl = _aliasesControl;
             return true;
         }
@@ -77,7 +77,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server
         {
             rangesControl = null;
             if (!(Content is NavigationFrame frameControl)) return false;
-            if (!(((ContentControl)frameControl).Content is RangesControl _rangesControl)) return false;
+            if (!(frameControl.Content is RangesControl _rangesControl)) return false;
             rangesControl = _rangesControl;
             return true;
         }

@@ -1615,7 +1615,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
             return res.AllChildren.Nodes
                 .Where(x => x.IsChecked.HasValue && x.IsChecked.Value)
-                .Select(x => (WatchKey)x.Data.Data.Wid)
+                .Select(x => x.Data.Data.Wid)
                 .ToList();
         }
 

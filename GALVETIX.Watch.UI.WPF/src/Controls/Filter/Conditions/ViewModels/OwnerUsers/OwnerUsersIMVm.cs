@@ -66,7 +66,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.OwnerUsers
             // Counts the grandchildren of the invisible tree node, i.e. every leaf under the
             // server root. For example, a root holding the unassigned entry plus 4 users gives 5,
             // which UpdateInfo compares against to decide IsAllSelected.
-            m_allItemsCount = Items.Children.Select(el => ((List<INode<NamedTreeViewItemViewModel>>)el.Children).Count).Sum();
+            m_allItemsCount = Items.Children.Select(el => el.Children.Count).Sum();
             IsAllSelected = true;
             // Applied after IsAllSelected is reset, so a stored filter overrides the all-checked
             // default.
