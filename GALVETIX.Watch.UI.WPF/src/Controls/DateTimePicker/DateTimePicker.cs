@@ -371,10 +371,10 @@ public class DateTimePicker : Control
 					break;
 			}
 	}
-	private static void SetFullSelectionText(TextBox m_textBox)
+	private static void SetFullSelectionText(TextBox textBox)
 	{
-		m_textBox.SelectionStart = 0;
-		m_textBox.SelectionLength = m_textBox.Text.Length;
+		textBox.SelectionStart = 0;
+		textBox.SelectionLength = textBox.Text.Length;
 	}
 	#endregion
 	#region blockEditor command support

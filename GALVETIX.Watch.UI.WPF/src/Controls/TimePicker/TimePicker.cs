@@ -317,14 +317,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.DayValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Reselects the whole text after the change so that the next keystroke replaces it.
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		private static void OnMonthWheelCommand(object sender, ExecutedRoutedEventArgs e)
@@ -340,13 +340,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.MonthValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		private static void OnYearWheelCommand(object sender, ExecutedRoutedEventArgs e)
@@ -362,13 +362,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.YearValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		private static void OnHourWheelCommand(object sender, ExecutedRoutedEventArgs e)
@@ -384,13 +384,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.HourValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		private static void OnMinuteWheelCommand(object sender, ExecutedRoutedEventArgs e)
@@ -406,13 +406,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.MinuteValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		private static void OnSecondWheelCommand(object sender, ExecutedRoutedEventArgs e)
@@ -428,13 +428,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			owner.SecondValue += (int)wheelValue;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
-			if (m_textBox.IsFocused)
-				SetFullSelectionText(m_textBox);
+			if (textBox.IsFocused)
+				SetFullSelectionText(textBox);
 		}
 
 		/// <summary>
@@ -449,28 +449,28 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 			if (owner == null)
 				return;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			switch ((Key)e.Parameter)
 			{
 				case Key.Up:
-					owner.IncrementBlockValue(owner, m_textBox.Name, 1);
+					owner.IncrementBlockValue(owner, textBox.Name, 1);
 					break;
 
 				case Key.Down:
-					owner.IncrementBlockValue(owner, m_textBox.Name, -1);
+					owner.IncrementBlockValue(owner, textBox.Name, -1);
 					break;
 
 				case Key.Right:
 					// Leaving to the right happens only from the end of the text, and never from
 					// the "second" field, because it is the last one.
-					if (m_textBox.CaretIndex == m_textBox.Text.Length && m_textBox.Name != "second")
+					if (textBox.CaretIndex == textBox.Text.Length && textBox.Name != "second")
 					{
 						var m_transitionRequest = new TraversalRequest(FocusNavigationDirection.Next);
-						m_textBox.MoveFocus(m_transitionRequest);
+						textBox.MoveFocus(m_transitionRequest);
 					}
 
 					break;
@@ -478,10 +478,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 				case Key.Left:
 					// Leaving to the left happens only from position 0, and never from the "day"
 					// field, because it is the first one.
-					if (m_textBox.CaretIndex == 0 && m_textBox.Name != "day")
+					if (textBox.CaretIndex == 0 && textBox.Name != "day")
 					{
 						var m_transitionRequest = new TraversalRequest(FocusNavigationDirection.Previous);
-						m_textBox.MoveFocus(m_transitionRequest);
+						textBox.MoveFocus(m_transitionRequest);
 					}
 					break;
 			}
@@ -559,11 +559,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 		/// <summary>
 		/// Выделить весь текст TextBox'a
 		/// </summary>
-		/// <param name="m_textBox">TextBox</param>
-		private static void SetFullSelectionText(TextBox m_textBox)
+		/// <param name="textBox">TextBox</param>
+		private static void SetFullSelectionText(TextBox textBox)
 		{
-			m_textBox.SelectionStart = 0;
-			m_textBox.SelectionLength = m_textBox.Text.Length;
+			textBox.SelectionStart = 0;
+			textBox.SelectionLength = textBox.Text.Length;
 		}
 
 		/// <summary>
@@ -605,13 +605,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. The range clamp happens in DayValueChanged.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.DayValue = number;
 		}
 
@@ -624,14 +624,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. MonthValueChanged clamps the result to the
 			// range 1 to 12.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.MonthValue = number;
 		}
 
@@ -644,14 +644,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. YearValueChanged clamps the result to the
 			// range 1 to 9999.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.YearValue = number;
 		}
 
@@ -664,14 +664,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. HourValueChanged clamps the result to the
 			// range 0 to 23.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.HourValue = number;
 		}
 
@@ -684,14 +684,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. MinuteValueChanged clamps the result to the
 			// range 0 to 59.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.MinuteValue = number;
 		}
 
@@ -704,14 +704,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 
 			e.Handled = true;
 
-			var m_textBox = (TextBox)e.OriginalSource;
+			var textBox = (TextBox)e.OriginalSource;
 
-			if (m_textBox == null)
+			if (textBox == null)
 				return;
 
 			// Text that is not a number is ignored. SecondValueChanged clamps the result to the
 			// range 0 to 59.
-			if (int.TryParse(m_textBox.Text, out int number))
+			if (int.TryParse(textBox.Text, out int number))
 				owner.SecondValue = number;
 		}
 
