@@ -67,11 +67,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Quantity {
         /// Two instances are equal only when both the auto flag and the number match.
         /// </summary>
         public override bool Equals(object o) {
-            var proba = o as QuantityParamsVm;
-            if (proba == null) return false;
+            var other = o as QuantityParamsVm;
+            if (other == null) return false;
 
-            return this.IsAuto == proba.IsAuto &&
-                   this.ValueInt == proba.ValueInt;
+            return this.IsAuto == other.IsAuto &&
+                   this.ValueInt == other.ValueInt;
         }
 
         /// <summary>

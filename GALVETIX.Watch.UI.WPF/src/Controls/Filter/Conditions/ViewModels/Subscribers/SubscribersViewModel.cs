@@ -391,9 +391,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
         }
 
         public override bool Equals(object o) {
-            var proba = o as SubscribersParamsVm;
-            if (proba == null) return false;
-            if (proba.Type != Type) return false;
+            var other = o as SubscribersParamsVm;
+            if (other == null) return false;
+            if (other.Type != Type) return false;
 
             // Only the fields relevant to the shared Type are compared; other fields may differ.
             switch (Type) {
@@ -401,14 +401,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                 case SubscriberType.AllowAll:
                     return true;
                 case SubscriberType.Mask:
-                    return Mask == proba.Mask;
+                    return Mask == other.Mask;
                 case SubscriberType.Range:
-                    return RangeMin == proba.RangeMin && RangeMax == proba.RangeMax;
+                    return RangeMin == other.RangeMin && RangeMax == other.RangeMax;
                 case SubscriberType.Single:
                     // Singles are compared as raw text, so "1,2" and "1, 2" count as different.
-                    return Singles.Equals(proba.Singles);
+                    return Singles.Equals(other.Singles);
                 case SubscriberType.Tags:
-                    return Tags.Equals(proba.Tags);
+                    return Tags.Equals(other.Tags);
                 default:
                     return false;
             }
