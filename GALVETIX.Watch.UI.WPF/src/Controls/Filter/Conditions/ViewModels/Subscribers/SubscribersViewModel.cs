@@ -126,14 +126,14 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                 // "4-6".
                 var splitter = Singles.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
 
-                for (int sistem = 0; sistem < splitter.Count(); sistem++) {
+                for (int i = 0; i < splitter.Count(); i++) {
                     try {
                         // Zero and negative numbers are not taken as singles and fall through to
                         // range parsing.
-                        if (int.TryParse(splitter.ElementAt(sistem).Trim(), out int intSingle) && intSingle > 0)
+                        if (int.TryParse(splitter.ElementAt(i).Trim(), out int intSingle) && intSingle > 0)
                             target.Singles.Add(Convert.ToInt32(intSingle));
                         else {
-                            var parse = splitter.ElementAt(sistem).Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
+                            var parse = splitter.ElementAt(i).Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                             // "4-6" becomes range 4..6; extra parts such as "4-6-8" are ignored
                             // beyond the first two.
                             if (parse.Length >= 2 && uint.TryParse(parse[0].Trim(), out uint intFrom) && uint.TryParse(parse[1].Trim(), out uint intTo))
@@ -434,8 +434,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
             if (!splitter.Any())
                 return new ValidationResult(Properties.Resources.Instance.Validation_InvalidCharactersError, new List<string> { context.DisplayName });
 
-            for (int sistem = 0; sistem < splitter.Count(); sistem++) {
-                var modal = ValidateSubscriber(splitter.ElementAt(sistem));
+            for (int i = 0; i < splitter.Count(); i++) {
+                var modal = ValidateSubscriber(splitter.ElementAt(i));
                 if (!modal.Item1)
                     return new ValidationResult(modal.Item2, new List<string> { context.DisplayName });
             }
