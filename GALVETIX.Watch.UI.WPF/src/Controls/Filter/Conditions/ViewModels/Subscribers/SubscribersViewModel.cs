@@ -131,7 +131,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                         // Zero and negative numbers are not taken as singles and fall through to
                         // range parsing.
                         if (int.TryParse(splitter.ElementAt(i).Trim(), out int intSingle) && intSingle > 0)
-                            target.Singles.Add(Convert.ToInt32(intSingle));
+                            target.Singles.Add(intSingle);
                         else {
                             var parse = splitter.ElementAt(i).Split(new[] { '-' }, StringSplitOptions.RemoveEmptyEntries);
                             // "4-6" becomes range 4..6; extra parts such as "4-6-8" are ignored
