@@ -63,8 +63,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
             var int32 = 0;
             // Text that is not a valid integer, including empty text, converts back to 0 rather
             // than failing the binding.
-            var _isParcel = Int32.TryParse(string_v, out int32);
-            if (_isParcel)
+            if (Int32.TryParse(string_v, out int32))
                 return int32;
             return 0;
         }
