@@ -143,7 +143,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
                                 // positive numbers it contains, e.g. "-7" adds single 7.
                                 foreach (string p in parse) {
                                     if (int.TryParse(p.Trim(), out int intP) && intP > 0)
-                                        target.Singles.Add(Convert.ToInt32(intP));
+                                        target.Singles.Add(intP);
                                 }
                             }
                         }
