@@ -32,20 +32,20 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // again; both handlers must stay paired or the owner stays locked.
             this.Loaded += (sender, args) =>
             {
-                Window win1 = Window.GetWindow(this);
-                if (win1 != null)
+                Window window = Window.GetWindow(this);
+                if (window != null)
                 {
-                    var owner = win1.Owner;
+                    var owner = window.Owner;
                     if (owner != null)
                         owner.IsEnabled = false;
                 }
             };
             this.Unloaded += (sender, args) =>
             {
-                Window win1 = Window.GetWindow(this);
-                if (win1 != null)
+                Window window = Window.GetWindow(this);
+                if (window != null)
                 {
-                    var owner = win1.Owner;
+                    var owner = window.Owner;
                     if (owner != null)
                         owner.IsEnabled = true;
                 }
@@ -181,9 +181,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
                 command,
                 (editRequest, response) => { });
 
-            Window win1 = Window.GetWindow(this);
-            if (win1 != null) 
-                win1.Close();
+            Window window = Window.GetWindow(this);
+            if (window != null) 
+                window.Close();
 
         }
 
@@ -210,8 +210,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
         // Выполнение команды "CancelCmd"
         private void CancelCmdExec(object obj)
         {
-            Window win1 = Window.GetWindow(this);
-            if (win1 != null) win1.Close();
+            Window window = Window.GetWindow(this);
+            if (window != null) window.Close();
         }
 
         // Проверка возможности выполнения команды "CancelCmd"
