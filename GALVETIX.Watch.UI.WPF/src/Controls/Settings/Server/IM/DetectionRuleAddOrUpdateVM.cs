@@ -1441,11 +1441,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
             // result is a new tree rooted at the given root, in the blueprint's layout, and the
             // optional predicate filters which source nodes take part.
             HashSet<Pair<TagBase>> tree = new PairsEnumerator<TagBase>(blueprint.Tree).Run();
-            Dictionary<INode<IData>, HashSet<TagBase>> dictt = GetTagsFast.AssignTagsToAllNodes(tr.Root);
+            Dictionary<INode<IData>, HashSet<TagBase>> tagsByNode = GetTagsFast.AssignTagsToAllNodes(tr.Root);
             TagRelations<IData> bindings = new CachingEnumerator<IData>(
                 tr,
                 tree, EqualityComparer<IData>.Default, predicate,
-                (INode<IData> node) => { return GetTagsFast.GetTags(dictt, node); }).Run();
+                (INode<IData> node) => { return GetTagsFast.GetTags(tagsByNode, node); }).Run();
 
             ITree<IData> dataComponentTree =
                 Helper.NewTree(root);
