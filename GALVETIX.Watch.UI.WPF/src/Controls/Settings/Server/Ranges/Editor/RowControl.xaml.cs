@@ -213,7 +213,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
                 Window.GetWindow(sender as Button)?.Close();
             };
 
-            WindowFooterControl wftr = new WindowFooterControl()
+            WindowFooterControl footer = new WindowFooterControl()
             {
                 ShowCancelButton = true,
                 CancelCommand = CommandHelper.Instance.NewCmd(o1 => Window.GetWindow(setBtn)?.Close()),
@@ -221,9 +221,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Ranges.Editor
             };
 
             Grid.SetRow(picker, 0);
-            Grid.SetRow(wftr, 1);
+            Grid.SetRow(footer, 1);
 
-            g.Children.Add(picker); g.Children.Add(wftr);
+            g.Children.Add(picker); g.Children.Add(footer);
 
             Windows.ShowWindow(g, Windows.WindowType.PNRANGESETTINS_COLORPICKER, this, Window.GetWindow(this), null, 
                 (sender, args) => 
