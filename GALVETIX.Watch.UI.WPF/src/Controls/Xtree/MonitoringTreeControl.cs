@@ -84,8 +84,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Xtree
             m_isCollapsedCommandsBtn = m_commandsPanelMaxWidth > m_commandsPanelWidth;
             foreach (var ui in m_commandsPanel.Items)
             {
-                if (ui is Menu { Items.Count: > 0 } menu && menu.Items[0] is MenuItem item_0)
-                    item_0.Tag = m_isCollapsedCommandsBtn;
+                if (ui is Menu { Items.Count: > 0 } menu && menu.Items[0] is MenuItem firstItem)
+                    firstItem.Tag = m_isCollapsedCommandsBtn;
             }
         }
 
