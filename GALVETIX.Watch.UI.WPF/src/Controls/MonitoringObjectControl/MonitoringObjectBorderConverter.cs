@@ -73,8 +73,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
                 // check.
                 if (value is bool)
                 {
-                    bool tempDefaultIp = (bool)value;
-                    if (!tempDefaultIp)
+                    if (!(bool)value)
                     {
                         return Brush_00B7B5;
                     }
