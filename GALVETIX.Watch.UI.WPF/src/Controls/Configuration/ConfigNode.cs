@@ -196,8 +196,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Configuration
             set
             {
                 // Only a real change to the name counts as a config edit and clears Saved.
-                var setField = SetField(ref m_name, value);
-                if (setField)
+                if (SetField(ref m_name, value))
                 {
                     OnConfigChanged(nameof(Name));
                 }
