@@ -20,11 +20,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Spectrogram
         public bool IsReady { get; private set;}
 
         public byte[] buffer = new byte[0];
-        public FFTDataBuffer(int m_fftSampleRate)
+        public FFTDataBuffer(int fftSampleRate)
         {
             // The capacity is 2 raised to the given power; for example 9 gives 512 bytes, which
             // matches the FFT size.
-            capacity = (int) Math.Pow(2, m_fftSampleRate);
+            capacity = (int) Math.Pow(2, fftSampleRate);
             buffer = new byte[capacity];
         }
 
