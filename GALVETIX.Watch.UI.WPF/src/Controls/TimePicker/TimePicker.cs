@@ -469,8 +469,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 					// the "second" field, because it is the last one.
 					if (textBox.CaretIndex == textBox.Text.Length && textBox.Name != "second")
 					{
-						var m_transitionRequest = new TraversalRequest(FocusNavigationDirection.Next);
-						textBox.MoveFocus(m_transitionRequest);
+						var traversalRequest = new TraversalRequest(FocusNavigationDirection.Next);
+						textBox.MoveFocus(traversalRequest);
 					}
 
 					break;
@@ -480,8 +480,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 					// field, because it is the first one.
 					if (textBox.CaretIndex == 0 && textBox.Name != "day")
 					{
-						var m_transitionRequest = new TraversalRequest(FocusNavigationDirection.Previous);
-						textBox.MoveFocus(m_transitionRequest);
+						var traversalRequest = new TraversalRequest(FocusNavigationDirection.Previous);
+						textBox.MoveFocus(traversalRequest);
 					}
 					break;
 			}
