@@ -103,15 +103,13 @@ namespace GALVETIX.Watch.UI.WPF.Controls.MonitoringObjectControl
                 value = values[2];
                 if (value is MonitoringLevel)
                 {
-                    MonitoringLevel tempMonitoringLevel = (MonitoringLevel)value;
                     // A ping error is only shown when the monitoring level says the object exists.
-                    if (tempMonitoringLevel != MonitoringLevel.NotExists)
+                    if ((MonitoringLevel)value != MonitoringLevel.NotExists)
                     {
                         value = values[3];
                         if (value is RepeaterOperationStates)
                         {
-                            RepeaterOperationStates tempRepeaterOperationStates = (RepeaterOperationStates)value;
-                            if (tempRepeaterOperationStates == RepeaterOperationStates.PingError)
+                            if ((RepeaterOperationStates)value == RepeaterOperationStates.PingError)
                             {
                                 return Brush_E78B00;
                             }
