@@ -666,11 +666,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 							if (ServerSettingsControl.Instance.Hamburger != null)
 							{
-								tq(null, null);
+								SelectRadiosTabWhenLoaded(null, null);
 							}
 							else
 							{
-								ServerSettingsControl.Instance.Loaded += tq;
+								ServerSettingsControl.Instance.Loaded += SelectRadiosTabWhenLoaded;
 							}
 
 						}
@@ -732,11 +732,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 							if (ServerSettingsControl.Instance.Hamburger != null)
 							{
-								tr(null, null);
+								SelectGroupsTabWhenLoaded(null, null);
 							}
 							else
 							{
-								ServerSettingsControl.Instance.Loaded += tr;
+								ServerSettingsControl.Instance.Loaded += SelectGroupsTabWhenLoaded;
 							}
 
 						}

@@ -88,13 +88,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         /// attached to the control, its hamburger or the navigation frame, so it first detaches
         /// itself from all of them to run at most once per attachment.
         /// </summary>
-        internal static void tq(object sender, RoutedEventArgs e)
+        internal static void SelectRadiosTabWhenLoaded(object sender, RoutedEventArgs e)
         {
             // A fresh delegate over the same static method compares equal to the attached one, so
             // this removal works without keeping the original instance.
-            ServerSettingsControl.Instance.Loaded -= new RoutedEventHandler(tq);
+            ServerSettingsControl.Instance.Loaded -= new RoutedEventHandler(SelectRadiosTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger != null)
-                ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(tq);
+                ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(SelectRadiosTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger?.Content != null)
             {
                 var hbc_ContentControl_Content = ServerSettingsControl.Instance.Hamburger.Content;
@@ -102,7 +102,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     hbc_ContentControl_Content as NavigationFrame;
                 if (navigationFrame != null)
                 {
-                    navigationFrame.Loaded -= new RoutedEventHandler(tq);
+                    navigationFrame.Loaded -= new RoutedEventHandler(SelectRadiosTabWhenLoaded);
                     if (navigationFrame.Content != null)
                     {
                         var navigationFrame_ContentControl_Content = navigationFrame.Content;
@@ -147,19 +147,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 // Hamburger content is not created yet; retry when the hamburger loads. With no
                 // hamburger, nothing is re-attached and the tab is never selected.
                 if (ServerSettingsControl.Instance.Hamburger != null)
-                    ServerSettingsControl.Instance.Hamburger.Loaded += new RoutedEventHandler(tq);
+                    ServerSettingsControl.Instance.Hamburger.Loaded += new RoutedEventHandler(SelectRadiosTabWhenLoaded);
             }
         }
 
         /// <summary>
-        /// Same sequence as tq, but selects the groups tab; changes to one should be mirrored in
+        /// Same sequence as SelectRadiosTabWhenLoaded, but selects the groups tab; changes to one should be mirrored in
         /// the other.
         /// </summary>
-        internal static void tr(object sender, RoutedEventArgs e)
+        internal static void SelectGroupsTabWhenLoaded(object sender, RoutedEventArgs e)
         {
-            ServerSettingsControl.Instance.Loaded -= new RoutedEventHandler(tr);
+            ServerSettingsControl.Instance.Loaded -= new RoutedEventHandler(SelectGroupsTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger != null)
-                ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(tr);
+                ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(SelectGroupsTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger?.Content != null)
             {
                 var hbc_ContentControl_Content = ServerSettingsControl.Instance.Hamburger.Content;
@@ -167,7 +167,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     hbc_ContentControl_Content as NavigationFrame;
                 if (navigationFrame != null)
                 {
-                    navigationFrame.Loaded -= new RoutedEventHandler(tr);
+                    navigationFrame.Loaded -= new RoutedEventHandler(SelectGroupsTabWhenLoaded);
                     if (navigationFrame.Content != null)
                     {
                         var navigationFrame_ContentControl_Content = navigationFrame.Content;
@@ -209,7 +209,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             else
             {
                 if (ServerSettingsControl.Instance.Hamburger != null)
-                    ServerSettingsControl.Instance.Hamburger.Loaded += new RoutedEventHandler(tr);
+                    ServerSettingsControl.Instance.Hamburger.Loaded += new RoutedEventHandler(SelectGroupsTabWhenLoaded);
             }
         }
 
