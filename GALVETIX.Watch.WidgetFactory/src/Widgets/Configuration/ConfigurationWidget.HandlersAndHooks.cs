@@ -97,16 +97,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(SelectRadiosTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger?.Content != null)
             {
-                var hbc_ContentControl_Content = ServerSettingsControl.Instance.Hamburger.Content;
                 var navigationFrame =
-                    hbc_ContentControl_Content as NavigationFrame;
+                    ServerSettingsControl.Instance.Hamburger.Content as NavigationFrame;
                 if (navigationFrame != null)
                 {
                     navigationFrame.Loaded -= new RoutedEventHandler(SelectRadiosTabWhenLoaded);
                     if (navigationFrame.Content != null)
                     {
-                        var navigationFrame_ContentControl_Content = navigationFrame.Content;
-                        var aliasesControl = navigationFrame_ContentControl_Content as AliasesControl;
+                        var aliasesControl = navigationFrame.Content as AliasesControl;
                         if (aliasesControl != null)
                         {
                             aliasesControl.SelectRadiosTab();
@@ -124,8 +122,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                         navigationFrame.ContentRendered +=
                             (object sender1, EventArgs e1) =>
                             {
-                                var ni = navigationFrame.Content;
-                                var aliasesControl = ni as AliasesControl;
+                                var aliasesControl = navigationFrame.Content as AliasesControl;
                                 if (aliasesControl != null)
                                 {
                                     aliasesControl.SelectRadiosTab();
@@ -162,16 +159,14 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 ServerSettingsControl.Instance.Hamburger.Loaded -= new RoutedEventHandler(SelectGroupsTabWhenLoaded);
             if (ServerSettingsControl.Instance.Hamburger?.Content != null)
             {
-                var hbc_ContentControl_Content = ServerSettingsControl.Instance.Hamburger.Content;
                 var navigationFrame =
-                    hbc_ContentControl_Content as NavigationFrame;
+                    ServerSettingsControl.Instance.Hamburger.Content as NavigationFrame;
                 if (navigationFrame != null)
                 {
                     navigationFrame.Loaded -= new RoutedEventHandler(SelectGroupsTabWhenLoaded);
                     if (navigationFrame.Content != null)
                     {
-                        var navigationFrame_ContentControl_Content = navigationFrame.Content;
-                        var aliasesControl = navigationFrame_ContentControl_Content as AliasesControl;
+                        var aliasesControl = navigationFrame.Content as AliasesControl;
                         if (aliasesControl != null)
                         {
                             aliasesControl.SelectGroupsTab();
@@ -188,8 +183,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                         navigationFrame.ContentRendered +=
                             (object sender1, EventArgs e1) =>
                             {
-                                var ni = navigationFrame.Content;
-                                var aliasesControl = ni as AliasesControl;
+                                var aliasesControl = navigationFrame.Content as AliasesControl;
                                 if (aliasesControl != null)
                                 {
                                     aliasesControl.SelectGroupsTab();

@@ -19,19 +19,17 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
         /// </summary>
         public static async void RevertConfiguration(ConfigurationWidget obj)
         {
-            bool? a = DiscardAllCancelMessageBox.ShowQuestion(Window.GetWindow(obj), new DiscardCancelMessageBox_header().ProvideBinding(), new DiscardCancelMessageBox_text().ProvideBinding(), MessageBoxWindowType.Question);
+            bool? answer = DiscardAllCancelMessageBox.ShowQuestion(Window.GetWindow(obj), new DiscardCancelMessageBox_header().ProvideBinding(), new DiscardCancelMessageBox_text().ProvideBinding(), MessageBoxWindowType.Question);
 
-            bool b = false;
             // Proceeds only when the dialog returned exactly false; true and null (closed without
             // a choice) both leave the configuration untouched. In this dialog, false is the
             // discard answer.
-            if (a.GetValueOrDefault() == b & a.HasValue)
+            if (answer == false)
             {
                 ServerConfigurationResponse serverConfigs = await obj.RunWithMessageOnFail(Envr.DefaultNetwork.FirstServer.Client.DiscardConfigurationAsync);
-                ServerConfigurationResponse serverConfigs1 = serverConfigs;
                 // A null response or Success false skips the reload, so the editor keeps its
                 // current state when the discard fails.
-                if ((serverConfigs1 != null ? serverConfigs1.Success ? true : false : false) == true)
+                if (serverConfigs?.Success == true)
                 {
                     // The reload is started and not awaited, so this method returns before the new
                     // configuration is applied.

@@ -164,8 +164,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 						: m_tree.Tree.Children.FirstOrDefault(el => el.Data.Config.Id == selectedItem.Config.Id) ??
 						  m_tree.Tree.Children[0];
 
-					var node = target;
-					OnSelectedNodeChanged(m_selectNode, node, false);
+					OnSelectedNodeChanged(m_selectNode, target, false);
 				}
 
 				// The view-model map and lookup collections are rebuilt from scratch, so nothing
