@@ -118,34 +118,34 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 					// can be selected now; otherwise wait for the settings control to load.
 					if (ServerSettingsControl.Instance.Hamburger != null)
 					{
-						rr(null, null);
+						SelectRssiTabWhenLoaded(null, null);
 					}
 					else
 					{
-						ServerSettingsControl.Instance.Loaded += rr;
+						ServerSettingsControl.Instance.Loaded += SelectRssiTabWhenLoaded;
 					}
 
 					// Local handler that selects the RSSI tab once the settings UI exists. It can
 					// run several times before the tab is reached, so the same method is
 					// subscribed to different events until the frame has content.
-					void rr(object o, RoutedEventArgs routedEventArgs)
+					void SelectRssiTabWhenLoaded(object o, RoutedEventArgs routedEventArgs)
 					{
 						// Unsubscribe from every event this handler may have been attached to, so
 						// it never fires twice for one chain and never stays attached to the
 						// singleton settings control.
-						ServerSettingsControl.Instance.Loaded -= rr;
-						ServerSettingsControl.Instance.HamburgerLoaded -= rr;
+						ServerSettingsControl.Instance.Loaded -= SelectRssiTabWhenLoaded;
+						ServerSettingsControl.Instance.HamburgerLoaded -= SelectRssiTabWhenLoaded;
 
 						if (ServerSettingsControl.Instance.Hamburger != null)
 						{
-							ServerSettingsControl.Instance.Hamburger.Loaded -= rr;
+							ServerSettingsControl.Instance.Hamburger.Loaded -= SelectRssiTabWhenLoaded;
 						}
 
 						if (ServerSettingsControl.Instance.Hamburger?.Content != null)
 						{
 							if (ServerSettingsControl.Instance.Hamburger?.Content is DevExpress.Xpf.WindowsUI.NavigationFrame frame)
 							{
-								frame.Loaded -= rr;
+								frame.Loaded -= SelectRssiTabWhenLoaded;
 								if (frame.Content != null)
 								{
 									if (frame.Content is RangesControl ranges)
@@ -162,7 +162,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 									onContentRendered = (sender, eventArgs) =>
 									{
 										frame.ContentRendered -= onContentRendered;
-										rr(null, null);
+										SelectRssiTabWhenLoaded(null, null);
 									};
 									frame.ContentRendered += onContentRendered;
 								}
@@ -177,11 +177,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Analysis
 							// control instead.
 							if (ServerSettingsControl.Instance.Hamburger != null)
 							{
-								ServerSettingsControl.Instance.Hamburger.Loaded += rr;
+								ServerSettingsControl.Instance.Hamburger.Loaded += SelectRssiTabWhenLoaded;
 							}
 							else
 							{
-								ServerSettingsControl.Instance.HamburgerLoaded += rr;
+								ServerSettingsControl.Instance.HamburgerLoaded += SelectRssiTabWhenLoaded;
 							}
 #pragma warning restore 618
 						}
