@@ -288,11 +288,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
           IEnumerable<FilterConfigPart> parts = voiceAllCallConfig.Parts;
           nullable = parts != null ? new int?(parts.Count<FilterConfigPart>()) : new int?();
         }
-        int num = 0;
         // False when the all-call config or its parts are missing or empty. Otherwise the Source
         // criterion of the single default part decides, and Single throws if that part or
         // criterion is not there exactly once.
-        return nullable.GetValueOrDefault() > num & nullable.HasValue && this.Config.Config.PersistanceRuleConfig.VoiceAllCallConfig.Parts.Single<FilterConfigPart>((Func<FilterConfigPart, bool>) (x => x.IsDefault)).Criteria.Single<FilterCriterion>((Func<FilterCriterion, bool>) (x => x.Criterion == FilterCriteria.Source)).IsEnabled;
+        return nullable > 0 && this.Config.Config.PersistanceRuleConfig.VoiceAllCallConfig.Parts.Single<FilterConfigPart>(x => x.IsDefault).Criteria.Single<FilterCriterion>(x => x.Criterion == FilterCriteria.Source).IsEnabled;
       }
       set
       {
@@ -302,7 +301,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
         if (voiceAllCallConfig?.Parts == null || !voiceAllCallConfig.Parts.Any<FilterConfigPart>())
           return;
 
-        FilterCriterion filterCriterion = voiceAllCallConfig.Parts.Single<FilterConfigPart>((Func<FilterConfigPart, bool>) (x => x.IsDefault)).Criteria.Single<FilterCriterion>((Func<FilterCriterion, bool>) (x => x.Criterion == FilterCriteria.Source));
+        FilterCriterion filterCriterion = voiceAllCallConfig.Parts.Single<FilterConfigPart>(x => x.IsDefault).Criteria.Single<FilterCriterion>(x => x.Criterion == FilterCriteria.Source);
         if (filterCriterion.IsEnabled == value)
           return;
 
@@ -347,11 +346,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
             nullable = new int?(valueOrDefault);
           }
         }
-        int? num1 = nullable;
-        int num2 = 0;
         // Same guard as AllowInSystem, but it reads the StoreToDatabase criterion of the default
         // part.
-        return num1.GetValueOrDefault() > num2 & num1.HasValue && this.Config.Config.PersistanceRuleConfig.VoiceAllCallConfig.Parts.Single<FilterConfigPart>((Func<FilterConfigPart, bool>) (x => x.IsDefault)).Criteria.Single<FilterCriterion>((Func<FilterCriterion, bool>) (x => x.Criterion == FilterCriteria.StoreToDatabase)).IsEnabled;
+        return nullable > 0 && this.Config.Config.PersistanceRuleConfig.VoiceAllCallConfig.Parts.Single<FilterConfigPart>(x => x.IsDefault).Criteria.Single<FilterCriterion>(x => x.Criterion == FilterCriteria.StoreToDatabase).IsEnabled;
       }
       set
       {
@@ -359,7 +356,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
         if (voiceAllCallConfig?.Parts == null || !voiceAllCallConfig.Parts.Any<FilterConfigPart>())
           return;
 
-        FilterCriterion filterCriterion = voiceAllCallConfig.Parts.Single<FilterConfigPart>((Func<FilterConfigPart, bool>) (x => x.IsDefault)).Criteria.Single<FilterCriterion>((Func<FilterCriterion, bool>) (x => x.Criterion == FilterCriteria.StoreToDatabase));
+        FilterCriterion filterCriterion = voiceAllCallConfig.Parts.Single<FilterConfigPart>(x => x.IsDefault).Criteria.Single<FilterCriterion>(x => x.Criterion == FilterCriteria.StoreToDatabase);
         if (filterCriterion.IsEnabled == value)
           return;
 
@@ -501,8 +498,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
           FileName = "Keys.csv"
         };
         bool? nullable = openFileDialog.ShowDialog();
-        bool flag = true;
-        if (!(nullable.GetValueOrDefault() == flag & nullable.HasValue))
+        if (nullable != true)
           return;
 
         var keys = new List<PrivacyKeyInfo>();
