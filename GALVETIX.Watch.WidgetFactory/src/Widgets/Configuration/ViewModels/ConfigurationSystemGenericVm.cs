@@ -53,10 +53,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
 
     public override string Name
     {
-      get => ((StationInfoCommon) this.Config.Config).Name;
+      get => this.Config.Config.Name;
       // The value is trimmed before it is stored in the config and passed on to the base Name; a
       // null value throws here.
-      set => base.Name = ((StationInfoCommon) this.Config.Config).Name = value.Trim();
+      set => base.Name = this.Config.Config.Name = value.Trim();
     }
 
     public SystemTypes SystemType => this.Config.Config.SystemType;
@@ -148,16 +148,16 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
 
     public MonitoringLevel MonitoringLevel
     {
-      get => ((StationInfoCommon) this.Config.Config).MonitoringLevel;
+      get => this.Config.Config.MonitoringLevel;
       set
       {
-        if (value == ((StationInfoCommon) this.Config.Config).MonitoringLevel)
+        if (value == this.Config.Config.MonitoringLevel)
           return;
 
         // A level not offered for this system type is not stored. The change is still raised, so
         // the bound control falls back to the current value.
         if (this.MonitoringLevels.Contains(value))
-          ((StationInfoCommon) this.Config.Config).MonitoringLevel = value;
+          this.Config.Config.MonitoringLevel = value;
         this.OnPropertyChanged(nameof (MonitoringLevel));
       }
     }
@@ -782,10 +782,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
           return;
         // A copy is taken so that later changes to the widget's dictionary reach the binding only
         // through a new notification.
-        this.HealthTestResults = new Dictionary<ConfigHealthSystem, HealthClientTestResult>((IDictionary<ConfigHealthSystem, HealthClientTestResult>) this.Widget.HealthRuntimeResults);
+        this.HealthTestResults = new Dictionary<ConfigHealthSystem, HealthClientTestResult>(this.Widget.HealthRuntimeResults);
       }
       else
-        this.HealthTestResults = (Dictionary<ConfigHealthSystem, HealthClientTestResult>) null;
+        this.HealthTestResults = null;
     }
 
     private void OpenEditForm(KeyInfoVM model)
@@ -795,7 +795,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels
       model.Apply += this.ModelOnApply;
       ContentControl control = new ContentControl()
       {
-        Content = (object) model
+        Content = model
       };
       // While the key form is loaded, the window that owns it is disabled, so the form acts like a
       // modal dialog; unloading turns the owner back on.
