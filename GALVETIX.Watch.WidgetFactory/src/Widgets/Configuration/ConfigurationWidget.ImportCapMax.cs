@@ -94,7 +94,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     foreach (var vrc in importing.VoiceGws)
                     {
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxVrc z && z.HostName == vrc.Hostname &&
-                                                                     z.Port == (vrc.Port ?? 56000) && z.Used == (vrc.Used ?? true));
+                                                                     z.Port == (vrc.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY) && z.Used == (vrc.Used ?? true));
                         if (node != null)
                         {
                             resSys.AddChild((vrc, node.Data.Config, ImportResult.Skipped, null));
@@ -108,7 +108,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                                 c.HostName = vrc.Hostname;
                                 // A voice gateway imported without a port gets 56000 and is
                                 // recorded as ImportedWithDefValues, as for trunk controllers.
-                                c.Port = vrc.Port ?? 56000;
+                                c.Port = vrc.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY;
                                 c.Used = usedParent ? vrc.Used ?? true : false;
                             });
 
@@ -198,7 +198,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                         {
                             cfg.Name = vgw.Name ?? NextHelper.GenerateMAXElementName(cfg);
                             cfg.HostName = vgw.Hostname;
-                            cfg.Port = vgw.Port ?? 56000;
+                            cfg.Port = vgw.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY;
                             cfg.Used = usedParent1 ? vgw.Used ?? true : false;
                         });
 

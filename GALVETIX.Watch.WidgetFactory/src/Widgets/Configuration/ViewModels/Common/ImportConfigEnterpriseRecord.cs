@@ -93,7 +93,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
             var containsTcs = capMax.Tcs?.All(x => tcs.Any(y => y.Value.Any(i => i.HostName == x.Hostname && i.Port == (x.Port ?? 50015)))) ?? true;
             // Checks run in sequence, so voice gateways are evaluated only when all controllers
             // matched; an unset port is compared as 56000.
-            var containsVrc = containsTcs && (capMax.VoiceGws?.All(x => vrcs.Any(y => y.Value.Any(i => i.HostName == x.Hostname && i.Port == (x.Port ?? 56000)))) ?? true);
+            var containsVrc = containsTcs && (capMax.VoiceGws?.All(x => vrcs.Any(y => y.Value.Any(i => i.HostName == x.Hostname && i.Port == (x.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY)))) ?? true);
             var containsDgw = containsVrc && (capMax.DataGws?.All(x => dgws.Any(y => y.Value.Any(i => i.HostName == x.HostName && i.Port == x.Port))) ?? true);
 
             // Added is true only when controllers, voice gateways and data gateways all match.
