@@ -169,7 +169,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
 				// The view-model map and lookup collections are rebuilt from scratch, so nothing
 				// from the previous tree survives a reload.
-				m_d.Clear();
+				m_viewModels.Clear();
 
 				Pms.Clear();
 				GenericSystems.Clear();
@@ -183,7 +183,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 				{
 					var d = GetVM(n);
 					d.Show();
-					m_d.Add(n, d);
+					m_viewModels.Add(n, d);
 
 					UpdateInternalHashes(n);
 				}

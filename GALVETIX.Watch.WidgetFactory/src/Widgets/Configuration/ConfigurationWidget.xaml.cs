@@ -142,7 +142,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
         #region Runtime data
 
-        private readonly Dictionary<ConfigNode, IConfigurationItemBaseVm> m_d =
+        private readonly Dictionary<ConfigNode, IConfigurationItemBaseVm> m_viewModels =
             new Dictionary<ConfigNode, IConfigurationItemBaseVm>();
 
         public Dictionary<ConfigHealthSystem, HealthClientTestResult> HealthRuntimeResults { get; } =
@@ -430,10 +430,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
             if (newValue != null)
             {
-                // View models are created once per node and cached in m_d, so returning to a node
+                // View models are created once per node and cached in m_viewModels, so returning to a node
                 // reuses its view model and state.
-                if (!m_d.TryGetValue(newValue.Data, out IConfigurationItemBaseVm vm))
-                    m_d[newValue.Data] = vm = GetVM(newValue.Data);
+                if (!m_viewModels.TryGetValue(newValue.Data, out IConfigurationItemBaseVm vm))
+                    m_viewModels[newValue.Data] = vm = GetVM(newValue.Data);
                 vm.Show();
                 StartEditing(vm);
 
