@@ -371,14 +371,12 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
 
         bool CanExecuteWhenLocked(object x = null)
         {
-            bool r = IsLocked && CanExecuteCommon(x);
-            return r;
+            return IsLocked && CanExecuteCommon(x);
         }
 
         private bool CanExecuteWhenUnlocked(object x = null)
         {
-            var r = !IsLocked && CanExecuteCommon(x);
-            return r;
+            return !IsLocked && CanExecuteCommon(x);
         }
 
 

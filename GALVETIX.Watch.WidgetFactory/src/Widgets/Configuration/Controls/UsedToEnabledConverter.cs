@@ -28,8 +28,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.Controls
     {
       // True only when every bound value is a boolean true; a null array gives false, an empty
       // array gives true, and an unset or non-bool value counts as false.
-      var res = values != null && values.All(el => el is bool b && b);
-      return res;
+      return values != null && values.All(el => el is bool b && b);
     }
 
     public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
