@@ -1472,11 +1472,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 		/// </summary>
 		private void OnServerDisconnected(IMonitoringObject obj)
 		{
-			ServerWatch.DeviceServerWatch obj2 = obj as ServerWatch.DeviceServerWatch;
-			if (obj2 != null)
+			ServerWatch.DeviceServerWatch server = obj as ServerWatch.DeviceServerWatch;
+			if (server != null)
 			{
-                obj2.Client.IncidentImAdded -= ClientOnIncidentImChanged;
-                obj2.Client.IncidentImChanged -= ClientOnIncidentImChanged;
+                server.Client.IncidentImAdded -= ClientOnIncidentImChanged;
+                server.Client.IncidentImChanged -= ClientOnIncidentImChanged;
             }
 		}
 
@@ -1493,11 +1493,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 				m_tree.Refresh(true);
 			}
 			SetValue(SelectedItemVmProperty, null);
-			ServerWatch.DeviceServerWatch obj2 = obj as ServerWatch.DeviceServerWatch;
-			if (obj2 != null)
+			ServerWatch.DeviceServerWatch server = obj as ServerWatch.DeviceServerWatch;
+			if (server != null)
 			{
-                obj2.Client.IncidentImAdded -= ClientOnIncidentImChanged;
-                obj2.Client.IncidentImChanged -= ClientOnIncidentImChanged;
+                server.Client.IncidentImAdded -= ClientOnIncidentImChanged;
+                server.Client.IncidentImChanged -= ClientOnIncidentImChanged;
                 Incident.DeviceServerWatch = null;
             }
 		}
