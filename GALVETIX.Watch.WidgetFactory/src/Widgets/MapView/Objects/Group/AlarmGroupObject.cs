@@ -419,7 +419,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             arcs.Add((major, (Color) Application.Current.Resources["GroupObjectMajorColor"]));
 
             // Outer radius is half the glyph minus 1 pixel, e.g. a 32 pixel glyph gives 15.
-            var sectors = GenerateSectors(arcs, x => x.Item1, (GlyphSizeInt) / 2d - (double)1, SectorThikness);
+            var sectors = GenerateSectors(arcs, x => x.Item1, GlyphSizeInt / 2d - 1, SectorThikness);
             foreach (var sData in sectors)
             {
                 var data = sData.Item2;
@@ -468,7 +468,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
                 // top, so the first start point is (outerRadius, thickness/2).
                 data.Add((item, new SectorData(
                     thickness,
-                    new Point((double)sRad, (double)sAngle),
+                    new Point(sRad, sAngle),
                     new Point(y, x), sValue, size, 2 * System.Math.PI * sValue / total >= System.Math.PI)));
 
                 sRad = y;
