@@ -326,19 +326,19 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			{
 				if (Items != null)
 				{
-					bool flag = false;
+					bool anyChanged = false;
 					foreach (IncidentTreeViewItemViewModel item in Items.Values)
 					{
-						// flag stays true once any record changed, so later items matching the
+						// anyChanged stays true once any record changed, so later items matching the
 						// selection also refresh the panel; earlier changes do not cause a refresh
 						// of an unchanged selection before it.
-						flag |= item.Record.UpdateSlaRisk();
-						if (flag && SelectedItem != null && item.Record.Guid == SelectedItem.Guid)
+						anyChanged |= item.Record.UpdateSlaRisk();
+						if (anyChanged && SelectedItem != null && item.Record.Guid == SelectedItem.Guid)
 						{
 							Incident.UpdateUi(item.Record);
 						}
 					}
-					if (flag)
+					if (anyChanged)
 					{
 						m_tree.AdditionalFilter = GetFilter();
 					}
