@@ -324,9 +324,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DeviceExplorer
                     // The network tree is copied on the UI side, so the background build never
                     // reads a tree that is being modified.
                     var networkTreeCopy = network.Tree.Copy();
-                    var widget = w;
                     var tree = await Task.Run(() => NewTree(blueprint, network, networkTreeCopy, null), ct);
-                    await widget.SetTree(tree);
+                    await w.SetTree(tree);
                     // Quick actions are re-applied because SetTree replaces every row and drops
                     // the row-state action lists.
                     SetQuickActions(w.m_quickActionSettings, w.m_xtree);

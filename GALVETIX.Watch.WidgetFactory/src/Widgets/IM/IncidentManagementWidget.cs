@@ -1064,10 +1064,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.IM
 			ServerWatch.DeviceServerWatch server = GALVETIX.Watch.WidgetFactory.Envr.DefaultNetwork.FirstServer;
 			if (server != null && server.State.ClientStatus == ConnectionStatus.Connected && SelectedItem != null && Incident != null)
 			{
-				IncidentIMInfoVM incidentIMInfoVM = Incident;
                 // Archive is judged from the detail panel's model, not the list row, so it waits
                 // until the selected record has loaded as Closed.
-                if (!(incidentIMInfoVM?.Model?.Status == IncidentStatus.Closed))
+                if (!(Incident?.Model?.Status == IncidentStatus.Closed))
 					return false;
                 return true;
 			}
