@@ -80,7 +80,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     }
                     // The work runs synchronously on the calling thread, and an already finished
                     // task is returned. onSuccess is skipped if Expand throws.
-                    return (Task<object>)TasksEx.FinisedTask;
+                    return TasksEx.FinisedTask;
                 }
                 , CanExpandAllCmd);
             // When the command starts it registers itself as the tree's active task, so the tree
@@ -115,7 +115,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 }
                 // As with expand, the collapse runs synchronously, and onSuccess runs only if
                 // Collapse does not throw.
-                return (Task<object>)TasksEx.FinisedTask;
+                return TasksEx.FinisedTask;
             }
                 , CanCollapseAllCmd);
             r.OnStart = () => { w.m_tree.ActiveTask = r; };
