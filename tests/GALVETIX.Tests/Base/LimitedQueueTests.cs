@@ -36,6 +36,19 @@ namespace GALVETIX.Tests.Base
         }
 
         [Fact]
+        public void IndexedQueue_SetThroughIndexer_UpdatesLookup()
+        {
+            var queue = new IndexedQueue<int>(4, true);
+            queue.Enqueue(1);
+            queue.Enqueue(2);
+
+            queue[1] = 5;
+
+            Assert.False(queue.Contains(2));
+            Assert.Equal(1, queue.IndexOf(5));
+        }
+
+        [Fact]
         public void PCQueue_Wait_WithTwoWorkers_WaitsForAnEarlierTaskStillRunning()
         {
             var queue = new PCQueue(2);

@@ -154,7 +154,15 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
         public virtual T this[int index]
         {
             get { return m_array[(m_start + index) % m_array.Length]; }
-            set { m_array[(m_start + index) % m_array.Length] = value; }
+            set
+            {
+                if (m_supportsIndexOf)
+                {
+                    m_dict.Remove(m_array[(m_start + index) % m_array.Length]);
+                    m_dict[value] = Tuple.Create(m_start, index);
+                }
+                m_array[(m_start + index) % m_array.Length] = value;
+            }
         }
 
         public void Add(T item)
