@@ -1414,7 +1414,9 @@ namespace GALVETIX.Tree.WPF
 			m_expandCollapseBuffer.Clear();
 			m_workerActionBuffer.Clear();
 			if (m_beginDataUpdateCounter > 0) EndDataUpdate();
+			m_rootAdded = false;
 			m_cts = new CancellationTokenSource();
+			var token = m_cts.Token;
 
 			// An empty tree clears the grid and restarts the consumer at once, without reading
 			// nodes.
@@ -1426,7 +1428,7 @@ namespace GALVETIX.Tree.WPF
                     ClearVisualTree();
                     if (doBeginEndUpdate) EndDataUpdate();
 				    m_unboundTreeBuild?.SetResult(0);
-                    StartConsume(m_cts.Token);
+                    StartConsume(token);
 				});
 				return;
 			}
@@ -1447,7 +1449,7 @@ namespace GALVETIX.Tree.WPF
 			Helper.CreateTreeReader(tree, m_cts.Token)
 				.Buffer(C_Buffer_Delay, C_Buffer_Size)
 				.Where(x => x.Any())
-				.Subscribe(x => OnProcess(x, m_cts.Token), () => OnComplete(doShowHideProgressBar, filter, m_cts.Token));
+				.Subscribe(x => OnProcess(x, token), () => OnComplete(doShowHideProgressBar, filter, token));
 		}
         private TaskCompletionSource<int> m_unboundTreeBuild;
 
@@ -1476,8 +1478,8 @@ namespace GALVETIX.Tree.WPF
 					return;
 				}
 				// The first node of a build is the tree root. It is dropped so that top-level
-				// nodes become the grid's top rows. OnComplete resets m_rootAdded for the next
-				// build.
+				// nodes become the grid's top rows. BuildVisualTree resets m_rootAdded for each
+				// new build.
 				if (!m_rootAdded)
 				{
 					nodes.RemoveAt(0);
@@ -1519,12 +1521,16 @@ namespace GALVETIX.Tree.WPF
 		/// Finishes a build on the UI thread. With a filter, an active search expands everything,
 		/// otherwise the filter is applied in one refresh. Grid expansion is then copied from each
 		/// data node's IsExpanded, the update begun for the build is ended, the build task
-		/// completes and the consumer starts.
+		/// completes and the consumer starts. A build cancelled by a newer one does nothing here.
 		/// </summary>
 		private void OnComplete(bool doShowHideProgressBar, Predicate<INode<T>> filter, CancellationToken token)
 		{
 			RunOnUiSafe(() =>
 			{
+				if (token.IsCancellationRequested)
+				{
+					return;
+				}
 				m_rootAdded = false;
 				if (filter != null)
 				{
