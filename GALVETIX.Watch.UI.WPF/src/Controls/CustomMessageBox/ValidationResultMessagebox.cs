@@ -126,8 +126,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
         }
 
         /// <summary>
-        /// Here the caller decides whether the link is shown, and its text follows a binding. The
-        /// linkCmd parameter is not used in the lines below.
+        /// Here the caller decides whether the link is shown, and its text follows a binding. When
+        /// the link button closes the dialog (false), linkCmd runs.
         /// </summary>
         public static bool? ShowResult(System.Windows.Window owner,
             BindingBase header,
@@ -137,7 +137,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox
                 ShowLink = showLink
             };
             control.SetBinding(ValidationResultMessageBoxControl.BtnLinkTextProperty, link);
-            return ShowResult(owner, control);
+            var result = ShowResult(owner, control);
+            if (result == false)
+                linkCmd?.Execute(null);
+            return result;
 
         }
 
