@@ -222,11 +222,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
                     return;
                 }
 
-                m_filterRealTimeWidth = value;
-                // Width of the real-time presets only triggers a refresh while the presets are
-                // expanded, since a collapsed presets group reports a smaller width.
+                // Width of the real-time presets is only kept, and only triggers a refresh, while
+                // the presets are expanded, since a collapsed presets group reports a smaller width.
                 if (RealTimePresetsVm != null && !RealTimePresetsVm.Collapsed)
                 {
+                    m_filterRealTimeWidth = value;
                     RefreshFilterWidth();
                 }
             }
