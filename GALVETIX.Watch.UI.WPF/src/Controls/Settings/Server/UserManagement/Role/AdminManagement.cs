@@ -58,7 +58,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement.Role
                 {
                     // An administrator may change the role of their own account or of a non-admin
                     // account, but not the role of another administrator.
-                    bool canEditRole = ReferenceEquals(CurrentUser.Account, o.Profile) || o.Profile.Role != Objects.Auth.Users.UserRole.Administrator;
+                    bool canEditRole = o.Profile.IsEquals(CurrentUser.Account) || o.Profile.Role != Objects.Auth.Users.UserRole.Administrator;
 
                     var cmd = new EditAccountCommand(o, canEditRole, true);
 
