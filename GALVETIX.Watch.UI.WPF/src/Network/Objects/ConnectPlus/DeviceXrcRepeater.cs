@@ -59,9 +59,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.Objects.ConnectPlus
 
         public ObservableCollection<IRegion> OutboundRegions { get; } = new ObservableCollection<IRegion>();
 
-        public DeviceXrcRepeater(XrcRepeater data, MonitoringNetwork network) : base(data, data.State, network)
+        public DeviceXrcRepeater(XrcRepeater data, SystemGeneric system, GALVETIX.Watch.Objects.Rest.Data.ServerWatch server, MonitoringNetwork network) : base(data, data.State, network)
         {
             m_data = data;
+            SystemData = system;
+            ServerData = server;
         }
 
         /// <summary>
