@@ -229,20 +229,20 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.Messaging
 
 			public void ProcessObjects(IEnumerable<IMonitoringObject> added, IEnumerable<IMonitoringObject> removed)
 				{
-				if (added != null)
-					{
-					var visitor = new MessageFeedVisitor();
-					visitor.Run(added);
-					for (Int32 ind = 0; ind < visitor.Parts.Count; ++ind)
-						CreateHandler(visitor.ChannelKeys[ind], visitor.Parts[ind]);
-					}
-
 				if (removed != null)
 					{
 					var visitor = new MessageFeedVisitor();
 					visitor.Run(removed);
 					for (Int32 ind = 0; ind < visitor.Parts.Count; ++ind)
 						ForgetHandler(visitor.ChannelKeys[ind]);
+					}
+
+				if (added != null)
+					{
+					var visitor = new MessageFeedVisitor();
+					visitor.Run(added);
+					for (Int32 ind = 0; ind < visitor.Parts.Count; ++ind)
+						CreateHandler(visitor.ChannelKeys[ind], visitor.Parts[ind]);
 					}
 				}
 
