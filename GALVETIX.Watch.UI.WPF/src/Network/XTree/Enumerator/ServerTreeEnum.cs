@@ -31,8 +31,9 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
             m_target = target;
             m_generator = generator;
             m_supportUpdate = supportUpdate;
-            // The target root is registered at depth -1, so blueprint depth 0 maps to the nodes
-            // the root holds. The target must be passed at its root, or this throws.
+            // The target root is registered at its own depth, the blueprint root's, so each
+            // blueprint depth maps to the product nodes at that depth. The target must be passed
+            // at its root, or this throws.
             m_buildMap = new DepthNodeMap(m_target.Root, generator.Comparer);
         }
 
@@ -165,7 +166,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                 if (!root.IsRoot)
                     throw new InvalidOperationException();
                 m_comparer = comparer;
-                Merge(-1, root);
+                Merge(root.Depth, root);
             }
 
             public void Merge(int depth, IList<INode<TProduct>> nodes)
