@@ -34,5 +34,21 @@ namespace GALVETIX.Tests.WatchUI
 
             Assert.Equal(new[] { "r", "r/A", "r/A/A1" }, target.Root.EnumNodeAndAllChildren().Select(x => x.Data));
         }
+
+        /// <summary>
+        /// Each of two sibling classes gets its own child class only under its own products.
+        /// </summary>
+        [Fact]
+        public void SiblingClasses_BuildTheirChildrenOnlyUnderTheirOwnProducts()
+        {
+            var blueprint = Helper.NewTree("R");
+            blueprint.AddChild("B").AddChild("B1");
+            blueprint.AddChild("C").AddChild("C1");
+            var target = Helper.NewTree("r");
+
+            new AddingEnumerator<string, string>(blueprint, target, new PathGenerator(), true).Run();
+
+            Assert.Equal(new[] { "r", "r/B", "r/B/B1", "r/C", "r/C/C1" }, target.Root.EnumNodeAndAllChildren().Select(x => x.Data));
+        }
     }
 }

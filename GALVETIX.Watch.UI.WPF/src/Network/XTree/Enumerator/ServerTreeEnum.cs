@@ -10,8 +10,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
 {
     /// <summary>
     /// Builds the target tree level by level from the blueprint tree. The generator turns each
-    /// blueprint parent/child class step into product items under every product node already placed
-    /// at the parent's depth.
+    /// blueprint parent/child class step into product items under every product node of the parent
+    /// class.
     /// </summary>
     public class AddingEnumerator<TClass, TProduct> : BaseNodesEnumerableCollection<TClass>
     {
@@ -51,6 +51,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                     // Product nodes at the blueprint parent's depth each receive the items
                     // generated for the child class. Where no product node exists at that depth,
                     // nothing is added.
+                    m_buildMap.Remove(CurrentNode.Depth + 1);
                     foreach (var node in m_buildMap.GetNodes(CurrentNode.Depth))
                     {
                         if (m_supportUpdate)
@@ -68,6 +69,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                     {
                         // For a sibling step the parent is at Next.Depth - 1. This gives the same
                         // lookup as the child branch, but one level up.
+                        m_buildMap.Remove(CurrentNode.Next.Depth);
                         foreach (var node in m_buildMap.GetNodes(CurrentNode.Next.Depth - 1))
                         {
                             if (m_supportUpdate)
@@ -86,19 +88,20 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
         }
 
         /// <summary>
-        /// Adds every generated item, even one equal to an existing child, then records all direct
-        /// children at the next depth. This lets later blueprint steps attach beneath them.
+        /// Adds every generated item, even one equal to an existing child, then records the added
+        /// nodes at the next depth. This lets later blueprint steps attach beneath them.
         /// </summary>
         private void AddToNode(INode<TProduct> node, HashSet<TProduct> actualChildren)
         {
+            var first = Added.Count;
             foreach (var item in actualChildren)
             {
                 var newNode = node.AddChild(item);
                 Added.Add(newNode);
             }
-            // The depth map holds every product node seen per level across the whole run. Later
-            // steps therefore write under nodes from earlier branches too.
-            m_buildMap.Merge(node.Depth + 1, node.DirectChildren.Nodes.ToList());
+            // Each step starts its level afresh, so the depth map holds only the products of the
+            // class being built, and later steps write under none from other branches.
+            m_buildMap.Merge(node.Depth + 1, Added.GetRange(first, Added.Count - first));
         }
 
         private void UpdateNode(INode<TProduct> node, HashSet<TProduct> actualChildren)
@@ -116,9 +119,9 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                 var newNode = node.AddChild(item);
                 Added.Add(newNode);
             }
-            // Merging existing children as well lets an update run place deeper items under nodes
-            // that were already in the target.
-            m_buildMap.Merge(node.Depth + 1, node.DirectChildren.Nodes.ToList());
+            // Merging existing generated children as well lets an update run place deeper items
+            // under nodes that were already in the target.
+            m_buildMap.Merge(node.Depth + 1, node.DirectChildren.Nodes.Where(x => actualChildren.Contains(x.Data)).ToList());
         }
 
         public void Run()
@@ -188,6 +191,11 @@ namespace GALVETIX.Watch.UI.WPF.Network.XTree.Enumerator
                 }
 
                 m_map[depth].Add(nodes);
+            }
+
+            public void Remove(int depth)
+            {
+                m_map.Remove(depth);
             }
 
             public void Merge(int depth, INode<TProduct> node)
