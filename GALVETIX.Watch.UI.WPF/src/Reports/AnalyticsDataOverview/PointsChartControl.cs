@@ -644,9 +644,11 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
 
     void ForwardClick(SeriesPoint point)
     {
-      // At the coarsest (week) frame a plain click does nothing. Drill-down is still possible from the menu.
+      // At the coarsest (week) frame a plain click does nothing, so nothing will clear IsLoading:
+      // it is cleared here. Drill-down is still possible from the menu.
       if (TimeFrame.Value == DatePart.Week) //Rewind disabled if timeframe is the coarsest (week)
       {
+        IsLoading = false;
         return;
       }
 
