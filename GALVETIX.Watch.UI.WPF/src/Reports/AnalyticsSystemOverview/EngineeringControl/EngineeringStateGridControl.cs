@@ -158,7 +158,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                                           new BinaryOperator("Start", region.Stop, BinaryOperatorType.Less) &
                                           new BinaryOperator("Start", region.Start, BinaryOperatorType.Greater) |
                                           new BinaryOperator("Stop", region.Stop, BinaryOperatorType.Less) &
-                                          new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater));
+                                          new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater) |
+                                          new BinaryOperator("Start", region.Start, BinaryOperatorType.LessOrEqual) &
+                                          new BinaryOperator("Stop", region.Stop, BinaryOperatorType.GreaterOrEqual));
                 }
                 else if (selectedChannelsSeriesType == Common.Enums.ChannelsSeriesType.Busy)
                 {
@@ -169,20 +171,25 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                                            new BinaryOperator("Start", region.Stop, BinaryOperatorType.Less) &
                                            new BinaryOperator("Start", region.Start, BinaryOperatorType.Greater) |
                                            new BinaryOperator("Stop", region.Stop, BinaryOperatorType.Less) &
-                                           new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater));
+                                           new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater) |
+                                           new BinaryOperator("Start", region.Start, BinaryOperatorType.LessOrEqual) &
+                                           new BinaryOperator("Stop", region.Stop, BinaryOperatorType.GreaterOrEqual));
                 }
                 else
                 {
-                    // Each region admits a row in three cases: the row lies wholly inside it, its
-                    // Start falls strictly inside it, or its Stop does. & binds tighter than |
-                    // here, so the three pairs are OR'ed. For region 10:00–12:00, rows 09:00–11:00
-                    // (by Stop) and 11:00–13:00 (by Start) both pass.
+                    // Each region admits a row in four cases: the row lies wholly inside it, its
+                    // Start falls strictly inside it, its Stop does, or it covers the whole region.
+                    // & binds tighter than | here, so the four pairs are OR'ed. For region
+                    // 10:00–12:00, rows 09:00–11:00 (by Stop), 11:00–13:00 (by Start) and
+                    // 09:00–13:00 (covering) all pass.
                     regionFilterCriteria = new BinaryOperator("Start", region.Start, BinaryOperatorType.GreaterOrEqual) &
                                            new BinaryOperator("Stop", region.Stop, BinaryOperatorType.LessOrEqual) |
                                            new BinaryOperator("Start", region.Stop, BinaryOperatorType.Less) &
                                            new BinaryOperator("Start", region.Start, BinaryOperatorType.Greater) |
                                            new BinaryOperator("Stop", region.Stop, BinaryOperatorType.Less) &
-                                           new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater);
+                                           new BinaryOperator("Stop", region.Start, BinaryOperatorType.Greater) |
+                                           new BinaryOperator("Start", region.Start, BinaryOperatorType.LessOrEqual) &
+                                           new BinaryOperator("Stop", region.Stop, BinaryOperatorType.GreaterOrEqual);
                 }
                     
                 if (Grid.FilterCriteria == null)
