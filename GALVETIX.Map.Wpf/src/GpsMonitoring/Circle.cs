@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using GALVETIX.Map.Objects;
 using GALVETIX.Map.Wpf.UI.GpsMonitoring;
 using System.Drawing;
+using GALVETIX.Shared;
 using GALVETIX.Shared.Common;
 
 namespace GALVETIX.Map.Wpf.GpsMonitoring
@@ -80,11 +81,11 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
 
         public override void RecalculateBounds()
         {
-            double maxLatitude = Double.MinValue;
-            double maxLongitude = Double.MinValue;
+            double maxLatitude = m_center.Latitude + GPSUtils.MetersToDegreesLat(m_center.Latitude, Radius);
+            double maxLongitude = m_center.Longitude + GPSUtils.MetersToDegreesLon(m_center.Latitude, Radius);
 
-            double minLatitude = Double.MaxValue;
-            double minLongitude = Double.MaxValue;
+            double minLatitude = m_center.Latitude - GPSUtils.MetersToDegreesLat(m_center.Latitude, Radius);
+            double minLongitude = m_center.Longitude - GPSUtils.MetersToDegreesLon(m_center.Latitude, Radius);
 
             for (int i = 0; i < m_points.Count; ++i)
             {

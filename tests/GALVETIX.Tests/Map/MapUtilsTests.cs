@@ -92,5 +92,21 @@ namespace GALVETIX.Tests.Map
                 scheduler.Stop();
             }
         }
+
+        /// <summary>
+        /// A circle's bounds are the box round its centre and radius: 1000 m at the equator is about
+        /// 0.009 degrees each way.
+        /// </summary>
+        [Fact]
+        public void Circle_RecalculateBounds_BoxesCentreAndRadius()
+        {
+            var circle = new Circle { Center = new MapPoint(0, 10), Radius = 1000 };
+            circle.RecalculateBounds();
+
+            Assert.Equal(-0.009, circle.Bounds.Bottom, 3);
+            Assert.Equal(0.009, circle.Bounds.Top, 3);
+            Assert.Equal(9.991, circle.Bounds.Left, 3);
+            Assert.Equal(10.009, circle.Bounds.Right, 3);
+        }
     }
 }
