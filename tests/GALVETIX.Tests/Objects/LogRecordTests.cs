@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects;
+using GALVETIX.Watch.Objects.Commands.Reports;
+using GALVETIX.Watch.Objects.Commands.Reports.ReportDegradationRssi;
 using Xunit;
 
 namespace GALVETIX.Tests.Objects
@@ -37,6 +39,20 @@ namespace GALVETIX.Tests.Objects
             var record = new LogRecord(new RetrCallKey(new BinaryReader(mem)), WatchKey.New());
 
             Assert.Contains("SlotId: Null", record.ToString());
+        }
+
+        [Fact]
+        public void RssidRecord_WrittenThroughItsBaseType_KeepsItsSourceId()
+        {
+            var mem = new MemoryStream();
+            RSSILogRecord record = new RSSIDLogRecord { Wid = WatchKey.New(), SourceId = 7 };
+            record.Serialize(new BinaryWriter(mem));
+            mem.Position = 0;
+
+            RSSILogRecord copy = new RSSIDLogRecord();
+            copy.Deserialize(new BinaryReader(mem));
+
+            Assert.Equal(7u, ((RSSIDLogRecord)copy).SourceId);
         }
     }
 }

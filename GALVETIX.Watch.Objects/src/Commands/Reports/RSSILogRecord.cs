@@ -43,7 +43,7 @@ namespace GALVETIX.Watch.Objects.Commands.Reports
         /// <summary>
         /// Field order here must match Deserialize exactly; the stream carries no field tags.
         /// </summary>
-        public void Serialize(BinaryWriter writer)
+        public virtual void Serialize(BinaryWriter writer)
         {
             writer.Write(SlotId);
             writer.Write(AvgRSSI);
@@ -52,7 +52,7 @@ namespace GALVETIX.Watch.Objects.Commands.Reports
             writer.Write(Radius);
         }
 
-        public void Deserialize(BinaryReader reader)
+        public virtual void Deserialize(BinaryReader reader)
         {
             SlotId = reader.ReadByte();
             AvgRSSI = reader.ReadDouble();

@@ -15,14 +15,14 @@ namespace GALVETIX.Watch.Objects.Commands.Reports.ReportDegradationRssi
         /// Base fields come first, then the key, then the source id. Deserialize must keep this
         /// order. Wid must be set before writing.
         /// </summary>
-        public void Serialize(BinaryWriter writer)
+        public override void Serialize(BinaryWriter writer)
         {
             base.Serialize(writer);
             Wid.Serialize(writer);
             writer.Write(SourceId);
         }
              
-        public void Deserialize(BinaryReader reader)
+        public override void Deserialize(BinaryReader reader)
         {
             base.Deserialize(reader);
             Wid = WatchKey.FromBinary(reader);
