@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using GALVETIX.Health.Config;
 using GALVETIX.Health.Model;
+using GALVETIX.Health.Transport.Network.Client;
 using GALVETIX.Health.Transport.Network.Messages;
 using GALVETIX.Shared.Network;
 using Xunit;
@@ -104,6 +105,22 @@ namespace GALVETIX.Tests.Health
             finally
             {
                 server.Stop();
+            }
+        }
+
+        [Fact]
+        public async Task ClientConnect_AnsweredByAnotherPacket_FailsAndStaysDisconnected()
+        {
+            using (var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                var client = new UdpNetworkClient(new NetworkCrypter());
+                var connect = client.ConnectAsync(new NetworkConnectionParam("127.0.0.1", ((IPEndPoint)server.Client.LocalEndPoint).Port));
+                var request = await server.ReceiveAsync();
+                var ping = NetworkCommand.GetPacketHeaderUdp(0, 0, CommandEnum.Ping);
+                await server.SendAsync(ping, ping.Length, request.RemoteEndPoint);
+
+                await Assert.ThrowsAnyAsync<Exception>(() => connect);
+                Assert.Equal(GALVETIX.Health.Transport.Network.Client.ClientStatus.Disconnected, client.Status);
             }
         }
     }

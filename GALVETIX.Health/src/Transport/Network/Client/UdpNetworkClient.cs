@@ -274,8 +274,8 @@ namespace GALVETIX.Health.Transport.Network.Client
 
 
                                 m_clientInfo.UdpStream.Client.ReceiveAsync().ContinueWith(t => dataRecieved(t.Result, m_clientInfo));
+                                return;
                             }
-                            return;
                         }
                         throw new Exception("Invalid packet received");
                     }
