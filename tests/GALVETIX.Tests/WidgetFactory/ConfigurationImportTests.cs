@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using GALVETIX.Shared.Status.RuleFilter;
 using GALVETIX.Watch.Objects.Commands.Configuration.SystemTestResult.HealthClient.CapMax;
 using GALVETIX.Watch.Objects.Config.Mototrbo.CapMax;
+using GALVETIX.Watch.WidgetFactory.Controls.Configuration.CallContact.ContactType.PrivateCall;
 using GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common;
 using Xunit;
 
@@ -23,6 +26,19 @@ namespace GALVETIX.Tests.WidgetFactory
 
             Assert.Equal("Site A", row.Name);
             Assert.Null(row.Endpoint);
+        }
+
+        /// <summary>
+        /// A rule saved without an in-system criterion keeps the permission the user unchecked.
+        /// </summary>
+        [Fact]
+        public void PartyRuleRow_WithoutInSystemCriterion_SavesUncheckedPermission()
+        {
+            var row = new PartyRuleRow(new PrivatePartyGaldezo(5u), 1, new FilterCriterion[0], true, "5") { AllowInSystem = false };
+
+            row.RefreshDataSource();
+
+            Assert.False(row.FilterPart.Criteria.Single(x => x.Criterion == FilterCriteria.InSystem).IsEnabled);
         }
     }
 }

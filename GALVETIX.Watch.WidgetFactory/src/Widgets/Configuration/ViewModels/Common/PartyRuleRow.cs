@@ -65,7 +65,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
             var inSystem = m_filterPart.Criteria.FirstOrDefault(x => x.Criterion == FilterCriteria.InSystem);
             if (inSystem == null)
             {
-                m_filterPart.Criteria.ToList().Add(new FilterCriterion(FilterCriteria.InSystem, AllowInSystem));
+                m_filterPart.Coerce(m_filterPart.Criteria.Concat(new[] { new FilterCriterion(FilterCriteria.InSystem, AllowInSystem) }));
             }
             else
             {
@@ -75,7 +75,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
             var storeVoice = m_filterPart.Criteria.FirstOrDefault(x => x.Criterion == FilterCriteria.StoreVoice);
             if (storeVoice == null)
             {
-                m_filterPart.Criteria.ToList().Add(new FilterCriterion(FilterCriteria.InSystem, AllowStoreVoice));
+                m_filterPart.Coerce(m_filterPart.Criteria.Concat(new[] { new FilterCriterion(FilterCriteria.StoreVoice, AllowStoreVoice) }));
             }
             else
             {
@@ -85,7 +85,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration.ViewModels.Common
             var storeData = m_filterPart.Criteria.FirstOrDefault(x => x.Criterion == FilterCriteria.StoreData);
             if (storeData == null)
             {
-                m_filterPart.Criteria.ToList().Add(new FilterCriterion(FilterCriteria.InSystem, AllowStoreData));
+                m_filterPart.Coerce(m_filterPart.Criteria.Concat(new[] { new FilterCriterion(FilterCriteria.StoreData, AllowStoreData) }));
             }
             else
             {
