@@ -129,15 +129,15 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.MouseActions
             {
                System.Threading.Tasks.Task.Run(async () =>
                {
-                   // Marking the rect as loading lets tooltips created meanwhile subscribe to it
-                   // rather than start their own request.
-                   IsAddressLoading = first.Item1.IsLoadingAddress = true;
                    var monitoringObject = first.Item2.Object as MonitoringObject;
                    var srv = monitoringObject as DeviceServerWatch ?? monitoringObject?.FindAncestor<DeviceServerWatch>();
                    // Without an authorized server ancestor no request is sent, the loading flag is
                    // never set, and Address stays null.
                    if (srv != null && srv.Client.Status == ClientStatus.Authorized)
                    {
+                       // Marking the rect as loading lets tooltips created meanwhile subscribe to it
+                       // rather than start their own request.
+                       IsAddressLoading = first.Item1.IsLoadingAddress = true;
                        try
                        {
                            var request = new UpdateElementLocationRequest {
