@@ -182,7 +182,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
                     OnPropertyChanged(nameof(SectorSizeInt));
                     OnPropertyChanged(nameof(Text));
                     // Ring geometry depends on GlyphSizeInt, so sectors must be rebuilt after a
-                    // size change.
+                    // size change; -1 matches no count, so UpdateSectors does not skip the rebuild.
+                    m_privUnknown = -1;
                     UpdateSectors();
                 }
             }
@@ -403,8 +404,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
 
             var ok = Objects.Count - unknown - minor - major;
 
-            // On the first call with an empty group all counts are 0 and match the initial values,
-            // so no arcs are built.
+            // Unchanged counts keep the ring; a glyph size change forces a rebuild through the
+            // GlyphSize setter.
             if (m_privUnknown == unknown && m_privOk == ok && m_privMinor == minor && m_privMajor == major)
                 return;
 
