@@ -234,7 +234,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.RepeaterView
     {
       base.OnShow();
       // A null repeater makes InitRepeater select the first repeater of the network.
-      Envr.Queue.Enqueue(new InitRepeater(this, null));
+      Envr.Queue.Enqueue(new InitRepeater(this, null, Envr.DefaultNetwork));
     }
 
     public override void OnHide()

@@ -52,11 +52,16 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Commands.Repeater
           // Waits for the widget to finish loading before touching Items, since the command may be
           // queued before the template exists.
           await m_widget.Load;
+          // The network handed in (OnShow passes it, after UninitRepeater cleared it) is set once
+          // loaded; a switch between repeaters keeps the widget's own.
+          if (m_associatedObject != null)
+          {
+            m_widget.MonitoringNetwork = m_associatedObject;
+          }
           // Clearing before refilling keeps repeaters from being listed twice after repeated
           // initialisation.
           m_widget.Items.Clear();
 
-          // Throws if MonitoringNetwork is null, e.g. after UninitRepeater has run.
           foreach (var x in m_widget.MonitoringNetwork.Iterate<DeviceRepeater>())
           {
             m_widget.Items.Add(x);
