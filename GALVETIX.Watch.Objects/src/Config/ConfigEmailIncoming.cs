@@ -200,10 +200,6 @@ namespace GALVETIX.Watch.Objects.Config
             OAuthSecretKey = rootNode.GetValueStr("OAuthSecretKey");
         }
         #region Binary serialization
-        /// <summary>
-        /// Protocol is not part of the binary layout, so after a binary round trip it keeps
-        /// whatever value the object had before reading.
-        /// </summary>
         protected override void OnSerialize(BinaryWriter writer)
         {
             writer.Write(Enabled);
@@ -220,6 +216,7 @@ namespace GALVETIX.Watch.Objects.Config
             writer.Write((int)OAuthProvider);
             writer.ExWrite(OAuthClientId);
             writer.ExWrite(OAuthSecretKey);
+            writer.Write((int)Protocol);
         }
         /// <summary>
         /// Reads fields in the exact order OnSerialize wrote them; enums come back from Int32
@@ -239,6 +236,7 @@ namespace GALVETIX.Watch.Objects.Config
             OAuthProvider = (OAuthProviders)reader.ReadInt32();
             OAuthClientId = reader.ExReadString();
             OAuthSecretKey = reader.ExReadString();
+            Protocol = (IncomingEmailProtocol)reader.ReadInt32();
         }
 
         #endregion

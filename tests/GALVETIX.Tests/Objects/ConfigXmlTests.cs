@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using GALVETIX.Shared.Notifications.Pop3;
 using GALVETIX.Shared.Status;
 using GALVETIX.Time;
 using GALVETIX.Watch.Objects.Config;
@@ -71,6 +72,14 @@ namespace GALVETIX.Tests.Objects
 
             Assert.Equal(DayOfWeek.Friday, copy.DayForWeekScheduler);
             Assert.Equal(maintenance, copy);
+        }
+
+        [Fact]
+        public void EmailIncoming_BinaryCopyKeepsThePop3Protocol()
+        {
+            var copy = ConfigBase.Copy(new ConfigEmailIncoming { Protocol = IncomingEmailProtocol.POP3 });
+
+            Assert.Equal(IncomingEmailProtocol.POP3, copy.Protocol);
         }
     }
 }
