@@ -1536,6 +1536,27 @@ namespace GALVETIX.Watch.Objects.Config
             ConfigDatabaseMaintenance = Create(reader) as ConfigDatabaseMaintenance;
             ConfigSnmpModel = Create(reader) as ConfigSnmpModel;
 
+            SetProperties(reader.ExReadDictionaryStringString());
+            Systems = new ConfigSystemTree(reader);
+
+            Accounts = reader.ExReadCount(out var accountCount) ? new Dictionary<Guid, Account>() : null;
+            for (var i = 0; i < accountCount; i++)
+            {
+                var key = reader.ExReadGuid();
+                Accounts[key] = new Account(reader);
+            }
+
+            AccountChangeLog = reader.ExReadList(r => new AccountOperationInfo(r));
+
+            Devices = reader.ExReadList<DeviceRegistration>();
+
+            IM_Sla = reader.ExReadList(r => new SlaRecord(r));
+            NotificationPresets = reader.ExReadList(r => new Preset(r));
+            EmailGroups = reader.ExReadList(r => new EmailGroup(r));
+            DetectionRules = reader.ExReadList(r => new DetectionRuleRecord(r));
+            PnRangeSet = new RangeSet(reader);
+            RssiRangeSet = new RangeSet(reader);
+
             VotingRepeaterAllowControlVoltage = reader.ReadBoolean();
             VotingRepeaterAllowModemCurrent = reader.ReadBoolean();
             VotingRepeaterAllowExciterCurrentSense = reader.ReadBoolean();
