@@ -103,12 +103,9 @@ namespace GALVETIX.Watch.Objects.TrboSystem
             {
                 SelfPeer.Serialize(writer);
             }
-            // The count is written before the lock is taken, so a slave added or removed in
-            // between makes the count disagree with the peers written, and the stream cannot be
-            // read back.
-            writer.Write(Slaves.Count);
             using (LockManager.Lock(Slaves))
             {
+                writer.Write(Slaves.Count);
                 foreach (MonitoringPeer peer in Slaves)
                 {
                     peer.Serialize(writer);
