@@ -1,7 +1,9 @@
 using System.IO;
+using System.Linq;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Common;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.FilterRules;
 using GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers;
+using GALVETIX.Watch.Objects.Filter.Conditions.Models.Time;
 using Xunit;
 
 namespace GALVETIX.Tests.Objects
@@ -36,6 +38,17 @@ namespace GALVETIX.Tests.Objects
 
             Assert.True(copy.Passed(null, 150));
             Assert.False(copy.Passed(null, 250));
+        }
+
+        [Fact]
+        public void Composite_KeepsEachItemsKindThroughItsXml()
+        {
+            var xml = new ModelItemComposite(new TimeParams { IsEnabled = true },
+                new SubscribersParams(100, 200, ApplicationType.Unset) { IsEnabled = true }).SerializeXml("Data");
+            var read = new ModelItemComposite(xml).GetItems().ToList();
+
+            Assert.IsType<TimeParams>(read[0]);
+            Assert.True(Assert.IsType<SubscribersParams>(read[1]).Passed(null, 150));
         }
 
         [Fact]

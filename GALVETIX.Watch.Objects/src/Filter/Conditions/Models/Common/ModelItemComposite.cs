@@ -88,22 +88,23 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Common
             n.AddUpdateValue("Count", items.Count);
             foreach (var obj in items)
             {
-                // ModelType goes on the same node as Count, and the factory reads it from that
-                // node for every item.
-                n.AddUpdateValue("ModelType", obj.GetObjType());
+                // Each item goes in its own Obj element with its ModelType, and Deserialize hands
+                // that element to the factory.
                 n.AddXmlObject(obj.SerializeXml("Obj"));
+                ((XmlElement)n.LastChild).AddUpdateValue("ModelType", obj.GetObjType());
             }
         }
 
         public void Deserialize(XmlElement n)
         {
             m_items = new List<ModelItem>();
-            // Every pass hands the same node to the factory, so each item is built from the same
-            // ModelType and child values.
+            // Each pass hands the next Obj element to the factory, which reads that item's
+            // ModelType and values from it.
+            var objs = n.ChildNodes.OfType<XmlElement>().Where(x => x.Name == "Obj").ToList();
             int c = (int)n.GetValueInt("Count");
             for (int i = 0; i < c; i++)
             {
-                m_items.Add(ModelItemFactory.Create(n));
+                m_items.Add(ModelItemFactory.Create(objs[i]));
             }
         }
         #endregion
