@@ -32,6 +32,12 @@ namespace GALVETIX.Tests.Objects
         }
 
         [Fact]
+        public void SubscriberSingles_FromIds_PassNoOtherId()
+        {
+            Assert.False(new SubscribersParams(new[] { 5 }, ApplicationType.Unset).Passed(null, 6));
+        }
+
+        [Fact]
         public void Condition_KeepsItsRuleThroughItsBinaryCopy()
         {
             var copy = ModelItem.CreateCopy(new SubscribersParams(100, 200, ApplicationType.Unset));

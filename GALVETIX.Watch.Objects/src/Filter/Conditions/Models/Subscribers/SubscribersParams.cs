@@ -91,6 +91,8 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Subscribers
 		{
 			Type = SubscriberType.Single;
 			Singles = new List<int>(specific);
+			// Single also passes ids in Ranges, so the default full range must not stay.
+			Ranges.Clear();
 			AppType = appType;
 		}
 		public SubscribersParams(ApplicationType appType)
