@@ -9,6 +9,7 @@ using GALVETIX.Watch.Objects.Commands.Health;
 using GALVETIX.Watch.Objects.EngineMirroredObjects;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Rest.Data.Parts;
+using GALVETIX.Watch.Objects.Rest.Data.Visitors;
 using GALVETIX.Watch.Objects.Rest.Helper;
 using StateInfo = GALVETIX.Watch.Objects.Rest.Data.Parts.StateInfo;
 using Xunit;
@@ -62,6 +63,15 @@ namespace GALVETIX.Tests.Objects
             Assert.Equal(key, read);
             Assert.Equal(key.GetHashCode(), read.GetHashCode());
             Assert.NotEqual(key, key.WithoutSlot);
+        }
+
+        [Fact]
+        public void ChannelKey_OfASlotChain_TakesTheSlotId()
+        {
+            var chain = new IData[] { new RepeaterSlot(1, 0), new MototrboPeer(PeerType.Enterprise, new StateInfo("P"), 0, "", 0, 3, 7),
+                new SystemGeneric(new StateInfo("S"), new SystemInfo(Guid.NewGuid(), SystemTypes.IPSite, MonitoringLevel.Basic, "localhost", 50000)) };
+
+            Assert.Equal((uint?)1, ChannelKeyVisitor.Get(chain).RetrKey.ChannelKey.Slot);
         }
 
         /// <summary>A reloaded tree updates a repeater's control info in place; the health desktop's RDAC panel

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 namespace GALVETIX.Watch.Objects.Rest.Data.Visitors
 {
     /// <summary>
-    /// Collects the system, site and peer ids from a chain of parent items. A later visit
+    /// Collects the system, site, peer and slot ids from a chain of parent items. A later visit
     /// overwrites the value set by an earlier one, so the order of the parents decides which id
     /// wins.
     /// </summary>
@@ -97,6 +97,13 @@ namespace GALVETIX.Watch.Objects.Rest.Data.Visitors
 
             m_peerId = obj.PeerId;
             m_siteId = obj.SiteId;
+        }
+
+        public override void Visit(RepeaterSlot obj)
+        {
+            base.Visit(obj);
+
+            m_slotId = obj.Id;
         }
 
         public override void Visit(SiteLE obj)
