@@ -1316,7 +1316,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             foreach (var item in items)
             {
                 Envr.Data2.Unsubscribe(item.MonitoringObject.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterDiagnosticData);
-                StopListenStateEvents(item);
+                StopListenStateEvents(item.MonitoringObject);
                 invalidateSelection |= Items.Remove(item);
             }
 
