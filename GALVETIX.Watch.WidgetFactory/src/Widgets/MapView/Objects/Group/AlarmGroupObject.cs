@@ -395,11 +395,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             var major = 0;
             foreach (IMapRenderableObject<IMonitoringObject> obj in Objects)
             {
-                // One device can be counted both as unknown and as minor or major, so ok can go
-                // below the real number of normal devices, even negative.
+                // Each device is counted once: a disconnected device counts as unknown whatever
+                // its alarm.
                 if (obj.Object.State.ClientStatus != ConnectionStatus.Connected) unknown++;
-                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Minor) minor++;
-                if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Major) major++;
+                else if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Minor) minor++;
+                else if (obj.Object.State.WorstAlarm?.Severity == SeverityType.Major) major++;
             }
 
             var ok = Objects.Count - unknown - minor - major;
