@@ -49,6 +49,15 @@ namespace GALVETIX.Tests.Base
         }
 
         [Fact]
+        public void IndexedQueueInv_IndexOfMissingItem_ReturnsMinusOne()
+        {
+            var queue = new IndexedQueueInv<int>(4, true);
+            queue.Enqueue(1);
+
+            Assert.Equal(-1, queue.IndexOf(7));
+        }
+
+        [Fact]
         public void PCQueue_Wait_WithTwoWorkers_WaitsForAnEarlierTaskStillRunning()
         {
             var queue = new PCQueue(2);

@@ -282,8 +282,9 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
 
         public override int IndexOf(T item)
         {
-            // A missing item gives base -1, so this returns Count rather than -1.
-            return Count - 1 - base.IndexOf(item);
+            // A missing item gives base -1, which is passed on as -1.
+            var index = base.IndexOf(item);
+            return index < 0 ? -1 : Count - 1 - index;
         }
 
         public override T this[int index]
