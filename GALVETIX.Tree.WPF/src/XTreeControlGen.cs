@@ -1214,8 +1214,7 @@ namespace GALVETIX.Tree.WPF
 			{
 				if (iterator.Current != null)
 				{
-				    var node = (INode<T>)iterator.Current.Content;
-				    var treeNode = GetTreeNode(node);
+				    var treeNode = iterator.Current;
                     if (treeNode.IsVisible && !treeNode.HasChildren)
 					{
 						SelectedNode = treeNode;
