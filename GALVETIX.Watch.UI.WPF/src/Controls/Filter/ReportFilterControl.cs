@@ -210,7 +210,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
 
         private bool CanForwardCmd(object arg)
         {
-            return HelpEnabled;
+            return ForwardEnabled;
         }
         #endregion
 
@@ -297,6 +297,15 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter
         {
             get => (bool) GetValue(BackwardEnabledProperty);
             set => SetValue(BackwardEnabledProperty, value);
+        }
+        public static readonly DependencyProperty ForwardEnabledProperty = DependencyProperty.Register(
+            "ForwardEnabled", typeof(bool), typeof(ReportFilterControl),
+            new PropertyMetadata(null));
+
+        public bool ForwardEnabled
+        {
+            get => (bool) GetValue(ForwardEnabledProperty);
+            set => SetValue(ForwardEnabledProperty, value);
         }
         public static readonly DependencyProperty SettingsEnabledProperty = DependencyProperty.Register(
             "SettingsEnabled", typeof(bool), typeof(ReportFilterControl),
