@@ -344,7 +344,20 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
             var ids = m_accountsGrid.GetSelectedRowHandles();
             if (ids.Length != 0)
                 m_lastSelectedRowHandle = ids[0];
-            await LoadContent();
+            try
+            {
+                await LoadContent();
+            }
+            catch (Exception ex)
+            {
+                // As on the first load, a failed fetch is shown through the grid's exception text.
+                if (m_accountsGrid.View.RuntimeLocalizationStrings == null)
+                    m_accountsGrid.View.RuntimeLocalizationStrings = new GridRuntimeStringCollection();
+                m_accountsGrid.View.RuntimeLocalizationStrings.Add(
+                    new RuntimeStringIdInfo(GridControlRuntimeStringId.Exception,
+                                            $"{Properties.Resources.AG_cantLoadAccs}{Environment.NewLine}" + ex.Message)
+                );
+            }
         }
 
         #endregion
