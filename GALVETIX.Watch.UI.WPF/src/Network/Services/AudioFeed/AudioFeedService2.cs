@@ -191,17 +191,21 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
             }
 
             /// <summary>
-            /// Each step tolerates a never-started feed; IsActive is cleared even if a step throws.
+            /// Each step releases only what this feed holds: the shared player only while active, the
+            /// session only once after it was opened. IsActive is cleared even if a step throws.
             /// </summary>
             public void Stop()
             {
                 try
                 {
-                    m_player?.Close();
+                    if (IsActive)
+                        m_player?.Close();
                     m_decoder?.Release();
                     m_audioClient?.Close();
                     m_audioClient = null;
-                    m_api?.UnregisterAudioClient(m_localEP, m_sessionId);
+                    if (m_localEP != null)
+                        m_api?.UnregisterAudioClient(m_localEP, m_sessionId);
+                    m_localEP = null;
                 }
                 catch (Exception ex)
                 {
