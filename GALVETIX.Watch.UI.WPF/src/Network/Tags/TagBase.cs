@@ -162,6 +162,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
                     return new TagControllerTrunking();
                 case TagType.ControllerXRC:
                     return new TagControllerXRC();
+                case TagType.ControllerXRCWithSlots:
+                    return new TagControllerXRCWithSlots();
                 case TagType.DataGatewayMax:
                     return new TagDataGatewayMax();
                 case TagType.Default:

@@ -36,8 +36,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Tags
         }
     }
     /// <summary>
-    /// Controller variant with slots; its kind has no case in Create, so it cannot be rebuilt from
-    /// XML.
+    /// Controller variant with slots; Create maps ControllerXRCWithSlots back to it.
     /// </summary>
     public class TagControllerXRCWithSlots : TagBase
     {
