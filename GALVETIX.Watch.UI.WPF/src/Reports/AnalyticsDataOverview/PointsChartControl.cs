@@ -145,13 +145,19 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsDataOverview
     public void RefreshData()
     {
       // Items is dereferenced without a null check, so RefreshData needs a non-null Items. An
-      // empty list leaves the previous series and ranges in place.
-      if (ChartControl == null || !Items.Any())
+      // empty list clears the series and detaches the mouse handlers, but leaves the ranges in
+      // place.
+      if (ChartControl == null)
       {
         return;
       }
 
       UpdateUsageSeries();
+
+      if (!Items.Any())
+      {
+        return;
+      }
 
       SetRange();
     }
