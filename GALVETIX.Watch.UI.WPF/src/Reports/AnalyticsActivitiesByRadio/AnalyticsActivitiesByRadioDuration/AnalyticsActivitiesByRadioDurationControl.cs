@@ -73,6 +73,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                     var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
                     newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                     newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { radioId };
+                    newFilter.SubscribersSourceParams.Ranges.Clear();
                     newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                     CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
@@ -98,6 +99,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                 var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
                 newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                 newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { control.RadioId };
+                newFilter.SubscribersSourceParams.Ranges.Clear();
                 newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                 CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
@@ -124,6 +126,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             var filter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
             filter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
             filter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { subscriberId };
+            filter.SubscribersSourceParams.Ranges.Clear();
             filter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
             CurrentCommand = new AnalyticsActivitiesByRadioDurationCommand(Client, filter, this, OnStart, OnComplete, OnError);

@@ -86,6 +86,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                     // charts show everything that radio did.
                     newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                     newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { radioId };
+                    newFilter.SubscribersSourceParams.Ranges.Clear();
                     newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                     CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
@@ -116,6 +117,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
                 var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
                 newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
                 newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { control.RadioId };
+                newFilter.SubscribersSourceParams.Ranges.Clear();
                 newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
                 CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
@@ -143,6 +145,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsActivitiesByRadio.AnalyticsActi
             var newFilter = GALVETIX.Watch.Objects.Filter.FilterModel.Copy(TargetParams);
             newFilter.SubscribersSourceParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.Single;
             newFilter.SubscribersSourceParams.Singles = new System.Collections.Generic.List<int> { subscriberId };
+            newFilter.SubscribersSourceParams.Ranges.Clear();
             newFilter.SubscribersTargetParams.Type = Objects.Filter.Conditions.Models.Subscribers.SubscriberType.AllowAll;
 
             CurrentCommand = new AnalyticsActivitiesByRadioQuantityCommand(Client, newFilter, this, OnStart, OnComplete, OnError);
