@@ -43,6 +43,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time {
             Description = m_converter.Convert(SelectedValue?.Item, null, null, null)?.ToString() ?? string.Empty;
         }
 
+        public TimePresetsParams Value => m_editValue;
+
         public bool Collapsed {
             get => m_collapsed;
             set {

@@ -24,9 +24,8 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
 
         #region public constructor
         /// <summary>
-        /// The parent is fixed by the constructor overloads; the lookups below accept only
-        /// DateRangeVm, DateTimeRangeVm and PresetsVm, so a RealTimePresetsVm parent throws once
-        /// editing begins.
+        /// The parent is fixed by the constructor overloads; the lookups below accept
+        /// DateRangeVm, DateTimeRangeVm, PresetsVm and RealTimePresetsVm.
         /// </summary>
         public TimeFrameVm(DateRangeVm vm)
         {
@@ -99,6 +98,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
                 return ((PresetsVm)vm).Value.Range;
             }
 
+            if (type == typeof(RealTimePresetsVm))
+            {
+                return ((RealTimePresetsVm)vm).Value.Range;
+            }
+
             throw new InvalidOperationException();
         }
 
@@ -124,6 +128,11 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             if (type == typeof(PresetsVm))
             {
                 return ((PresetsVm)vm).Value.Timeframe;
+            }
+
+            if (type == typeof(RealTimePresetsVm))
+            {
+                return ((RealTimePresetsVm)vm).Value.Timeframe;
             }
 
             throw new InvalidOperationException();
@@ -153,6 +162,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Time
             if (type == typeof(PresetsVm))
             {
                 ((PresetsVm)vm).Value.Timeframe = value;
+                return;
+            }
+
+            if (type == typeof(RealTimePresetsVm))
+            {
+                ((RealTimePresetsVm)vm).Value.Timeframe = value;
                 return;
             }
 
