@@ -58,6 +58,12 @@ namespace GALVETIX.Tests.Objects
         }
 
         [Fact]
+        public void AllTimeRange_ValidatesAsInvalid()
+        {
+            Assert.False(new TimeParams().ValidateRange());
+        }
+
+        [Fact]
         public void RuleItems_ReadBackFromTheirBinaryForm_AndCopy()
         {
             var stream = new MemoryStream();

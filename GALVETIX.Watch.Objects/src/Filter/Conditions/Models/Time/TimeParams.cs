@@ -91,8 +91,7 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
     }
 
     /// <summary>
-    /// AllTime and Default return null, so callers such as ValidateRange must not use it for those
-    /// types.
+    /// AllTime and Default return null; ValidateRange reports those types as invalid.
     /// </summary>
     public Period GetRange()
     {
@@ -206,6 +205,9 @@ namespace GALVETIX.Watch.Objects.Filter.Conditions.Models.Time
 
     public bool ValidateRange()
     {
+      if (Range == null)
+        return false;
+
       if (Range.Begin < DateRangeParams.MinDateTime || Range.End <= DateRangeParams.MinDateTime)
         return false;
 
