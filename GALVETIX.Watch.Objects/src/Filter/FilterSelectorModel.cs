@@ -71,8 +71,9 @@ public class FilterSelectorModel : ISerializableObject
         // Each filter is copied once into a list; the selected item is found by Id, not by
         // reference.
         var items  = source.Filters.Select(FilterModel.CopyDeepOnlyTimeParameters).ToList();
-        // Throws if the source has no selection or if copied filters share the selected Id.
-        var select =  items.Single(x => x.Id == source.SelectedFilter.Id);
+        // With no selection in the source the constructor picks the first copy, if any; throws if
+        // copied filters share the selected Id.
+        var select =  source.SelectedFilter == null ? null : items.Single(x => x.Id == source.SelectedFilter.Id);
         return new FilterSelectorModel(items, select);
     }
 

@@ -64,6 +64,15 @@ namespace GALVETIX.Tests.Objects
         }
 
         [Fact]
+        public void EmptySelectorCopy_IsEmpty()
+        {
+            var copy = FilterSelectorModel.Copy(new FilterSelectorModel());
+
+            Assert.Empty(copy.Filters);
+            Assert.Null(copy.SelectedFilter);
+        }
+
+        [Fact]
         public void SwitchingTheFilterOffTwiceAndOn_BringsBackEachConditionsState()
         {
             var filter = new FilterModel("desktop", Guid.NewGuid());
