@@ -17,5 +17,15 @@ namespace GALVETIX.Tests.Objects
             Assert.True(model.StatusesParams.Passed("operator", closed));
             Assert.True(model.StatusesSlaParams.Passed("operator", closed));
         }
+
+        [Fact]
+        public void SlaStatusCopy_StaysSla()
+        {
+            var copy = new StatusesParams(new StatusesParams(true));
+            copy.ResetValues();
+
+            Assert.True(copy.IsSla);
+            Assert.Equal(FilterIMStatuses.SLAAll, copy.SelectedStatus);
+        }
     }
 }

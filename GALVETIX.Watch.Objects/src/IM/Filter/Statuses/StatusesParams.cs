@@ -24,10 +24,11 @@ namespace GALVETIX.Watch.Objects.IM.Filter.Statuses
 		}
 
 		/// <summary>
-		/// Copies only SelectedStatus; IsSla stays false.
+		/// Copies IsSla and SelectedStatus.
 		/// </summary>
 		public StatusesParams(StatusesParams source)
 		{
+			this.IsSla = source.IsSla;
 			this.SelectedStatus = source.SelectedStatus;
 		}
 
