@@ -32,5 +32,22 @@ namespace GALVETIX.Tests.WatchUI
             Assert.Equal(new object[] { b }, removed);
             Assert.Single(list);
         }
+
+        /// <summary>
+        /// Cutting a node takes its whole subtree out of the flat list, grandchildren included.
+        /// </summary>
+        [Fact]
+        public void CuttingANodeWithGrandchildren_RemovesTheWholeSubtree()
+        {
+            var tree = NodeTree<string>.NewTree();
+            var list = new XTreeObservableCollection<string>(tree);
+            tree.AddChild("a");
+            var b = tree.AddChild("b");
+            b.AddChild("c").AddChild("d");
+
+            b.Remove();
+
+            Assert.Equal(new[] { "a" }, list.Select(x => x.Data));
+        }
     }
 }

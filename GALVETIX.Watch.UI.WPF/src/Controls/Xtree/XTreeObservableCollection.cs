@@ -24,13 +24,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Xtree
         }
 
         /// <summary>
-        /// The sender is the cut node. Only its direct children and the node itself are removed
-        /// here.
+        /// The sender is the cut node. All its descendants and the node itself are removed here.
         /// </summary>
         private void tree_CutDone(object sender, EventArgs e)
         {
             var nodeparent = (INode<T>)sender;
-            foreach (INode<T> childnode in nodeparent.Children)
+            foreach (INode<T> childnode in nodeparent.AllChildren.Nodes)
             {
                 Remove(childnode);
             }
