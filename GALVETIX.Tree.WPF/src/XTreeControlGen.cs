@@ -2385,7 +2385,8 @@ namespace GALVETIX.Tree.WPF
 				{
 					if (IsFiltersApplied)
 					{
-						var common = FindCommonDownMostParent(deleted, m_filteredTree);
+						// The cut node is already detached, so the lookup starts from its former parent.
+						var common = FindCommonParents(parent, m_filteredTree).FirstOrDefault() ?? m_filteredTree.Root;
 						foreach (var node in common.DirectChildren.Nodes)
 						{
 							if (EqualityComparer<T>.Default.Equals(node.Data, deleted.Data))
