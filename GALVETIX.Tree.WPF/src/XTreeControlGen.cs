@@ -1310,7 +1310,8 @@ namespace GALVETIX.Tree.WPF
 	    /// <summary>
 	    /// Expanded grid nodes are captured whenever the last recorded search is null or empty,
 	    /// which is the state before a search starts, so they can be restored once all filters are
-	    /// removed. Every filtered run copies Search into m_lastSearch, so with only
+	    /// removed. Bound mode captures their Data, because reassigning TreeVisible regenerates the
+	    /// grid nodes. Every filtered run copies Search into m_lastSearch, so with only
 	    /// AdditionalFilter active and Search null, the capture is taken again on each run.
 	    /// </summary>
 	    private static AsyncCommand<object> FilterCmd(XTreeControlGen<T> c)
@@ -1319,7 +1320,7 @@ namespace GALVETIX.Tree.WPF
 		    {
 				if (String.IsNullOrEmpty(c.m_lastSearch))
 				{
-					c.m_filterExpandedNodes = c.GetExpandedNodes(true);
+					c.m_filterExpandedNodes = c.GetExpandedNodes(c.UnboundMode);
 				}
 				if (c.IsFiltersApplied)
 				{
@@ -1352,9 +1353,9 @@ namespace GALVETIX.Tree.WPF
 					{
 						c.TreeVisible = c.m_tree;
 					}
-					// Restores the captured expansion by grid-node identity, then drops the
-					// capture.
-					c.CustomExpand(c.Iterate(false), c.m_filterExpandedNodes, true);
+					// Restores the captured expansion by grid-node identity (by Data in bound
+					// mode), then drops the capture.
+					c.CustomExpand(c.Iterate(false), c.m_filterExpandedNodes, c.UnboundMode);
 					c.m_filterExpandedNodes = null;
 					c.m_lastSearch = "";
 				}
