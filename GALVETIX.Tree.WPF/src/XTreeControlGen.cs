@@ -215,8 +215,8 @@ namespace GALVETIX.Tree.WPF
 			}
 
 			AdditionalFilter     = filter;
-			// Cleared so that the build below can begin its own data update.
-			m_beginDataUpdateCounter = 0;
+			// An open data update is ended so that the build below can begin its own.
+			if (m_beginDataUpdateCounter > 0) EndDataUpdate();
 
 			var prevTree = m_tree;
 			if (prevTree != null)
