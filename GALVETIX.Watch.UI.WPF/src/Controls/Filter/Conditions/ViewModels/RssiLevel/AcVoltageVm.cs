@@ -264,16 +264,16 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
         #endregion
 
         /// <summary>
-        /// Compares against RssiLevelParamsVm, not AcVoltageVm, so two AcVoltageVm instances are
-        /// never equal.
+        /// With All on both sides the other parameters are ignored and the objects count as
+        /// equal.
         /// </summary>
         public override bool Equals(object o)
         {
-            if (!(o is RssiLevelParamsVm other))
+            if (!(o is AcVoltageVm other))
                 return false;
 
             //если отмечены все выбираем все - остальные параметры не важны
-            if (this.All && this.All == other.IsAll)
+            if (this.All && this.All == other.All)
                 return true;
 
             //если диапазон или значения отличаются
