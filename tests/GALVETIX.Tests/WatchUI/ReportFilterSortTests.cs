@@ -39,5 +39,26 @@ namespace GALVETIX.Tests.WatchUI
             Assert.Equal("5, 9", vm.Singles);
             Assert.Equal(new[] { 5, 9 }, model.Singles);
         }
+
+        /// <summary>
+        /// Changing a subscriber range from 12..12 to 2..121 is reported as a value change.
+        /// </summary>
+        [Fact]
+        public void SubscriberRange_ChangedToAnotherRange_RaisesValueChanged()
+        {
+            var vm = new SubscribersParamsVm(() => "Subscribers", new SubscribersParams());
+            vm.Type = SubscriberType.Range;
+            vm.RangeMin = 12;
+            vm.RangeMax = 12;
+            vm.UpdateInfo();
+            var changes = 0;
+            vm.ValueChanged += (sender, args) => changes++;
+
+            vm.RangeMin = 2;
+            vm.RangeMax = 121;
+            vm.UpdateInfo();
+
+            Assert.Equal(1, changes);
+        }
     }
 }

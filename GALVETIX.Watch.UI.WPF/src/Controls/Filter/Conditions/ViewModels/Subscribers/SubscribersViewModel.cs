@@ -375,7 +375,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.Subscriber
 
             var txt = Type == SubscriberType.AllowAll || Type == SubscriberType.Default ? "all" :
                 Type == SubscriberType.Single ? Singles :
-                Type == SubscriberType.Range ? RangeMax.ToString() + RangeMin.ToString() :
+                Type == SubscriberType.Range ? RangeMin.ToString() + "-" + RangeMax.ToString() :
                 Type == SubscriberType.Mask ? Mask :
                 Type == SubscriberType.Tags ? string.Join(",", Tags.Select(el => el.Checked ? "1" : "0").ToList()) :
             "*";
