@@ -21,5 +21,26 @@ namespace GALVETIX.Tests.WatchUI
             Assert.True(first.Equals(second));
         }
 
+        /// <summary>
+        /// Changing the range from 12..34 to 1..234 is reported as a value change.
+        /// </summary>
+        [Fact]
+        public void Range_ChangedToAnotherRange_RaisesValueChanged()
+        {
+            var vm = new AcVoltageVm(new RssiLevelModel(FilterLevelType.AcVoltage));
+            vm.All = false;
+            vm.IsRange = true;
+            vm.ValueMin = 12;
+            vm.ValueMax = 34;
+            vm.UpdateInfo();
+            var changes = 0;
+            vm.ValueChanged += (sender, args) => changes++;
+
+            vm.ValueMin = 1;
+            vm.ValueMax = 234;
+            vm.UpdateInfo();
+
+            Assert.Equal(1, changes);
+        }
     }
 }

@@ -294,11 +294,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Filter.Conditions.ViewModels.RssiLevel
 
             IsAllSelected = All;
 
-            // The change key joins min and max with no separator, so for example 10 and 200 gives
-            // "10200", the same as 102 and 0; the key also ignores the mode apart from All and
-            // Range.
+            // The change key joins min and max with a separator, so for example 10 and 200 gives
+            // "10-200"; the key ignores the mode apart from All and Range.
             var selected = this.All ? "all" : this.IsRange
-                ? this.ValueMin.ToString(CultureInfo.InvariantCulture) + ValueMax.ToString(CultureInfo.InvariantCulture)
+                ? this.ValueMin.ToString(CultureInfo.InvariantCulture) + "-" + ValueMax.ToString(CultureInfo.InvariantCulture)
                 : this.Value.ToString(CultureInfo.InvariantCulture);
             if (m_selectedValues != selected)
                 OnValueChanged(nameof(Info));
