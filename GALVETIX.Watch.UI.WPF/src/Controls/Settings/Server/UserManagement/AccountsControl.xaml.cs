@@ -294,9 +294,12 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
                 };
 
             // Clears the list before the fetch completes, so the grid is empty while it waits and
-            // stays empty if the fetch fails.
+            // stays empty if the fetch fails, and again once it completes, so a load that overlaps
+            // this one cannot leave its accounts in the list as well.
             Accounts.Clear();
-            foreach (var accountInfo in await Server.ServerApi.AccountService.GetAccountsAsync())
+            var accountInfos = await Server.ServerApi.AccountService.GetAccountsAsync();
+            Accounts.Clear();
+            foreach (var accountInfo in accountInfos)
             {
                 Accounts.Add(new AccountDescriptor(accountInfo.Acc, accountInfo.ChangeLog));
             }
