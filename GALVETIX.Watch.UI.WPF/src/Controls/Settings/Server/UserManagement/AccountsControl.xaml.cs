@@ -54,7 +54,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
 
             // Accounts this role may edit open the editor. All others open a read-only view in the
             // owning window.
-            if (m_userHandler.CanEdit(acc))
+            if (m_userHandler?.CanEdit(acc) == true)
                 m_userHandler.OnEdit(acc);
             else
             {
@@ -244,16 +244,16 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.UserManagement
                 return;
             }
 
-            // Selects the strategy from the signed-in user's role. Single throws if the current
-            // account is missing from the list or appears more than once, and any role other than
-            // Administrator or User throws.
-            m_userHandler = Accounts.Single(x => x.Profile.IsEquals(CurrentUser.Account)).Profile.Role switch
+            // Selects the strategy from the signed-in user's role. If the current account is
+            // missing from the list, or its role is other than Administrator or User, no strategy
+            // is picked and the account commands stay disabled.
+            m_userHandler = Accounts.FirstOrDefault(x => x.Profile.IsEquals(CurrentUser.Account))?.Profile.Role switch
                                 {
                                     Watch.Objects.Auth.Users.UserRole.Administrator =>
                                         AccountManagementStrategy.ForAdmin(Server, () => Window.GetWindow(this)),
                                     Watch.Objects.Auth.Users.UserRole.Standard =>
                                         AccountManagementStrategy.ForUser(Server, () => Window.GetWindow(this)),
-                                    _ => throw new ArgumentException("Role")
+                                    _ => null
                                 };
         }
 
