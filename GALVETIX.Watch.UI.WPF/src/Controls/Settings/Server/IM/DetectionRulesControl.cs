@@ -312,7 +312,7 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.IM
 
         private bool CanChangeEnabledCmd(object obj)
         {
-            return true;
+            return SelectedItem != null;
         }
 
         public ICommand EditCmd
