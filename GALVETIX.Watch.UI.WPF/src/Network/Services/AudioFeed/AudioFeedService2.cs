@@ -50,8 +50,8 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
             get => m_playbackDeviceName;
             set
             {
-                // Changing the device disposes the old player, but feeds created earlier keep the
-                // player they were given.
+                // Changing the device disposes the old player; feeds read the current player, so
+                // those created earlier use the new one from their next start.
                 if (value != m_playbackDeviceName)
                 {
                     m_player?.Dispose();
@@ -73,7 +73,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                 // factory more than once.
                 return new Lazy<AudioFeed>(() =>
                 {
-                    var af = new AudioFeed(node, m_player, new UnsubscriberConcurrentDict<IMonitoringObject, Lazy<AudioFeed>>(m_feeds, node.Data,
+                    var af = new AudioFeed(node, () => m_player, new UnsubscriberConcurrentDict<IMonitoringObject, Lazy<AudioFeed>>(m_feeds, node.Data,
                         removed =>
                         {
                             removed.Value.Dispose();
@@ -101,14 +101,14 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
             private readonly string m_name;
             private Client m_api;
             private AudioDecoder m_decoder;
-            private readonly AudioPlayer m_player;
+            private readonly Func<AudioPlayer> m_player;
             private readonly IDisposable m_disposer;
             private bool m_isDisposed;
             private bool m_isActive;
             private readonly ILogService m_logger;
             private readonly List<WatchKey> m_requestKey;
 
-            public AudioFeed(INode<IMonitoringObject> node, AudioPlayer player, IDisposable disposer, ILogService logger)
+            public AudioFeed(INode<IMonitoringObject> node, Func<AudioPlayer> player, IDisposable disposer, ILogService logger)
             {
                 m_requestKey = CreateKeyTree(node);
                 m_name = node.ToStringRecursive();
@@ -176,10 +176,10 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                     // Turning active first lets the switcher stop the other feeds, whose Stop
                     // closes the shared player, before this feed opens it.
                     IsActive = true;
-                    m_player.Open();
+                    m_player().Open();
                     // Volume is reset to 50 on every start, overriding any earlier setting on the
                     // shared player.
-                    m_player.Volume = 50;
+                    m_player().Volume = 50;
                 }
                 catch (Exception ex)
                 {
@@ -199,7 +199,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                 try
                 {
                     if (IsActive)
-                        m_player?.Close();
+                        m_player()?.Close();
                     m_decoder?.Release();
                     m_audioClient?.Close();
                     m_audioClient = null;
@@ -270,7 +270,7 @@ namespace GALVETIX.Watch.UI.WPF.Network.Services.AudioFeed
                         // 1) Декодировать в pcm8k_16
                         var pcm = m_decoder?.Decode(audioPacket.Payload);
                         // 2) Отправить на client для вывода
-                        m_player?.WriteMono(AudioCodecInfo.PCM8k, pcm);
+                        m_player()?.WriteMono(AudioCodecInfo.PCM8k, pcm);
                         // 3) Отправитить в слушатели
                         Task.Run(() =>
                         {
