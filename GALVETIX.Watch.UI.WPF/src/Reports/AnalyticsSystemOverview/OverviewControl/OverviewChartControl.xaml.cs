@@ -26,8 +26,8 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl 
             defaultValue: SerieSelection.All,
             flags: FrameworkPropertyMetadataOptions.None,
             propertyChangedCallback: (o, args) => {
-                // A change made while DataContext is not an OverviewChartViewModel reaches no view
-                // model.
+                // A change made while DataContext is not an OverviewChartViewModel is handed over
+                // when one is assigned (see OverviewChartControl_OnDataContextChanged).
                 if (o is OverviewChartControl ctrl && ctrl.VM != null) {
                     ctrl.VM.SerieSelection = (SerieSelection)args.NewValue;
                 }
@@ -168,9 +168,9 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.OverviewControl 
                     tb.SelectionStart = VM.SelectionStart;
                     tb.SelectionEnd = VM.SelectionEnd;
                 }
-                // Reassigns the view model's own value so its setter runs again for the new
-                // context; this control's SerieSelection property is not copied here.
-                VM.SerieSelection = VM.SerieSelection;
+                // Hands this control's SerieSelection to the new view model, since a change made
+                // while no view model was assigned reached none.
+                VM.SerieSelection = SerieSelection;
                 // ActualWidth is 0 before the first layout pass. In that case Loaded, SizeChanged
                 // or the layout handler supplies the width later.
                 if (MainDiagram.ActualWidth > 0) {
