@@ -1375,8 +1375,10 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             this.m_map2DContext.SerializeLogic(GlobalNode);
             GlobalNode.AddUpdateValue("CurrentSettings", this.m_map2DContext.CurrentSettings.Uid);
             // IndexOf returns -1 for a null HomeRegion or for one not in the list, and
-            // DeserializeLogic reads -1 as "no home region".
+            // DeserializeLogic reads -1 as "no home region". The caption, unique among bookmarks,
+            // finds the same bookmark again after others were added or deleted.
             GlobalNode.AddUpdateValue("HomeRegion", BookmarkMenuItemsCollection.IndexOf(HomeRegion));
+            GlobalNode.AddUpdateValue("HomeRegionCaption", HomeRegion?.Caption);
         }
 
 
@@ -1387,14 +1389,17 @@ namespace GALVETIX.Map.Wpf.GpsMonitoring
             // gives -1, which CurrentSettingIndexChanged turns into the default profile.
             this.m_map2DContext.DeserializeLogic(GlobalNode);
             this.CurrentSettingIndex = MapHelper.AllMaps.IndexOf(m_map2DContext.CurrentSettings);
-            // HomeRegion is saved as a position in the shared bookmark list. It restores the same
-            // bookmark only if that list holds the same bookmarks in the same order as when it was
-            // saved. A missing value reads as -1, and an index past the end throws
-            // ArgumentOutOfRangeException.
+            // HomeRegion is looked up by its saved caption; a bookmark since deleted gives null,
+            // which the setter ignores. Layouts saved without a caption fall back to the position
+            // in the shared bookmark list, and one past the end is ignored too. A missing position
+            // reads as -1, meaning no home region.
             int homeregion_index = GlobalNode.GetValueInt("HomeRegion", -1).Value;
+            string homeregion_caption = GlobalNode.GetValueStr("HomeRegionCaption");
             if (homeregion_index > -1)
             {
-                HomeRegion = BookmarkMenuItemsCollection[homeregion_index];
+                HomeRegion = homeregion_caption != null
+                    ? BookmarkMenuItemsCollection.FirstOrDefault(b => b.Caption == homeregion_caption)
+                    : BookmarkMenuItemsCollection.ElementAtOrDefault(homeregion_index);
             }
             if (HomeRegion != null)
             {
