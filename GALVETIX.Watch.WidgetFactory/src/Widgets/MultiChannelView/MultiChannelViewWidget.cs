@@ -522,9 +522,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MultiChannelView
 					break;
 
 				default:
-					// Only sAZ and sZA are handled; None, which is the default value, reaching
-					// here throws.
-					throw new InvalidOperationException();
+					// None, the default value, drops the custom sort so the feeds return to their
+					// unsorted order.
+					m_feedList.FeedsSorted.CustomSort = null;
+					break;
 			}
 		}
 
