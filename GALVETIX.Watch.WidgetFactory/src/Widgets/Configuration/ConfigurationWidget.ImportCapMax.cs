@@ -44,9 +44,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
             // controller has a null host name and port.
             var first = importing.Tcs?.FirstOrDefault();
             // Tcs maps a system Guid to its trunk controllers, so an empty Guid key below means no
-            // stored system matched.
+            // stored system matched. A controller stored unused under a disabled system matches
+            // whatever Used the import gives, as an import into that system stores it unused.
             var existingCapMax = Tcs.FirstOrDefault(x =>
-                x.Value.FirstOrDefault(y => y.HostName == first?.Hostname && y.Port == (first == null ? (int?)null : first.Port ?? 50015) && y.Used == (first?.Used ?? true)) != null);
+                x.Value.FirstOrDefault(y => y.HostName == first?.Hostname && y.Port == (first == null ? (int?)null : first.Port ?? 50015)
+                    && (y.Used == (first?.Used ?? true) || !y.Used && CapMaxes.FirstOrDefault(c => c.Guid == x.Key)?.IsEnabled == false)) != null);
             if (existingCapMax.Key != default(Guid))
             {
                 var cfg = CapMaxes.FirstOrDefault(x => x.Guid == existingCapMax.Key);
@@ -61,9 +63,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     {
                         // A missing port compares as the default 50015 and a missing Used as true,
                         // so an imported controller without a port matches a stored one that was
-                        // given the default port.
+                        // given the default port. Under a disabled system an unused child matches
+                        // any Used, as it was stored unused below.
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxTc z && z.HostName == tc.Hostname &&
-                                                                     z.Port == (tc.Port ?? 50015) && z.Used == (tc.Used ?? true));
+                                                                     z.Port == (tc.Port ?? 50015) && (z.Used == (tc.Used ?? true) || !usedParent && !z.Used));
                         if (node != null)
                         {
                             resSys.AddChild((tc, node.Data.Config, ImportResult.Skipped, null));
@@ -94,7 +97,7 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                     foreach (var vrc in importing.VoiceGws)
                     {
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxVrc z && z.HostName == vrc.Hostname &&
-                                                                     z.Port == (vrc.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY) && z.Used == (vrc.Used ?? true));
+                                                                     z.Port == (vrc.Port ?? GALVETIX.Health.Constants.C_PORT_VOICE_GATEWAY) && (z.Used == (vrc.Used ?? true) || !usedParent && !z.Used));
                         if (node != null)
                         {
                             resSys.AddChild((vrc, node.Data.Config, ImportResult.Skipped, null));
@@ -120,10 +123,11 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.Configuration
                 {
                     foreach (var dgw in importing.DataGws)
                     {
-                        // Data gateway ports and Used flags are compared directly, with no
-                        // defaulting, and the gateway is always recorded as Imported when added.
+                        // Data gateway ports and Used flags are compared with no defaulting (Used
+                        // aside from the disabled-system case above), and the gateway is always
+                        // recorded as Imported when added.
                         var node = nodeCapMax.Children.FirstOrDefault(x => x.Data.Config is ConfigCapMaxDgw z && z.HostName == dgw.HostName && z.Port == dgw.Port
-                                                                     && z.Used == dgw.Used);
+                                                                     && (z.Used == dgw.Used || !usedParent && !z.Used));
                         if (node != null)
                         {
                             resSys.AddChild((dgw, node.Data.Config, ImportResult.Skipped, null));
