@@ -11,6 +11,8 @@ using GALVETIX.Tree.Model.TreeCollection.Interfaces;
 using GALVETIX.Watch.Objects.Rest.Data;
 using GALVETIX.Watch.Objects.Config;
 using GALVETIX.Watch.UI.WPF.Framework;
+using GALVETIX.Watch.UI.WPF.Controls.CustomMessageBox;
+using System;
 
 namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
 {
@@ -102,10 +104,11 @@ namespace GALVETIX.Watch.WidgetFactory.Controls.Notification
                 return;
             Model.FromUiToModel();
             var settingsEdit = new EmailSettingsEditRequest { ConfigEmail = Model.ConfigEmail, ConfigEmailIncoming = Model.ConfigEmailIncoming };
-            // The response is ignored. The operator gets no sign that the save succeeded or
-            // failed.
+            // A rejected or failed save is shown to the operator; the form keeps the edits.
             m_server.Client.ExecuteAsyncCommand<EmailSettingsEditRequest, EmailSettingsEditResponse>(settingsEdit, (editRequest, response)=>
             {
+                if (!response.Success)
+                    GALVETIX.Watch.UI.WPF.Framework.UI.PostNormal(() => MessageBoxCustomWindow.ShowCompositeConsoleDialog(Application.Current.MainWindow, Properties.Resources.Error2, new Exception(response.ErrorText)));
             });
         }
         private bool CanSaveCmd(object obj)
