@@ -368,8 +368,13 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                     UpdateDeviceMototrboPeer(peer);
                 };
 
-                // Health data can be replaced at runtime, so the subscription is moved to each new
-                // value instead of being made once in the constructor.
+                // Health data present now is watched at once; the handler below moves the
+                // subscription to each new value when health data is replaced at runtime.
+                if (mPeer.Health != null)
+                {
+                    mPeer.Health.PropertyChanged += HealthPeerDataChanged;
+                }
+
                 mPeer.HealthPeerDataChangedEvent += (sender, tuple) =>
                 {
                     if (tuple.oldValue != null)
