@@ -205,6 +205,9 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
             if (obj == null)
                 return;
 
+            // A device deselected while still waiting to connect stops being watched.
+            obj.State.PropertyChanged -= SelectedItemStateOnPropertyChanged;
+
             if (obj is DeviceRepeater repeater)
             {
                 Envr.Data2.Unsubscribe(repeater.Data.Wid, this, Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterChannels | Watch.Objects.Rest.Data.Parts.TopicType.TopicRepeaterAlarms);
