@@ -258,8 +258,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
             if (m_freezed)
                 return;
 
-            // Alarm collection changes rebuild the ring, while other state changes only mark the
-            // marker for redraw.
+            // Alarm collection changes and state changes (such as the client connection status)
+            // both rebuild the ring.
             mapObj.Object.State.PropertyChanged += OnStateOnPropertyChanged;
             mapObj.Object.State.Alarms.CollectionChanged += OnAlarmsOnCollectionChanged;
 
@@ -283,6 +283,8 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.MapView.Objects.Group
 
         private void OnStateOnPropertyChanged(object sender, PropertyChangedEventArgs args)
         {
+            UpdateSectors();
+            OnPropertyChanged(nameof(IsUnknown));
             Changed = true;
         }
 
