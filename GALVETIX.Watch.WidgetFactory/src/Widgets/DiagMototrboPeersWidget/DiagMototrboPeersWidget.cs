@@ -526,11 +526,10 @@ namespace GALVETIX.Watch.WidgetFactory.Widgets.DiagMototrboPeersWidget
                 case SortType.sZA:
                     Grid.Columns["NameForSorting"].SortOrder = ColumnSortOrder.Descending;
                     break;
-                // Only sAZ and sZA are accepted; setting Sorting back to None throws. The
-                // registered default None does not raise the change callback, so construction is
-                // unaffected.
+                // None, the default value, drops the sort on the name column.
                 default:
-                    throw new InvalidOperationException();
+                    Grid.Columns["NameForSorting"].SortOrder = ColumnSortOrder.None;
+                    break;
             }
         }
 
