@@ -1948,7 +1948,7 @@ namespace GALVETIX.Tree.WPF
 		/// <summary>
 		/// Finds the deepest ancestor of node that exists in commonTree at the same depth, matching
 		/// Data level by level. Example: for Root &gt; A &gt; B &gt; C, node C looks for A at depth
-		/// 0 and B at depth 1, and returns the match for B, or for A if B is missing, or null. The
+		/// 1 and B at depth 2, and returns the match for B, or for A if B is missing, or null. The
 		/// node needs at least one ancestor, or RemoveAt(0) throws.
 		/// </summary>
 		private static INode<T> FindCommonDownMostParent(INode<T> node, ITree<T> commonTree)
@@ -1957,7 +1957,8 @@ namespace GALVETIX.Tree.WPF
 		    List<INode<T>> parents = EnumParents(node).ToList();
             parents.Reverse();
             parents.RemoveAt(0);
-			int i = 0;
+			// The root is at depth 0, so the first ancestor below it is at depth 1.
+			int i = 1;
 			foreach (var parent in parents)
 			{
 				var currentDepth = i;
