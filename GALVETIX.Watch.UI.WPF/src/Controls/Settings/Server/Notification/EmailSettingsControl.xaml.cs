@@ -659,13 +659,15 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
                                                    ConfigEmailIncoming = IncomingSettingsModel.ConfigEmailIncoming
                                                };
             Server.Client.ExecuteAsyncCommand<EmailSettingsEditRequest, EmailSettingsEditResponse>(request, (editRequest, response) =>
-            {});
+            {
+                if (!response.Success)
+                    Framework.UI.PostNormal(() => MessageBoxCustomWindow.ShowCompositeConsoleDialog(Window.GetWindow(this) ?? Application.Current.MainWindow, Properties.Resources.Error, new Exception(response.ErrorText)));
+            });
         }
 
         private void SettingsModelOnApply(object sender, EventArgs e)
         {
-            // Saving the outgoing side sends only ConfigEmail. The response is ignored, so a
-            // failed save is not reported.
+            // Saving the outgoing side sends only ConfigEmail. A failed save is reported.
             if (SettingsModel.ConfigEmail == null)
                 return;
             SettingsModel.FromUiToModel(false);
@@ -674,7 +676,10 @@ namespace GALVETIX.Watch.UI.WPF.Controls.Settings.Server.Notification
                                                    ConfigEmail = SettingsModel.ConfigEmail
                                                };
             Server.Client.ExecuteAsyncCommand<EmailSettingsEditRequest, EmailSettingsEditResponse>(request, (editRequest, response) =>
-            {});
+            {
+                if (!response.Success)
+                    Framework.UI.PostNormal(() => MessageBoxCustomWindow.ShowCompositeConsoleDialog(Window.GetWindow(this) ?? Application.Current.MainWindow, Properties.Resources.Error, new Exception(response.ErrorText)));
+            });
         }
     }
 }
