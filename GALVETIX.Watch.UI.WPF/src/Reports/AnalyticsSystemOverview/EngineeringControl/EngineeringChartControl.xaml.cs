@@ -48,6 +48,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
         private EventHandler<bool> m_areaSelectedEventHandler;
         private RegionAnnotation m_curAnnotation;
         private RegionAnnotation m_newAnnotation;
+        private GALVETIX.Time.DateTimeEx m_newAnnotationAnchor;
         private Border m_newAnnotationBorder;
         private bool m_selectionIsMove;
 
@@ -311,6 +312,7 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
             // StartCoordX holds the pixel where the press happened, and dragging measures width
             // from it.
             m_newAnnotation = new RegionAnnotation(dt, dt, point.X, 0) { Height = min.Point.Y - max.Point.Y };
+            m_newAnnotationAnchor = dt;
             m_newAnnotationBorder = CreateSelectedBorder(m_newAnnotation);
             Canvas.SetTop(m_newAnnotationBorder, max.Point.Y);
             Canvas.SetLeft(m_newAnnotationBorder, min.Point.X);
@@ -412,18 +414,19 @@ namespace GALVETIX.Watch.UI.WPF.Reports.AnalyticsSystemOverview.EngineeringContr
                 }
 
                 // Dragging beyond the diagram's argument range ends the selection at its last
-                // valid extent.
+                // valid extent, and the release that follows toggles no hovered range.
                 if (diag.DateTimeArgument == GALVETIX.Time.DateTimeEx.MinValue)
                 {
                     FinishDrawSelection();
+                    m_curAnnotation = null;
                     return;
                 }
 
                 m_selectionIsMove = true;
-                // Dragging right of the anchor moves Stop and widens from the fixed left pixel.
-                // Dragging left moves Start and shifts the left pixel, growing the width by the
-                // distance moved.
-                if (diag.DateTimeArgument > m_newAnnotation.Start.LocalDateTime)
+                // Dragging right of the anchor (the press point) moves Stop and widens from the
+                // fixed left pixel. Dragging left moves Start and shifts the left pixel, growing
+                // the width by the distance moved.
+                if (diag.DateTimeArgument > m_newAnnotationAnchor.LocalDateTime)
                 {
                     m_newAnnotation.Stop = (GALVETIX.Time.DateTimeEx)diag.DateTimeArgument;
                     m_newAnnotation.Width = point.X - m_newAnnotation.StartCoordX;
