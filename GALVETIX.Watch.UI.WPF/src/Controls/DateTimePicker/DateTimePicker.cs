@@ -35,7 +35,7 @@ public class DateTimePicker : Control
 		: DateTimeEx.DaysInMonth(YearValue, MonthValue);
 
 	#region ctor
-	public DateTimePicker() =>
+	static DateTimePicker() =>
 		InitializeCommands();
 	#endregion
 	#region OnApplyTemplate
@@ -114,8 +114,8 @@ public class DateTimePicker : Control
 
 	#region Commands
 	/// <summary>
-	/// The commands are static, but this runs from the instance constructor, so each new picker
-	/// creates new commands and adds another class binding for them.
+	/// Runs once, from the static constructor, so every picker shares one set of commands and
+	/// class bindings.
 	/// </summary>
 	private static void InitializeCommands()
 	{

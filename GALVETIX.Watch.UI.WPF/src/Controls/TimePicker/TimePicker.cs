@@ -93,9 +93,9 @@ namespace GALVETIX.Watch.UI.WPF.Controls.TimePicker
 		private int maxDay => YearValue == 0 || MonthValue == 0 ? 31 : DateTimeEx.DaysInMonth(YearValue, MonthValue);
 
 		/// <summary>
-		/// Нестатический конструктор управляющего элемента
+		/// Статический конструктор управляющего элемента: команды класса создаются и регистрируются один раз
 		/// </summary>
-		public TimePicker()
+		static TimePicker()
 		{
 			InitializeCommands();
 		}
