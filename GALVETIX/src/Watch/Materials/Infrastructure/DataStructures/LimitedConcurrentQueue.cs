@@ -76,8 +76,8 @@ namespace GALVETIX.Watch.Materials.Infrastructure.DataStructures
                     if (this.TryDequeue(out var item))
                     {
                         m_onDequeue?.Invoke(item);
+                        yield return item;
                     }
-                    yield return item;
                 }
             }
         }
