@@ -412,18 +412,26 @@ namespace GALVETIX.Tree.WPF
 
 		/// <summary>
 		/// Every ancestor in the data tree is expanded first so that the node gets a visible index.
-		/// The node is then positioned inside a tree action. Visible rows run from TopRowIndex up
-		/// to, but excluding, GetBottomIndex.
+		/// The node is then positioned inside a tree action. The tree's events are handled only in
+		/// unbound mode, so bound mode expands the grid nodes and positions the node at once.
+		/// Visible rows run from TopRowIndex up to, but excluding, GetBottomIndex.
 		/// </summary>
 		private void ScrollToNode(INode<T> node)
 		{
 			if (node == null) return;
 			foreach (var n in Helper.EnumParents(node))
 			{
-				Tree.Expand(n.Data, true);
+				if (m_isUnboundMode)
+				{
+					Tree.Expand(n.Data, true);
+				}
+				else if (TreeControl.View.GetNodeByContent(n) is TreeListNode parentNode)
+				{
+					parentNode.IsExpanded = true;
+				}
 			}
 
-			Tree?.ExecuteAction(x =>
+			Action<ITree<T>> scroll = x =>
 			{
 				var tlNode = TreeControl.View.GetNodeByContent(node);
 
@@ -463,7 +471,15 @@ namespace GALVETIX.Tree.WPF
 					var row = TreeControl.View.GetNodeByVisibleIndex(tlNode.VisibleIndex - (bottomIndex - topRowIndex) / 2 + 1);
 					TreeControl.View.ScrollIntoView(row?.RowHandle ?? tlNode.RowHandle);
 				}
-			}, false);
+			};
+			if (m_isUnboundMode)
+			{
+				Tree?.ExecuteAction(scroll, false);
+			}
+			else
+			{
+				scroll(Tree);
+			}
 		}
 
 		/// <summary>
