@@ -12,6 +12,7 @@ namespace GALVETIX.Watch.Objects.Rest.Data.View.Hierarchy.Mototrbo
         Mnis = 5,
         DigitalSatelliteReceiver = 6,
         DigitalVotingRepeater = 7,
+        XRT = 10,
         XRC = 11
     }
 }
